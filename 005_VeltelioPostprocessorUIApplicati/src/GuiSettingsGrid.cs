@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Forms;
+
+using Veltelio.Postprocessor.Dom.Optfile;
+using Veltelio.Postprocessor.Main.Processor;
+using Veltelio.Postprocessor.UI.Resources;
+
+namespace Veltelio.Postprocessor.UI.ApplicationGui
+{
+	public class guiSettingsGrid : guiPropertyGridBase
+	{
+		eSettings m_setting;
+		guiSettingsProxyBase m_proxy;
+		prcPreviewProcessor m_previewProcessor;
+		
+		public guiSettingsGrid()
+		{
+			this.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.DrawFlatToolbar = true;
+			this.m_previewProcessor = new prcPreviewProcessor();
+		}
+
+		#region Properties
+
+		public eSettings SelectedSetting
+		{
+			get
+			{
+				return m_setting;
+			}
+			set
+			{
+				// m_setting starts at the enum's default value, so selecting that value first only
+				// refreshes and builds no proxy. Reselecting keeps the existing proxy rather than
+				// rebuilding it.
+				if (value.Equals(m_setting))
+				{
+					this.Refresh();
+					return;
+				}
+
+				switch (value)
+				{
+					case eSettings.Info:
+						m_proxy = new guiSettingsInfoGeneralProxy(this);
+						break;
+					case eSettings.ProgramMagazine:
+						m_proxy = new guiSettingsProgramGeneralProxy(this);				
+						break;
+					case eSettings.ProgramDrilling:
+						m_proxy = new guiSettingsProgramDrillingProxy(this);				
+						break;
+					case eSettings.ProgramArcSplines:
+						m_proxy = new guiSettingsProgramArcSplinesProxy(this);				
+						break;
+					case eSettings.ProgramFeedRates:
+						m_proxy = new guiSettingsProgramFeedRatesProxy(this);				
+						break;
+					case eSettings.ProgramJoinUp:
+						m_proxy = new guiSettingsProgramJoinUpProxy(this);				
+						break;
+					case eSettings.FormatGeneral:
+						m_proxy = new guiSettingsFormatGeneral(this);				
+						break;
+					case eSettings.FormatBlocks:
+						m_proxy = new guiSettingsFormatBlocksProxy(this);				
+						break;
+					case eSettings.FormatNCComments:
+						m_proxy = new guiSettingsFormatNCCommentsProxy(this);				
+						break;
+					case eSettings.ProgramMXS:
+						m_proxy = new guiSettingsProgramMXSProxy(this);				
+						break;	
+					case eSettings.ProgramACC:
+						m_proxy = new guiSettingsProgramACCProxy(this);
+						break;
+					// Unmapped settings leave the grid showing nothing.
+					default:
+						m_proxy = null;
+						break;
+				}
+
+				this.SelectedObject = m_proxy;
+				// The selection is recorded only after the grid has been given the new proxy.
+				m_setting = value;
+			}
+		}
+
+		public domOptfile Optfile
+		{
+			get
+			{
+				// Read through the global application on each access, so it always reflects the
+				// currently loaded optfile.
+				return guiGlobal.Instance.Application.Optfile;
+			}
+		}	
+		#endregion
+	}
+}

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.UILogic;
+using System.ComponentModel;
+using Veltelio.Postprocessor.CommonResources.Properties;
+using Veltelio.Postprocessor.Dom.Application;
+using System.IO;
+using System.Diagnostics;
+
+namespace Veltelio.Postprocessor.UI.ApplicationGui
+{
+    public partial class guiOptionFileReportDialog : guiEditorDialogBase
+    {
+        #region Private Fields
+
+        private guiReportExplorer m_explorer;
+        private SaveFileDialog m_saveDlg;
+        public Dictionary<eReportSettings, string> m_descriptionsMap;
+
+        #endregion
+        #region Ctor
+
+        public guiOptionFileReportDialog()
+        {
+            InitializeComponent();
+            guiLocaliser.LocaliseControl(this);
+
+            // The explorer reads the option file loaded when the dialog is built; the designer
+            // puts only the description box in Panel2, so Panel1 is filled here.
+            m_explorer = new guiReportExplorer(guiGlobal.Instance.Application.Optfile);
+            m_explorer.Dock = DockStyle.Fill;
+            m_split1.Panel1.Controls.Add(m_explorer);
+
+            // The descriptions map must exist before the node handler is attached, because that
+            // handler reads it.
+            FillDescriptionsMap();
+            DefineDefaultReportPath();
+            // The save dialog is created here, before its FileOk event is subscribed below.
+            DefineSaveFileDialog();
+
+            m_explorer.OnNodeCaptured += m_explorer_OnNodeCaptured;
+            m_btnGenerate.Click += m_btnGenerate_Click;
+            m_btnBrowse.Click += m_btnBrowse_Click;
+            m_saveDlg.FileOk += m_saveDlg_FileOk;
+            m_btnClose.Click += m_btnClose_Click;
+
+        }
+
+        #endregion
+        #region Properties
+
+        /// <summary>
+        /// Reads the application's current option file on every access, not a copy taken at
+        /// construction.
+        /// </summary>
+        private Dom.Optfile.domOptfile Optfile
+        {
+            get
+            {
+                return guiGlobal.Instance.Application.Optfile;
+            }
+        }
+
+        #endregion
+        #region Private Methods
+
+        /// <summary>
+        /// Returns at the first user command; an empty command set gives false.
+        /// </summary>
+        private bool IsExistsUserCommand()
+        {
+            foreach (Dom.Optfile.domCommandBase command in Optfile.Commands.Values)
+            {
+                if (command.IsUser)
+                    return true;
+            }
+            return false;
+        }
+
+        #region Initial  
+
+        private void DefineSaveFileDialog()
+        {
+            m_saveDlg = new SaveFileDialog();
+            m_saveDlg.DefaultExt = "htm";
+            m_saveDlg.Filter = "HTML Files (*.htm)|*.htm";
+            // With AddExtension and DefaultExt, a name typed without an extension gets ".htm"
+            // appended.
+            m_saveDlg.AddExtension = true;
+            m_saveDlg.Title = Strings.s71145035;
+            m_saveDlg.AutoUpgradeEnabled = true;
+            m_saveDlg.CustomPlaces.Add(guiSettings.DefaultDocumentsFolder);
+        }
+
+        private void DefineDefaultReportPath()
+        {
+            // For example, folder "C:\Reports" and name "lathe" give
+            // "C:\Reports\lathe_report.htm"; with no file it becomes "C:\Reports\report.htm".
+            string fileName = string.Empty;
+            if(Optfile.File != null)
+            {
+                fileName = Path.Combine(guiSettings.LastReportFolder, Optfile.Name + "_report.htm");
+            }
+            else
+            {
+                fileName = Path.Combine(guiSettings.LastReportFolder, "report.htm");
+            }
+            m_tbPath.Text = fileName;
+        }
+
+        private void FillDescriptionsMap()
+        {
+            // Dictionary.Add throws on a duplicate key, so each setting may appear only once,
+            // though several settings share one text.
+            m_descriptionsMap = new Dictionary<eReportSettings, string>();
+            m_descriptionsMap.Add(eReportSettings.GENERAL_PostProcessor, Strings.s71145010);
+            m_descriptionsMap.Add(eReportSettings.GENERAL_General, Strings.s71145010);
+            m_descriptionsMap.Add(eReportSettings.OCN_Block, Strings.s71145012);
+            m_descriptionsMap.Add(eReportSettings.OPE_OperationSettings, Strings.s71145011);
+            m_descriptionsMap.Add(eReportSettings.OPE_MachineSettings, Strings.s71145011);
+            m_descriptionsMap.Add(eReportSettings.OPE_UserSettings, Strings.s71145011);
+            m_descriptionsMap.Add(eReportSettings.COM_Comparison, Strings.s71145013);
+            m_descriptionsMap.Add(eReportSettings.COM_Simulation, Strings.s71145014);
+            m_descriptionsMap.Add(eReportSettings.COM_NcBlocks, Strings.s71145015);
+            m_descriptionsMap.Add(eReportSettings.COM_NcWord, Strings.s71145016);
+            m_descriptionsMap.Add(eReportSettings.BLO_CodeBlocks, Strings.s71145017);
+            m_descriptionsMap.Add(eReportSettings.USR_CommandBase, Strings.s71145018);
+            m_descriptionsMap.Add(eReportSettings.USR_CommandDesignerBase, Strings.s71145019);
+            m_descriptionsMap.Add(eReportSettings.PAR_CreatorParam, Strings.s71145020);
+            m_descriptionsMap.Add(eReportSettings.PAR_Inspection, Strings.s71145021);
+            m_descriptionsMap.Add(eReportSettings.PAR_Inch, Strings.s71145022);
+            m_descriptionsMap.Add(eReportSettings.PAR_Metric, Strings.s71145023);
+            m_descriptionsMap.Add(eReportSettings.PAR_Operation, Strings.s71145024);
+            m_descriptionsMap.Add(eReportSettings.PAR_Hidden, Strings.s71145025);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningFlat, Strings.s71145026);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningDrill, Strings.s71145027);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningRound, Strings.s71145028);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningCarriage, Strings.s71145029);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningSlot, Strings.s71145030);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningThread, Strings.s71145031);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurning, Strings.s71145032);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeMilling, Strings.s71145033);
+            m_descriptionsMap.Add(eReportSettings.TOO_ToolType, Strings.s71145038);
+            m_descriptionsMap.Add(eReportSettings.ELM, Strings.s71145034);
+        }
+
+        #endregion
+        #endregion
+        #region Event Handlers
+
+        void m_explorer_OnNodeCaptured(object sender, guiChbExplorerBase<eReportSettings, uilReportContextItem>.guiChbExplorerEventArgs e)
+        {
+            string description = string.Empty;
+
+            // The map wins first; PRF nodes carry their own text; every other setting falls back
+            // to its localised enum description.
+            if (m_descriptionsMap.ContainsKey(e.Setting))
+            {
+                description = m_descriptionsMap[e.Setting];
+            }
+            else if (e.Setting == eReportSettings.PRF)
+            {
+                description = e.Description;
+            }
+            else
+            {
+                description = domEnumConverterBase<DescriptionLocalisedAttribute>.GetString(typeof(eReportSettings), e.Setting);
+            }
+
+            m_rtbDescription.Text = description;
+        }
+
+        private void m_btnGenerate_Click(object sender, EventArgs e)
+        {
+            // The report is built from the ticked nodes before the target folder is checked, so it
+            // is generated even when it cannot be written.
+            Dictionary<eReportSettings, uilReportContextItem> nodeList = m_explorer.GetContents();
+            uilReportGenerator generator = new uilReportGenerator(this.Optfile, nodeList);
+            generator.GenerateReport();
+            // Only the folder is checked; an existing file at the path is overwritten.
+            if (Directory.Exists(Path.GetDirectoryName(m_tbPath.Text)))
+            {
+                try
+                {
+                    File.WriteAllText(m_tbPath.Text, generator.Report);
+                    guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
+                        eContext.UserInterface,
+                        eAction.LogMessage,
+                        string.Format(Strings.s71742002, m_tbPath.Text)));
+                    // The last report folder is remembered only after a successful write.
+                    guiSettings.LastReportFolder = Path.GetDirectoryName(m_tbPath.Text);
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
+                        eContext.UserInterface,
+                        eAction.MessageBoxError,
+                        new ApplicationException(ex.Message)));
+                    // Returning here keeps a failed write from trying to open a stale or missing
+                    // file.
+                    return;
+                }
+                catch (IOException ex)
+                {
+                    guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
+                        eContext.UserInterface,
+                        eAction.MessageBoxError,
+                        new ApplicationException(ex.Message)));
+                    return;
+                }
+                
+                if (File.Exists(m_tbPath.Text))
+                {
+                    try
+                    {
+                        // Opens the report with the program the shell associates with ".htm"; any
+                        // failure shows the same message.
+                        Process.Start(m_tbPath.Text);
+                    }
+                    catch (Exception)
+                    {
+                        guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
+                             eContext.UserInterface,
+                             eAction.MessageBoxError,
+                             Strings.s71380001));
+                    }
+                }
+            }
+            else
+            {
+                guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
+                           eContext.UserInterface,
+                           eAction.MessageBoxError,
+                           Strings.s71145036));
+            }
+        }
+
+        private void m_btnBrowse_Click(object sender, EventArgs e)
+        {
+            string directoryPath = Path.GetDirectoryName(m_tbPath.Text);
+            if (!Directory.Exists(directoryPath))
+            {
+                // Falls back to the application folder when the remembered folder no longer
+                // exists.
+                directoryPath = domApplication.ApplicationDirectory;
+            }
+            m_saveDlg.InitialDirectory = directoryPath;
+            // The proposed name replaces whatever file name the text box held; only the folder is
+            // carried over.
+            string fileName = string.IsNullOrEmpty(this.Optfile.Name) ? "report.htm" : this.Optfile.Name + "_report.htm";
+            m_saveDlg.FileName = fileName;
+            // The result is ignored; the path is taken in the FileOk handler, which runs only when
+            // the user confirms.
+            m_saveDlg.ShowDialog(this);
+        }
+
+        private void m_btnClose_Click(object sender, EventArgs e)
+        {
+            // The button's Cancel result closes a modal dialog by itself; Close also covers a
+            // dialog shown modeless.
+            Close();
+        }
+
+        private void m_saveDlg_FileOk(object sender, CancelEventArgs e)
+        {
+            m_tbPath.Text = m_saveDlg.FileName;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Veltelio.Postprocessor.UI.ApplicationGui
+{
+    /// <summary>
+    /// Raised when the editor cursor moves, with its new line and column.
+    /// </summary>
+    public delegate void guiOnSelectedPositionChanged(Int32 a_iLine, Int32 a_iCol);
+}

@@ -1,0 +1,30 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+
+namespace Veltelio.Postprocessor.Dom.Optfile48
+{
+  /// <summary>
+  /// 
+  /// </summary>
+  public class domBlockItemCommentEnd : domBlockItemBase
+  {
+    #region INotificationReceiver Members
+
+    public override void Accept (IOptfileVisitorOfBlockItem a_visitor)
+    {
+      a_visitor.Visit (this);
+    }
+
+    public override object Clone ()
+    {
+      // A shallow copy, so the clone shares the reference with the original.
+      return this.MemberwiseClone ();
+    }
+
+      public override eContext Context
+      {
+          get { return eContext.BlockItem; }
+      }
+
+    #endregion
+  }
+}

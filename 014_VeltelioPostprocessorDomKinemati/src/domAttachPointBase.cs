@@ -1,0 +1,44 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Utility;
+
+namespace Veltelio.Postprocessor.Dom.Kinematics48
+{
+    /// <summary> Local coordinate system of the first (or the second) axis
+    /// </summary>
+    public abstract class domAttachPointBase : domElement<
+        domKinematicChainBase, IKinematicsVisitor>
+    {
+        #region Fields
+        /// <summary>
+        /// Base for the points where a part or tool is attached at the end of a chain.
+        /// </summary>
+        private Point3D m_origin;
+        #endregion
+
+        #region Properties
+        public Point3D Origin
+        {
+            get
+            {
+                return m_origin;
+            }
+            set
+            {
+                // Every assignment sends a notification, even when the value is unchanged.
+                m_origin = value;
+                // update drawing
+                base.Notify(base.CreateNotification(eAction.Coordinates3DOrigin, value));
+            }
+        }
+        #endregion
+
+        #region domElement members
+
+        public override eContext Context
+        {
+            get { return eContext.dom_kinematics48; }
+        }
+        #endregion
+    }
+
+}

@@ -1,0 +1,49 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Utility;
+
+namespace Veltelio.Postprocessor.Dom.Kinematics48
+{
+    /// <summary>Local Head coordinate system
+    /// </summary>
+    public class domAttachPointHead : domAttachPointBase
+    {
+        #region Fields
+        /// <summary>
+        /// The head direction defaults to +Z (0, 0, 1) until it is set.
+        /// </summary>
+        private Point3D m_direction = new Point3D(0, 0, 1);
+        #endregion
+
+        #region Properties
+        public Point3D Direction
+        {
+            get
+            {
+                return m_direction;
+            }
+            set
+            {
+                // Changes are reported with the same notification kind that domAxisBase uses for
+                // its Direction.
+                m_direction = value;
+                // update drawing
+                base.Notify(base.CreateNotification(eAction.CoordinatesDirection, value));
+            }
+        }
+        #endregion
+
+        #region domElement members
+
+        public override object Clone()
+        {
+            return base.Clone<domAttachPointHead>();
+        }
+
+        public override void Accept(IKinematicsVisitor a_visitor)
+        {
+            a_visitor.Visit(this);
+        }
+        #endregion
+
+    }
+}

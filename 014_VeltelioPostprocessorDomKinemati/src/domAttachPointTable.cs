@@ -1,0 +1,26 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Utility;
+
+namespace Veltelio.Postprocessor.Dom.Kinematics48
+{
+    /// <summary> Local Table coordinate system
+    /// </summary>
+    public class domAttachPointTable : domAttachPointBase
+    {
+        #region domElement members
+
+        /// <summary>
+        /// Table attach points are leaves in the visit; they carry only the inherited origin.
+        /// </summary>
+        public override object Clone()
+        {
+            return base.Clone<domAttachPointTable>();
+        }
+
+        public override void Accept(IKinematicsVisitor a_visitor)
+        {
+            a_visitor.Visit(this);
+        }
+        #endregion
+    }
+}

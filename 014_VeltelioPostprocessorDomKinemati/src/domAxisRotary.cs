@@ -1,0 +1,79 @@
+using System;
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Utility;
+using Veltelio.Postprocessor.Utilities.Properties;
+
+namespace Veltelio.Postprocessor.Dom.Kinematics48
+{
+    /// <summary> Rotary Machine Axis 
+    /// </summary>
+    public class domAxisRotary : domAxisBase
+    {
+        #region Constructors
+        public domAxisRotary(string a_id) : base(a_id) { }
+        #endregion
+
+        /// <summary>
+        /// Axis origin; this point together with Direction defines the line the axis turns about.
+        /// </summary>
+        private Point3D m_origin;
+        #region Properties
+        /// <summary> Axis origin
+        /// </summary>
+        public Point3D Origin
+        {
+            get
+            {
+                return m_origin;
+            }
+            set
+            {
+                m_origin = value;
+                // update drawing
+                base.Notify(base.CreateNotification(eAction.Coordinates3DOrigin, value));
+            } 
+        }
+
+        public override eAxisType Type
+        {
+            get
+            {
+                return eAxisType.Rotary;
+            }
+        }
+
+        #endregion
+
+        #region domElement members
+
+        public override object Clone()
+        {
+            domAxisRotary obj = base.Clone<domAxisRotary>();
+            // The copy gets its own clone of the shape list so that it does not share shapes with
+            // this axis.
+            obj.Shapes = Shapes.Clone() as domShapeList;
+            return obj;
+        }
+
+        public override void Accept(IKinematicsVisitor a_visitor)
+        {
+            if (a_visitor.VisitStart(this))
+            {
+                Shapes.Accept(a_visitor);
+
+                a_visitor.VisitEnd(this);
+            }
+        }
+        #endregion
+
+        #region Helpers
+        public static string CreateName(int a_number)
+        {
+            // Builds names such as "1st" followed by the localized rotary label.
+            return ConvertIntToNumeral(a_number) + " " + Strings.s71133313;
+        }
+
+        #endregion
+    }
+
+}
