@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                 {
                     m_comparison.Parent = this;
                 }
-                Notify(CreateNotification(eAction.ContextChanged, this));
+                Notify(CreateNotification(eAction.Comparison, this));
             }
         }
 
@@ -123,7 +123,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                         if (OptfileSave(a_parameters))
                         {
                             var optfile = GetOptfileForSaveCommand(a_parameters);
-                            Notify(eAction.MessageToUser, string.Format(CommonResources.Properties.Strings.sOptFileSaved, optfile.Name));
+                            Notify(eAction.Message, string.Format(CommonResources.Properties.Strings.sOptFileSaved, optfile.Name));
                         }
                     }
                 )
@@ -597,7 +597,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
 
         public override eContext Context
         {
-            get { return eContext.Comparer; }
+            get { return eContext.ComparisonApplication; }
         }
 
         public bool SuppresNotify { get; set; }

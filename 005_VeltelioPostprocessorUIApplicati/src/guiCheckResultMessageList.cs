@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         new HandlerMethod(CleanWindow));
       Handlers.Add(eContext.ctxGuiDialog, (eAction)eDialog.dlgScriptCheckSyntax,
         new HandlerMethod(CleanWindow));
-      Handlers.Add(eContext.ctxGuiOptfile, (eAction)eDialog.dlgModelCheckIntegrity,
+      Handlers.Add(eContext.Optfile, (eAction)eDialog.dlgModelCheckIntegrity,
         new HandlerMethod(CleanWindow));
     }
 

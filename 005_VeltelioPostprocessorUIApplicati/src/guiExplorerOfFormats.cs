@@ -53,23 +53,23 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             // For declaration updates the object to show is the second notification parameter, not
             // the first.
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiDeclarationUpdate, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatUpdateDerivedParameters, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatUpdateOutputUnits, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixUnitsSetValue, HandleUnitDependentNotify);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixUnitsToString, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixUnitsSetFormat, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixUnitsGetScale, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixOutputUnitUpdate, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiIncrementalModeValueRadius, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiIncrementalModeValueLineAngleTolerance, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiUnitsConstructor, HandleUnitDependentNotify);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.mSetCrcSplitAutoCutterX, HandleUnitDependentNotify);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatUpdateSpecificParametersGeneral, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatMatrixSetRadius, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatMatrixSetPolarAngle, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiLineSetAngle, UpdatePropertyGridSimple);
-            propertyGrid1.Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMatrixConstructorOperator, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.Rename, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiFormatUpdateDerivedParameters, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiFormatUpdateOutputUnits, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixUnitsSetValue, HandleUnitDependentNotify);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixUnitsToString, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixUnitsSetFormat, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixUnitsGetScale, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixOutputUnitUpdate, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiIncrementalModeValueRadius, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiIncrementalModeValueLineAngleTolerance, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiUnitsConstructor, HandleUnitDependentNotify);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.mSetCrcSplitAutoCutterX, HandleUnitDependentNotify);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiFormatUpdateSpecificParametersGeneral, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiFormatMatrixSetRadius, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiFormatMatrixSetPolarAngle, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiLineSetAngle, UpdatePropertyGridSimple);
+            propertyGrid1.Handlers.Add(eContext.Format, eAction.apiMatrixConstructorOperator, UpdatePropertyGridSimple);
 
             base.InitializePropertyGridNotificationHandlers();
         }
@@ -92,9 +92,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             base.InitializeNotificationHandlers();
 
             // A new format arrives as the first notification parameter and gets its node here.
-            Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiFormatsAddFormat, a_notification => AddElementNode(((object[])a_notification.Parameters)[0] as domFormat));
-            Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiDeclarationUpdate, Rename);
-            Handlers.Add(eContext.guiHistogramTreeViewChangeEvent, eAction.apiMapRemove, Remove);
+            Handlers.Add(eContext.Format, eAction.Add, a_notification => AddElementNode(((object[])a_notification.Parameters)[0] as domFormat));
+            Handlers.Add(eContext.Format, eAction.Rename, Rename);
+            Handlers.Add(eContext.Format, eAction.Remove, Remove);
         }
 
         /// <summary>

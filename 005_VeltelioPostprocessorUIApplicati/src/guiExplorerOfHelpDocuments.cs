@@ -70,7 +70,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             // For a rename notification, element 1 of the parameter array is what the property
             // grid is refreshed with.
-            propertyGrid1.Handlers.Add(eContext.OptfileHelpDocument, eAction.Renamed, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
+            propertyGrid1.Handlers.Add(eContext.HelpDocument, eAction.Rename, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
             base.InitializePropertyGridNotificationHandlers();
         }
         public static string DefaultId
@@ -122,12 +122,12 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             base.InitializeNotificationHandlers();
 
             // Add nodes to treeview.
-            Handlers.Add(eContext.OptfileHelpDocument, eAction.AddedToCollection, a_notification => AddElementNode(((((object[])a_notification.Parameters)[0] as domHelpDocument) as INamed)));
-            Handlers.Add(eContext.OptfileHelpImage, eAction.AddedToCollection, a_notification => AddElementNode(((((object[])a_notification.Parameters)[0] as domHelpImage) as INamed)));
-            Handlers.Add(eContext.OptfileHelpDocument, eAction.Renamed, Rename);
-            Handlers.Add(eContext.OptfileHelpDocument, eAction.RemovedFromCollection, Remove);
-            Handlers.Add(eContext.OptfileHelpImage, eAction.Renamed, Rename);
-            Handlers.Add(eContext.OptfileHelpImage, eAction.RemovedFromCollection, Remove);
+            Handlers.Add(eContext.HelpDocument, eAction.Add, a_notification => AddElementNode(((((object[])a_notification.Parameters)[0] as domHelpDocument) as INamed)));
+            Handlers.Add(eContext.HelpImage, eAction.Add, a_notification => AddElementNode(((((object[])a_notification.Parameters)[0] as domHelpImage) as INamed)));
+            Handlers.Add(eContext.HelpDocument, eAction.Rename, Rename);
+            Handlers.Add(eContext.HelpDocument, eAction.Remove, Remove);
+            Handlers.Add(eContext.HelpImage, eAction.Rename, Rename);
+            Handlers.Add(eContext.HelpImage, eAction.Remove, Remove);
         }
 
 

@@ -41,7 +41,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             // For a rename notification, element 1 of the parameter array is what the property
             // grid is refreshed with.
-            propertyGrid1.Handlers.Add(eContext.OptfileText, eAction.Renamed, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
+            propertyGrid1.Handlers.Add(eContext.Text, eAction.Rename, o => UpdatePropertyGrid(((object[])o.Parameters)[1]));
             base.InitializePropertyGridNotificationHandlers();
         }
         /// <summary>
@@ -70,9 +70,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             base.InitializeNotificationHandlers();
 
             // Add nodes to treeview.
-            Handlers.Add(eContext.OptfileText, eAction.AddedToCollection, a_notification => AddElementNode(((object[])a_notification.Parameters)[0] as domText));
-            Handlers.Add(eContext.OptfileText, eAction.Renamed, Rename);
-            Handlers.Add(eContext.OptfileText, eAction.RemovedFromCollection, Remove);
+            Handlers.Add(eContext.Text, eAction.Add, a_notification => AddElementNode(((object[])a_notification.Parameters)[0] as domText));
+            Handlers.Add(eContext.Text, eAction.Rename, Rename);
+            Handlers.Add(eContext.Text, eAction.Remove, Remove);
         }
 
         /// <summary>

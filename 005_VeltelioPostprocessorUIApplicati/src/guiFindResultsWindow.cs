@@ -98,8 +98,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 		{
 			// Loading an optfile or project, or closing an optfile or session, empties the list
 			// back to the header.
-			this.Handlers.Add(eContext.Optfile, eAction.Loaded, new HandlerMethod(CleanWindow));
-			this.Handlers.Add(eContext.Project, eAction.Loaded, new HandlerMethod(CleanWindow));
+			this.Handlers.Add(eContext.Optfile, eAction.Load, new HandlerMethod(CleanWindow));
+			this.Handlers.Add(eContext.Session, eAction.Load, new HandlerMethod(CleanWindow));
 			this.Handlers.Add(eContext.Optfile, eAction.Closed, new HandlerMethod(CleanWindow));
 			this.Handlers.Add(eContext.Session, eAction.Closed, new HandlerMethod(CleanWindow));
 		}

@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui {
 
             // Batch exception parameters come either as a single message at index 0, or with the
             // message at index 1.
-            this.Handlers.Add(Dom.Fundamental.eContext.FileBatchExecutor, Dom.Fundamental.eAction.Exception,
+            this.Handlers.Add(Dom.Fundamental.eContext.Processor, Dom.Fundamental.eAction.Exception,
                               (Dom.Fundamental.INotification a_notification) => {
                 if (((object[])a_notification.Parameters).Length == 1) {
                     this.AppendError(((object[])a_notification.Parameters)[0].ToString());
@@ -96,16 +96,16 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui {
                     this.AppendError(((object[])a_notification.Parameters)[1].ToString());
                 }
             });
-            this.Handlers.Add(Dom.Fundamental.eContext.FileBatchExecutor, Dom.Fundamental.eAction.Warning,
+            this.Handlers.Add(Dom.Fundamental.eContext.Processor, Dom.Fundamental.eAction.Warning,
                               (Dom.Fundamental.INotification a_notification) => {
                 this.AppendWarning(((object[])a_notification.Parameters)[1].ToString());});
-            this.Handlers.Add(Dom.Fundamental.eContext.FileBatchExecutor, Dom.Fundamental.eAction.Message,
+            this.Handlers.Add(Dom.Fundamental.eContext.Processor, Dom.Fundamental.eAction.Message,
                               (Dom.Fundamental.INotification a_notification) => {
                 this.AppendMessage(((object[])a_notification.Parameters)[0].ToString());});
 
-            this.Handlers.Add(Dom.Fundamental.eContext.FileBatchExecutor, Dom.Fundamental.eAction.Progress,
+            this.Handlers.Add(Dom.Fundamental.eContext.Processor, Dom.Fundamental.eAction.Completed,
                               (Dom.Fundamental.INotification a_notification) => {
-                // A progress notification whose first two counters are both zero adds no line.
+                // A completion notification whose first two counters are both zero adds no line.
                 if ((int)((object[])a_notification.Parameters)[0] == 0 && (int)((object[])a_notification.Parameters)[1] == 0) {
                     return;
                 }
@@ -115,7 +115,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui {
                 TimeSpan elapsed = (TimeSpan)((object[])a_notification.Parameters)[5];
                 this.AppendMessage(string.Format(CommonResources.Properties.Strings.s71997001, string.IsNullOrEmpty(((object[])a_notification.Parameters)[3].ToString()) ? CommonResources.Properties.Strings.sNone : ((object[])a_notification.Parameters)[3], elapsed.ToString("hh\\:mm\\:ss\\.FF")));
             });
-            this.Handlers.Add(Dom.Fundamental.eContext.FileBatchExecutor, Dom.Fundamental.eAction.FileProgress,
+            this.Handlers.Add(Dom.Fundamental.eContext.Processor, Dom.Fundamental.eAction.FileProgress,
                               (Dom.Fundamental.INotification a_notification) => {
                 // The file index is zero-based and is shown one-based, so 0 is printed as 1.
                 this.AppendMessage(string.Format(CommonResources.Properties.Strings.s71997002, (int)((object[])a_notification.Parameters)[0]+1, (((object[])a_notification.Parameters)[1] as Dom.Fundamental.IFileInfo).File.FullName));

@@ -186,8 +186,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 {
                     File.WriteAllText(m_tbPath.Text, generator.Report);
                     guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
-                        eContext.UserInterface,
-                        eAction.LogMessage,
+                        eContext.Application,
+                        eAction.Message,
                         string.Format(Strings.s71742002, m_tbPath.Text)));
                     // The last report folder is remembered only after a successful write.
                     guiSettings.LastReportFolder = Path.GetDirectoryName(m_tbPath.Text);
@@ -195,8 +195,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 catch (UnauthorizedAccessException ex)
                 {
                     guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
-                        eContext.UserInterface,
-                        eAction.MessageBoxError,
+                        eContext.Application,
+                        eAction.Exception,
                         new ApplicationException(ex.Message)));
                     // Returning here keeps a failed write from trying to open a stale or missing
                     // file.
@@ -205,8 +205,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 catch (IOException ex)
                 {
                     guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
-                        eContext.UserInterface,
-                        eAction.MessageBoxError,
+                        eContext.Application,
+                        eAction.Exception,
                         new ApplicationException(ex.Message)));
                     return;
                 }
@@ -222,8 +222,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                     catch (Exception)
                     {
                         guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
-                             eContext.UserInterface,
-                             eAction.MessageBoxError,
+                             eContext.Application,
+                             eAction.Exception,
                              Strings.s71380001));
                     }
                 }
@@ -231,8 +231,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             else
             {
                 guiGlobal.Instance.Application.NotificationManager.Notify(domNotifier.CreateNotification(
-                           eContext.UserInterface,
-                           eAction.MessageBoxError,
+                           eContext.Application,
+                           eAction.Exception,
                            Strings.s71145036));
             }
         }

@@ -216,13 +216,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                     ExecuteReplace(eContext.Command);
                     break;
                 case eFindFor.NestedText:
-                    ExecuteReplace(eContext.NestedText);
+                    ExecuteReplace(eContext.BlockItem);
                     break;
                 case eFindFor.Parameter:
                     ExecuteReplace(eContext.Parameter);
                     break;
                 case eFindFor.ScriptFunction:
-                    ExecuteReplace(eContext.ScriptFunction);
+                    ExecuteReplace(eContext.Script);
                     break;
                 case eFindFor.Structure:
                     ExecuteReplace(eContext.Structure);

@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
     public override void InitializeNotificationHandlers()
     {
-      Handlers.Add(eContext.SCRIPT, eAction.OBJECT_REPLACED, a_notification =>
+      Handlers.Add(eContext.Script, eAction.Replace, a_notification =>
       {
         // Parameters[0] carries the new language; it is applied before the text reloads, the same
         // order as in the constructor.
@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         UpdateTextControl();
       });
 
-      Handlers.Add(eContext.SCRIPT, eAction.ELEMENT_REMOVED, a_notification =>
+      Handlers.Add(eContext.Script, eAction.Remove, a_notification =>
       {
         // Skipped while m_isTextChanging is set, so an edit made in this view is not reloaded over
         // itself.
@@ -79,13 +79,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
           UpdateTextControl();
       });
 
-      Handlers.Add(eContext.SCRIPT, eAction.CONTENT_CHANGED, a_notification =>
+      Handlers.Add(eContext.Script, eAction.CONTENT_CHANGED, a_notification =>
       {
         if (!m_isTextChanging)
           UpdateTextControl();
       });
 
-      Handlers.Add(eContext.SCRIPT, eAction.TEXT_CHANGED, TextChangedHandler);
+      Handlers.Add(eContext.Script, eAction.TextChanged, TextChangedHandler);
     }
 
     protected override void OnVisibleChanged(EventArgs e)

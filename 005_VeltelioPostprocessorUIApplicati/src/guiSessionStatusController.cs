@@ -34,9 +34,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             Handlers.Add(eContext.Application, eAction.SessionLoaded, SessionModified);
             Handlers.Add(eContext.Material, eAction.Assigned, SessionModified);
             Handlers.Add(eContext.Application, eAction.StockAdded, SessionModified);
-            Handlers.Add(eContext.Material, eAction.ValueChanged, SessionModified);
+            Handlers.Add(eContext.Material, eAction.Value, SessionModified);
             Handlers.Add(eContext.Tailstock, eAction.Assigned, SessionModified);
-            Handlers.Add(eContext.Tailstock, eAction.ValueChanged, SessionModified);
+            Handlers.Add(eContext.Tailstock, eAction.Value, SessionModified);
             Handlers.Add(eContext.Chuck, eAction.ButtToolpathChanged, SessionModified);
             Handlers.Add(eContext.Tailstock, eAction.Retracted, SessionModified);
             Handlers.Add(eContext.Tailstock, eAction.SetCenterHeightCalculationMode, SessionModified);

@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             Handlers.Add(eContext.PostAction, eAction.DefaultOptfileReset, ReloadSettings);
             Handlers.Add(eContext.PostAction, eAction.OptionsBaseReset, ReloadSettings);
             Handlers.Add(eContext.PostAction, eAction.OptionsSuperReset, ReloadSettings);
-            Handlers.Add(eContext.PostAction, eAction.RemoveInternationalCharactersChanged, OnRemoveInternationalCharactersChanged);
+            Handlers.Add(eContext.PostAction, eAction.RemoveInternationalCharacters, OnRemoveInternationalCharactersChanged);
         }
 
         private void OnRemoveInternationalCharactersChanged(INotification a_notif)

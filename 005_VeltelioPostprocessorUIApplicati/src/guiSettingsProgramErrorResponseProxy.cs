@@ -217,7 +217,7 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
         // A modified block collection triggers Refresh, so the grid re-reads the run-time event
         // values after any change to it, including an undo or redo, not only after an edit made in
         // this grid.
-        Handlers.Add(eContext.eBlockCollection, eAction.eObjectModified, new HandlerMethod(Refresh));
+        Handlers.Add(eContext.BlockList, eAction.eObjectModified, new HandlerMethod(Refresh));
 
         }
 

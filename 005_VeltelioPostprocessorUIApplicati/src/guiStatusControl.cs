@@ -80,13 +80,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       // Script notifications re-run the syntax check; block removal and block-expression changes
       // re-run the condition-marker check.
-      this.Handlers.Add(eContext.ctxGuiOptfile, (eAction)eOptfileAction.actScript,
+      this.Handlers.Add(eContext.Optfile, (eAction)eOptfileAction.actScript,
         new HandlerMethod(UpdateScriptStatus));
 
-      this.Handlers.Add(eContext.ctxOptfile, (eAction)eOptfileAction.actBlockRemoved,
+      this.Handlers.Add(eContext.Optfile, (eAction)eOptfileAction.actBlockRemoved,
         new HandlerMethod(UpdateBlockListStatus));
 
-      this.Handlers.Add(eContext.ctxBlocklist, (eAction)eBlockListAction.actBlockExpressionChanged,
+      this.Handlers.Add(eContext.BlockList, (eAction)eBlockListAction.actBlockExpressionChanged,
         new HandlerMethod(UpdateBlockListStatus));
     }
 

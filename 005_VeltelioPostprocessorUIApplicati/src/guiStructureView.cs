@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       base.InitializeNotificationHandlers();
 
-      Handlers.Add(eContext.BLOCK_ITEM_LIST, eAction.ELEMENT_ADDED, a_notification =>
+      Handlers.Add(eContext.BlockItemList, eAction.Add, a_notification =>
       {
         // Any open cell edit is ended before the list may be rebuilt underneath it.
         EndEditCell();
@@ -56,7 +56,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         }
       });
 
-      Handlers.Add(eContext.STRUCTURE, eAction.PROPERTY_CHANGED, a_notification =>
+      Handlers.Add(eContext.Structure, eAction.PROPERTY_CHANGED, a_notification =>
       {
         domStructure l_structure = a_notification.Parameters[1] as domStructure;
         // Parameters[1] holds the changed structure; only this view's own structure renames the
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         }
       });
 
-      Handlers.Add(eContext.STRUCTURE, eAction.ELEMENT_REMOVED, a_notif =>
+      Handlers.Add(eContext.Structure, eAction.Remove, a_notif =>
       {
         domStructure l_structure = a_notif.Parameters[0] as domStructure;
         if (l_structure.Equals(Structure))

@@ -56,7 +56,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       base.InitializeNotificationHandlers();
 
-      Handlers.Add(eContext.COLUMN_LIST, eAction.ELEMENT_ADDED, (a_notification) =>
+      Handlers.Add(eContext.ColumnList, eAction.Add, (a_notification) =>
       {
         // Reference comparison: only additions to the same parent as this view's columns trigger a
         // refill.
@@ -66,7 +66,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
           FillBlockList();
         }
       });
-      Handlers.Add(eContext.TABLE, eAction.PROPERTY_CHANGED, (a_notification) =>
+      Handlers.Add(eContext.Table, eAction.PROPERTY_CHANGED, (a_notification) =>
       {
         // Parameters[1] holds the changed table; only this view's own table renames the tab.
         domTable l_table = a_notification.Parameters[1] as domTable;
@@ -76,7 +76,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         }
       });
 
-      Handlers.Add(eContext.TABLE, eAction.ELEMENT_REMOVED, (a_notif) =>
+      Handlers.Add(eContext.Table, eAction.Remove, (a_notif) =>
       {
         domTable l_table = a_notif.Parameters[0] as domTable;
         if (l_table.Equals(Table))
@@ -88,7 +88,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         }
       });
 
-      Handlers.Add(eContext.COLUMN, eAction.UI_UPDATED, (a_notif) =>
+      Handlers.Add(eContext.Column, eAction.UI_UPDATED, (a_notif) =>
       {
         // Redraws only the affected column rather than refilling the whole list.
         UpdateItem(a_notif.Parameters[0] as domBlockItemBase);

@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
     {
       get
       {
-        return eContext.ctxKinSHAPE;
+        return eContext.Kinematics;
       }
     }
 
@@ -307,7 +307,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
     {
       get
       {
-        return eContext.ctxKinSHAPE;
+        return eContext.Kinematics;
       }
     }
 

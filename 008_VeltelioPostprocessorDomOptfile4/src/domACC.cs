@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Enabled = value;
                 // A notification is sent on every assignment, even when the value is unchanged.
-                this.Notify(CreateNotification(eAction.EnabledAcc, value));
+                this.Notify(CreateNotification(eAction.Enabled, value));
             }
 
         }
@@ -86,7 +86,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_MachineAttachPoint = value;
-                this.Notify(CreateNotification(eAction.MachineAttachPointAcc, value));
+                this.Notify(CreateNotification(eAction.MachineAttachPoint, value));
             }
         }
 
@@ -184,7 +184,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 Preset3plus2axisType = eAccPresetTypePreset3plus2;
                 Preset5axisType = eAccPresetTypePreset5axis;
 
-                this.Notify(CreateNotification(eAction.ActiveProfileAcc, value));
+                this.Notify(CreateNotification(eAction.ActiveProfile, value));
             }
         }
 
@@ -421,7 +421,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         /// </summary>
         public override eContext Context
         {
-            get { return eContext.Acc; }
+            get { return eContext.ACC; }
         }
 
         /// <summary>

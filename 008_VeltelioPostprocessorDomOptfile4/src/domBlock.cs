@@ -244,7 +244,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     {
       get { return m_Disabled; }
       // The setters notify even if the value is unchanged.
-      set { m_Disabled = value; Notify (CreateNotification (eAction.DisabledSpecify, this)); }
+      set { m_Disabled = value; Notify (CreateNotification (eAction.Disabled, this)); }
     }
 
     /// <summary>
@@ -254,7 +254,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     public virtual string Description
     {
       get { return m_Description; }
-      set { m_Description = value; Notify (CreateNotification (eAction.DescriptionSpecify, this)); }
+      set { m_Description = value; Notify (CreateNotification (eAction.Description, this)); }
     }
 
     /// <summary>
@@ -264,7 +264,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     public bool LongBlock
     {
       get { return m_LongBlock; }
-      set { m_LongBlock = value; Notify (CreateNotification (eAction.ReorderSpecify, this)); }
+      set { m_LongBlock = value; Notify (CreateNotification (eAction.LongBlock, this)); }
     }
     #endregion Notification
   }

@@ -128,7 +128,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         if (m_OutputToTape != value)
         {
           m_OutputToTape = value;
-          Notify (CreateNotification (eAction.Specify, this));
+          Notify (CreateNotification (eAction.OutputToTape, this));
         }
       }
     }
@@ -163,7 +163,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
       {
         // Unlike OutputToTape, this notifies on every set, even when the value is unchanged.
         m_oReference = value;
-        Notify (CreateNotification (eAction.ReferenceSpecify, this)); 
+        Notify (CreateNotification (eAction.Reference, this)); 
       }
     }
     #endregion Reference
@@ -185,9 +185,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     private static Collection<domNotificationId> s_updateNotifications = new Collection<domNotificationId> (
         new domNotificationId[]
     {
-      new domNotificationId (eContext.BlockItem,              eAction.Specify),
-      new domNotificationId (eContext.BlockItem,              eAction.ReferenceSpecify),
-      new domNotificationId (eContext.BlockItem,              eAction.ReferenceChange),
+      new domNotificationId (eContext.BlockItem,              eAction.OutputToTape),
+      new domNotificationId (eContext.BlockItem,              eAction.Reference),
+      new domNotificationId (eContext.BlockItem,              eAction.Reference),
       new domNotificationId (eContext.BlockItem,              eAction.ReferenceAdd),
       new domNotificationId (eContext.BlockItem,              eAction.AddLink),
       new domNotificationId (eContext.BlockItem,              eAction.ReferenceReplace),

@@ -31,7 +31,7 @@ namespace    Veltelio.Postprocessor.Dom.Optfile48
 		public bool AdvancedMode
 		{
 			get	{ return m_AdvancedMode; }
-			set	{ m_AdvancedMode = value; Notify( CreateNotification( eAction.replace, this ) ); }
+			set	{ m_AdvancedMode = value; Notify( CreateNotification( eAction.Replace, this ) ); }
 		}
 
 		#endregion
@@ -83,7 +83,7 @@ namespace    Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext	Context
 		{
-			get	{ return eContext.BlockItems; }
+			get	{ return eContext.BlockItem; }
 		}
 
 		#endregion

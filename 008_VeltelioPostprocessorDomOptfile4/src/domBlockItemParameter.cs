@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		public eDependency Dependency
 		{
 			get	{ return m_Dependency; }
-			set	{ m_Dependency = value; Notify( CreateNotification( eAction.changeDependency, this ) ); }
+			set	{ m_Dependency = value; Notify( CreateNotification( eAction.Dependency, this ) ); }
 		}
 
 
@@ -81,7 +81,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 						// Assigning null throws on the Parent assignment, after the field has
 						// already been replaced.
 						m_Links		= value; m_Links.Parent = this;
-						Notify( CreateNotification( eAction.replaceLinks, this ) ); 
+						Notify( CreateNotification( eAction.Links, this ) ); 
 					}
 		}
 
@@ -89,7 +89,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		public eOutputNext OutputNext
 		{
 			get	{ return m_OutputNext; }
-			set	{ m_OutputNext = value; Notify( CreateNotification( eAction.changeOutput, this ) ); }
+			set	{ m_OutputNext = value; Notify( CreateNotification( eAction.OutputNext, this ) ); }
 		}
 
 
@@ -97,7 +97,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		public eCoordinateSystem CoordinateSystem
 		{
 			get	{ return m_CoordinateSystem; }
-			set	{ m_CoordinateSystem = value; Notify( CreateNotification( eAction.changeCoordinateSystem, this ) ); }
+			set	{ m_CoordinateSystem = value; Notify( CreateNotification( eAction.CoordinateSystem, this ) ); }
 		}
 
 
@@ -107,7 +107,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			get	{ return m_ValueHolder; }
 			set	{
 						m_ValueHolder = value; m_ValueHolder.Parent = this;
-						Notify( CreateNotification( eAction.changeValueHolder, this ) );
+						Notify( CreateNotification( eAction.ValueHolder, this ) );
 					}
 		}
 		#endregion
@@ -165,7 +165,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext	Context
 		{
-			get	{ return eContext.BlockItems; }
+			get	{ return eContext.BlockItem; }
 		}
 
 		#endregion

@@ -21,7 +21,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
       {
         // Only domNamedElement values are kept; a reference of any other type is stored as null.
         m_oReference = value as domNamedElement<IOptfileVisitor>;
-        Notify (CreateNotification (eAction.ReferenceSpecify, this));
+        Notify (CreateNotification (eAction.Reference, this));
       }
     }
 

@@ -28,7 +28,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		{
 			get	{ return m_Folded; }
 			// Folding raises its own changeFolded notification, apart from the reference change.
-			set	{ m_Folded = value; Notify( CreateNotification( eAction.changeFolded, this ) ); }
+			set	{ m_Folded = value; Notify( CreateNotification( eAction.Folded, this ) ); }
 		}
 
 
@@ -56,7 +56,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext	Context
 		{
-			get	{ return eContext.BlockItems; }
+			get	{ return eContext.BlockItem; }
 		}
 
 		#endregion

@@ -49,7 +49,7 @@ namespace    Veltelio.Postprocessor.Dom.Optfile48
 			get	{ return m_Type; }
 			// Changing the table type raises changeReference, the same action as swapping the
 			// reference.
-			set	{ m_Type = value; Notify( CreateNotification( eAction.changeReference, this ) ); }
+			set	{ m_Type = value; Notify( CreateNotification( eAction.Type, this ) ); }
 		}
 
 		#endregion
@@ -92,7 +92,7 @@ namespace    Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext	Context
 		{
-			get	{ return eContext.BlockItems; }
+			get	{ return eContext.BlockItem; }
 		}
 
 		#endregion

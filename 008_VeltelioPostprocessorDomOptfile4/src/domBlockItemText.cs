@@ -55,7 +55,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 							throw new InvalidDataException( "Text block item can't have this flag" );
 				}
 
-				m_Dependency = value; Notify( CreateNotification( eAction.changeDependency, this ) );
+				m_Dependency = value; Notify( CreateNotification( eAction.Dependency, this ) );
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			get	{ return m_Links; }
 			set	{
 						m_Links		= value; m_Links.Parent = this;
-						Notify( CreateNotification( eAction.replaceLinks, this ) ); 
+						Notify( CreateNotification( eAction.Links, this ) ); 
 					}
 		}
 		#endregion
@@ -101,7 +101,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		public string Text
 		{
 			get	{ return m_Text; }
-			set	{ m_Text = value; Notify( CreateNotification( eAction.changeText, this ) ); }
+			set	{ m_Text = value; Notify( CreateNotification( eAction.Text, this ) ); }
 		}
 		
 		#region IComparable
@@ -157,7 +157,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext	Context
 		{
-			get	{ return eContext.BlockItems; }
+			get	{ return eContext.BlockItem; }
 		}
 
 		#endregion

@@ -61,13 +61,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             get { return m_Value; }
             // Every assignment raises a notification, even when the value is unchanged and when it
             // is set from the constructor.
-            set { m_Value = value; Notify(CreateNotification(eAction.CHARACTER_SUBSTITUTION_MODIFIED, this)); }
+            set { m_Value = value; Notify(CreateNotification(eAction.Value, this)); }
 
         }
 
         public override eContext Context
         {
-            get { return eContext.eOptfileCharSubList; }
+            get { return eContext.CharacterSubstitution; }
         }
     }
 }

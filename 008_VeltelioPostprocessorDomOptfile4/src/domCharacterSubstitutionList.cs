@@ -22,7 +22,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         public bool RemoveInternationalCharacters
         {
             get { return m_removeInternationalCharacters; }
-            set { m_removeInternationalCharacters = value; Notify(CreateNotification(eAction.REMOVE_INTERNATIONAL_CHARACTERS_MODIFIED, value)); }
+            set { m_removeInternationalCharacters = value; Notify(CreateNotification(eAction.RemoveInternationalCharacters, value)); }
 
         }
 
@@ -54,12 +54,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             base.Clear();
             // Clearing sends a single MODIFIED notification for the whole list.
-            Notify(this.CreateNotification(eAction.MODIFIED, this));
+            Notify(this.CreateNotification(eAction.Update, this));
         }
 
         public override eContext Context
         {
-            get { return eContext.eOptfileCharSubList; }
+            get { return eContext.CharacterSubstitution; }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_Alignment; }
             set {
                 m_Alignment = value;
-                this.Notify(CreateNotification(eAction.AlignmentChanged, this));
+                this.Notify(CreateNotification(eAction.Alignment, this));
             }
         }
 
@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_Caption; }
             set {
                 m_Caption = value;
-                this.Notify(CreateNotification(eAction.CaptionChanged, this));
+                this.Notify(CreateNotification(eAction.Caption, this));
             }
         }
 
@@ -65,7 +65,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_OutputTotal; }
             set {
                 m_OutputTotal = value;
-                this.Notify(CreateNotification(eAction.OutputTotalChanged, this));
+                this.Notify(CreateNotification(eAction.OutputTotal, this));
             }
         }
 
@@ -73,7 +73,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_Postfix; }
             set {
                 m_Postfix = value;
-                this.Notify(CreateNotification(eAction.PostfixChanged, this));
+                this.Notify(CreateNotification(eAction.Postfix, this));
             }
         }
 
@@ -81,7 +81,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_Prefix; }
             set {
                 m_Prefix = value;
-                this.Notify(CreateNotification(eAction.PrefixChanged, this));
+                this.Notify(CreateNotification(eAction.Prefix, this));
             }
         }
 

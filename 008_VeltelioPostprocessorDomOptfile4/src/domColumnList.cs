@@ -14,7 +14,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
   {
       public override eContext Context
       {
-          get { return eContext.Columns; }
+          get { return eContext.ColumnList; }
       }
 
     protected override void AssignActions ()
@@ -82,8 +82,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     private static Collection<domNotificationId> s_updateNotifications = new Collection<domNotificationId> (
         new domNotificationId[]
     {
-      new domNotificationId (eContext.Columns,           eAction.Add),
-      new domNotificationId (eContext.Columns,           eAction.Remove),
+      new domNotificationId (eContext.ColumnList,           eAction.Add),
+      new domNotificationId (eContext.ColumnList,           eAction.Remove),
     });
 
       public override void Notify(INotification a_notification)

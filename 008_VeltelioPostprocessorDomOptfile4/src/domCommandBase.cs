@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 			get { return m_Advanced; }
 			set {
 				m_Advanced = value;
-				Notify(CreateNotification(eAction.CommandAdvancedChanged, this));
+				Notify(CreateNotification(eAction.Advanced, this));
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 			set {
 				m_Blocks = value;
 				m_Blocks.Parent = this;
-				Notify(CreateNotification(eAction.CommandBlocksChanged, this));
+				Notify(CreateNotification(eAction.Blocks, this));
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 			get { return m_Description; }
 			set {
 				m_Description = value;
-				Notify(CreateNotification(eAction.CommandDescriptionChanged, this));
+				Notify(CreateNotification(eAction.Description, this));
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 			get { return m_DisallowedMessage; }
 			set {
 				m_DisallowedMessage = value;
-				Notify(CreateNotification(eAction.CommandDisallowedMessageChanged, this));
+				Notify(CreateNotification(eAction.DisallowedMessage, this));
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 			get { return m_State; }
 			set {
 				m_State = value;
-				Notify(CreateNotification(eAction.CommandStateChanged, this));
+				Notify(CreateNotification(eAction.State, this));
 			}
 		}
 

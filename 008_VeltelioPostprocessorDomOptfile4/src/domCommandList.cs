@@ -88,7 +88,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
       override public eContext Context
       {
          // This tells the unique name generator that names here belong to the command context.
-         get { return eContext.eCommand; }
+         get { return eContext.Command; }
       }
 
       /// <summary>

@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         /// </summary>
         public override eContext Context
         {
-            get { return eContext.Drilling; }
+            get { return eContext.CannedCycles; }
         }
 
         private bool m_AvoidAcc;

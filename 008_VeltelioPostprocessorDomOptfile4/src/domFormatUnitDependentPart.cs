@@ -25,7 +25,7 @@ public class domFormatUnitDependentPart : domElement<domFormat, IOptfileVisitor>
       // Each setter sends a different kind of change notification: MODIFIED here,
       // MODIFIED_OPTIONAL for ZeroString and MODIFIED_FIXED for ScaleFactor. Listeners may treat
       // these kinds differently.
-      Notify(CreateNotification((eAction.MODIFIED), this));
+      Notify(CreateNotification((eAction.Update), this));
     }
   }
 
@@ -79,7 +79,7 @@ public class domFormatUnitDependentPart : domElement<domFormat, IOptfileVisitor>
   #endregion
 
   #region IContextBased Members
-  public override eContext Context { get { return eContext.FORMAT_U_DEPENDENT_PART; } }
+  public override eContext Context { get { return eContext.Format; } }
   #endregion
 
   #region IComparable Members

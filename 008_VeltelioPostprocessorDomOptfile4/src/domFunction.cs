@@ -44,7 +44,7 @@ public class domFunction: domIdentifiedElement<domFunctionList,IOptfileVisitor>
 
         public override eContext Context
         {
-                get {return eContext.FunctionList;}
+                get {return eContext.Script;}
         }
 }
 }

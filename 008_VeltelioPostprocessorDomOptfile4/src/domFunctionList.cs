@@ -36,7 +36,7 @@ public class domFunctionList: domIdentifiedElementList<domFunction,domScript,IOp
 
         public override eContext Context
         {
-                get {return eContext.FunctionList;}
+                get {return eContext.Script;}
         }
 
         /// <summary>

@@ -148,7 +148,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockEnd = value;
                 // The field is stored before Notify runs, so listeners reading BlockEnd during the
                 // notification already see the new value.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKEND, value));
+                Notify(CreateNotification(eAction.BlockEnd, value));
             }
         }
         /// <summary>
@@ -163,7 +163,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockItemSeparator = value;
                 // Listeners are told of every assignment, including an empty separator, which is
                 // also the default.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKITEMSEP, value));
+                Notify(CreateNotification(eAction.BlockItemSeparator, value));
             }
         }
         /// <summary>
@@ -178,7 +178,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockNumberIncrement = value;
                 // No check is made here that the increment is positive; any double is accepted and
                 // passed on to listeners.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKNUMBERINCREMENT, value));
+                Notify(CreateNotification(eAction.BlockNumberIncrement, value));
             }
         }
         /// <summary>
@@ -193,7 +193,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockNumberMax = value;
                 // The maximum is not compared with BlockNumberMin, so a maximum below the minimum
                 // can be stored; the defaults are 1 and 9999.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKNUMBERMAX, value));
+                Notify(CreateNotification(eAction.BlockNumberMax, value));
             }
         }
         /// <summary>
@@ -208,7 +208,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockNumberMin = value;
                 // The minimum is stored independently of BlockNumberMax; the pair is only
                 // consistent if callers keep it so.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKNUMBERMIN, value));
+                Notify(CreateNotification(eAction.BlockNumberMin, value));
             }
         }
         /// <summary>
@@ -223,7 +223,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_BlockNumberOutput = value;
                 // The notification carries the boxed bool, so listeners receive the new state
                 // rather than a toggle.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_BLOCKNUMBEROUTPUT, value));
+                Notify(CreateNotification(eAction.BlockNumberOutput, value));
             }
         }
         /// <summary>
@@ -238,7 +238,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_DateFormat = value;
                 // The value is free text; the default "System Date" is stored as an ordinary
                 // string like any other format.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_DATEFORMAT, value));
+                Notify(CreateNotification(eAction.DateFormat, value));
             }
         }
         /// <summary>
@@ -252,7 +252,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_DecimalSeparator = value;
                 // Any string is accepted, including one of several characters or an empty one.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_DECIMALSEP, value));
+                Notify(CreateNotification(eAction.DecimalSeparator, value));
             }
         }
         /// <summary>
@@ -267,7 +267,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_DurationFormat = value;
                 // The enum is stored as given; values outside the declared members are not
                 // rejected.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_DURATIONFORMAT, value));
+                Notify(CreateNotification(eAction.DurationFormat, value));
             }
         }
         /// <summary>
@@ -280,7 +280,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_ExponentLetter = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_EXPONENTLETTER, value));
+                Notify(CreateNotification(eAction.ExponentLetter, value));
             }
         }
         /// <summary>
@@ -295,7 +295,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_FeedrateMaxCutting = value;
                 // The cutting maximum is not compared with FeedrateMin or FeedrateMaxRapid; with
                 // the defaults the range is 1 to 30000 for cutting and up to 60000 for rapid.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATEMAXCUTTING, value));
+                Notify(CreateNotification(eAction.FeedrateMaxCutting, value));
             }
         }
         /// <summary>
@@ -310,7 +310,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_FeedrateMaxRapid = value;
                 // The rapid limit is independent of the cutting limit and may be set lower than
                 // it.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATEMAXRAPID, value));
+                Notify(CreateNotification(eAction.FeedrateMaxRapid, value));
             }
         }
         /// <summary>
@@ -325,7 +325,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_FeedrateMin = value;
                 // The minimum is not checked against either maximum, so setting it above 30000
                 // with the defaults leaves an empty range.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATEMIN, value));
+                Notify(CreateNotification(eAction.FeedrateMin, value));
             }
         }
         /// <summary>
@@ -340,7 +340,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_FeedrateMaxInverseTime = value;
                 // The inverse-time maximum has its own action code and is kept apart from
                 // FeedrateMaxCutting, although both default to 30000.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATEMAXINVERSETIME, value));
+                Notify(CreateNotification(eAction.FeedrateMaxInverseTime, value));
             }
         }
         /// <summary>
@@ -355,7 +355,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_FeedrateUseAdvInverseTime = value;
                 // The flag has no initializer, so it starts false like the other uninitialised
                 // flags in this class.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATEUSEADVINVERSETIME, value));
+                Notify(CreateNotification(eAction.FeedrateUseAdvInverseTime, value));
             }
         }
         /// <summary>
@@ -369,7 +369,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_FeedrateRestrictiveCoeff = value;
                 // The coefficient defaults to 1.0; zero or negative values are not rejected here.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_FEEDRATERESTRICTIVECOEFF, value));
+                Notify(CreateNotification(eAction.FeedrateRestrictiveCoeff, value));
             }
         }
         /// <summary>
@@ -383,7 +383,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_OutputFileExtension = value;
                 // The extension defaults to "tap" and is stored without a leading dot check.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_OUTPUTFILEEXTENSION, value));
+                Notify(CreateNotification(eAction.OutputFileExtension, value));
             }
         }
         /// <summary>
@@ -396,7 +396,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_RemoveInternationalCharacters = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_REMOVEINTERNATIONALCHARACTERS, value));
+                Notify(CreateNotification(eAction.RemoveInternationalCharacters, value));
             }
         }
         /// <summary>
@@ -411,7 +411,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_TimeFormat = value;
                 // The default "System Time" is an ordinary string value, set the same way as
                 // DateFormat.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_TIMEFORMAT, value));
+                Notify(CreateNotification(eAction.TimeFormat, value));
             }
         }
         /// <summary>
@@ -424,7 +424,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_TrimLeadingSpaces = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_TRIMLEADINGSPACES, value));
+                Notify(CreateNotification(eAction.TrimLeadingSpaces, value));
             }
         }
         /// <summary>
@@ -438,7 +438,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_UnitsAngular = value;
                 // The field has no initializer, so it starts at the enum's zero value.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_UNITSANGULAR, value));
+                Notify(CreateNotification(eAction.UnitsAngular, value));
             }
         }
         /// <summary>
@@ -452,7 +452,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_UnitsLinear = value;
                 // The field has no initializer, so it starts at the enum's zero value.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_UNITSLINEAR, value));
+                Notify(CreateNotification(eAction.UnitsLinear, value));
             }
         }
         /// <summary>
@@ -467,7 +467,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_commentsEnabled = value;
                 // Comments default to enabled, unlike the multi-line and uppercase flags, which
                 // default to false.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_COMMENTS_ENABLED, value));
+                Notify(CreateNotification(eAction.CommentsEnabled, value));
             }
         }
         /// <summary>
@@ -508,7 +508,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_commentsEnableMultiLine = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_COMMENTS_MULTILINE, value));
+                Notify(CreateNotification(eAction.CommentsEnableMultiLine, value));
             }
         }
         /// <summary>
@@ -543,7 +543,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
       get {
         // Context identifies this element as part of the common settings rather than the multiaxis
         // or retract groups.
-        return eContext.Common;
+        return eContext.General;
       }
     }
   }

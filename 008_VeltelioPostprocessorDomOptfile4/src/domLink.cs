@@ -37,7 +37,7 @@ public class domLink: domNamedElement<IOptfileVisitorOfBlockItem>, IReferring<do
                 set
                 {
                         m_Sign = value;
-                    Notify(CreateNotification(eAction.LinkSign, this));
+                    Notify(CreateNotification(eAction.Sign, this));
                 }
         }
 

@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_EulerConvention = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_EULERCONVENTION, value));
+                Notify(CreateNotification(eAction.EulerConvention, value));
             }
         }
         /// <summary>
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_Tolerance = value;
                 // The tolerance defaults to 0.001 and applies only when UseSpecificTolerance is
                 // set; non-positive values are not rejected.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_TOLERANCE, value));
+                Notify(CreateNotification(eAction.Tolerance, value));
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_UseConstantSurfaceSpeed = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_USECONSTANTSURFACESPEED, value));
+                Notify(CreateNotification(eAction.UseConstantSurfaceSpeed, value));
             }
         }
         /// <summary>
@@ -125,7 +125,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_UseSpecificTolerance = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_USESPECIFICTOLERANCE, value));
+                Notify(CreateNotification(eAction.UseSpecificTolerance, value));
             }
         }
         /// <summary>
@@ -138,7 +138,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_WorkplaneDefinition = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_WORKPLANEDEFINITION, value));
+                Notify(CreateNotification(eAction.WorkplaneDefinition, value));
             }
         }
         /// <summary>

@@ -164,7 +164,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 document.Save(sr);
             }
             // RENAMED is raised after every save, including a save to the same path.
-            Notify(this.CreateNotification(eAction.RENAMED, this));
+            Notify(this.CreateNotification(eAction.Rename, this));
 
         }
         public void Save()
@@ -184,7 +184,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_CommandList = value;
                 m_CommandList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
         [Comparable]
@@ -194,7 +194,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_FileCreatorVersion = value;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -212,7 +212,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_FormatList = value;
                 m_FormatList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -224,7 +224,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Info = value;
                 m_Info.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -251,7 +251,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_NotificationManager = value;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -263,7 +263,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_ParameterList = value;
                 m_ParameterList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -276,7 +276,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 m_Protection = value;
                 m_Protection.Parent = this;
                 // This section raises ATTACHED; the other sections raise MODIFIED.
-                Notify(CreateNotification(eAction.ATTACHED, this));
+                Notify(CreateNotification(eAction.SetProtection, this));
             }
         }
 
@@ -288,7 +288,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_RunTimeEvents = value;
                 m_RunTimeEvents.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -300,7 +300,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Script = value;
                 m_Script.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -312,7 +312,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_StructureList = value;
                 m_StructureList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -324,7 +324,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_TableList = value;
                 m_TableList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -336,7 +336,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_CharacterSubstitutionList = value;
                 m_CharacterSubstitutionList.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -348,7 +348,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_General = value;
                 m_General.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -360,7 +360,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Multiaxis = value;
                 m_Multiaxis.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -372,7 +372,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_RetractReconfigure = value;
                 m_RetractReconfigure.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -388,7 +388,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // the previous active configuration. Reassign all active axis parameters to 
                 // the axis with the same name in the new configuration, if there is one.
                 ReassignAxisParametersToNewKinematics();
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -400,7 +400,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_ACC = value;
                 m_ACC.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -412,7 +412,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_ArcsSplines = value;
                 m_ArcsSplines.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -424,7 +424,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Drilling = value;
                 m_Drilling.Parent = this;
-                Notify(CreateNotification(eAction.MODIFIED, this));
+                Notify(CreateNotification(eAction.Update, this));
             }
         }
 
@@ -439,7 +439,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public override eContext Context
         {
-            get { return eContext.eOptfile; }
+            get { return eContext.Optfile; }
         }
 
 

@@ -46,7 +46,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			{
 				m_Description = value;
 				// Every setter stores the value before notifying, so observers read the new state.
-				Notify(CreateNotification(eAction.eAction_SETDESCRIPTION, this));
+				Notify(CreateNotification(eAction.Description, this));
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_Format = value;
-				Notify(CreateNotification(eAction.eAction_SETFORMAT, this));
+				Notify(CreateNotification(eAction.Format, this));
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_IsReadOnly = value;
-				Notify(CreateNotification(eAction.eAction_SETISREADONLY, this));
+				Notify(CreateNotification(eAction.IsReadOnly, this));
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			{
 				m_ParameterValue = value;
 				(m_ParameterValue as domChild<domParameterBase>).Parent = this;
-				Notify(CreateNotification(eAction.eAction_SETPARAMETERVALUE, this));
+				Notify(CreateNotification(eAction.ParameterValue, this));
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_Postfix = value;
-				Notify(CreateNotification(eAction.eAction_SETPOSTFIX, this));
+				Notify(CreateNotification(eAction.Postfix, this));
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_Prefix = value;
-				Notify(CreateNotification(eAction.eAction_SETPREFIX, this));
+				Notify(CreateNotification(eAction.Prefix, this));
 			}
 		}
 
@@ -224,7 +224,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		{
 			get
 			{
-				return eContext.eContext_PARAMETER;
+				return eContext.Parameter;
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				m_sign = value;
 				// Unlike the base setters, the notification carries the new value rather than the
 				// parameter.
-				Notify(CreateNotification(eAction.eAction_SETSIGN, value));
+				Notify(CreateNotification(eAction.Sign, value));
 			}
 		}
 
@@ -342,7 +342,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_origin = value;
-				Notify(CreateNotification(eAction.eAction_SETORIGIN, value));
+				Notify(CreateNotification(eAction.Origin, value));
 			}
 		}
 

@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 IValueConverter converter   = new domValueConverter(Type);
                 m_InitialValue              = converter.ConvertTo(value);
 
-                Notify(CreateNotification(eAction.ChangeInitialValue, this));
+                Notify(CreateNotification(eAction.InitialValue, this));
             }
         }
 
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_InitialisationNotes = value;
 
-                Notify(CreateNotification(eAction.ChangeInitialisationNotes, this));
+                Notify(CreateNotification(eAction.InitialisationNotes, this));
             }
         }
 
@@ -131,7 +131,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_InitialisationOrder = value;
 
-                Notify(CreateNotification(eAction.ChangeInitialisationOrder, this));
+                Notify(CreateNotification(eAction.InitialisationOrder, this));
             }
         }
 
@@ -146,7 +146,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_InitialisationType = value;
 
-                Notify(CreateNotification(eAction.ChangeInitialisationType, this));
+                Notify(CreateNotification(eAction.InitialisationType, this));
             }
         }
 

@@ -102,7 +102,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 m_States = value;
                 m_States.Parent = this;
 
-                Notify(CreateNotification(eAction.CreateGroupState, this));
+                Notify(CreateNotification(eAction.States, this));
             }
         }
 
@@ -181,7 +181,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 if (m_States.ContainsKey(value.ToString()))
                 {
                     m_InitialValue = value.ToString();
-                    Notify(CreateNotification(eAction.ChangeInitialValue, this));
+                    Notify(CreateNotification(eAction.InitialValue, this));
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Format48;
+                return eContext.Parameter;
             }
         }
 

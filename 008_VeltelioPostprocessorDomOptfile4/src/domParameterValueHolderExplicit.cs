@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // Any object is accepted, and each set raises SetValueHolder even when the value
                 // has not changed.
                 m_Value = value;
-                Notify(CreateNotification(eAction.SetValueHolder, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
 
@@ -86,7 +86,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Block48;
+                return eContext.Parameter;
             }
         }
 

@@ -94,7 +94,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 // Non-string input is stored as null.
                 m_Value = value as string;
-                Notify(CreateNotification(eAction.SetValueHolder, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
 
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Block48;
+                return eContext.Parameter;
             }
         }
 

@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 // A non-string value becomes null, but the notice is raised anyway.
                 m_Value = value as string;
-                Notify(CreateNotification(eAction.SetValueHolder, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
 
@@ -85,7 +85,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Block48;
+                return eContext.Parameter;
             }
         }
 

@@ -56,7 +56,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Block48;
+                return eContext.Parameter;
             }
         }
 

@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 // Anything other than a parameter becomes a null reference.
                 m_Reference = value as domParameterBase;
-                Notify(CreateNotification(eAction.SetValueHolder, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
 
@@ -93,7 +93,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Block48;
+                return eContext.Parameter;
             }
         }
 

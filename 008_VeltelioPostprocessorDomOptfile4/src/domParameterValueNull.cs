@@ -82,7 +82,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Format48;
+                return eContext.Parameter;
             }
         }
 

@@ -97,7 +97,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Format48;
+                return eContext.Parameter;
             }
         }
 

@@ -44,7 +44,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_ConfigurationProtected = value;
-                Notify(CreateNotification(eAction.ChangeConfigurationProtected, value));
+                Notify(CreateNotification(eAction.ConfigurationProtected, value));
             }
         }
 
@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_NeedCheckPassword = value;
-                Notify(CreateNotification(eAction.ChangeNeedCheckPassword, value));
+                Notify(CreateNotification(eAction.NeedCheckPassword, value));
             }
         }
 
@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             {
                 m_Password = value;
                 // The notice carries the password text, so every change listener receives it.
-                Notify(CreateNotification(eAction.ChangePassword, value));
+                Notify(CreateNotification(eAction.Password, value));
             }
         }
 
@@ -84,7 +84,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_Protected = value;
-                Notify(CreateNotification(eAction.ChangeProtected, value));
+                Notify(CreateNotification(eAction.Protected, value));
             }
         }
 
@@ -108,7 +108,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                return eContext.Optfile48;
+                return eContext.Protection;
             }
         }
 

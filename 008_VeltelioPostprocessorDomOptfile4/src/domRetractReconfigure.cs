@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_AngularLimitAction = value;
                 // The field is stored before listeners are notified, as with every setter in this
                 // class.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_ANGULARLIMITACTION, value));
+                Notify(CreateNotification(eAction.AngularLimitAction, value));
             }
         }
         /// <summary>
@@ -84,7 +84,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_MinRotation = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_MINROTATION, value));
+                Notify(CreateNotification(eAction.MinRotation, value));
             }
         }
         /// <summary>
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_PlungeDistance = value;
                 // Distances and feedrates have no initializers and start at zero; negative values
                 // are not rejected.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_PLUNGEDISTANCE, value));
+                Notify(CreateNotification(eAction.PlungeDistance, value));
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_UseSpecificPlungeFeedrate = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_USESPECIFICPLUNGEFEEDRATE, value));
+                Notify(CreateNotification(eAction.UseSpecificPlungeFeedrate, value));
             }
         }
         /// <summary>
@@ -127,7 +127,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_PlungeFeedrateSpecific = value;
                 // The plunge feedrate is stored whether or not UseSpecificPlungeFeedrate is set;
                 // the flag and the value are independent.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_PLUNGEFEEDRATESPECIFIC, value));
+                Notify(CreateNotification(eAction.PlungeFeedrateSpecific, value));
             }
         }
         /// <summary>
@@ -140,7 +140,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_ReconfigureMode = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_RECONFIGUREMODE, value));
+                Notify(CreateNotification(eAction.ReconfigureMode, value));
             }
         }
         /// <summary>
@@ -153,7 +153,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_UseSpecificRetractFeedrate = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_USESPECIFICRETRACTFEEDRATE, value));
+                Notify(CreateNotification(eAction.UseSpecificRetractFeedrate, value));
             }
         }
         /// <summary>
@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
                 m_RetractFeedrateSpecific = value;
                 // The retract feedrate is kept even while UseSpecificRetractFeedrate is off, so
                 // turning the flag back on restores it.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_RETRACTFEEDRATESPECIFIC, value));
+                Notify(CreateNotification(eAction.RetractFeedrateSpecific, value));
             }
         }
         /// <summary>
@@ -182,7 +182,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             {
                 m_RotationsLimit = value;
                 // Starts at zero; nothing here compares it with any rotation.
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_ROTATIONSLIMIT, value));
+                Notify(CreateNotification(eAction.RotationsLimit, value));
             }
         }
         /// <summary>
@@ -195,7 +195,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             set
             {
                 m_WithdrawalDistance = value;
-                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_WITHDRAWALDISTANCE, value));
+                Notify(CreateNotification(eAction.WithdrawalDistance, value));
             }
         }
         /// <summary>
@@ -214,7 +214,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
     public override eContext Context {
       get {
         // Places this element in the retract group of the option file.
-        return eContext.Retract;
+        return eContext.RetractReconfigure;
       }
     }
   }

@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // The Comments setter sends the eChanged_TableFile_Text action, not a
                 // revision-specific one, so listeners keyed on revision actions will not see
                 // comment edits.
-                Notify(CreateNotification(eAction.eChanged_TableFile_Text, this));
+                Notify(CreateNotification(eAction.Text, this));
             }
         }
 
@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 m_Date = value;
                 // Date is the list identifier for revisions, so changing it on an element already
                 // in a list changes how that list identifies it.
-                Notify(CreateNotification(eAction.eChanged_Revision_Date, this));
+                Notify(CreateNotification(eAction.Date, this));
             }
         }
 
@@ -81,7 +81,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_author = value;
-                Notify(CreateNotification(eAction.eChanged_Revision_Author, this));
+                Notify(CreateNotification(eAction.Author, this));
             }
         }
 
@@ -138,7 +138,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         /// </summary>
         public override eContext Context
         {
-            get { return eContext.eOptfileRevision; }
+            get { return eContext.Revision; }
         }
 
 

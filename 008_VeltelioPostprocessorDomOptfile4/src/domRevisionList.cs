@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public override eContext Context
         {
-            get { return eContext.eOptfileRevision; }
+            get { return eContext.Revision; }
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 m_Value = value;
                 // A notification is sent on every assignment, even when the new value equals the
                 // old one.
-                Notify( CreateNotification( eAction.eChanged_RunTimeEvent_Value, this ) );
+                Notify( CreateNotification( eAction.Value, this ) );
             }
         }
 
@@ -111,7 +111,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         /// </summary>
         public override eContext Context
         {
-            get { return eContext.eOptfileRunTimeEvent; }
+            get { return eContext.RunTimeEvent; }
         }
 
 

@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public override eContext Context
         {
-            get { return eContext.eOptfileRunTimeEvent; }
+            get { return eContext.RunTimeEvent; }
         }
 
 

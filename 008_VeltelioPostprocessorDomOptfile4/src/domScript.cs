@@ -199,7 +199,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // The new list is parented to this script before listeners are notified. Assigning
                 // null throws here, after the field has already been changed.
                 m_FunctionList.Parent = this;
-                Notify( CreateNotification( eAction.eChanged_Script_FunctionList, value ) );
+                Notify( CreateNotification( eAction.Functions, value ) );
             }
         }
 
@@ -216,7 +216,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // The parser is rebuilt so that later Text assignments extract functions with this
                 // language's pattern. Text that is already stored is not parsed again.
                 m_parser = new domScriptParser( m_Language );
-                Notify( CreateNotification( eAction.eChanged_Script_Language, value ) );
+                Notify( CreateNotification( eAction.Language, value ) );
             }
         }
 
@@ -237,7 +237,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // The text is stored and listeners are notified before the functions are merged,
                 // so listeners see the text before the function list is updated.
                 m_Text = value;
-                Notify( CreateNotification( eAction.eChanged_TableFile_Text, value ) );
+                Notify( CreateNotification( eAction.Text, value ) );
                 // determine function usage
                 m_FunctionList.Merge( m_parser.ExtractFunctions( m_Text ) );
             }
@@ -326,7 +326,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public override eContext Context
         {
-            get { return eContext.eOptfileScript; }
+            get { return eContext.Script; }
         }
 
 

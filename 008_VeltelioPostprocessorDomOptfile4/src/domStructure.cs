@@ -58,7 +58,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 // Assigning null throws here, after the field has been replaced. The list is
                 // reparented to this structure.
                 m_Items.Parent = this;
-                Notify( CreateNotification( eAction.eChanged_Structure_Items, this ) );
+                Notify( CreateNotification( eAction.Items, this ) );
             }
         }
 
@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
                 m_Description = value;
                 // This setter uses the eChanged_Table_Description action, which domTable also
                 // uses.
-                Notify( CreateNotification( eAction.eChanged_Table_Description, this ) );
+                Notify( CreateNotification( eAction.Description, this ) );
             }
         }
 
@@ -137,7 +137,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public override eContext Context
         {
-            get { return eContext.eOptfileStructure; }
+            get { return eContext.Structure; }
         }
 
 

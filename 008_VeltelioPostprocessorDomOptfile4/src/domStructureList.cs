@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         public override eContext Context
         {
             // Structures and their list share one context value.
-            get { return eContext.eOptfileStructure; }
+            get { return eContext.Structure; }
         }
 
         #endregion IDisposable Members

@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				// The column list is reparented to this table before the notification is sent.
 				// Assigning null throws after the field has been set.
 				m_Columns.Parent = this;
-				Notify( CreateNotification( eAction.eChanged_Table_Columns, this ) );
+				Notify( CreateNotification( eAction.Columns, this ) );
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_CommentEnd = value;
-				Notify( CreateNotification( eAction.eChanged_Table_CommentEnd, this ) );
+				Notify( CreateNotification( eAction.CommentEnd, this ) );
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_CommentStart = value;
-				Notify( CreateNotification( eAction.eChanged_Table_CommentStart, this ) );
+				Notify( CreateNotification( eAction.CommentStart, this ) );
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				// This is a reference to another table, and Clone and Assign do not copy it
 				// deeply.
 				m_ConfigurationReference = value;
-				Notify( CreateNotification( eAction.eChanged_Table_ConfigurationReference, this ) );
+				Notify( CreateNotification( eAction.ConfigurationReference, this ) );
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_Description = value;
-				Notify( CreateNotification( eAction.eChanged_Table_Description, this ) );
+				Notify( CreateNotification( eAction.Description, this ) );
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_Heading = value;
-				Notify( CreateNotification( eAction.eChanged_Table_Heading, this ) );
+				Notify( CreateNotification( eAction.Heading, this ) );
 			}
 		}
 
@@ -170,7 +170,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_HorizontalSeparator = value;
-				Notify( CreateNotification( eAction.eChanged_Table_HorizontalSeparator, this ) );
+				Notify( CreateNotification( eAction.HorizontalSeparator, this ) );
 			}
 		}
 
@@ -202,7 +202,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_OutputHeading = value;
-				Notify( CreateNotification( eAction.eChanged_Table_OutputHeading, this ) );
+				Notify( CreateNotification( eAction.OutputHeading, this ) );
 			}
 		}
 
@@ -220,7 +220,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_TotalString = value;
-				Notify( CreateNotification( eAction.eChanged_Table_TotalString, this ) );
+				Notify( CreateNotification( eAction.TotalString, this ) );
 			}
 		}
 
@@ -239,7 +239,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             set
             {
                 m_Type = value;
-                Notify(CreateNotification(eAction.eChanged_Table_Type, this));
+                Notify(CreateNotification(eAction.Type, this));
             }
         }
 
@@ -257,7 +257,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_VerticalSeparator = value;
-				Notify( CreateNotification( eAction.eChanged_Table_VerticalSeparator, this ) );
+				Notify( CreateNotification( eAction.VerticalSeparator, this ) );
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			set
 			{
 				m_ViewAsComment = value;
-				Notify( CreateNotification( eAction.eChanged_Table_ViewAsComment, this ) );
+				Notify( CreateNotification( eAction.ViewAsComment, this ) );
 			}
 		}
 
@@ -383,7 +383,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
 		public override eContext Context
 		{
-			get { return eContext.eOptfileTable; }
+			get { return eContext.Table; }
 		}
 
 		#endregion IDisposable Members

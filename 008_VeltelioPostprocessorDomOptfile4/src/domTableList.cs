@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         public override eContext Context
         {
             // Tables and their list share one context value.
-            get { return eContext.eOptfileTable; }
+            get { return eContext.Table; }
         }
 
 

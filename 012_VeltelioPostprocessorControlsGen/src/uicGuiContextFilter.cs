@@ -82,7 +82,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
 			s_enabled = a_value;
 
 			//Refresh display
-			a_optFile.Notify(eAction.CHANGE);
+			a_optFile.Notify(eAction.Update);
 		}
 
 		public static IEnumerable<domCommandBase> GetGuiCommands(this domOptfile a_optFile,

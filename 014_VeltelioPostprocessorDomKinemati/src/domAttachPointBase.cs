@@ -27,7 +27,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
                 // Every assignment sends a notification, even when the value is unchanged.
                 m_origin = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.Coordinates3DOrigin, value));
+                base.Notify(base.CreateNotification(eAction.Origin, value));
             }
         }
         #endregion
@@ -36,7 +36,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
 
         public override eContext Context
         {
-            get { return eContext.dom_kinematics48; }
+            get { return eContext.Kinematics; }
         }
         #endregion
     }

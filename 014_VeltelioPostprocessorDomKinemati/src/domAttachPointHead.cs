@@ -27,7 +27,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
                 // its Direction.
                 m_direction = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.CoordinatesDirection, value));
+                base.Notify(base.CreateNotification(eAction.Direction, value));
             }
         }
         #endregion

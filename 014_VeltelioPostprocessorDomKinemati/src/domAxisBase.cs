@@ -64,7 +64,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
             {
                 m_direction = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.CoordinatesDirection, value));
+                base.Notify(base.CreateNotification(eAction.Direction, value));
             }
         }
         public double MinValue
@@ -77,7 +77,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
             {
                 m_minValue = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.AxisMinValue, value));
+                base.Notify(base.CreateNotification(eAction.MinValue, value));
             }
         }
         public double MaxValue
@@ -90,7 +90,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
             {
                 m_maxValue = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.AxisMaxValue, value));
+                base.Notify(base.CreateNotification(eAction.MaxValue, value));
             }
         }
         public double InitValue
@@ -103,7 +103,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
             {
                 m_initValue = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.AxisInitValue, value));
+                base.Notify(base.CreateNotification(eAction.InitialValue, value));
             }
         }
 
@@ -119,7 +119,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
 
         public override eContext Context
         {
-            get { return eContext.dom_kinematics48; }
+            get { return eContext.Kinematics; }
         }
         #endregion
 

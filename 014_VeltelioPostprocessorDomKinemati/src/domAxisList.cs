@@ -11,7 +11,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
 
         public override eContext Context
         {
-            get { return eContext.dom_kinematics48; }
+            get { return eContext.Kinematics; }
         }
 
         public override void Accept(IKinematicsVisitor a_visitor)

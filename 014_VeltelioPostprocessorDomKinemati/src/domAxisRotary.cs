@@ -30,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
             {
                 m_origin = value;
                 // update drawing
-                base.Notify(base.CreateNotification(eAction.Coordinates3DOrigin, value));
+                base.Notify(base.CreateNotification(eAction.Origin, value));
             } 
         }
 

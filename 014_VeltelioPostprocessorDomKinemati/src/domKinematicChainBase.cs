@@ -30,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
 
 		public override eContext Context
 		{
-			get { return eContext.dom_kinematics48; }
+			get { return eContext.Kinematics; }
 		}
 	}
 

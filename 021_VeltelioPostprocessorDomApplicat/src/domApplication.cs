@@ -122,7 +122,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application convert to cxm", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
                     ProcessController.ProcessSequence(CreateJobList(parameters[0] as IEnumerable<domCldataFileObject>,
                         ePostProcessingMode.ForConverting));
                 },
@@ -130,7 +130,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application process as debug", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
                     ProcessController.ProcessSequence(CreateJobList(parameters[0] as IEnumerable<domCldataFileObject>,
                         ePostProcessingMode.ForDebugViewing));
                 },
@@ -138,7 +138,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application process all as debug", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 					domCldataFileList files = null;
 					if (1 == parameters.Count)
 					{
@@ -152,7 +152,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application process all", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 					domCldataFileList files = null;
 					if (1 == parameters.Count)
 					{
@@ -172,20 +172,20 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("session new", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 
 					domSession session = domFactory<domSessionFactory>.Instance.CreateSession("New Session");
 					AppendFirstRevisionToOptfile(session.Optfile);
 					Session = session;
 
-					Notify(eAction.eSay, Strings.sSessionCreated);
+					Notify(eAction.Message, Strings.sSessionCreated);
                     ModificationManager.Clear();
                 },
                 null));
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("session load", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
                     CheckFileAccess(parameters[0].ToString(), false);
 
                     XmlDocument document = new XmlDocument();
@@ -195,19 +195,19 @@ namespace Veltelio.Postprocessor.Dom.Application
                     document.Load(parameters[0].ToString());
                     Session = m_sessionReader.Load(document);
 
-					Notify(eAction.eSay, string.Format(Strings.sSessionLoaded, Session.Name));
+					Notify(eAction.Message, string.Format(Strings.sSessionLoaded, Session.Name));
 					if (Session.Optfile.Parameters.ContainsName("Tool Length Dummy"))
 					{
-						Notify(eAction.eSay, Strings.s97289001);
+						Notify(eAction.Message, Strings.s97289001);
 					}
 					// The option file null check comes after the earlier line has already read
 					// Session.Optfile.Parameters, so it never guards that access.
 					if (null != Session.Optfile && Session.Optfile.InV48CompatibilityMode)
 					{
-						Notify(eAction.eSay, string.Format(Strings.sOptFileLoaded, Session.Optfile.Name, Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
+						Notify(eAction.Message, string.Format(Strings.sOptFileLoaded, Session.Optfile.Name, Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
 					}
 
-                    Notify(domNotifier.CreateNotification(eContext.eSession, eAction.eValidateAll));
+                    Notify(domNotifier.CreateNotification(eContext.Session, eAction.Load));
                     ModificationManager.Clear();
                 },
                 null));
@@ -286,7 +286,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("session load folder", (parameters) =>
 				{
-					Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+					Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 					CheckFileAccess(parameters[0].ToString(), false);
 
 					XmlDocument document = new XmlDocument();
@@ -302,18 +302,18 @@ namespace Veltelio.Postprocessor.Dom.Application
 						document.Load(name);
 						Session = m_sessionReader.Load(document);
 
-						Notify(eAction.eSay, string.Format(Strings.sSessionFolderLoaded, Session.Name));
+						Notify(eAction.Message, string.Format(Strings.sSessionFolderLoaded, Session.Name));
 						if (Session.Optfile.Parameters.ContainsName("Tool Length Dummy"))
 						{
-							Notify(eAction.eSay, Strings.s97289001);
+							Notify(eAction.Message, Strings.s97289001);
 						}
 						if (null != Session.Optfile && Session.Optfile.InV48CompatibilityMode)
 						{
-							Notify(eAction.eSay, string.Format(Strings.sOptFileLoaded,
+							Notify(eAction.Message, string.Format(Strings.sOptFileLoaded,
 								Session.Optfile.Name, Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
 						}
 
-						Notify(domNotifier.CreateNotification(eContext.eSession, eAction.eValidateAll));
+						Notify(domNotifier.CreateNotification(eContext.Session, eAction.Load));
 						ModificationManager.Clear();
 					}
 				},
@@ -321,7 +321,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("session save", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 
 					// With no parameters the session is saved to its current file. A second
 					// parameter sets the session type first, and a session-and-files save needs
@@ -352,14 +352,14 @@ namespace Veltelio.Postprocessor.Dom.Application
 				// Undo history is cleared before the option file is replaced, so no recorded
 				// command can target the object being thrown away.
 				ModificationManager.Clear();
-				Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+				Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 
 				Session.Optfile = domFactory<domOptfileFactory>.Instance.CreateOptfile(User);
 				AppendFirstRevisionToOptfile(Session.Optfile);
 				// The revision that was just added would mark the new file as changed; clearing
 				// the flag lets a fresh file close without a save prompt.
 				Session.Optfile.IsDirty = false;
-				Notify(eAction.eSay, Strings.sOptFileCreated);
+				Notify(eAction.Message, Strings.sOptFileCreated);
 			},
 			null));
 
@@ -374,14 +374,14 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile load", (parameters) =>
 			{
-				Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+				Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 				ModificationManager.Clear();
 
 				CheckFileAccess(parameters[0].ToString(), false);
 				Session.Optfile = m_optfileReader.Load(parameters[0].ToString());
 
-				Notify(eAction.eSay, string.Format(Strings.sOptFileLoaded, Session.Optfile.Name, Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
-				Notify(domNotifier.CreateNotification(eContext.eOptfile, eAction.eValidate));
+				Notify(eAction.Message, string.Format(Strings.sOptFileLoaded, Session.Optfile.Name, Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
+				Notify(domNotifier.CreateNotification(eContext.Optfile, eAction.Load));
 			},
 			null));
 
@@ -398,12 +398,12 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 				if (optfileSatellite.Parameters.ContainsName("Tool Length Dummy"))
 				{
-					Notify(eAction.eSay, Strings.s97289001);
+					Notify(eAction.Message, Strings.s97289001);
 				}
 
-				Notify(eAction.eSay, string.Format(Strings.sOptFileLoaded, optfileSatellite.Name,
+				Notify(eAction.Message, string.Format(Strings.sOptFileLoaded, optfileSatellite.Name,
 					Session.Optfile.InV48CompatibilityMode ? Strings.s71764001 : string.Empty));
-				Notify(domNotifier.CreateNotification(eContext.eOptfileSatellite, eAction.eValidate));
+				Notify(domNotifier.CreateNotification(eContext.OptfileSatellite, eAction.Load));
 			},
 			(parameters) =>
 			{
@@ -466,7 +466,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile import", (parameters) =>
 			{
-				Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+				Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 				CheckFileAccess(parameters[0].ToString(), false);
 
 				domDuctPostReader reader = new domDuctPostReader(NotificationManager);
@@ -500,14 +500,14 @@ namespace Veltelio.Postprocessor.Dom.Application
 				{
 					// The notice goes straight through the modification manager before the error,
 					// and the method returns before the session's option file is replaced.
-					m_modificationManager.Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
-					Notify(eAction.eError, Strings.sDuctPostCanNotBeImported);
+					m_modificationManager.Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
+					Notify(eAction.Exception, Strings.sDuctPostCanNotBeImported);
 					return;
 				}
 
 				Session.Optfile = optfile;
 
-				Notify(eAction.eSay, string.Format(Strings.sOptFileImported, Session.Optfile.Name));
+				Notify(eAction.Message, string.Format(Strings.sOptFileImported, Session.Optfile.Name));
 				
 				ModificationManager.Clear();
 			},
@@ -515,7 +515,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile import plain text", (parameters) =>
 			{
-				Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+				Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 
 				domPTImporterData ptImportData = new domPTImporterData();
 
@@ -535,15 +535,15 @@ namespace Veltelio.Postprocessor.Dom.Application
 					// First message possible from the P parser (e.g. optfile name in the top comment)
 					if (!string.IsNullOrEmpty(parserReport))
 					{	// Optfile imported but there are still some messages to report back
-						Notify(eAction.eError, string.Format(Strings.sImportPTError, "\n", parserReport));
+						Notify(eAction.Exception, string.Format(Strings.sImportPTError, "\n", parserReport));
 					}
 				}
 				catch (System.Exception e)
 				{	// Complete failure
-					Notify(eAction.eError, e.Message);
+					Notify(eAction.Exception, e.Message);
 				}
 
-				Notify(eAction.eSay, string.Format(Strings.sPlainTextImported, parameters[0].ToString()));
+				Notify(eAction.Message, string.Format(Strings.sPlainTextImported, parameters[0].ToString()));
 
 				ModificationManager.Clear();
 			},
@@ -563,14 +563,14 @@ namespace Veltelio.Postprocessor.Dom.Application
 			{
 				if (OptfileSave(parameters))
 				{
-					Notify(eAction.eSay, string.Format(Strings.sOptFileSaved, Session.OptfileMain.Name));
+					Notify(eAction.Message, string.Format(Strings.sOptFileSaved, Session.OptfileMain.Name));
 				}
 			},
 			null));
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile export", (parameters) =>
 			{
-				Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+				Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
 
 				string fullName = parameters[0].ToString();
 				domOptfile optfile = parameters[1] as domOptfile;
@@ -600,38 +600,38 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 				optfile.Export(fullName, writer);
 
-				Notify(eAction.eSay, string.Format(Strings.sOptFileExported, fullName));
+				Notify(eAction.Message, string.Format(Strings.sOptFileExported, fullName));
 			},
 			null));
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile preset export", (parameters) =>
 			   {
-				   Notify(eContext.eNone, eAction.eInvalidate);
+				   Notify(eContext.None, eAction.eInvalidate);
 				   string fullName = parameters[0].ToString();
 				   domOptfilePresetConverter.eSerializeOption serializeOptions = (domOptfilePresetConverter.eSerializeOption)parameters[1];
 				   CheckFileAccess(fullName, true);
 				   File.WriteAllText(fullName, domOptfilePresetConverter.Serialize(Optfile, serializeOptions));
-				   Notify(eAction.eSay, string.Format(Strings.s97768024, fullName));
+				   Notify(eAction.Message, string.Format(Strings.s97768024, fullName));
 			   },
 			   null));
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("optfile preset import", (parameters) =>
 				{
-					Notify(eContext.eNone, eAction.eInvalidate);
+					Notify(eContext.None, eAction.eInvalidate);
 					string fullName = parameters[0].ToString();
 
 					CheckFileAccess(fullName, false);
 
 					domOptfilePresetConverter.Deserialize(File.ReadAllText(fullName), Optfile, fullName);
-					Optfile.Notify(eAction.eRefresh);
+					Optfile.Notify(eAction.ADD Refresh (one member for both));
 
-					Notify(eAction.eSay, string.Format(Strings.s97768025, fullName));
+					Notify(eAction.Message, string.Format(Strings.s97768025, fullName));
 				},
 				null));
 
 			ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("probing optfile merge", (parameters) =>
 			{
-                Notify(eContext.eNone, eAction.eInvalidate);
+                Notify(eContext.None, eAction.eInvalidate);
 				CheckFileAccess(parameters[0].ToString(), false);
 				domProbingOptfileMerger merger = new domProbingOptfileMerger(
 						m_optfileReader.Load(parameters[0].ToString()),
@@ -885,14 +885,14 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application reprocess", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
                     ProcessController.ProcessSequence(CreateJobList(parameters[0] as IEnumerable<domOutputFileBase>));
                 },
                 new System.Converter<IEnumerator<string>, object>[] { ((IParserProviderSession)this).ParserOfOutputFile }));
 
             ModificationManager.Prototypes.Add(domModificationManager.CreateSimpleIrreversible("application reprocess all", (parameters) =>
                 {
-                    Notify(domNotifier.CreateNotification(eContext.eNone, eAction.eInvalidate));
+                    Notify(domNotifier.CreateNotification(eContext.None, eAction.eInvalidate));
                     ProcessController.ProcessSequence(CreateJobList(Session.OutputFiles.Values));
                 },
                 null));
@@ -991,7 +991,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				m_session = value;
 				m_session.Parent = this;
                 m_session.NotificationManager = NotificationManager;
-                domNotification notif = CreateNotification(eAction.eSetApplicationState, this);
+                domNotification notif = CreateNotification(eAction.Session, this);
 				NotificationManager.Notify(notif);
 			}
 		}

@@ -47,7 +47,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 		{
 			get
 			{
-				return eContext.ePostprocessor;
+				return eContext.Application;
 			}
 		}
 		IModificationManager IApplication.ModificationManager

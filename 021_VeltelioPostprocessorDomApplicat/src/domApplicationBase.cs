@@ -61,7 +61,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 			if (bReadOnly)
 			{
 				string sMessage = string.Format(Strings.s71174001, a_sPath);
-				Notify(eAction.MessageWarning, sMessage);
+				Notify(eAction.Warning, sMessage);
 			}
 
 			return bReadOnly;
@@ -84,7 +84,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					if (fi.IsReadOnly)
 					{
 						string sMessage = string.Format(Strings.s71174002, sPathToBackupFile);
-						Notify(eAction.MessageBoxWarning, sMessage);
+						Notify(eAction.Warning, sMessage);
 						return;
 					}
 					else
@@ -112,7 +112,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 		{
 			// Earlier application errors and optfile messages are cleared so only this save's
 			// notifications remain.
-			Notify(domNotifier.CreateNotification(eContext.ApplicationError, eAction.Reset));
+			Notify(domNotifier.CreateNotification(eContext.ErrorList, eAction.Reset));
 			Notify(domNotifier.CreateNotification(eContext.Optfile, eAction.Clear));
 
 			// Parameter 0, when present, is the target path; otherwise the path comes from the

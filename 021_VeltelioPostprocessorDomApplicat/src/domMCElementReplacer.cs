@@ -65,7 +65,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                         acceptor.Accept(visitorText);
                         break;
                         
-                    case eContext.Function:
+                    case eContext.Script:
                         domFunction functionTarget = value[0] as domFunction;
                         domFunction functionReplacement = value[1] as domFunction;
                         domMCReplaceVisitorBase visitorFunction =

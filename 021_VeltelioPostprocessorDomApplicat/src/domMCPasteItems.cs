@@ -731,7 +731,7 @@ namespace Veltelio.Postprocessor.Dom.Application
             {
                 if (m_notifier != null)
                 {
-                    m_notifier.Notify(new domNotification(eContext.Dom, eAction.UndoPasteItems));
+                    m_notifier.Notify(new domNotification(eContext.ModificationManager, eAction.Undo));
                 }
                 base.Unexecute();
             }
@@ -743,7 +743,7 @@ namespace Veltelio.Postprocessor.Dom.Application
             {
                 if (m_notifier != null)
                 {
-                    m_notifier.Notify(new domNotification(eContext.Dom, eAction.RedoPasteItems));
+                    m_notifier.Notify(new domNotification(eContext.ModificationManager, eAction.Redo));
                 }
             }
         }

@@ -91,7 +91,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             if ((Reversible))
             {
-                m_optfile.Notify(domNotifier.CreateNotification(eContext.uiUndoRedoStack, eAction.ChangeContent, new object[] { Strings.s71758005 }));
+                m_optfile.Notify(domNotifier.CreateNotification(eContext.ModificationManager, eAction.ChangeContent, new object[] { Strings.s71758005 }));
             }
             
             // Answers are kept only for one scan, so a later Parameters assignment and Execute

@@ -56,12 +56,12 @@ namespace Veltelio.Postprocessor.Dom.Application
 
         protected override void NotifOnAlreadyContained(domPPJob o)
         {
-            this.m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eCOMMANDS, eAction.eLIST, new object[] { string.Format(Strings.s96920001, o.CLDatafile.Name) }));
+            this.m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Message, new object[] { string.Format(Strings.s96920001, o.CLDatafile.Name) }));
         }
 
         protected override void NotifOnItemAdded(domPPJob o)
         {
-            this.m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eCOMMANDS, eAction.eLIST, new object[] { string.Format(Strings.s96920002, o.CLDatafile.Name) }));
+            this.m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Message, new object[] { string.Format(Strings.s96920002, o.CLDatafile.Name) }));
         }
     }
 }

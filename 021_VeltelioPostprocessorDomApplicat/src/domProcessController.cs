@@ -132,7 +132,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 m_jobQueue.First.Value.CLDatafile.OutputFiles.Remove(deadFiles[i]);
             }
 
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.Error, a_iErrorCode, a_sDescription));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Exception, a_iErrorCode, a_sDescription));
         }
         /// <summary>
         /// Gets/sets the terminated.
@@ -198,7 +198,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
             m_processor.WarningLevel = domApplication.WarningLevel;
 
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eApplication, eAction.ProcessingStart));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Application, eAction.ProcessingStart));
             
             // The queue is rebuilt here, and the split-part tracking below is reset, so numbering
             // from a previous sequence never leaks into this one.
@@ -346,7 +346,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 // On an exception the whole sequence is marked complete, and the remaining queued
                 // jobs are not started.
                 Complete = true;
-                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.Error, e.Message));
+                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Exception, e.Message));
             }
         }
         /// <summary>
@@ -474,7 +474,7 @@ namespace Veltelio.Postprocessor.Dom.Application
             if (m_processor.PostProcessingMode == ePostProcessingMode.CreateXmlForCLDATAFile)
             {
                 TimeSpan tsCxmDuration = DateTime.Now - m_dtStart;
-                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.CompletedOne, a_iStep, a_iTotal, a_iErrorCode, m_processor.OutputFile, null, tsCxmDuration));
+                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Completed, a_iStep, a_iTotal, a_iErrorCode, m_processor.OutputFile, null, tsCxmDuration));
             }
             else
             {
@@ -485,13 +485,13 @@ namespace Veltelio.Postprocessor.Dom.Application
                 if(m_processor.PostProcessingMode == ePostProcessingMode.ProcessDebug)
                 {
                     domOutputFileBase outputDebugFile = AssignOutputFile(m_processor.OutputFile + ".dppdbg", ePostProcessingMode.ProcessDebug, a_iErrorCode != 0);
-                    m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.CompletedOne, a_iStep, a_iTotal, a_iErrorCode, outputDebugFile != null ? outputDebugFile.File.FullName:string.Empty, outputDebugFile, processingDuration));
+                    m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Completed, a_iStep, a_iTotal, a_iErrorCode, outputDebugFile != null ? outputDebugFile.File.FullName:string.Empty, outputDebugFile, processingDuration));
                 }
                 else if(outputFile != null && m_jobQueue.First.Value.CLDatafile.OutputFiles.ContainsKey(outputFile.Id+".dppdbg"))
                 {
                     m_jobQueue.First.Value.CLDatafile.OutputFiles.Remove(outputFile.Id+".dppdbg");
                 }
-                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.CompletedOne, a_iStep, a_iTotal, a_iErrorCode, m_processor.OutputFile, outputFile, processingDuration));
+                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Completed, a_iStep, a_iTotal, a_iErrorCode, m_processor.OutputFile, outputFile, processingDuration));
 
                 // Only on success are outputs still flagged for reprocessing for this optfile and
                 // mode removed, so failed runs keep them for another try.
@@ -543,11 +543,11 @@ namespace Veltelio.Postprocessor.Dom.Application
             }
                 
             domOutputFileBase outputFile = AssignOutputFile(a_sOutputFile, ePostProcessingMode.ProcessNormal, false);
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.PartCompleted, m_iPartNumber, outputFile));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.CompletedPartial, m_iPartNumber, outputFile));
             if (m_processor.PostProcessingMode == ePostProcessingMode.ProcessDebug)
             {
                 domOutputFileBase outputDebugFile = AssignOutputFile(m_processor.OutputFile + ".dppdbg", ePostProcessingMode.ProcessDebug, false);
-                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.PartCompleted, m_iPartNumber, outputDebugFile));
+                m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.CompletedPartial, m_iPartNumber, outputDebugFile));
             }
             else
             if (outputFile != null && m_jobQueue.First.Value.CLDatafile.OutputFiles.ContainsKey(outputFile.Id + ".dppdbg"))
@@ -567,7 +567,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         /// <param name="a_iStage">The stage of post-processing.</param>
         private void m_processor_OnProgress(int a_iStep, int a_iTotal, int a_iStage)
         {
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.Progress, a_iStep, a_iTotal, m_processor.OutputFile));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Progress, a_iStep, a_iTotal, m_processor.OutputFile));
         }
 
         /// <summary>
@@ -680,12 +680,12 @@ namespace Veltelio.Postprocessor.Dom.Application
                     return;
                 }
             }
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.OnOptfileMessage, a_errorCode, a_description));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Warning, a_errorCode, a_description));
         }
 
         private void FireInfoMessage(string a_description)
         {
-            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.eProcessController, eAction.OnInfoMessageWithoutCode, a_description));
+            m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.Message, a_description));
         }
 
         /// <summary>

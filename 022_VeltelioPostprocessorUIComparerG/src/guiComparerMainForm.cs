@@ -86,8 +86,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       // Handlers are added, and the form registered as a listener, before Comparison is assigned
       // below. This lets notifications raised from that assignment reach this form.
       m_handlers.Add(eContext.comparison, eAction.construct, OnComparisonCreated);
-      m_handlers.Add(eContext.comparisonPair, eAction.update, OnUpdateComparison);
-      m_handlers.Add(eContext.guiGlobal, eAction.backColorsChanged, OnGuiBackColorsChanged);
+      m_handlers.Add(eContext.comparisonPair, eAction.Update, OnUpdateComparison);
+      m_handlers.Add(eContext.guiGlobal, eAction.BackColorsChanged, OnGuiBackColorsChanged);
 
       // The notification parameters must be an object array whose first element is an Exception.
       // Both sides are emptied and the windows rebuilt before the message is shown.

@@ -102,7 +102,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
                        .Parent.Parent);
                 });
             Handlers.Add(eContext.CellProperty, eAction.Assign, OnCellPropertyAssign);
-            Handlers.Add(eContext.CellProperty, eAction.ValueChanged,
+            Handlers.Add(eContext.CellProperty, eAction.Value,
                 (notif) =>
                 {
                     UpdateCellProperty((((object[])notif.Parameters)[0] as domLink)

@@ -125,34 +125,34 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             Handlers.Add(eContext.eCONTEXT_POST, eAction.eACTION_CLEARPOST, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_POST, eAction.eACTION_SORTPOST, UpdateProperties);
 
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_CHANGE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_CHANGE, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_CYCLETEMPLATES, eAction.eACTION_MODIFYTEMPLATE, UpdateProperties);
 
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_CLEAR, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDCYCLE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYCYCLE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDFORMAT, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEFORMAT, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYFORMAT, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_COPYFORMAT, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_UPDATELINKS, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDLINK, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETELINK, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYMETHOD, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDMETHOD, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYMODALFUNCTION, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDMODALFUNCTION, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_COPYMODALFUNCTION, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDOUTPUTPARAMETER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYOUTPUTPARAMETER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDPARSERTOKEN, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_RENAMEMODALFUNCTION, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYPARSERTOKEN, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEOUTPUTPARAMETER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEPARSERTOKEN, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_CHANGESORTPLANE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MOVEPARSERTOKEN, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.Clear, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDCYCLE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYCYCLE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDFORMAT, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEFORMAT, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYFORMAT, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_COPYFORMAT, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_UPDATELINKS, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDLINK, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETELINK, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYMETHOD, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDMETHOD, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYMODALFUNCTION, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDMODALFUNCTION, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_COPYMODALFUNCTION, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDOUTPUTPARAMETER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYOUTPUTPARAMETER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDPARSERTOKEN, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_RENAMEMODALFUNCTION, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYPARSERTOKEN, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEOUTPUTPARAMETER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEPARSERTOKEN, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_CHANGESORTPLANE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MOVEPARSERTOKEN, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_MACROS, eAction.eACTION_ADDMACRO, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_MACROS, eAction.eACTION_COPYMACRO, UpdateProperties);
@@ -171,14 +171,14 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             Handlers.Add(eContext.eCONTEXT_MACROGROUPS, eAction.eACTION_RENAMEGROUP, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.eACTION_INSERTCYCLE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.eACTION_RENAME, UpdateProperties);
+            Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.Rename, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.eACTION_COPYCYCLE, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.eACTION_PASTECYCLE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.eACTION_REMOVE, UpdateProperties);
+            Handlers.Add(eContext.eCONTEXT_CYCLES, eAction.Remove, UpdateProperties);
 
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDCATEGORY, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETECATEGORY, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_RENAMECATEGORY, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDCATEGORY, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETECATEGORY, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_RENAMECATEGORY, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_CYCLETEMPLATES, eAction.eACTION_ADDTEMPLATE, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_CYCLETEMPLATES, eAction.eACTION_COPYTEMPLATE, UpdateProperties);
@@ -247,28 +247,28 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             Handlers.Add(eContext.eCONTEXT_FORMATTABLE, eAction.eACTION_MODIFY, ReloadProperties);
             Handlers.Add(eContext.eCONTEXT_FORMATTABLE, eAction.eACTION_SELECT, ReloadProperties);
 
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_COPYLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_PASTELINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_INSERTLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEITEM, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_COPYGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_INSERTGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_PASTEGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MOVEDOWNGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MOVEUPGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_RENAMEGOTO, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_ADDINFLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEINFLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYINFLINE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_COPYREGISTER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_DELETEREGISTER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_INSERTREGISTER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_PASTEREGISTER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MOVEDOWNREGISTER, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_OPTFILE, eAction.eACTION_MODIFYREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_COPYLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_PASTELINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_INSERTLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEITEM, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_COPYGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_INSERTGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_PASTEGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MOVEDOWNGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MOVEUPGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_RENAMEGOTO, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_ADDINFLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEINFLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYINFLINE, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_COPYREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_DELETEREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_INSERTREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_PASTEREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MOVEDOWNREGISTER, UpdateProperties);
+            Handlers.Add(eContext.Optfile, eAction.eACTION_MODIFYREGISTER, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_CORRECTIONTABLES, eAction.eACTION_REDIMENSION, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_CORRECTIONTABLES, eAction.eACTION_CHANGEVALUE, UpdateProperties);
@@ -281,7 +281,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
             Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_CHANGESORT, ReloadProperties);
             Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_RENAMETOKEN, ReloadProperties);
-            Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_RENAME, ReloadProperties);
+            Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.Rename, ReloadProperties);
             Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_RESORT, ReloadProperties);
             Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_UPDATESELECT, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_TOKENS, eAction.eACTION_ADDTOKEN, UpdateProperties);
@@ -334,23 +334,23 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
             Handlers.Add(eContext.eCONTEXT_TOOLFUNCTION, eAction.eACTION_CHANGEATTRIBUTE, UpdateProperties);
 
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_CHANGEATTRIBUTE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_ADDROW, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_COPYROW, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_INSERTROW, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_PASTEROW, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_CLEARTABLE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_REDIMENSIONCOLUMN, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_MERGE, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_ADDCOLUMN, UpdateProperties);
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_DELETECOLUMN, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_CHANGEATTRIBUTE, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_ADDROW, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_COPYROW, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_INSERTROW, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_PASTEROW, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_CLEARTABLE, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_REDIMENSIONCOLUMN, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_MERGE, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_ADDCOLUMN, UpdateProperties);
+            Handlers.Add(eContext.Table, eAction.eACTION_DELETECOLUMN, UpdateProperties);
 
             Handlers.Add(eContext.eCONTEXT_GLOBALVARIABLES, eAction.eACTION_ADDVARIABLE, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_GLOBALVARIABLES, eAction.eACTION_DELETEVARIABLE, UpdateProperties);
             Handlers.Add(eContext.eCONTEXT_GLOBALVARIABLES, eAction.eACTION_RENAMEVARIABLE, UpdateProperties);
 
             //Update controls
-            Handlers.Add(eContext.eCONTEXT_KIN, eAction.eACTION_ADD, (a_notification) =>
+            Handlers.Add(eContext.eCONTEXT_KIN, eAction.Add, (a_notification) =>
             {
                 this.m_treeController.UpdateKinematics();
                 this.ReloadProperties(a_notification);
@@ -383,15 +383,15 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
                 m_treeController.UpdateFormats();
             });
 
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_MODIFY, (notif) =>
+            Handlers.Add(eContext.Table, eAction.eACTION_MODIFY, (notif) =>
             {
                 m_treeController.UpdateTables();
             });
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_SELECT, (notif) =>
+            Handlers.Add(eContext.Table, eAction.eACTION_SELECT, (notif) =>
             {
                 m_treeController.UpdateTables();
             });
-            Handlers.Add(eContext.eCONTEXT_TABLE, eAction.eACTION_DELETE, (notif) =>
+            Handlers.Add(eContext.Table, eAction.eACTION_DELETE, (notif) =>
             {
                 m_treeController.UpdateTables();
             });
@@ -435,7 +435,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             {
                 m_treeController.UpdateHelpDocument();
             });
-            Handlers.Add(eContext.eCONTEXT_GLOBALVARIABLES, eAction.eACTION_UPDATE, (notif) =>
+            Handlers.Add(eContext.eCONTEXT_GLOBALVARIABLES, eAction.Update, (notif) =>
             {
                 m_treeController.UpdateScript();
             });

@@ -50,7 +50,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
             // After a script is compressed in the current file, both sides reload from the
             // application's live comparison, not from the tuple given to the constructor.
-            Handlers.Add(eContext.LevelCurrentOptfile, eAction.ScriptCompressed,
+            Handlers.Add(eContext.Script, eAction.ScriptCompressed,
                 delegate(INotification o)
                 {
                     m_comparisonControl.Update(

@@ -132,7 +132,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				m_FunctionList = value;
 				m_FunctionList.Parent = this;
-				Notify (CreateNotification (eAction.SCRIPT_FUNCTION_CHANGED, value));
+				Notify (CreateNotification (eAction.Functions, value));
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				m_Language = value;
 				// The parser is rebuilt because function extraction depends on the language.
 				m_parser = new domScriptParser (this, m_Language);
-				Notify (CreateNotification (eAction.SCRIPT_LANGUAGE_CHANGED, value));
+				Notify (CreateNotification (eAction.Language, value));
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_Text = value;
-				Notify (CreateNotification (eAction.SCRIPT_TEXT_CHANGED, value, this));
+				Notify (CreateNotification (eAction.Text, value, this));
 				// The change notification is sent before the function list is merged, so listeners
 				// see the new text while the functions are still the old ones.
 				m_FunctionList.Merge (m_parser.ExtractFunctions (m_Text));
@@ -234,7 +234,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				: string.Format (a_sText, a_params);
 			sAppended = ReplaceMatches (sAppended, s_reCommandName, CommandNameToId);
 			m_Text += ReplaceMatches (sAppended, s_reParameterName, ParameterNameToId);
-			Notify (CreateNotification (eAction.SCRIPT_TEXT_CHANGED, m_Text, this));
+			Notify (CreateNotification (eAction.Text, m_Text, this));
 			m_FunctionList.Merge (m_parser.ExtractFunctions (m_Text));
 		}
 
@@ -283,7 +283,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.SCRIPT; }
+			get { return eContext.Script; }
 		}
 
 		/// <summary>

@@ -37,7 +37,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// Setting Items reparents the list to this structure, so the same list must not be
 				// shared between structures.
 				m_Items.Parent = this;
-				Notify (CreateNotification (eAction.STRUCTURE_LIST_CHANGED, this));
+				Notify (CreateNotification (eAction.Items, this));
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					return;
 				}
 				m_Description = value;
-				Notify (CreateNotification (eAction.DESCRIPTION_CHANGED, this));
+				Notify (CreateNotification (eAction.Description, this));
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.STRUCTURE; }
+			get { return eContext.Structure; }
 		}
 
 		#endregion

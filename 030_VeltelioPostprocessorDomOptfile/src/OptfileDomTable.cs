@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				m_Columns = value; 
 				m_Columns.Parent = this;
-				Notify (CreateNotification (eAction.TABLE_LIST_CHANGED, this));
+				Notify (CreateNotification (eAction.Columns, this));
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_CommentEnd == value)
 					return;
 				m_CommentEnd = value;
-				Notify (CreateNotification (eAction.TABLE_COMMENTEND_CHANGED, this));
+				Notify (CreateNotification (eAction.CommentEnd, this));
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_CommentStart == value)
 					return;
 				m_CommentStart = value;
-				Notify (CreateNotification (eAction.TABLE_COMMENTSTART_CHANGED, this));
+				Notify (CreateNotification (eAction.CommentStart, this));
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_ConfigurationReference = value;
-				Notify (CreateNotification (eAction.TABLE_CONFIGURATION_CHANGED, this));
+				Notify (CreateNotification (eAction.ConfigurationReference, this));
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					return;
 				}
 				m_Description = value;
-				Notify (CreateNotification (eAction.DESCRIPTION_CHANGED, this));
+				Notify (CreateNotification (eAction.Description, this));
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Heading == value)
 					return;
 				m_Heading = value;
-				Notify (CreateNotification (eAction.TABLE_HEADING_CHANGED, this));
+				Notify (CreateNotification (eAction.Heading, this));
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_HorizontalSeparator == value)
 					return;
 				m_HorizontalSeparator = value;
-				Notify (CreateNotification (eAction.TABLE_H_SEPARATOR_CHANGED, this));
+				Notify (CreateNotification (eAction.HorizontalSeparator, this));
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_OutputHeading == value)
 					return;
 				m_OutputHeading = value;
-				Notify (CreateNotification (eAction.TABLE_CONFIGURATION_OUTPUTHEADING_CHANGED, this));
+				Notify (CreateNotification (eAction.OutputHeading, this));
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_TotalString == value)
 					return;
 				m_TotalString = value;
-				Notify (CreateNotification (eAction.TABLE_TOTALS_CHANGED, this));
+				Notify (CreateNotification (eAction.TotalString, this));
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Type == value)
 					return;
 				m_Type = value;
-				Notify (CreateNotification (eAction.TABLE_TYPE_CHANGED, this));
+				Notify (CreateNotification (eAction.Type, this));
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_VerticalSeparator == value)
 					return;
 				m_VerticalSeparator = value;
-				Notify (CreateNotification (eAction.TABLE_V_SEPARATOR_CHANGED, this));
+				Notify (CreateNotification (eAction.VerticalSeparator, this));
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_ViewAsComment == value)
 					return;
 				m_ViewAsComment = value;
-				Notify (CreateNotification (eAction.TABLE_VIEWASCOMMENT_CHANGED, this));
+				Notify (CreateNotification (eAction.ViewAsComment, this));
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.TABLE; }
+			get { return eContext.Table; }
 		}
 
 		#endregion

@@ -104,7 +104,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_Enabled = value;
-                this.Notify(CreateNotification(eAction.eEnabledSet, new object[] { value }));
+                this.Notify(CreateNotification(eAction.Enabled, new object[] { value }));
             }
         }
         [Comparable]
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_MachineAttachPoint = value;
-                this.Notify(CreateNotification(eAction.eSubTypeSet, new object[]
+                this.Notify(CreateNotification(eAction.MachineAttachPoint, new object[]
                     { value }));
             }
         }
@@ -133,7 +133,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_Mapo3AxisToolTip = value;
-                this.Notify(CreateNotification(eAction.eHmetSet, new object[]
+                this.Notify(CreateNotification(eAction.Mapo3AxisToolTip, new object[]
                     { value }));
             }
         }
@@ -171,7 +171,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 this.Preset3plus2axisType = type;
                 this.Preset5axisType = type2;
 
-                this.Notify(CreateNotification(eAction.eCommandSet, new object[]{value}));
+                this.Notify(CreateNotification(eAction.ActiveProfile, new object[]{value}));
             }
         }
 
@@ -185,7 +185,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bSmartAxisModeDetection = value;
-                this.Notify(CreateNotification(eAction.eIntegerValueSet, new object[]{value}));
+                this.Notify(CreateNotification(eAction.SmartAxisModeDetection, new object[]{value}));
             }
         }
 
@@ -304,7 +304,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public override eContext Context
         {
-            get { return eContext.eIndependentContext; }
+            get { return eContext.ACC; }
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         // A block whose CanBeDisabled is false is never stored as disabled; the notification is
         // sent even when the value does not change.
         m_Disabled = CanBeDisabled && value;
-        Notify( CreateNotification( eAction.iSet_BlockDisableState, this ) );
+        Notify( CreateNotification( eAction.Disabled, this ) );
       }
     }
 
@@ -303,7 +303,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
           return;
         }
         m_BlockType = value;
-        Notify( CreateNotification( eAction.iSet_BlockType, this ) );
+        Notify( CreateNotification( eAction.BlockType, this ) );
       }
     }
 

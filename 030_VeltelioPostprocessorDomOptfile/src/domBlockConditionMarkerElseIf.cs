@@ -42,7 +42,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
                 if (m_expression.Equals(expression))
                     return;
                 m_expression = expression;
-                Notify(CreateNotification(eAction.Replaced, this));
+                Notify(CreateNotification(eAction.Replace, this));
             }
         }
 

@@ -18,8 +18,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
     private static Collection<domNotificationId> s_updateNotifications =
       new Collection<domNotificationId>( new domNotificationId[] { 
-				new domNotificationId( eContext.BlockListElement, eAction.iSet_OutputToTape ),
-        new domNotificationId( eContext.BlockListElement, eAction.iSet_Reference ),
+				new domNotificationId( eContext.BlockListElement, eAction.OutputToTape ),
+        new domNotificationId( eContext.BlockListElement, eAction.Reference ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_ArrayElementState ),
 				new domNotificationId( eContext.BlockListElement, eAction.iRepository_Flag ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_OutputMode ),
@@ -28,10 +28,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_Required ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_RepositoriedFlag ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_AutoValue ),
-				new domNotificationId( eContext.BlockListElement, eAction.iSet_Value ),
+				new domNotificationId( eContext.BlockListElement, eAction.Value ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_PositionValue ),
 				new domNotificationId( eContext.BlockListElement, eAction.iSet_PositionType ),
-				new domNotificationId( eContext.BlockListElement, eAction.iSet_Version )
+				new domNotificationId( eContext.BlockListElement, eAction.Version )
       } );
 
     public domBlockItemBase() : base()
@@ -182,7 +182,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         if( m_OutputToTape != value )
         {
           m_OutputToTape = value;
-          Notify( CreateNotification( eAction.iSet_OutputToTape, this ) );
+          Notify( CreateNotification( eAction.OutputToTape, this ) );
         }
       }
     }
@@ -249,7 +249,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_oReference = value;
-        Notify( CreateNotification( eAction.iSet_Reference, this ) );
+        Notify( CreateNotification( eAction.Reference, this ) );
       }
     }
 

@@ -24,7 +24,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.ToolpathMove;
+                return eContext.BlockItem;
             }
         }
     }

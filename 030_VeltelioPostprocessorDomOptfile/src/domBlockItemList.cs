@@ -17,7 +17,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     private static Collection<domNotificationId> s_updateNotifications =
       new Collection<domNotificationId>( new domNotificationId[] { 
 				new domNotificationId( eContext.BlockItemList, eAction.iSet_ArrayElementState ),
-				new domNotificationId( eContext.BlockItemList, eAction.iSet_Version )
+				new domNotificationId( eContext.BlockItemList, eAction.Version )
       } );
 
     #region Конструкторы
@@ -204,7 +204,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       Become( a_obj as domBlockItemList );
       if( a_notify )
       {
-        Notify( CreateNotification( eAction.iReplaceItself, this, a_obj ) );
+        Notify( CreateNotification( eAction.ReplaceItSelf, this, a_obj ) );
       }
       return a_obj;
     }

@@ -38,6 +38,6 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			return base.Clone<domBlockItemNull>();
 		}
 
-		public override Fundamental.eContext Context => Fundamental.eContext.OptfileBlock;
+		public override Fundamental.eContext Context => Fundamental.eContext.BlockItem;
 	}
 }

@@ -58,7 +58,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public eDependency Dependency
 		{
 			get { return m_Dependency; }
-			set { m_Dependency = value;Notify(CreateNotification(eAction.actChangeDependency, this));}
+			set { m_Dependency = value;Notify(CreateNotification(eAction.Dependency, this));}
 		}
 		/// <summary>
 		/// Get / set postfix.
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public virtual string Postfix
 		{
 			get { return this.m_Postfix; }
-			set { if (this.m_Postfix != value) { this.m_Postfix = value; Notify(CreateNotification(eAction.actChangeParameterPostfix, this)); } }
+			set { if (this.m_Postfix != value) { this.m_Postfix = value; Notify(CreateNotification(eAction.Postfix, this)); } }
 		}
 		/// <summary>
 		/// Get / set prefix.
@@ -76,7 +76,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public virtual string Prefix
 		{
 			get { return this.m_Prefix; }
-			set { if (this.m_Prefix != value) { this.m_Prefix = value; Notify(CreateNotification(eAction.actChangeParameterPrefix, this)); } }
+			set { if (this.m_Prefix != value) { this.m_Prefix = value; Notify(CreateNotification(eAction.Prefix, this)); } }
 		}
 		public override bool IsBlockNumber
 		{
@@ -117,14 +117,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// value would throw when Parent is set.
 				this.m_Links = value;
 				this.m_Links.Parent = this;
-				Notify(CreateNotification(eAction.actChangeLinkList, this));
+				Notify(CreateNotification(eAction.Links, this));
 			}
 		}
 		[Comparable]
 		public eOutputNext OutputNext
 		{
 			get { return m_OutputNext; }
-			set { m_OutputNext = value;Notify(CreateNotification(eAction.actChangeOutputNext, this));}
+			set { m_OutputNext = value;Notify(CreateNotification(eAction.OutputNext, this));}
 		}
 		/// <summary>
 		/// Get / set evaluated coordinate system.
@@ -133,7 +133,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public eCoordinateSystem CoordinateSystem
 		{
 			get { return m_CoordinateSystem; }
-			set { m_CoordinateSystem = value;Notify(CreateNotification(eAction.actChangeCoordinateSystem, this));}
+			set { m_CoordinateSystem = value;Notify(CreateNotification(eAction.CoordinateSystem, this));}
 		}
 		/// <summary>
 		/// Get / set translation flag.
@@ -142,7 +142,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public virtual bool Translate
 		{
 			get { return this.m_Translate; }
-			set { if (this.m_Translate != value) { this.m_Translate = value; Notify(CreateNotification(eAction.actChangeTranslateFlag, this)); } }
+			set { if (this.m_Translate != value) { this.m_Translate = value; Notify(CreateNotification(eAction.Translate, this)); } }
 		}
 		/// <summary>
 		/// Get / set parameter value holder.
@@ -160,7 +160,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// between two items.
 				this.m_ValueHolder = value;
 				this.m_ValueHolder.Parent = this;
-				Notify(CreateNotification(eAction.actChangeValueHolder, this));
+				Notify(CreateNotification(eAction.ValueHolder, this));
 			}
 		}
 		IParameterValueHolderRO IBlockItemParameterRO.ValueHolder => m_ValueHolder;
@@ -228,7 +228,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			return other;
 		}
 
-		public override eContext Context => eContext.OptfileBlock;
+		public override eContext Context => eContext.BlockItem;
 
 		/// <summary>
 		/// Get a reference to DOM parameter object. Synchronized with m_oReference.
@@ -270,7 +270,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (this.m_Incremental != value)
 				{
 					this.m_Incremental = value;
-					Notify(CreateNotification(eAction.actChangeIncremental, this));
+					Notify(CreateNotification(eAction.Incremental, this));
 				}
 			}
 		}

@@ -28,7 +28,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     m_Type = value;
                     // The notification names the parent, not this object, so listeners see the
                     // owning item as changed.
-                    Notify(CreateNotification(eAction.PositionTypeHasChanged, Parent));
+                    Notify(CreateNotification(eAction.Type, Parent));
                 }
             }
         }
@@ -40,14 +40,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set {
                 if (m_Value != value) {
                     m_Value = value;
-                    Notify(CreateNotification(eAction.PositionValueHasChanged, Parent));
+                    Notify(CreateNotification(eAction.Value, Parent));
                 }
             }
         }
 
         public override eContext Context
         {
-            get { return eContext.Postprocessor; }
+            get { return eContext.BlockItem; }
         }
 
         public override object Clone()

@@ -17,7 +17,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// A value that is not a domNamedElement<IOptfileVisitor> is stored as null, and
 				// the change is still notified.
 				m_oReference = value as domNamedElement<IOptfileVisitor>;
-				Notify(CreateNotification(Fundamental.eAction.actChangeReference, this));
+				Notify(CreateNotification(Fundamental.eAction.Reference, this));
 			}
 		}
 

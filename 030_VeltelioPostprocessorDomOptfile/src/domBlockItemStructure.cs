@@ -31,7 +31,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		public bool Folded
 		{
 			get { return this.m_Folded; }
-			set { this.m_Folded = value;Notify(CreateNotification(eAction.actChangeStructureFolded, this));}
+			set { this.m_Folded = value;Notify(CreateNotification(eAction.Folded, this));}
 		}
 		public override bool IsStructure
 		{
@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			return base.Clone<domBlockItemStructure>();
 		}
 
-		public override eContext Context => eContext.OptfileBlock;
+		public override eContext Context => eContext.BlockItem;
 
 		/// <summary>
 		/// Get a reference to DOM structure object. Synchronized with m_oReference.

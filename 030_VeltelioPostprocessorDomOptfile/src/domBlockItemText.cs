@@ -47,7 +47,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					throw new System.IO.InvalidDataException("Text block item can't have this flag");
 				}
 				m_Dependency = value;
-				Notify(CreateNotification(eAction.actChangeDependency, this));
+				Notify(CreateNotification(eAction.Dependency, this));
 			}
 		}
 		public override eOutputToTape OutputToTape
@@ -86,7 +86,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				this.m_Links = value;
 				this.m_Links.Parent = this;
-				Notify(CreateNotification(eAction.actChangeLinkList, this));
+				Notify(CreateNotification(eAction.Links, this));
 			}
 		}
 		/// <summary>
@@ -102,7 +102,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set 
 			{ 
 				this.m_Text = value;
-				Notify(CreateNotification(eAction.actChangeTextLinkTextValue, this));
+				Notify(CreateNotification(eAction.Text, this));
 			}
 		}
 		/// <summary>
@@ -114,7 +114,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_Translate = value;
-				Notify(CreateNotification(eAction.actChangeTranslateFlag, this));
+				Notify(CreateNotification(eAction.Translate, this));
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			return other;
 		}
 
-		public override eContext Context => eContext.OptfileBlock;
+		public override eContext Context => eContext.BlockItem;
 
 		public override void Assign(domBlockItemBase a_other)
 		{

@@ -711,7 +711,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             Become(a_obj as domBlockList);
 
             if (a_notify)
-                Notify(CreateNotification(eAction.Replaced, this, a_obj));
+                Notify(CreateNotification(eAction.Replace, this, a_obj));
            return a_obj;
         }
 

@@ -29,7 +29,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			get { return m_AdvancedMode; }
 			// Unlike some other setters, this notifies even when the value does not change.
-			set { m_AdvancedMode = value; Notify(CreateNotification(eAction.actChangeProperty, this)); }
+			set { m_AdvancedMode = value; Notify(CreateNotification(eAction.AdvancedMode, this)); }
 		}
 		public override bool IsNestedCommand
 		{

@@ -20,11 +20,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// </summary>
         private static System.Collections.ObjectModel.Collection<domNotificationId> s_updateNotifications = new System.Collections.ObjectModel.Collection<domNotificationId>(new[] 
           { 
-              new domNotificationId(eContext.OptFile, eAction.Renamed),
-              new domNotificationId(eContext.OptFile, eAction.ReferringHasChanged),
-              new domNotificationId(eContext.OptFile, eAction.Removed),
-              new domNotificationId(eContext.OptFile, eAction.Replaced),
-              new domNotificationId(eContext.OptFile, eAction.ItemPositionHasChanged)
+              new domNotificationId(eContext.Optfile, eAction.Rename),
+              new domNotificationId(eContext.Optfile, eAction.Reference),
+              new domNotificationId(eContext.Optfile, eAction.Remove),
+              new domNotificationId(eContext.Optfile, eAction.Replace),
+              new domNotificationId(eContext.Optfile, eAction.ItemPositionHasChanged)
           });
         protected object m_oReference;
         protected domBlockReferringBase()
@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             get { return m_oReference as R; }
             // A value that is not a domNamedElement is stored as null, and a notification goes out
             // even when nothing changed.
-            set { m_oReference = value as domNamedElement<IOptfileVisitor>; Notify(CreateNotification(eAction.ReferringHasChanged, this)); }
+            set { m_oReference = value as domNamedElement<IOptfileVisitor>; Notify(CreateNotification(eAction.Reference, this)); }
         }
 
         #endregion

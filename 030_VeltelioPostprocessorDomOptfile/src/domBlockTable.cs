@@ -37,7 +37,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_TableOutputMode = value;
-				this.Notify(CreateNotification(eAction.actChangeTableOutputMode, this));
+				this.Notify(CreateNotification(eAction.TableOutputMode, this));
 			}
 		}
 

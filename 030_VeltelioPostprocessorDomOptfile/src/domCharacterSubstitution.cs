@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       {
         m_Value = value;
         // Notifies on every assignment, even when the value is unchanged.
-        Notify(CreateNotification(eAction.CharacterSubstitutionValueChanged, this));
+        Notify(CreateNotification(eAction.Value, this));
       }
     }
     #endregion Attributes

@@ -33,7 +33,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       {
         m_removeInternationalCharacters = value;
         // Notifies on every assignment and carries the new flag value rather than the list.
-        Notify(CreateNotification(eAction.OptfileRemoveInternationalCharactersChanged, value));
+        Notify(CreateNotification(eAction.RemoveInternationalCharacters, value));
       }
     }
 

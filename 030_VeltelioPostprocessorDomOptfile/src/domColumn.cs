@@ -55,7 +55,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_Alignment = value;
-                Notify(CreateNotification(eAction.ChangeAligmentColumn, this));
+                Notify(CreateNotification(eAction.Alignment, this));
             }
         }
         [ComparableAttribute()]
@@ -65,7 +65,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_Caption = value;
-                Notify(CreateNotification(eAction.ChangeCaptionColumn, this));
+                Notify(CreateNotification(eAction.Caption, this));
             }
         }
         [ComparableAttribute()]
@@ -75,7 +75,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_sortBy = value;
-                Notify(CreateNotification(eAction.SortByColumn, this));
+                Notify(CreateNotification(eAction.SortBy, this));
             }
         }
         [ComparableAttribute()]
@@ -95,7 +95,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 m_ValueHolder = value;
                 m_ValueHolder.Parent = this;
                
-                Notify(CreateNotification(eAction.ChangeValueHolder, this));
+                Notify(CreateNotification(eAction.ValueHolder, this));
             }
         }
 
@@ -111,7 +111,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_OutputTotal = value;
-                Notify(CreateNotification(eAction.ChangeColumnTotal, this));
+                Notify(CreateNotification(eAction.OutputTotal, this));
             }
         }
         [ComparableAttribute()]
@@ -121,7 +121,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_Postfix = value;
-                Notify(CreateNotification(eAction.ChangePostfixColumn, this));
+                Notify(CreateNotification(eAction.Postfix, this));
             }
         }
         [ComparableAttribute()]
@@ -131,7 +131,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_Prefix = value;
-                Notify(CreateNotification(eAction.ChangePrefixColumn, this));
+                Notify(CreateNotification(eAction.Prefix, this));
             }
         }
         #endregion

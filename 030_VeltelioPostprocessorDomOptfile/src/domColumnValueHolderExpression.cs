@@ -22,7 +22,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public override Fundamental.eContext OwnersContext
         {
-            get { return Fundamental.eContext.BlockColumn; }
+            get { return Fundamental.eContext.Column; }
         }
         #endregion
         #region Operations

@@ -44,7 +44,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     // when the reference is null.
                     column.Caption = DefaultColumnCaption;
                 }
-                Notify(CreateNotification(eAction.OwnersContextHasChanged, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
 
@@ -61,7 +61,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public override Fundamental.eContext OwnersContext
         {
-            get { return Fundamental.eContext.BlockColumn; }
+            get { return Fundamental.eContext.Column; }
         }
 
         #endregion

@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         if (m_Advanced != value)
         {
           m_Advanced = value;
-          Notify(CreateNotification(eAction.eValueSet, new object[] { this }));
+          Notify(CreateNotification(eAction.Advanced, new object[] { this }));
         }
       }
     }
@@ -95,7 +95,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         // same list is set again.
         m_Blocks = value;
         m_Blocks.Parent = this;
-        Notify(CreateNotification(eAction.eChildrenSet, new object[] { this }));
+        Notify(CreateNotification(eAction.Blocks, new object[] { this }));
       }
     }
     [Comparable]
@@ -118,7 +118,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         if (m_Description != value)
         {
           m_Description = value;
-          Notify(CreateNotification(eAction.eDescriptionSet, new object[] { this }));
+          Notify(CreateNotification(eAction.Description, new object[] { this }));
         }
       }
     }
@@ -137,7 +137,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         if (m_DisallowedMessage != value)
         {
           m_DisallowedMessage = value;
-          Notify(CreateNotification(eAction.eDisallowedMessageSet, new object[] { this }));
+          Notify(CreateNotification(eAction.DisallowedMessage, new object[] { this }));
         }
       }
     }
@@ -172,7 +172,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         if (m_State != value)
         {
           m_State = value;
-          Notify(CreateNotification(eAction.eStateSet, new object[] { this }));
+          Notify(CreateNotification(eAction.State, new object[] { this }));
         }
       }
     }
@@ -181,7 +181,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     {
       get
       {
-        return eContext.eCacheContext;
+        return eContext.Command;
       }
     }
     [Comparable]

@@ -58,7 +58,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
     public override eContext Context
     {
-      get { return eContext.eCacheContext; }
+      get { return eContext.Command; }
     }
 
     public IEnumerable<domCommandBase> User

@@ -10,7 +10,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.DebugTooltipList;
+                return eContext.DebugTooltip;
             }
         }
 

@@ -176,7 +176,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public override eContext Context
         {
-            get { return eContext.Drilling; }
+            get { return eContext.CannedCycles; }
         }
 
         #region IDrillingRO Members

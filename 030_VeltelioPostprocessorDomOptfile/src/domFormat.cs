@@ -114,7 +114,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_DecimalSeparator == value)
 					return;
 				m_DecimalSeparator = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetDecimalSeparator,
+				Notify(CreateNotification(eAction.DecimalSeparator,
 					this
 					));
 			}
@@ -132,7 +132,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Dependency == value)
 					return;
 				m_Dependency = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetDependency,
+				Notify(CreateNotification(eAction.Dependency,
 					this
 					));
 			}
@@ -150,7 +150,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Description == value)
 					return;
 				m_Description = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetDescription,
+				Notify(CreateNotification(eAction.Description,
 					this
 					));
 			}
@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_textCase == value)
 					return;
 				m_textCase = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetTextCase, this));
+				Notify(CreateNotification(eAction.TextCase, this));
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Exponent == value)
 					return;
 				m_Exponent = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetExponent,
+				Notify(CreateNotification(eAction.Exponent,
 					this
 					));
 			}
@@ -202,7 +202,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_IntegerZero == value)
 					return;
 				m_IntegerZero = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetIntegerZero,
+				Notify(CreateNotification(eAction.IntegerZero,
 					this
 					));
 			}
@@ -220,7 +220,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_DecimalZero == value)
 					return;
 				m_DecimalZero = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetDecimalZero,
+				Notify(CreateNotification(eAction.DecimalZero,
 					this
 					));
 			}
@@ -238,7 +238,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_LeadingZeros == value)
 					return;
 				m_LeadingZeros = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetLeadingZeroes,
+				Notify(CreateNotification(eAction.LeadingZeros,
 					this
 					));
 			}
@@ -256,7 +256,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_OutputToTape == value)
 					return;
 				m_OutputToTape = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetOutputToTape,
+				Notify(CreateNotification(eAction.OutputToTape,
 					this
 					));
 			}
@@ -274,7 +274,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_SignOutput == value)
 					return;
 				m_SignOutput = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetSignOutput,
+				Notify(CreateNotification(eAction.SignOutput,
 					this
 					));
 			}
@@ -292,7 +292,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_TrailingZeros == value)
 					return;
 				m_TrailingZeros = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetTrailingZeros,
+				Notify(CreateNotification(eAction.TrailingZeros,
 					this
 					));
 			}
@@ -310,7 +310,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_Width == value)
 					return;
 				m_Width = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetWidth,
+				Notify(CreateNotification(eAction.Width,
 					this
 					));
 			}
@@ -328,7 +328,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_WidthMode == value)
 					return;
 				m_WidthMode = value;
-				Notify(CreateNotification(eAction.OptfileOutputFormatSetWidthMode,
+				Notify(CreateNotification(eAction.WidthMode,
 					this
 					));
 			}

@@ -54,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
                 m_iDecimalPlaces = value;
 
-                Notify(CreateNotification(eAction.DecimalPlactesChanged, this));
+                Notify(CreateNotification(eAction.DecimalPlaces, this));
             }
         }
 
@@ -72,7 +72,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
                 m_sZeroString = value;
 
-                Notify(CreateNotification(eAction.ZeroOutputChanged, this));
+                Notify(CreateNotification(eAction.ZeroString, this));
             }
         }
 
@@ -91,7 +91,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
                 m_sScaleFactor = value;
 
-                Notify(CreateNotification(eAction.ScaleFactorChanged, this));
+                Notify(CreateNotification(eAction.ScaleFactor, this));
             }
         }
 
@@ -104,7 +104,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             return Clone<domFormatUnitDependentPart>();
         }
 
-        public override eContext Context { get { return eContext.FormatUnitDependentPart; } }
+        public override eContext Context { get { return eContext.Format; } }
 
         #endregion
 

@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.OlharaFunction; }
+			get { return eContext.Script; }
 		}
 
 		public override string ToString()

@@ -54,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		/// </summary>
 		public override eContext Context
 		{
-			get { return eContext.OlharaFunction; }
+			get { return eContext.Script; }
 		}
 		#endregion
 		

@@ -146,7 +146,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockEnd = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_BLOCKEND, value));
+                Notify(CreateNotification(eAction.BlockEnd, value));
             }
         }
 
@@ -157,7 +157,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockItemSeparator = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_BLOCKSEPARATOR, value));
+                Notify(CreateNotification(eAction.BlockItemSeparator, value));
             }
         }
 
@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockNumberIncrement = value;
-                Notify(CreateNotification(eAction.EDIT_IN_BLOCKINCR, value));
+                Notify(CreateNotification(eAction.BlockNumberIncrement, value));
             }
         }
 
@@ -197,7 +197,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockNumberMax = value;
-                Notify(CreateNotification(eAction.EDIT_IN_BLOCKMAX, value));
+                Notify(CreateNotification(eAction.BlockNumberMax, value));
             }
         }
 
@@ -208,7 +208,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockNumberMin = value;
-                Notify(CreateNotification(eAction.EDIT_IN_BLOCKMIN, value));
+                Notify(CreateNotification(eAction.BlockNumberMin, value));
             }
         }
 
@@ -219,7 +219,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_BlockNumberOutput = value;
-                Notify(CreateNotification(eAction.EDIT_IO_BLOCKNUMBEROUTPUT, value));
+                Notify(CreateNotification(eAction.BlockNumberOutput, value));
             }
         }
 
@@ -230,7 +230,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_blockNumberOutputForTables = value;
-                Notify(CreateNotification(eAction.EDIT_IO_BLOCKNUMBEROUTPUTFORTABLES, value));
+                Notify(CreateNotification(eAction.BlockNumberOutputForTables, value));
             }
         }
 
@@ -241,7 +241,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_blockNumberOutputForNestedTexts = value;
-                Notify(CreateNotification(eAction.EDIT_IO_BLOCKNUMBEROUTPUTFORNESTEDTEXTS, value));
+                Notify(CreateNotification(eAction.BlockNumberOutputForNestedTexts, value));
             }
         }
 
@@ -252,7 +252,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_DateFormat = value;
-                Notify(CreateNotification(eAction.EDIT_INC_DATEFORMAT, value));
+                Notify(CreateNotification(eAction.DateFormat, value));
             }
         }
 
@@ -263,7 +263,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_DecimalSeparator = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_DECIMALSEPARATOR, value));
+                Notify(CreateNotification(eAction.DecimalSeparator, value));
             }
         }
 
@@ -279,7 +279,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_DurationFormat = value;
-                Notify(CreateNotification(eAction.EDIT_INC_DURATIONFORMAT, value));
+                Notify(CreateNotification(eAction.DurationFormat, value));
             }
         }
 
@@ -290,7 +290,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_ExponentLetter = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_EXPONENTLETTER, value));
+                Notify(CreateNotification(eAction.ExponentLetter, value));
             }
         }
 
@@ -301,7 +301,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateMaxCutting = value;
-                Notify(CreateNotification(eAction.EDIT_IN_MAXCUTTINGFEED, value));
+                Notify(CreateNotification(eAction.FeedrateMaxCutting, value));
             }
         }
 
@@ -312,7 +312,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateMaxRapid = value;
-                Notify(CreateNotification(eAction.EDIT_IN_MAXRAPIDFEED, value));
+                Notify(CreateNotification(eAction.FeedrateMaxRapid, value));
             }
         }
         [Comparable]
@@ -322,7 +322,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateMin = value;
-                Notify(CreateNotification(eAction.EDIT_IN_MINFEED, value));
+                Notify(CreateNotification(eAction.FeedrateMin, value));
             }
         }
 
@@ -340,7 +340,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 	        set
 	        {
                 m_spindleSpeedMax = value;
-	            Notify(CreateNotification(eAction.EDIT_IN_MAX_SPINDLE_SPEED, value));
+	            Notify(CreateNotification(eAction.SpindleSpeedMax, value));
 	        }
 	    }
 
@@ -351,7 +351,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateMinBlockCycleTime = value;
-                Notify(CreateNotification(eAction.EDIT_IN_MINTIMEPERBLOCK, value));
+                Notify(CreateNotification(eAction.FeedrateMinBlockCycleTime, value));
             }
         }
 
@@ -362,7 +362,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateMaxInverseTime = value;
-                Notify(CreateNotification(eAction.EDIT_IN_MAXINVERSETIMEFEED, value));
+                Notify(CreateNotification(eAction.FeedrateMaxInverseTime, value));
             }
         }
 
@@ -373,7 +373,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateUseAdvInverseTime = value;
-                Notify(CreateNotification(eAction.EDIT_OI_INVERSETIMEUSEADVANCED, value));
+                Notify(CreateNotification(eAction.FeedrateUseAdvInverseTime, value));
             }
         }
 
@@ -384,7 +384,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_UseFeedModeFromCLDATA = value;
-                Notify(CreateNotification(eAction.EDIT_UFMFC, value));
+                Notify(CreateNotification(eAction.UseFeedModeFromCLDATA, value));
             }
         }
 
@@ -395,7 +395,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FeedrateRestrictiveCoeff = value;
-                Notify(CreateNotification(eAction.EDIT_IN_RESTRICTIVECOEFF, value));
+                Notify(CreateNotification(eAction.FeedrateRestrictiveCoeff, value));
             }
         }
 
@@ -406,7 +406,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_OutputFileExtension = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_OUTPUTFILEEXTENSION, value));
+                Notify(CreateNotification(eAction.OutputFileExtension, value));
             }
         }
 
@@ -417,7 +417,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_errorFileHeader = value;
-                Notify(CreateNotification(eAction.EDIT_INCO_ERRORFILEHEADER, value));
+                Notify(CreateNotification(eAction.ErrorFileHeader, value));
             }
         }
 
@@ -433,7 +433,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 m_OutputNameTemplate = value.Trim();
                 // This notification carries the element itself rather than the new value, unlike
                 // the other setters, so handlers must read OutputNameTemplate from the sender.
-                Notify(CreateNotification(eAction.OUTPUTNAMETEMPLATE_EDIT, this));
+                Notify(CreateNotification(eAction.OutputNameTemplate, this));
             }
         }
 
@@ -444,7 +444,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_TimeFormat = value;
-                Notify(CreateNotification(eAction.EDIT_INC_TIMEFORMAT, value));
+                Notify(CreateNotification(eAction.TimeFormat, value));
             }
         }
 
@@ -456,7 +456,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 m_TrimLeadingSpaces = value;
 
-                Notify(CreateNotification(eAction.EDIT_O_TRIMLEADINGSPACES, value));
+                Notify(CreateNotification(eAction.TrimLeadingSpaces, value));
             }
         }
 
@@ -467,7 +467,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_UnitsAngular = value;
-                Notify(CreateNotification(eAction.EDIT_IEO_UNITSANGULAR, value));
+                Notify(CreateNotification(eAction.UnitsAngular, value));
             }
         }
 
@@ -478,7 +478,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_optfileUnitsAngular = value;
-                Notify(CreateNotification(eAction.EDIT_IO_OPTFILEUNITSANGULAR, value));
+                Notify(CreateNotification(eAction.OptfileUnitsAngular, value));
             }
         }
 
@@ -489,7 +489,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_UnitsLinear = value;
-                Notify(CreateNotification(eAction.EDIT_IEO_UNITSLINEAR, value));
+                Notify(CreateNotification(eAction.UnitsLinear, value));
             }
         }
 
@@ -500,7 +500,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_optfileUnitsLinear = value;
-                Notify(CreateNotification(eAction.EDIT_IO_OPTFILEUNITSLINEAR, value));
+                Notify(CreateNotification(eAction.OptfileUnitsLinear, value));
             }
         }
 
@@ -511,7 +511,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_commentsEnabled = value;
-                Notify(CreateNotification(eAction.EDIT_CO_COMMENTSENABLE, value));
+                Notify(CreateNotification(eAction.CommentsEnabled, value));
             }
         }
 
@@ -544,7 +544,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_commentsEnableMultiLine = value;
-                Notify(CreateNotification(eAction.EDIT_CO_ENABLEMULTILINE, value));
+                Notify(CreateNotification(eAction.CommentsEnableMultiLine, value));
             }
         }
 
@@ -555,7 +555,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_commentsEnableTranslation = value;
-                Notify(CreateNotification(eAction.EDIT_CO_ENABLETRANSLATION, value));
+                Notify(CreateNotification(eAction.CommentsEnableTranslation, value));
             }
         }
 
@@ -566,7 +566,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_commentsCase = value;
-                Notify(CreateNotification(eAction.EDIT_CO_COMMENTSCASE, value));
+                Notify(CreateNotification(eAction.CommentsCase, value));
             }
         }
 
@@ -577,7 +577,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_translateTo = value;
-                Notify(CreateNotification(eAction.EDIT_TRANSLATETO, value));
+                Notify(CreateNotification(eAction.TranslateTo, value));
             }
         }
 
@@ -588,7 +588,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_textCase = value;
-                Notify(CreateNotification(eAction.EDIT_TEXTCASE, value));
+                Notify(CreateNotification(eAction.TextCase, value));
             }
         }
 
@@ -599,7 +599,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_accessToXml = value;
-                Notify(CreateNotification(eAction.EdcitAccessToXMl, value));
+                Notify(CreateNotification(eAction.AccessToXml, value));
             }
         }
 
@@ -610,7 +610,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_bJoinUpAfterToolChange = value;
-                Notify(CreateNotification(eAction.JOINUPAFTERTOOLCHANGE_EDIT, value));
+                Notify(CreateNotification(eAction.JoinUpAfterToolChange, value));
             }
         }
 
@@ -621,7 +621,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_bJoinUpBeforeToolChange = value;
-                Notify(CreateNotification(eAction.JOINUPBEFORETOOLCHANGE_EDIT, value));
+                Notify(CreateNotification(eAction.JoinUpBeforeToolChange, value));
             }
         }
 
@@ -632,7 +632,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set 
             {
                 m_bJoinUpNoToolChange = value;
-                Notify(CreateNotification(eAction.JOINUPNOTOOLCHANGE_EDIT, value));
+                Notify(CreateNotification(eAction.JoinUpNoToolChange, value));
             }
         }
 
@@ -648,7 +648,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_bProbingSupport != value)
                 {
                     m_bProbingSupport = value;
-                    Notify(CreateNotification(eAction.EDIT_IO_PROBINGSUPPORT, value));
+                    Notify(CreateNotification(eAction.ProbingSupport, value));
                     Notify(eAction.CLEARTABLES_EDIT);
                 }
             }
@@ -667,7 +667,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_eSplitCriterion != value)
                 {
                     m_eSplitCriterion = value;
-                    Notify(CreateNotification(eAction.SPLITCRITERION, value));
+                    Notify(CreateNotification(eAction.SplitCriterion, value));
                     Notify(eAction.CLEARTABLES_EDIT);
                 }
             }
@@ -683,7 +683,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_sSplitPartPostfix = value;
-                Notify(CreateNotification(eAction.SPLITPOSTFIX, value));
+                Notify(CreateNotification(eAction.SplitPartPostfix, value));
             }
         }
 
@@ -693,7 +693,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bUseSplitPostfixForFirstFile = value;
-                Notify(CreateNotification(eAction.SPLITPOSTFIXFIRSTFILE, value));
+                Notify(CreateNotification(eAction.UseSplitPostfixForFirstFile, value));
             }
         }
 
@@ -710,7 +710,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_eSplitMode != value)
                 {
                     m_eSplitMode = value;
-                    Notify(CreateNotification(eAction.SPLITMODE, value));
+                    Notify(CreateNotification(eAction.SplitMode, value));
                     Notify(eAction.CLEARTABLES_EDIT);
                 }
             }
@@ -726,7 +726,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_iSplitCriterionThreshold = value;
-                Notify(CreateNotification(eAction.EDIT_IN_SPLITCRITTH, value));
+                Notify(CreateNotification(eAction.SplitCriterionThreshold, value));
             }
         }
 
@@ -737,7 +737,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bAllowRepeatedToolChange = value;
-                Notify(CreateNotification(eAction.EDIT_IO_ALLOWREPEATEDTOOLCHANGE, value));
+                Notify(CreateNotification(eAction.AllowRepeatedToolChange, value));
             }
         }
 
@@ -748,7 +748,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_sEOFString = value;
-                Notify(CreateNotification(eAction.EDIT_INC_BLOCKEOF, value));
+                Notify(CreateNotification(eAction.EOFString, value));
             }
         }
 
@@ -758,7 +758,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bTurningSupport = value;
-                Notify(CreateNotification(eAction.EDIT_IEO_TURNINGSUPPORT, value));
+                Notify(CreateNotification(eAction.TurningSupport, value));
             }
         }
 
@@ -778,7 +778,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bUseModelLocation = value;
-                Notify(CreateNotification(eAction.EDIT_IEO_USEMODELLOCATION, value));
+                Notify(CreateNotification(eAction.UseModelLocation, value));
             }
         }
 
@@ -792,7 +792,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_splitPartNumberWidth = value;
-                Notify(CreateNotification(eAction.EDIT_IO_SPLITNUMBERWIDTH, value));
+                Notify(CreateNotification(eAction.SplitPartNumberWidth, value));
             }
         }
 

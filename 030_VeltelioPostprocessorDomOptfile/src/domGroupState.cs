@@ -59,7 +59,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_Value = value;
-				Notify(CreateNotification(eAction.PpostMchGroupStateSetValue,
+				Notify(CreateNotification(eAction.Value,
 					this
 					));
 			}

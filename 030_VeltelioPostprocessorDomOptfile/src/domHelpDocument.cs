@@ -21,7 +21,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		#region IOptfile properties
 
-		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpDocumentList; } }
+		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpDocument; } }
 		#endregion
 
 		#region IOptfile methods

@@ -30,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		#endregion
 
 		#region Object properties
-		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpDocumentList; } }
+		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpDocument; } }
 		#endregion
 
 		#region IOptfileElementMapListRO members

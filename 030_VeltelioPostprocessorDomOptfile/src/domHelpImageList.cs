@@ -30,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		#endregion
 
 		#region Object properties
-		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpImageList; } }
+		public	override	Fundamental.eContext	Context { get { return	Fundamental.eContext.HelpImage; } }
 		#endregion
 
 		#region IOptfileElementMapListRO members

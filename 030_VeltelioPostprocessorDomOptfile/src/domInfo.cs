@@ -90,7 +90,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         m_formatVersion = value;
         // Every setter stores the value before notifying, so listeners reading the property see
         // the new value.
-        Notify( CreateNotification( eAction.SetFormatVersion, value ) );
+        Notify( CreateNotification( eAction.FormatVersion, value ) );
       }
     }
 
@@ -101,7 +101,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_customerName = value;
-        Notify( CreateNotification( eAction.SetCustomerName, value ) );
+        Notify( CreateNotification( eAction.CustomerName, value ) );
       }
     }
 
@@ -112,7 +112,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_controllerManufacturer = value;
-        Notify( CreateNotification( eAction.SetControllerManufacturer, value ) );
+        Notify( CreateNotification( eAction.ControllerManufacturer, value ) );
       }
     }
 
@@ -123,7 +123,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_controllerSeries = value;
-        Notify( CreateNotification( eAction.SetControllerSeries, value ) );
+        Notify( CreateNotification( eAction.ControllerSeries, value ) );
       }
     }
 
@@ -134,7 +134,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_machineToolManufacturer = value;
-        Notify( CreateNotification( eAction.SetMachineToolManufacturer, value ) );
+        Notify( CreateNotification( eAction.MachineToolManufacturer, value ) );
       }
     }
 
@@ -145,7 +145,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_machineToolModel = value;
-        Notify( CreateNotification( eAction.SetMachineToolModel, value ) );
+        Notify( CreateNotification( eAction.MachineToolModel, value ) );
       }
     }
 
@@ -156,7 +156,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_createdDate = value;
-        Notify( CreateNotification( eAction.SetCreatedDate, value ) );
+        Notify( CreateNotification( eAction.CreatedDate, value ) );
       }
     }
 
@@ -167,7 +167,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_createdBy = value;
-        Notify( CreateNotification( eAction.SetCreatedBy, value ) );
+        Notify( CreateNotification( eAction.CreatedBy, value ) );
       }
     }
 
@@ -178,7 +178,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_lastModifiedDate = value;
-        Notify( CreateNotification( eAction.SetLastModifiedDate, value ) );
+        Notify( CreateNotification( eAction.LastModifiedDate, value ) );
       }
     }
 
@@ -189,7 +189,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_lastModifiedBy = value;
-        Notify( CreateNotification( eAction.SetLastModifiedBy, value ) );
+        Notify( CreateNotification( eAction.LastModifiedBy, value ) );
       }
     }
 
@@ -200,7 +200,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_lastModifiedIn = value;
-        Notify( CreateNotification( eAction.SetLastModifiedIn, value ) );
+        Notify( CreateNotification( eAction.LastModifiedIn, value ) );
       }
     }
 
@@ -211,7 +211,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_lastModifiedInVersion = value;
-        Notify( CreateNotification( eAction.SetLastModifiedInVersion, value ) );
+        Notify( CreateNotification( eAction.LastModifiedInVersion, value ) );
       }
     }
 
@@ -241,7 +241,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_specialNotes = value;
-        Notify( CreateNotification( eAction.SetSpecialNotes, value ) );
+        Notify( CreateNotification( eAction.SpecialNotes, value ) );
       }
     }
     [Comparable]
@@ -251,7 +251,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       set
       {
         m_commonNotes = value;
-        Notify( CreateNotification( eAction.SetCommonNotes, value ) );
+        Notify( CreateNotification( eAction.CommonNotes, value ) );
       }
     }
     
@@ -265,7 +265,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         m_revisionHistoryList = value;
         // Reparents the list so its entries resolve back to this info block.
         m_revisionHistoryList.Parent = this;
-        Notify( CreateNotification( eAction.SetRevisionList, value ) );
+        Notify( CreateNotification( eAction.RevisionList, value ) );
       }
     }
 

@@ -171,7 +171,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             }
 
             m_notifyEnabled = true;
-            Notify( CreateNotification( eAction.Rebuild, this ) );
+            Notify( CreateNotification( eAction.Parameters, this ) );
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 }
             }
             m_notifyEnabled = true;
-            Notify( CreateNotification( eAction.Rebuild, this ) );
+            Notify( CreateNotification( eAction.Parameters, this ) );
         }
 
 		public void Save( string a_fileName )
@@ -282,7 +282,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_FileCreatorVersion = value;
-                Notify(CreateNotification(eAction.ChangeLibraryVersion, this));
+                Notify(CreateNotification(eAction.FileCreatorVersion, this));
             }
 		}
 
@@ -399,7 +399,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 m_Protection = value;
                 m_Protection.Parent = this;
-                Notify(CreateNotification(eAction.NECAction, this));
+                Notify(CreateNotification(eAction.SetProtection, this));
             }
 			
 		}
@@ -585,8 +585,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // to rebind by position instead.
                 ReassignAxisParametersToNewKinematics();
 
-                Notify(CreateNotification(eAction.Reposition, this));
-                Notify(eAction.MtdDefinedChanged, this);
+                Notify(CreateNotification(eAction.Kinematics, this));
+                Notify(eAction.Kinematics, this);
             }
 		}
 
@@ -607,8 +607,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             this.AssignAxesToParameters();
             this.ReassignAxisParametersToNewKinematics();
-            Notify(CreateNotification(eAction.Reposition, this));
-            Notify(eAction.MtdDefinedChanged, this);
+            Notify(CreateNotification(eAction.Kinematics, this));
+            Notify(eAction.Kinematics, this);
         }
 
 		IKinematicsRO IOptfileRO.Kinematics	{ get { return m_Kinematics; } }
@@ -669,7 +669,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_bIsDirty != value)
                 {
                     m_bIsDirty = value;
-                    this.Notify(this.CreateNotification(eAction.IsDirtyChange, this));
+                    this.Notify(this.CreateNotification(eAction.IsDirty, this));
                 }
             }
         }
@@ -688,25 +688,25 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             // MtdDefinedChanged is re-raised with this file as the source through the base class.
             // It neither marks the file dirty nor goes to the notification manager.
-            if ( a_notification.Action == eAction.MtdDefinedChanged )
+            if ( a_notification.Action == eAction.Kinematics )
             {
-                base.Notify( CreateNotification( eAction.MtdDefinedChanged, this ));
+                base.Notify( CreateNotification( eAction.Kinematics, this ));
                 return;
             }
 
             // Only actions that change content mark the file dirty. Viewing, activation, saving,
             // undo and version changes do not.
             if ( 
-                a_notification.Action != eAction.Refresh
+                a_notification.Action != eAction.ADD Refresh (one member for both)
                 && a_notification.Action != eAction.Activate
                 && a_notification.Action != eAction.Deactivate
                 && a_notification.Action != eAction.Insert
                 && a_notification.Action != eAction.Move
                 && a_notification.Action != eAction.VisibilityChange
-                && a_notification.Action != eAction.ChangeLibraryVersion
+                && a_notification.Action != eAction.FileCreatorVersion
                 && a_notification.Action != eAction.Save
                 && a_notification.Action != eAction.Undo
-                && a_notification.Action != eAction.IsDirtyChange
+                && a_notification.Action != eAction.IsDirty
                 && !(a_notification.Action == eAction.Add && a_notification.Context == eContext.Optfile) // SettingPages -> Displayed is modified as a "Add".
                 )
             {

@@ -22,7 +22,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             if (a_notifier == null) return;
             // The text reads "OptfileId: message"; String.Format throws if a_msg references more
             // arguments than a_args supplies.
-            a_notifier.Notify(domNotifier.CreateNotification(eContext.Optfile, eAction.Status,
+            a_notifier.Notify(domNotifier.CreateNotification(eContext.Optfile, eAction.Message,
                 new object[] {
                 String.Join(": ", a_writer.OptfileId, String.Format(a_msg, a_args))}));
         }

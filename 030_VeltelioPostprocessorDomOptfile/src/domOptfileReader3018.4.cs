@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public virtual void SendWarning(string a_msg)
         {
-            Notify(domNotifier.CreateNotification(eContext.Import, eAction.AddWarning, a_msg));
+            Notify(domNotifier.CreateNotification(eContext.Optfile, eAction.Warning, a_msg));
         }
 
         /// <summary>

@@ -238,7 +238,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // have moved the attach point.
             if (isPresetToolLength && m_notifier != null)
             {
-                m_notifier.Notify(domNotifier.CreateNotification(eContext.eMachine, eAction.eCheckOptions,
+                m_notifier.Notify(domNotifier.CreateNotification(eContext.Kinematics, eAction.eCheckOptions,
                     new object[] { Strings.s97306001 }));
             }
         }

@@ -32,7 +32,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (m_mergeOutputWithParent != value)
 				{
 					this.m_mergeOutputWithParent = value;
-					base.Notify(base.CreateNotification(eAction.Changed, value));
+					base.Notify(base.CreateNotification(eAction.MergeOutputWithParent, value));
 
 				}
 			}

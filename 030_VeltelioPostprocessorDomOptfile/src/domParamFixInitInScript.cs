@@ -180,7 +180,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				// Better to tell the user, than to silently ignore the erroneous requests for parameter value
 				// initialisation.
-				m_notificationManager.Notify(domNotifier.CreateNotification(eContext.ControlUiAssistant, eAction.MessageBox, sNotificationMsg));
+				m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Application, eAction.Message, sNotificationMsg));
 			}
 		}
 

@@ -93,7 +93,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_Description = value;
-				Notify(CreateNotification(eAction.ParameterDescriptionChanged, this));
+				Notify(CreateNotification(eAction.Description, this));
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				}
 				
 				m_initialisationContext = value;
-				Notify(CreateNotification(eAction.ParameterInitialisationContextChanged, this));
+				Notify(CreateNotification(eAction.InitialisationContext, this));
 			}
 		}
         #endregion
@@ -136,7 +136,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_Format = value;
-				Notify(CreateNotification(eAction.ParameterFormatChanged, this));
+				Notify(CreateNotification(eAction.Format, this));
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					return;
 				}
 				m_IsReadOnly = value;
-				Notify(CreateNotification(eAction.ParameterIsReadOnlyChanged, this));
+				Notify(CreateNotification(eAction.IsReadOnly, this));
 			}
 		}
 		public virtual bool IsAxis { get { return false; } }
@@ -224,7 +224,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// the notification is sent after the swap.
 				SetParameterValue(value);
 
-				Notify(CreateNotification(eAction.ParameterValueChanged, this));
+				Notify(CreateNotification(eAction.ParameterValue, this));
 			}
 		}
 
@@ -284,7 +284,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 }
 
 				m_Incremental = value;
-				Notify(CreateNotification(eAction.ParameterIncrementalChanged, this));
+				Notify(CreateNotification(eAction.Incremental, this));
 			}
 		}
 		
@@ -322,7 +322,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				}
 
 				m_Postfix = value;
-				Notify(CreateNotification(eAction.ParameterPostfixChanged, this));
+				Notify(CreateNotification(eAction.Postfix, this));
 			}
 		}
 		protected string m_Prefix = string.Empty;
@@ -342,7 +342,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				}
 
 				m_Prefix = value;
-				Notify(CreateNotification(eAction.ParameterPrefixChanged, this));
+				Notify(CreateNotification(eAction.Prefix, this));
 			}
 		}
 
@@ -445,7 +445,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		}
 
-		public override eContext Context { get { return eContext.UnitsData; } }
+		public override eContext Context { get { return eContext.Parameter; } }
 
 		[Comparable()]
 		object ICategorizedElement.Category { get { return m_Category; } }
@@ -515,7 +515,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_units != value)
                 {
                     m_units = value;
-                    Notify(CreateNotification(eAction.ParameterUnitsChanged, this));
+                    Notify(CreateNotification(eAction.Units, this));
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     return;
                 }
                 m_IsTranslatable = value;
-                Notify(CreateNotification(eAction.ParameterIsTranslatableChanged, this));
+                Notify(CreateNotification(eAction.IsTranslatable, this));
             }
         }
 

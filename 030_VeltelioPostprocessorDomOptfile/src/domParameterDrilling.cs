@@ -94,7 +94,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (this.m_origin != value)
                 {
                     this.m_origin = value;
-                    base.Notify(base.CreateNotification(eAction.ChangeOrigin, new object[] { value }));
+                    base.Notify(base.CreateNotification(eAction.Origin, new object[] { value }));
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (this.m_sign != value)
                 {
                     this.m_sign = value;
-                    base.Notify(base.CreateNotification(eAction.ChangeSign, new object[] { value }));
+                    base.Notify(base.CreateNotification(eAction.Sign, new object[] { value }));
                 }
             }
         }

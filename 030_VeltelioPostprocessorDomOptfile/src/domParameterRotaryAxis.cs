@@ -36,7 +36,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 m_AngleRollOver = value;
 
-                Notify(CreateNotification(eAction.PropertyChange, this));
+                Notify(CreateNotification(eAction.AngleRollOver, this));
             }
         }
 

@@ -81,7 +81,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // stored.
                 IValueConverter converter = new domValueConverter(Type);
                 m_InitialValue = converter.ConvertTo(value);
-                Notify(CreateNotification(eAction.INITIAL_VALUE_SET, new Object[] { this }));
+                Notify(CreateNotification(eAction.InitialValue, new Object[] { this }));
             }
         }
         [Comparable]
@@ -94,7 +94,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_bFirstOutput = value;
-                Notify(CreateNotification(eAction.FIRST_OUTPUT_CHANGED, new Object[] { this }));
+                Notify(CreateNotification(eAction.FirstOutput, new Object[] { this }));
             }
         }
         
@@ -111,7 +111,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_InitialisationNotes = value;
-                Notify(CreateNotification(eAction.INITIAL_VALUE_NOTES_SET, new Object[] { this }));
+                Notify(CreateNotification(eAction.InitialisationNotes, new Object[] { this }));
             }
         }
         /// <summary>
@@ -130,7 +130,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (m_InitialisationOrder != value)
                 {
                     m_InitialisationOrder = value;
-                    Notify(CreateNotification(eAction.INITIAL_VALUE_ORDER_SET, new Object[] { this }));
+                    Notify(CreateNotification(eAction.InitialisationOrder, new Object[] { this }));
                 }
             }
         }
@@ -148,7 +148,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             set
             {
                 m_InitialisationType = value;
-                Notify(CreateNotification(eAction.INITIAL_VALUE_TYPE_SET, new Object[] { this }));
+                Notify(CreateNotification(eAction.InitialisationType, new Object[] { this }));
             }
         }
 

@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         #region Interface INotifierElement
 
-        public override eContext Context { get { return eContext.domParameterValueDate; } }
+        public override eContext Context { get { return eContext.Parameter; } }
 
         #endregion
 

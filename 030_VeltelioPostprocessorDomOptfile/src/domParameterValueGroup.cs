@@ -183,7 +183,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                         return;
                     }
                 }
-                Notify(CreateNotification(eAction.INITIAL_VALUE_SET, new Object[] { this }));
+                Notify(CreateNotification(eAction.InitialValue, new Object[] { this }));
             }
         }
 

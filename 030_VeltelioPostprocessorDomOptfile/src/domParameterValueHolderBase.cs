@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.Machining;
+                return eContext.Parameter;
             }
         }
 

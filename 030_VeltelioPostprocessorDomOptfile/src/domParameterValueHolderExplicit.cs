@@ -40,7 +40,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 // A notification is sent even when the value is the same.
                 m_Value = value;
-                Notify(CreateNotification(eAction.VALUE_CHANGED, new object[] { this }));
+                Notify(CreateNotification(eAction.Value, new object[] { this }));
             }
         }
 
@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.Machining;
+                return eContext.Parameter;
             }
         }
     }

@@ -125,7 +125,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // Any assigned object is stored as its string form; a null input is stored as an
                 // empty string and still raises the change notification.
                 m_Value = Convert.ToString(value);
-                Notify(CreateNotification(eAction.NewParameterValue, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
         #endregion
@@ -138,7 +138,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.RunTime; }
+            get { return eContext.Parameter; }
         }
         #endregion
     }

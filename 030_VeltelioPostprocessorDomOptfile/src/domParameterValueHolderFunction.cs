@@ -61,7 +61,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // Unlike the expression holder, a null value throws here before anything is stored
                 // or notified.
                 m_Value = value.ToString();
-                Notify(CreateNotification(eAction.NewParameterValue, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
         #endregion
@@ -77,7 +77,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// </summary>
         public override eContext Context
         {
-            get { return eContext.RunTime; }
+            get { return eContext.Parameter; }
         }
         #endregion
     }

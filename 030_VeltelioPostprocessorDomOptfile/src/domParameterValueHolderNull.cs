@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.RunTime; }
+            get { return eContext.Parameter; }
         }
         #endregion
     }

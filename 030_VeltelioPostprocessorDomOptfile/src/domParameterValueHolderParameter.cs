@@ -76,7 +76,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // Anything that is not a parameter is stored as null rather than rejected, and the
                 // notification is still raised.
                 m_Reference = value as domParameterBase;
-                Notify(CreateNotification(eAction.NewParameterValue, this));
+                Notify(CreateNotification(eAction.Value, this));
             }
         }
         #endregion
@@ -89,7 +89,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.RunTime; }
+            get { return eContext.Parameter; }
         }
         #endregion
     }

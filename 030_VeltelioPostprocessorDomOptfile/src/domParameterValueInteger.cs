@@ -64,7 +64,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.Integer; }
+            get { return eContext.Parameter; }
         }
         #endregion
 

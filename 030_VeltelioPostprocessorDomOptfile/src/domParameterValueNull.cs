@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public override eContext Context
         {
             // Shares the Integer context with the other typed values.
-            get { return eContext.Integer; }
+            get { return eContext.Parameter; }
         }
         #endregion
 

@@ -68,7 +68,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
          if (m_exceptions.Any())
          {
-            m_exceptions.ForEach(ex => { Notify(eAction.Error, ex); });
+            m_exceptions.ForEach(ex => { Notify(eAction.Exception, ex); });
             // Throwing here keeps the destination unchanged whenever any check failed.
             throw new uExceptionLocalised("s97768003", m_sourceOptfile.Name);
          }
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
       private void Notify(eAction a_action, string a_message)
       {
-         m_notifier.Notify(domNotifier.CreateNotification(eContext.Document, a_action, a_message));
+         m_notifier.Notify(domNotifier.CreateNotification(eContext.ProbingOptfileMerger, a_action, a_message));
       }
 
       private void NotifyOnMessage(string a_message)

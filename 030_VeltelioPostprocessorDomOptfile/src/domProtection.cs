@@ -39,7 +39,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get { return m_ConfigurationProtected; }
             // Every setter notifies even when the value has not changed.
-            set { m_ConfigurationProtected = value; Notify(CreateNotification(eAction.NewConfigurationProtected, value)); }
+            set { m_ConfigurationProtected = value; Notify(CreateNotification(eAction.ConfigurationProtected, value)); }
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public bool NeedCheckPassword
         {
             get { return m_NeedCheckPassword; }
-            set { m_NeedCheckPassword = value; Notify(CreateNotification(eAction.NewNeedCheckPassword, value)); }
+            set { m_NeedCheckPassword = value; Notify(CreateNotification(eAction.NeedCheckPassword, value)); }
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             get { return m_Password; }
             // The password is held and passed in the notification exactly as set, with no hashing
             // here.
-            set { m_Password = value; Notify(CreateNotification(eAction.NewPassword, value)); }
+            set { m_Password = value; Notify(CreateNotification(eAction.Password, value)); }
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get { return m_eProtectionMode; }
             // The mode is stored independently of the two flags.
-            set { m_eProtectionMode = value; Notify(CreateNotification(eAction.NewProtectionMode, value)); }
+            set { m_eProtectionMode = value; Notify(CreateNotification(eAction.ProtectionMode, value)); }
         }
 
         public bool Protected

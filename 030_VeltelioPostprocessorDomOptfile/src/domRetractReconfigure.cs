@@ -108,7 +108,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				m_AngularLimitAction = value;
 				// Unlike the format setters, this setter notifies on every assignment, even when
 				// the value has not changed, and passes the new value rather than this element.
-				Notify(CreateNotification(eAction.PpostSetAngularLimitAction,
+				Notify(CreateNotification(eAction.AngularLimitAction,
 					value
 					));
 			}
@@ -124,7 +124,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_MinRotation = value;
-				Notify(CreateNotification(eAction.PpostSetMinRotation,
+				Notify(CreateNotification(eAction.MinRotation,
 					value
 					));
 			}
@@ -140,7 +140,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_PlungeDistance = value;
-				Notify(CreateNotification(eAction.PpostSetPlungeDistance,
+				Notify(CreateNotification(eAction.PlungeDistance,
 					value
 					));
 			}
@@ -156,7 +156,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_UseSpecificPlungeFeedrate = value;
-				Notify(CreateNotification(eAction.PpostSetUseSpecificPlungeFeedrate,
+				Notify(CreateNotification(eAction.UseSpecificPlungeFeedrate,
 					value
 					));
 			}
@@ -172,7 +172,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_PlungeFeedrateSpecific = value;
-				Notify(CreateNotification(eAction.PpostSetPlungeFeedrateSpecific,
+				Notify(CreateNotification(eAction.PlungeFeedrateSpecific,
 					value
 					));
 			}
@@ -190,7 +190,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				m_ReconfigureMode = value;
 				// The field starts as eReconfigureMode.Simple, so a fresh instance reports Simple
 				// until this is set.
-				Notify(CreateNotification(eAction.PpostSetReconfigureMode,
+				Notify(CreateNotification(eAction.ReconfigureMode,
 					value
 					));
 			}
@@ -206,7 +206,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_UseSpecificRetractFeedrate = value;
-				Notify(CreateNotification(eAction.PpostSetUseSpecificRetractFeedrate,
+				Notify(CreateNotification(eAction.UseSpecificRetractFeedrate,
 					value
 					));
 			}
@@ -224,7 +224,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				m_RetractFeedrateSpecific = value;
 				// The action name here differs from its property name; match on
 				// PpostSetSpecificRetractFeedrate when listening for this change.
-				Notify(CreateNotification(eAction.PpostSetSpecificRetractFeedrate,
+				Notify(CreateNotification(eAction.RetractFeedrateSpecific,
 					value
 					));
 			}
@@ -240,7 +240,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_RotationsLimit = value;
-				Notify(CreateNotification(eAction.PpostSetRotationsLimit,
+				Notify(CreateNotification(eAction.RotationsLimit,
 					value
 					));
 			}
@@ -258,7 +258,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_WithdrawalDistance = value;
-				Notify(CreateNotification(eAction.PpostSetWithdrawalDistance,
+				Notify(CreateNotification(eAction.WithdrawalDistance,
 					value
 					));
 			}
@@ -274,7 +274,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_bWithdrawalDistanceAutomatic = value;
-				Notify(CreateNotification(eAction.PpostSetWithdrawalDistanceAutomatic,
+				Notify(CreateNotification(eAction.WithdrawalDistanceAutomatic,
 					value
 					));
 			}
@@ -290,7 +290,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			set
 			{
 				m_LineariseRetractReconfigureMoves = value;
-				Notify(CreateNotification(eAction.PpostSetLineariseRetractReconfigureMoves,
+				Notify(CreateNotification(eAction.LineariseRetractReconfigureMoves,
 					value
 					));
 			}

@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             get { return m_eAction; }
             // Each setter notifies with the revision itself, so listeners read the new value from
             // it.
-            set { m_eAction = value; Notify(CreateNotification(eAction.SetRevisionAction, this)); }
+            set { m_eAction = value; Notify(CreateNotification(eAction.Action, this)); }
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public DateTime Date
         {
             get { return m_Date; }
-            set { m_Date = value; Notify(CreateNotification(eAction.NewRevisionDate, this)); }
+            set { m_Date = value; Notify(CreateNotification(eAction.Date, this)); }
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public string Author
         {
             get { return m_sAuthor; }
-            set { m_sAuthor = value; Notify(CreateNotification(eAction.NewRevisionAuthor, this)); }
+            set { m_sAuthor = value; Notify(CreateNotification(eAction.Author, this)); }
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public string Application
         {
             get { return m_sApplication; }
-            set { m_sApplication = value; Notify(CreateNotification(eAction.NewRevisionApplication, this)); }
+            set { m_sApplication = value; Notify(CreateNotification(eAction.Application, this)); }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public string Version
         {
             get { return m_sVersion; }
-            set { m_sVersion = value; Notify(CreateNotification(eAction.NewRevisionVersion, this)); }
+            set { m_sVersion = value; Notify(CreateNotification(eAction.Version, this)); }
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get { return m_sFilename; }
             // Left empty until the list fills it in when the file name is known.
-            set { m_sFilename = value; Notify(CreateNotification(eAction.NewRevisionFilename, this)); }
+            set { m_sFilename = value; Notify(CreateNotification(eAction.Filename, this)); }
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public string Notes
         {
             get { return m_sNotes; }
-            set { m_sNotes = value; Notify(CreateNotification(eAction.NewRevisionNotes, this)); }
+            set { m_sNotes = value; Notify(CreateNotification(eAction.Notes, this)); }
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.Revisions; }
+            get { return eContext.Revision; }
         }
         #endregion
     }

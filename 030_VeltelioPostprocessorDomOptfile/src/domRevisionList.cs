@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         public override eContext Context
         {
-            get { return eContext.Revisions; }
+            get { return eContext.Revision; }
         }
 
         /// <summary>

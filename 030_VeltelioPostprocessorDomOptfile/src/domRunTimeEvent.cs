@@ -120,7 +120,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.RunTimeEventList; }
+            get { return eContext.RunTimeEvent; }
         }
         #endregion
 
@@ -150,7 +150,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if(m_level != value)
                 {
                     m_level = value;
-                    this.Notify(this.CreateNotification(eAction.NewLevel, this));
+                    this.Notify(this.CreateNotification(eAction.Level, this));
                 }
             }
         }

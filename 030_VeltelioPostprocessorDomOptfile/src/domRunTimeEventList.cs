@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         #region  implementing domElement
         public override eContext Context
         {
-            get { return eContext.RunTimeEventList; }
+            get { return eContext.RunTimeEvent; }
         }
         #endregion
         #region IOptfileElementMapListRO Members

@@ -648,7 +648,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		private	void	Notify(string a_message)
 		{
-			var	notification	= domNotifier.CreateNotification(eContext.Command, eAction.Check, a_message);
+			var	notification	= domNotifier.CreateNotification(eContext.Command, eAction.Message, a_message);
 			m_notifier.Notify(notification);
 		}
 		

@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     domNameChecker<domNameCheckerOfFunction>.Instance.Check(sName);
 
                     if (mapFunctions.ContainsKey(sName))
-                        Notify(CreateNotification(eAction.WARNING, string.Format(CommonResources.Properties.Strings.s71378000, sName)));
+                        Notify(CreateNotification(eAction.Warning, string.Format(CommonResources.Properties.Strings.s71378000, sName)));
                     else
                         mapFunctions.Add(new domFunction(sName));
                 }
@@ -65,7 +65,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 {
                     // A bad name is reported and skipped, and the scan goes on with the next
                     // match.
-                    Notify(CreateNotification(eAction.WARNING, string.Format("Bad function name: {0}", ex.Original)));
+                    Notify(CreateNotification(eAction.Warning, string.Format("Bad function name: {0}", ex.Original)));
                 }
             }
 
@@ -139,7 +139,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         #region Interface INotifierElement
 
-        public eContext Context { get { return eContext.domScriptParser; } }
+        public eContext Context { get { return eContext.Script; } }
 
         public virtual void Notify(INotification a_notification)
         {

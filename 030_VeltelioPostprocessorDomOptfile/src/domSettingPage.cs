@@ -26,7 +26,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // Returns early on an unchanged value so no redundant notification is sent.
                 if (m_displayed == value) return;
                 m_displayed = value;
-                Notify(CreateNotification(eAction.SettingDisplayedChange, this));
+                Notify(CreateNotification(eAction.Displayed, this));
             }
         }
 

@@ -40,7 +40,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 {
                     m_value = value;
 
-                    Notify(CreateNotification(eAction.StringVariableChange, this));
+                    Notify(CreateNotification(eAction.Value, this));
                 }
             }
         }

@@ -32,7 +32,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.STRUCTURE; }
+			get { return eContext.Structure; }
 		}
 
 		protected override string DefaultName

@@ -101,7 +101,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.SupportedCycles;
+                return eContext.SupportedCycle;
             }
         }
         #endregion

@@ -28,7 +28,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.TABLE; }
+			get { return eContext.Table; }
 		}
 
 		object IOptfileElementMapListRO.this[string key]

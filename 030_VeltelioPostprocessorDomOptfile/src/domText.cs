@@ -13,7 +13,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.Texts; }
+			get { return eContext.Text; }
 		}
 
 		public override void Accept( IOptfileVisitor a_visitor )
@@ -42,7 +42,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				if( m_text == value ) { return; }
 				m_text = value;
-				Notify( CreateNotification( eAction.SetText, this ) );
+				Notify( CreateNotification( eAction.Text, this ) );
 			}
 		}
 		#endregion
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			}
 
 			// Listeners are told before m_text changes, with the range as given.
-			Notify( CreateNotification( eAction.TextChange, this, a_textChangeInfo.Text,
+			Notify( CreateNotification( eAction.Text, this, a_textChangeInfo.Text,
 				a_textChangeInfo.Start, a_textChangeInfo.End ) );
 
 			// Start may be greater than End; e.g. Start 7, End 3 removes four characters starting

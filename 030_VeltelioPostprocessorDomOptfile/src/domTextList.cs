@@ -23,7 +23,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		public override eContext Context
 		{
-			get { return eContext.Texts; }
+			get { return eContext.Text; }
 		}
 
 		#region IOptfileElementMapListRO Members
