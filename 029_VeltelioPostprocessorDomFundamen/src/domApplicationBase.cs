@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {

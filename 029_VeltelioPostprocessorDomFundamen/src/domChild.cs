@@ -1,36 +1,5 @@
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {
-	#region Interfaces
-
-	//----------------------------------------------------------------------
-
-	public interface IChild
-	{
-		object Parent { get; set; }
-	}
-
-
-	//----------------------------------------------------------------------
-
-	public interface IChildRO
-	{
-		object Parent { get; }
-	}
-
-
-	//----------------------------------------------------------------------
-
-	public interface IChild<P> : IChild, IChildRO
-	{
-		new P Parent { get; set; }
-	}
-
-	//==========================================================================
-
-	#endregion
-
-	//==========================================================================
-
 	public class domChild : IChild, IChildRO
 	{
 		protected object m_Parent;

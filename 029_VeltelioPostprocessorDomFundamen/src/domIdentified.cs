@@ -2,30 +2,6 @@ using System;
 
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {
-	#region Interfaces
-
-	//---------------------------------------------------------------------------
-
-	public interface IIdentified : IChild
-    {
-        string Id { get; set; }
-    }
-
-
-	//---------------------------------------------------------------------------
-
-	public interface IIdentifiedRO : IChildRO
-	{
-		string Id { get; }
-	}
-
-
-	//===========================================================================
-
-	#endregion
-
-	//===========================================================================
-
 	public class domIdentified<P> : domChild<P>, IIdentified, IIdentifiedRO where P : class
     {
 		protected string m_Id = "";

@@ -305,13 +305,13 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 		
 		public static domMCSimple CreateSimpleReversible(string a_sId, 
 		    Action<IList> a_executor, Action<IList> a_unexecutor,
-		    IEnumerable<Converter<IEnumerator<string>, object>> a_parsers) {
+		    IEnumerable<Converter<IEnumerator<string>, object>> a_parsers = null) {
 			return CreateSimple(a_sId,a_executor,a_unexecutor,a_parsers, true);
 		}
 
 		public static domMCSimple CreateSimpleIrreversible(string a_sId,
 			Action<IList> a_executor,
-			IEnumerable<Converter<IEnumerator<string>, object>> a_parsers) {
+			IEnumerable<Converter<IEnumerator<string>, object>> a_parsers = null) {
 			return CreateSimple(a_sId,a_executor,null,a_parsers, false);
 		}
 

@@ -1,5 +1,3 @@
-using Veltelio.Postprocessor.Resources.Common;
-
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {
 	/// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Veltelio.Postprocessor.Resources.Common;
-using Veltelio.Postprocessor.Resources.PPxmlScript;
-
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {
     /// <summary>

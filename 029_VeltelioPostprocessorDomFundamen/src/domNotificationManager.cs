@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Veltelio.Postprocessor.Resources.Common;
 
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Veltelio.Postprocessor.Resources.Common;
-
 namespace Veltelio.Postprocessor.Dom.Fundamental
 {
     /// <summary>
@@ -260,21 +258,5 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 
         void Normalize();
     }
-
-
-	/// <summary>
-	/// ListElement
-	/// </summary>
-	internal interface IArrayElement
-	{
-        /// <summary>
-        /// Arraylist Position
-        /// </summary>
-        int Position
-        {
-            get;
-        }
-
-	}
 
 }
