@@ -103,7 +103,7 @@ namespace UninstallAction
                 return string.Empty;
             // The last segment of the key path is the version subkey name, for example
             // "...\\PostProcessor\\6.1" gives "6.1".
-            return Path.GetFileName(s_keyLatestVersion.Name);
+            return s_keyLatestVersion.Name.Substring(s_keyLatestVersion.Name.LastIndexOf('\\') + 1);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace UninstallAction
         /// </summary>
         static void RecoverProductManually()
         {
-            string strMaxVersion = Path.GetFileName(s_keyLatestVersion.Name);
+            string strMaxVersion = s_keyLatestVersion.Name.Substring(s_keyLatestVersion.Name.LastIndexOf('\\') + 1);
 
             RecoverExecEntries("Manufacturing Post Processor Utility", strMaxVersion);
             RecoverExecEntries("PostProcessor", strMaxVersion);
@@ -188,7 +188,7 @@ namespace UninstallAction
                 {
                     if (keyExec == null)
                         continue;
-                    if (new List<string>(keyExec.GetSubKeyNames()).Contains(a_sProduct))
+                    if (Array.Exists(keyExec.GetSubKeyNames(), n => string.Equals(n, a_sProduct, StringComparison.OrdinalIgnoreCase)))
                         return keyExec.OpenSubKey(a_sProduct, true);
                 }
             }
