@@ -1,0 +1,9 @@
+namespace Interop.vellaTo
+{
+    /// <summary>
+    /// Script object "core" of the engine.
+    /// </summary>
+    public interface INCBCore
+    {
+    }
+}

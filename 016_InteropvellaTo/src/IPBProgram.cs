@@ -1,0 +1,9 @@
+namespace Interop.vellaTo
+{
+    /// <summary>
+    /// Script object "program" of the engine.
+    /// </summary>
+    public interface IPBProgram
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Interop.vellaTo
+{
+    /// <summary>
+    /// Script object "prompter" of the engine.
+    /// </summary>
+    public interface IPBPrompter
+    {
+    }
+}

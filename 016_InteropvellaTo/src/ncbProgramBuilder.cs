@@ -1,0 +1,9 @@
+namespace Interop.vellaTo
+{
+    /// <summary>
+    /// Coclass interface of ncbProgramBuilderClass.
+    /// </summary>
+    public interface ncbProgramBuilder : IPBProgramBuilderNC
+    {
+    }
+}
