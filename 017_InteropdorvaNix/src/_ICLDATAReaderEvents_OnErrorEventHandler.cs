@@ -1,0 +1,7 @@
+namespace Interop.dorvaNix
+{
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false)]
+    public delegate void _ICLDATAReaderEvents_OnErrorEventHandler([In] int a_i_error_code, [In, MarshalAs(UnmanagedType.BStr)] string a_bstr_description);
+}
