@@ -446,7 +446,7 @@ namespace Interop.soltaDex
         {
             // Disposal runs the finalize logic right away, then suppresses the finalizer so it
             // does not run a second time.
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }
@@ -504,21 +504,4 @@ namespace Interop.soltaDex
 
     [ComVisible(false)]
     public delegate void _ItrdCLDataTranslatorEvents_OnProgressEventHandler([In] int a_i_cur_step, [In] int a_i_total);
-
-    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    [Guid("127E5929-5188-40D7-BFFC-74CCE3DC14C5")]
-    [ComSourceInterfaces("Interop.soltaDex._ItrdCLDataTranslatorEvents\0\0")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [ComImport]
-    public class trdCLDataTranslatorClass : ItrdCLDataTranslator, trdCLDataTranslator, _ItrdCLDataTranslatorEvents_Event
-    {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.IUnknown)]
-        [DispId(12)]
-        public virtual extern object Convert([MarshalAs(UnmanagedType.BStr), In] string a_bstr_cldata, [In] int a_b_simplified);
-
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispId(14)]
-        public virtual extern void Terminate();
-    }
 }
