@@ -161,7 +161,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
       var keys = new Dictionary<int, string>();
 
-      if (a_language == eLanguage.JScriptExpression)
+      if (a_language == eLanguage.JScript)
       {
         var parser = new JScriptExpression.Parser(a_value);
         parser.Parse();
@@ -403,7 +403,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       // parser.
       var keys = new Dictionary<int, string>();
 
-      if (a_language == eLanguage.JScriptExpression)
+      if (a_language == eLanguage.JScript)
       {
         var parser = new JScriptExpression.Parser(a_value);
         parser.Parse();

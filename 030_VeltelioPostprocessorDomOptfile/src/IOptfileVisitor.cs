@@ -62,6 +62,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// </summary>
         void VisitCannedCyclesEnd( ICannedCyclesRO a_obj );
 
+        bool VisitDrillingStart( IDrillingRO a_obj );
+
+        void VisitDrillingEnd( IDrillingRO a_obj );
+
         /// <summary>
         /// Single-call section visit.
         /// </summary>

@@ -1,3 +1,5 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+
 namespace Veltelio.Postprocessor.Dom.Optfile {
     /// <summary>
     /// Marks an else-if branch whose condition is stored in script form and edited in UI form.
@@ -36,7 +38,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
                 // list has no parent script.
                 string expression = domExpressionHelper.ConvertFromUi(value, ParametersList, 
                                         CommandList, ParameterAccessCommand, 
-                                        ParametersList.Parent != null ? ParametersList.Parent.Script.Language : eLanguage.Perl, 
+                                        ParametersList.Parent != null ? ParametersList.Parent.Script.Language : eLanguage.JScript, 
                                         "StandardResponse");
                 // A value that converts to the current text sends no Replaced notification.
                 if (m_expression.Equals(expression))

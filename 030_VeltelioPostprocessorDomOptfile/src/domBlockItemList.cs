@@ -11,7 +11,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
   /// <summary>
   /// A flat list of block items: rows are ignored, and a location is only a column index.
   /// </summary>
-  public class domBlockItemList : domArrayElementList<IBlockItem, IOptfileVisitorOfBlockList>, IBlockAggregator
+  public class domBlockItemList : domArrayElementList<IBlockItem, IOptfileVisitorOfBlockList>, IBlockAggregator, IOptfileElementArrayListRO
   {
 
     private static Collection<domNotificationId> s_updateNotifications =

@@ -5,7 +5,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 	/// <summary>
 	/// Null item class.
 	/// </summary>
-	public class domBlockItemNull : domBlockItemBase
+	public class domBlockItemNull : domBlockItemBase, IBlockItemRO
 	{
 		public domBlockItemNull() 
 			: base()

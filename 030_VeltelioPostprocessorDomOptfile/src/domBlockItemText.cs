@@ -54,11 +54,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			set
 			{
-				// These modes tie output to a format, the current block or a related parameter,
-				// which a text item cannot use. They are rejected before the base setter runs.
-				if (value == eOutputToTape.AsInFormat 
-					|| value == eOutputToTape.OnlyIfCurrentBlock 
-					|| value == eOutputToTape.OnlyIfRelatedParameterOutputted)
+				// This mode ties output to a format, which a text item cannot use.
+				// It is rejected before the base setter runs.
+				if (value == eOutputToTape.AsInFormat)
 				{
 					throw new System.IO.InvalidDataException("Text block item can't have this flag");
 				}

@@ -12,7 +12,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     /// reached by row/column or by one running index across all rows.
     /// </summary>
     public class domBlockList : domArrayElementList<domBlock, IOptfileVisitorOfBlockList>,
-        IList<IBlockItem>, IBlockAggregator
+        IList<IBlockItem>, IBlockAggregator, IOptfileElementArrayListRO
     {
         /// <summary>
         /// Edit-batching state machine: Normal forwards notifications, Ready and Modified swallow
@@ -822,7 +822,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             int minLine = Math.Min(firstRow, secondRow);
             int maxLine = Math.Max(firstRow, secondRow);
             for (int i = minLine + 1; i <= maxLine; i++)
-                if (eBlockType.IsComplete == this[i].BlockType)
+                if (eBlockType.Standard == this[i].BlockType)
                     return false;
             return true;
         }

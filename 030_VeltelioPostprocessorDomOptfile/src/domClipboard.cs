@@ -254,15 +254,15 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             }
             else if (a_obj.IsTable)
             {
-                Append((a_obj as domBlockItemTable).Reference as domTable);
+                Append((a_obj as domBlockTable).Reference as domTable);
             }
             else if (a_obj.IsNestedCommand)
             {
-                Append((a_obj as domBlockItemNestedCommand).Reference as domCommandBase);
+                Append((a_obj as domBlockNestedCommand).Reference as domCommandBase);
             }
             else if (a_obj.IsNestedText)
             {
-                Append((a_obj as domBlockItemNestedText).Reference as domText);
+                Append((a_obj as domBlockNestedText).Reference as domText);
             }
         }
 

@@ -17,9 +17,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			m_document.LoadXml(Properties.Resources.EmptyClipboardXml);
 			m_composer = new domOptfileDataComposerXml(m_document);
 			m_namespaceManager = new XmlNamespaceManager(m_document.NameTable);
-			// XPath lookups use this prefix; nodes in the template sit in the "urn:aerokom"
+			// XPath lookups use this prefix; nodes in the template sit in the "urn:dorvitro"
 			// namespace.
-			m_namespaceManager.AddNamespace("pmp","urn:aerokom");
+			m_namespaceManager.AddNamespace("pmp","urn:dorvitro");
 
 			XmlElement element = SelectNode("pmp:header/pmp:version");
 			element.SetAttribute("value", CurrentVersionAsString);

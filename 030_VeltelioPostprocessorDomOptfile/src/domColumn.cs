@@ -1,6 +1,5 @@
 using System;
 
-using Veltelio.Postprocessor.Dom.Optfile.Internal;
 using Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Fundamental;
 

@@ -82,7 +82,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             base.m_preAdd = delegate (IBlockItem a_item) {
                 if (!(a_item is domColumn))
                 {
-                    return a_item.IsParameter && ((a_item as domBlockItemParameter).Reference.TableUsage != eTableUsage.NotTable);
+                    return a_item.IsParameter && ((a_item as domBlockItemParameter).Reference.TableUsage != eTableUsage.None);
                 }
                 return true;
             };
@@ -110,7 +110,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 return a_item;
             }
-            if (a_item.IsParameter && ((a_item as domBlockItemParameter).Reference.TableUsage != eTableUsage.NotTable))
+            if (a_item.IsParameter && ((a_item as domBlockItemParameter).Reference.TableUsage != eTableUsage.None))
             {
                 return domFactory<domBlockListFactory>.Instance.CreateColumn((a_item as IReferring).Reference as domParameterBase);
             }

@@ -1,3 +1,5 @@
+using Veltelio.Postprocessor.Dom.Fundamental;
+
 namespace Veltelio.Postprocessor.Dom.Optfile
 {
     /// <summary>

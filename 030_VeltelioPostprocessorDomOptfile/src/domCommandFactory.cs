@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       foreach (XmlNode category in categories)
       {
         // Record categories in the order they're defined in .xml file
-        eCommandCategory category_id = (eCommandCategory)domEnumConverter<DescriptionLocalisedAttribute>
+        eCommandCategory category_id = (eCommandCategory)domEnumConverter
                                         .ConvertFromString(typeof(eCommandCategory), category.Attributes["name"].Value);
         // A category that appears more than once in the file keeps its first position; its
         // commands are still all added.
@@ -84,7 +84,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
           // Optional attribute; without it the command keeps the Inactive default state.
           if (nodes[i].Attributes["state"] != null)
           {
-            generic.State = (eCommandState)domEnumConverter<DescriptionLocalisedAttribute>
+            generic.State = (eCommandState)domEnumConverter
                         .ConvertFromString(typeof(eCommandState), nodes[i].Attributes["state"].Value);
           }
           if (nodes[i].Attributes["disallowedMessage"] != null)

@@ -1,9 +1,7 @@
 using System;
 
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.CommonResources.Exceptions;
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Postprocessor.Dom.Fundamental.Extensions;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {
@@ -97,7 +95,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// Unknown is the starting criterion, so a new configuration has no split criterion chosen
         /// yet.
         /// </summary>
-        private eSplitCriterion m_eSplitCriterion = eSplitCriterion.Unknown;
+        private eSplitCriterion m_eSplitCriterion = eSplitCriterion.None;
         private eSplitMode m_eSplitMode = eSplitMode.SplitNCProgram;
         private double m_iSplitCriterionThreshold = 1.0;
         private bool m_bUseSplitPostfixForFirstFile = false;
@@ -109,7 +107,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         private string m_sEOFString = "\\r\\n";
         private bool m_bTurningSupport = false;
         private bool m_bUseModelLocation = true;
-        private eTurningProgramPoint m_TurningProgramPoint = eTurningProgramPoint.Centreline;
+        private eTurningProgramPoint m_TurningProgramPoint = eTurningProgramPoint.ToolCentre;
         /// <summary>
         /// Width given to the split part number; a width of 1 means the number is not padded.
         /// </summary>

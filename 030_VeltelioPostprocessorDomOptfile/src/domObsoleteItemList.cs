@@ -47,11 +47,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       }
     }
     /// <summary>
-    /// Only entries of type NoChangesRequired count as ignorable; unknown ids never do.
+    /// Only entries of type Removed count as ignorable; unknown ids never do.
     /// </summary>
     public bool IsIgnored( string a_id )
     {
-      if( this.ContainsKey( a_id ) && this[a_id].Type == eObsolescence.NoChangesRequired )
+      if( this.ContainsKey( a_id ) && this[a_id].Type == eObsolescence.Removed )
       {
        return true;
       }

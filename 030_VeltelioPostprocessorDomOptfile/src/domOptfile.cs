@@ -697,7 +697,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // Only actions that change content mark the file dirty. Viewing, activation, saving,
             // undo and version changes do not.
             if ( 
-                a_notification.Action != eAction.ADD Refresh (one member for both)
+                a_notification.Action != eAction.Refresh
                 && a_notification.Action != eAction.Activate
                 && a_notification.Action != eAction.Deactivate
                 && a_notification.Action != eAction.Insert

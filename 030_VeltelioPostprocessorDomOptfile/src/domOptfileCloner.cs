@@ -233,6 +233,18 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		}
 
 		/// <summary>
+		/// No option file holds a domDrilling, so nothing is cloned.
+		/// </summary>
+		public bool VisitDrillingStart(IDrillingRO a_obj)
+		{
+			return true;
+		}
+
+		public void VisitDrillingEnd(IDrillingRO a_obj)
+		{
+		}
+
+		/// <summary>
 		/// Method called at the start of visiting general object
 		/// </summary>
 		/// <param name="a_obj">General object</param>

@@ -23,7 +23,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			this.m_doc	= a_doc;
 			this.m_sPath	= a_sPath;
 			m_namespaceManager	= new XmlNamespaceManager(a_doc.NameTable);
-			m_namespaceManager.AddNamespace("pmp", "urn:aerokom");
+			m_namespaceManager.AddNamespace("pmp", "urn:dorvitro");
 		}
 		private static string	UriToPath(string a_sUri)
 		{

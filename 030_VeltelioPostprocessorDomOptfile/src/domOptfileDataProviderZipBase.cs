@@ -6,8 +6,10 @@ using System.Xml;
 using System.IO;
 using Ionic.Zip;
 using Ionic.Zlib;
+using System.Drawing;
 
 using Veltelio.Postprocessor.Dom.Kinematics;
+using Veltelio.Postprocessor.Utilities;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {
@@ -149,6 +151,62 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public string FileName
         {
             get { return m_zip.Name; }
+        }
+
+        public string BasePath
+        {
+            get { return m_basePath; }
+        }
+
+        /// <summary>
+        /// Texts of the "entries/text_&lt;id&gt;.txt" entries under the base path, keyed by id.
+        /// </summary>
+        public Dictionary<string, uLazyWrapper<string>> TextEntries
+        {
+            get
+            {
+                string prefix = m_basePath + "entries/text_";
+                return m_zip.EntryFileNames
+                    .Where(name => name.StartsWith(prefix) && name.EndsWith(".txt"))
+                    .Select(name => name.Substring(prefix.Length, name.Length - prefix.Length - ".txt".Length))
+                    .ToDictionary(id => id, id => new uLazyWrapper<string>(() => GetText(id)));
+            }
+        }
+
+        /// <summary>
+        /// The zip layouts hold no help documents, help images, translations or satellites.
+        /// </summary>
+        public Dictionary<string, uLazyWrapper<string>> HelpDocumentEntries
+        {
+            get { return new Dictionary<string, uLazyWrapper<string>>(); }
+        }
+
+        public Dictionary<string, uLazyWrapper<Image>> HelpImageEntries
+        {
+            get { return new Dictionary<string, uLazyWrapper<Image>>(); }
+        }
+
+        public Dictionary<string, uLazyWrapper<string>> Translations
+        {
+            get { return new Dictionary<string, uLazyWrapper<string>>(); }
+        }
+
+        public Dictionary<string, IOptfileDataProvider> SatelliteProviders
+        {
+            get { return new Dictionary<string, IOptfileDataProvider>(); }
+        }
+
+        /// <summary>
+        /// The ".dmt" entries under the base path, keyed by entry name.
+        /// </summary>
+        public Dictionary<string, uLazyWrapper<Stream>> DmtEntries
+        {
+            get
+            {
+                return m_zip.Entries
+                    .Where(e => e.FileName.StartsWith(m_basePath) && e.FileName.EndsWith(".dmt"))
+                    .ToDictionary(e => e.FileName, e => new uLazyWrapper<Stream>(() => TranslateStreamOut(e.OpenReader())));
+            }
         }
 
         public virtual string Salt

@@ -261,16 +261,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		#region Document Building
 
 		/// <summary>
-		/// All nodes are created with the "pmp" prefix in the "urn:aerokom" namespace.
+		/// All nodes are created with the "pmp" prefix in the "urn:dorvitro" namespace.
 		/// </summary>
 		protected XmlElement CreateNode(String a_name)
 		{
-			return m_document.CreateElement("pmp", a_name, "urn:aerokom");
+			return m_document.CreateElement("pmp", a_name, "urn:dorvitro");
 		}
 
 		protected XmlElement CreateNode(XmlDocument a_doc, String a_name)
 		{
-			return a_doc.CreateElement("pmp", a_name, "urn:aerokom");
+			return a_doc.CreateElement("pmp", a_name, "urn:dorvitro");
 		}
 
 		protected XmlElement AppendToFormatNode(String a_format, String a_name)

@@ -115,13 +115,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
          {
             var errors = new List<string>();
 
-            // Schema generation is asynchronous and is waited on through Task.Run, so the wait
-            // does not block on the calling thread's synchronization context.
-            Task.Run(() => JsonSchema4.FromTypeAsync<domOptfilePreset>(new JsonSchemaGeneratorSettings
+            JsonSchema.FromType<domOptfilePreset>(new JsonSchemaGeneratorSettings
                                                                        {
                                                                           FlattenInheritanceHierarchy = true,
                                                                           DefaultEnumHandling = EnumHandling.String
-                                                                       })).Result.Validate(a_json)
+                                                                       }).Validate(a_json)
                                                                           .ToList()
                                                                           .ForEach(x => errors.Add(x.LineNumber + ":" + x.LinePosition + ": " + x.Kind));
             if (errors.Any())

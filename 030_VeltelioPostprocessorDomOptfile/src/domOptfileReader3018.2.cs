@@ -7,7 +7,6 @@ using Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Kinematics;
 using Veltelio.Postprocessor.Dom.Optfile.Properties;
-using Veltelio.Postprocessor.Dom.Optfile.Resources;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

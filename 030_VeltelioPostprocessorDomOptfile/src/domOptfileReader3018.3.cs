@@ -2,7 +2,6 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 {
     using System;
     using System.Collections.Generic;
-    using System.Drawing.Design;
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
@@ -12,7 +11,6 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
     using Veltelio.Postprocessor.CommonResources.Properties;
     using Veltelio.Postprocessor.Dom.Fundamental;
-    using Utilities.Mathematics;
     using Veltelio.Postprocessor.Dom.Optfile.Properties;
     using Veltelio.Postprocessor.CommonResources;
 

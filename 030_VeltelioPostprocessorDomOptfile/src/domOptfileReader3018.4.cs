@@ -8,7 +8,6 @@ using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.CommonResources.Properties;
 
 using Path = System.IO.Path;
-using Version = Veltelio.Postprocessor.Utilities.Version;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Path = System.IO.Path;
-using Version = Veltelio.Postprocessor.Utilities.Version;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

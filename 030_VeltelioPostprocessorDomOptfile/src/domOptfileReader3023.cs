@@ -4,7 +4,6 @@ using System.IO;
 using Veltelio.Postprocessor.Dom.Fundamental;
 
 using Path = System.IO.Path;
-using Version = Veltelio.Postprocessor.Utilities.Version;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

@@ -5,7 +5,6 @@ using System.Xml;
 using Veltelio.Postprocessor.Dom.Fundamental;
 
 using Path = System.IO.Path;
-using Version = Veltelio.Postprocessor.Utilities.Version;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

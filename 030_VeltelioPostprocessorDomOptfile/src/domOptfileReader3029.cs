@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using System.Xml;
-using Veltelio.Postprocessor.Dom.Model;
 using Veltelio.Postprocessor.Utilities;
 
 namespace Veltelio.Postprocessor.Dom.Optfile

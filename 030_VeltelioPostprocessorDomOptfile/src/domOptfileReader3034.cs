@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Model;
 using Veltelio.Postprocessor.Utilities;
 
 namespace Veltelio.Postprocessor.Dom.Optfile

@@ -1,6 +1,5 @@
 using System.Xml;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Model;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

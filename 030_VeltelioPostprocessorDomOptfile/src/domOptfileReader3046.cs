@@ -23,14 +23,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 base.FixMainSupportedCycles();
                 // The command keys must exist in Commands, or the indexer lookup fails.
-                base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL] = ((base.m_optfile.Commands["CH"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL_CLOCKWISE] = ((base.m_optfile.Commands["SA"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL_CLOCKWISE]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL] = ((base.m_optfile.Commands["CG"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL_CW] = ((base.m_optfile.Commands["SC"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL_CW]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CLIMB] = ((base.m_optfile.Commands["DCC"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CLIMB]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CONVENTIONAL] = ((base.m_optfile.Commands["DCW"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CONVENTIONAL]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CLIMB] = ((base.m_optfile.Commands["UCC"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CLIMB]);
-                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CONVENTIONAL] = ((base.m_optfile.Commands["UCW"].State == eCommandFixedState.Optional) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CONVENTIONAL]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL] = ((base.m_optfile.Commands["CH"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL_CLOCKWISE] = ((base.m_optfile.Commands["SA"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.HELICAL_CLOCKWISE]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL] = ((base.m_optfile.Commands["CG"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL_CW] = ((base.m_optfile.Commands["SC"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.REVERSE_HELICAL_CW]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CLIMB] = ((base.m_optfile.Commands["DCC"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CLIMB]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CONVENTIONAL] = ((base.m_optfile.Commands["DCW"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CONVENTIONAL]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CLIMB] = ((base.m_optfile.Commands["UCC"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_RIGHT_CLIMB]);
+                base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CONVENTIONAL] = ((base.m_optfile.Commands["UCW"].State == eCommandState.Active) && !base.m_optfile.CannedCycles.Supported[eCycleType.THREAD_MILL_LEFT_CONVENTIONAL]);
             }
         }
 

@@ -25,13 +25,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             }
             // SP is listed as removed in both the command and the parameter lists.
             yield return this.CreateSetFeedrate61Item();
-            yield return new domObsoleteItem(eObsolescence.Removed, new string[] { "SP" });
+            yield return new domObsoleteItem(eObsolescence.Removed, "SP");
         }
 
         public override IEnumerable<domObsoleteItem> CreateObsoleteParameterList()
         {
-            yield return new domObsoleteItem(eObsolescence.ReplacedByGeneric, new string[] { "AT", "ET" });
-            yield return new domObsoleteItem(eObsolescence.Removed, new string[] { "SP" });
+            yield return new domObsoleteItem(eObsolescence.ReplacedByGeneric, "AT", "ET");
+            yield return new domObsoleteItem(eObsolescence.Removed, "SP");
             yield return this.CreateSafeZObsoleteItem();
         }
 

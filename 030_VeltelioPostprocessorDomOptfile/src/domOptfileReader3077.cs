@@ -106,7 +106,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             m_optfile.General.CommentsStart = node.GetAttribute("startToken");
             m_optfile.General.CommentsEnd = node.GetAttribute("endToken");
             m_optfile.General.CommentsEnableMultiLine = ParseBool(node.GetAttribute("enableMultiLine"));
-            m_optfile.General.CommentsCase = ParseBool(node.GetAttribute("uppercase")) ? eTextCase.Upper : eTextCase.Original;
+            m_optfile.General.CommentsCase = ParseBool(node.GetAttribute("uppercase")) ? eTextCase.Upper : eTextCase.NotChanged;
 
             LoadConfigGeneralEvents(a_root);
 
@@ -495,7 +495,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             InitialiseParam(a_value.Parent, oValue, ParseBool(a_node.GetAttribute("outputted")),
                 uEnum<eInitialisationType>.Parse(a_node.GetAttribute("initType"), true));
 
-            if (a_value.Parent.Initialisable == eInitialisable.No)
+            if (a_value.Parent.Initialisable == eParameterInitialisable.No)
                 a_value.InitialisationOrder = System.Convert.ToInt32(a_node.GetAttribute("initOrder"));
 
             a_value.InitialisationNotes = LoadInitNotes(a_node);
@@ -666,7 +666,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             }
 
             if (a_node.HasAttribute("longBlock"))
-                block.BlockType = ParseBool(a_node.GetAttribute("longBlock")) ? eBlockType.Long : eBlockType.Short;
+                block.BlockType = ParseBool(a_node.GetAttribute("longBlock")) ? eBlockType.Long : eBlockType.Standard;
 
             return block;
         }

@@ -15,7 +15,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
 		public override void LoadConfigMultiaxisBasic(XmlElement a_node)
 		{
 			base.LoadConfigMultiaxisBasic(a_node);
-			m_optfile.Multiaxis.ResetAxes = ParseBool(a_node.GetAttribute("resetAxesBeforePure3Axis")) ? eResetAxes.Before : eResetAxes.None;
+			m_optfile.Multiaxis.ResetAxes = ParseBool(a_node.GetAttribute("resetAxesBeforePure3Axis")) ? eResetAxes.BeforePure3Axis : eResetAxes.Never;
 			m_optfile.Multiaxis.MaximumMachinesAngleChange = 360.0;
 			m_optfile.Multiaxis.UseRotaryAxesForPositioning = true;
 		}

@@ -19,12 +19,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
 		}
 
 		/// <summary>
-		/// A true approachOriginalWorkplane gives Original. Any other value gives Computed.
+		/// A true approachOriginalWorkplane gives Original. Any other value gives ToolVectorAndOrientation.
 		/// </summary>
 		protected virtual void LoadConfigMultiaxisWorkplaneSource(XmlNode a_root) {
 			var node = SelectNode(a_root, "pmp:configuration/pmp:config-wp-definition");
 			m_optfile.Multiaxis.WorkplaneSource = ParseBool( node.GetAttribute( "approachOriginalWorkplane" ) )
-				? eWorkplaneSource.Original : eWorkplaneSource.Computed;
+				? eWorkplaneSource.Original : eWorkplaneSource.ToolVectorAndOrientation;
 		}
 	}
 }

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Xml;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Postprocessor.Dom.Drilling;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Kinematics;
-using Veltelio.Postprocessor.Dom.NCProgram;
-using Veltelio.Postprocessor.Dom.Scripting;
 using Veltelio.Postprocessor.Utilities;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
@@ -215,7 +212,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         protected override void FixWorkplaneSource()
         {
             domMultiaxis multiaxis = m_optfile.Multiaxis;
-            if (multiaxis.WorkplaneSource == eWorkplaneSource.NotUsed)
+            if (multiaxis.WorkplaneSource == eWorkplaneSource.OriginalZOnly)
             {
                 multiaxis.WorkplaneSource = eWorkplaneSource.Original;
             }

@@ -56,7 +56,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 m_optfile.Multiaxis.LineariseJoinUpMoves = false;
             }
 
-            m_optfile.Multiaxis.ResetAxes = ParseBool(a_node.GetAttribute("resetAxesBeforePure3Axis")) ? eResetAxes.Basic : eResetAxes.No;
+            m_optfile.Multiaxis.ResetAxes = ParseBool(a_node.GetAttribute("resetAxesBeforePure3Axis")) ? eResetAxes.BeforePure3Axis : eResetAxes.Never;
             m_optfile.Multiaxis.LineariseFirstMove = ParseBool(a_node.GetAttribute("linearizeFirstMove"));
             m_optfile.Multiaxis.MaximumMachinesAngleChange = 360;
             m_optfile.Multiaxis.UseRotaryAxesForPositioning = true;

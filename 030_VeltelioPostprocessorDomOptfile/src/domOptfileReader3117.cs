@@ -1,7 +1,6 @@
 using System.Xml;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Postprocessor.Dom.Drilling;
 using Veltelio.Postprocessor.Utilities;
 
 namespace Veltelio.Postprocessor.Dom.Optfile

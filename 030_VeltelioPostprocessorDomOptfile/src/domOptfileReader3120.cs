@@ -37,7 +37,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         protected override void LoadRuntimeEventValue(XmlElement a_node, domRunTimeEvent a_runtimeEvent)
         {
-            domWarningLevel level;
+            int level;
             level = domRunTimeEvent.ValueToWarningLevel(uEnum<eRuntimeEventValue>.Parse(a_node.GetAttribute("value"), true));
             a_runtimeEvent.Level = level;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Postprocessor.Dom.Drilling;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Utilities;
 

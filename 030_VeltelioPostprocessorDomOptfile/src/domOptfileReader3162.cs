@@ -1,13 +1,10 @@
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Ionic.Zip;
 using System.Windows.Forms;
-using Veltelio.Postprocessor.Jsbeautifier;
 using Veltelio.Postprocessor.Utilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using Veltelio.Postprocessor.OptfileConverter.Xsd3018;
-using Veltelio.Postprocessor.OptfileConverter.Xsd2007;
 
 using NJsonSchema;
 using NJsonSchema.Generation;

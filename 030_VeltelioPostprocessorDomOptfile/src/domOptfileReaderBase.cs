@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Xml;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Model;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.CommonResources;

@@ -58,6 +58,10 @@ public class domOptfileVisitor : domOptfileVisitorOfBlockList, IOptfileVisitor, 
 	{ return false; }
 	public virtual void VisitCannedCyclesEnd(ICannedCyclesRO a_obj)
 	{}
+	public virtual bool VisitDrillingStart(IDrillingRO a_obj)
+	{ return true; }
+	public virtual void VisitDrillingEnd(IDrillingRO a_obj)
+	{}
 	public virtual void	VisitGeneral(IGeneralRO a_obj)
 	{}
 	public virtual void VisitMultiaxis(IMultiaxisRO a_obj)

@@ -199,13 +199,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       // and a NullReferenceException.
       m_infoDoc.LoadXml(Properties.Resources.EmptyInfoXml);
       m_infoNsManager = new XmlNamespaceManager(m_infoDoc.NameTable);
-      m_infoNsManager.AddNamespace("pmp", "urn:aerokom");
+      m_infoNsManager.AddNamespace("pmp", "urn:dorvitro");
 
       //data
       m_document = new XmlDocument();
       m_document.LoadXml(Properties.Resources.EmptyOptfileXml);
       m_namespaceManager = new XmlNamespaceManager(m_document.NameTable);
-      m_namespaceManager.AddNamespace("pmp", "urn:aerokom");
+      m_namespaceManager.AddNamespace("pmp", "urn:dorvitro");
 
       m_nodeConfig = SelectNode("pmp:configuration");
       XmlElement nodeVersion = SelectNode("pmp:header/pmp:version");
@@ -298,12 +298,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
     protected XmlElement CreateNode(string a_name)
     {
-      return m_document.CreateElement("pmp", a_name, "urn:aerokom");
+      return m_document.CreateElement("pmp", a_name, "urn:dorvitro");
     }
 
     protected XmlElement CreateNode(XmlDocument a_doc, string a_name)
     {
-      return a_doc.CreateElement("pmp", a_name, "urn:aerokom");
+      return a_doc.CreateElement("pmp", a_name, "urn:dorvitro");
     }
 
     public void PopParentNode()
@@ -512,7 +512,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       XmlElement parentNode = SelectConfigNode("pmp:config-cycle-supported");
       foreach (eCycleType cycleType in Enum.GetValues(typeof(eCycleType)))
       {
-        XmlElement node = m_document.CreateElement("pmp:cycle", "urn:aerokom");
+        XmlElement node = m_document.CreateElement("pmp:cycle", "urn:dorvitro");
         SetAttribute(node, "id", cycleType);
         SetAttribute(node, "supported", a_obj[cycleType]);
         parentNode.AppendChild(node);
@@ -809,14 +809,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     {
       // A drilling parameter with no origin, default sign and values equal to its prototype is not
       // written. Returning false means no node is pushed, so the matching End must not pop.
-      if ((a_param.Origin == eOrigin.Unavailable) && (a_param.Sign == eSignFactor.Default) && (domParameterFactory.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase)))
+      if ((a_param.Origin == eOrigin.Unavailable) && (a_param.Sign == eSignFactor.Unavailable) && (domParameterFactory.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase)))
         return false;
       XmlElement parameterNode = AppendToFormatNode(a_param.Format.Id, "drill-param");
       PushLastParentNode(parameterNode);
       VisitParameterBase(a_param as domParameterBase);
       if (a_param.Origin != eOrigin.Unavailable)
         SetAttribute(LastParentNode, "origin", (object)a_param.Origin);
-      if (a_param.Sign != eSignFactor.Default)
+      if (a_param.Sign != eSignFactor.Unavailable)
         SetAttribute(LastParentNode, "negative", (a_param.Sign == eSignFactor.Negative));
 
       return true;
@@ -876,7 +876,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       if (a_param.Type == eParameterType.Drilling)
       {
         domParameterDrilling p = a_param as domParameterDrilling;
-        if (p.Origin == eOrigin.Unavailable && p.Sign == eSignFactor.Default)
+        if (p.Origin == eOrigin.Unavailable && p.Sign == eSignFactor.Unavailable)
           return false;
       }
       else if (domParameterFactory.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase) && a_param.Id != "SP")
@@ -1316,7 +1316,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         SetAttribute(blockNode, "disabled", "true");
 
       // Normal blocks leave the attribute out, and readers treat its absence as Normal.
-      if (a_list.BlockType != eBlockType.Normal)
+      if (a_list.BlockType != eBlockType.Standard)
         SetAttribute(blockNode, "blockType", a_list.BlockType.ToString());
 
       PushLastParentNode(blockNode);
@@ -1367,11 +1367,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         SetAttribute(parameterNode, "outputToTape", a_item.OutputToTape);
       if (a_item.Dependency != eDependency.AsInFormat)
         SetAttribute(parameterNode, "dependency", a_item.Dependency);
-      if (a_item.OutputNext != eOutputNext.Default)
+      if (a_item.OutputNext != eOutputNext.Ignore)
         SetAttribute(parameterNode, "outputNext", a_item.OutputNext);
-      if (a_item.CoordinateSystem != eCoordinateSystem.Default)
+      if (a_item.CoordinateSystem != eCoordinateSystem.Active)
         SetAttribute(parameterNode, "coordinateSystem", a_item.CoordinateSystem);
-      if (a_item.PositionType != ePositionType.Default)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(parameterNode, "posType", a_item.PositionType);
         SetAttribute(parameterNode, "posValue", a_item.PositionValue);
@@ -1464,7 +1464,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       SetAttribute(textNode, "outputToTape", a_item.OutputToTape);
       if (a_item.Translate)
         SetAttribute(textNode, "translate", a_item.Translate);
-      if (a_item.PositionType != ePositionType.Default)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(textNode, "posType", a_item.PositionType);
         SetAttribute(textNode, "posValue", a_item.PositionValue);

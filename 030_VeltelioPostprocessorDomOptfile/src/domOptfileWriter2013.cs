@@ -63,12 +63,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       m_infoDoc = new XmlDocument();
       m_infoDoc.LoadXml(Properties.Resources.EmptyInfoXml);
       m_infoNsManager = new XmlNamespaceManager(m_infoDoc.NameTable);
-      m_infoNsManager.AddNamespace("pmp", "urn:aerokom");
+      m_infoNsManager.AddNamespace("pmp", "urn:dorvitro");
 
       m_document = new XmlDocument();
       m_document.LoadXml(Properties.Resources.EmptyOptfileXml2013);
       m_namespaceManager = new XmlNamespaceManager(m_document.NameTable);
-      m_namespaceManager.AddNamespace("pmp", "urn:aerokom");
+      m_namespaceManager.AddNamespace("pmp", "urn:dorvitro");
 
       m_nodeConfig = SelectNode("pmp:configuration");
 
@@ -331,7 +331,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
           domOptfileExportWriterList.SendMessage(Notifier, this, Strings.s97202002, new[] { domEnumConverterBase<DescriptionLocalisedAttribute>.GetString(typeof(eCycleType), cType) });
           continue;
         }
-        XmlElement nodeCycle = m_document.CreateElement("pmp:cycle", "urn:aerokom");
+        XmlElement nodeCycle = m_document.CreateElement("pmp:cycle", "urn:dorvitro");
         SetAttribute(nodeCycle, "id", cType);
         SetAttribute(nodeCycle, "supported", a_obj[cType]);
 
@@ -465,7 +465,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       var node = SelectConfigNode("pmp:config-multiaxis");
 
       // Any level other than None is stored as plain true, so the specific level is lost.
-      SetAttribute(node, "linearization", a_obj.Linearisation != eLinearisationLevel.None);
+      SetAttribute(node, "linearization", a_obj.Linearisation != eLinearisation.None);
       SetAttribute(node, "resetAxesBeforePure3Axis", a_obj.ResetAxes == eResetAxes.BeforePure3Axis);
 
       // BeforeAnyToolpath cannot be stored. The boolean below writes false for it, which reads
@@ -655,7 +655,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     public override bool VisitParameterDrillingStart(IParameterDrillingRO a_param)
     {
       //discard user editable drilling parameters if they are not differ from from default ones
-      if (a_param.Origin == eOrigin.Unavailable && a_param.Sign == eSignFactor.AsInParameter && domFactory<domParameterFactory>.Instance.Prototypes[((IParameterRO)a_param).Id].Equals(a_param as domParameterBase))
+      if (a_param.Origin == eOrigin.Unavailable && a_param.Sign == eSignFactor.Unavailable && domFactory<domParameterFactory>.Instance.Prototypes[((IParameterRO)a_param).Id].Equals(a_param as domParameterBase))
         return false;
 
       // Parameters are placed under the node of their format, not under the current parent. For
@@ -669,7 +669,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       if (a_param.Origin != eOrigin.Unavailable)
         SetAttribute(LastParentNode, "origin", a_param.Origin);
 
-      if (a_param.Sign != eSignFactor.AsInParameter)
+      if (a_param.Sign != eSignFactor.Unavailable)
         SetAttribute(LastParentNode, "negative", a_param.Sign == eSignFactor.Negative);
 
       return true;
@@ -698,7 +698,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         var drill = a_param as domParameterDrilling;
 
         //discard drilling parameters with no origin and sign
-        if (drill.Origin == eOrigin.Unavailable && drill.Sign == eSignFactor.AsInParameter)
+        if (drill.Origin == eOrigin.Unavailable && drill.Sign == eSignFactor.Unavailable)
           return false;
       }
       else
@@ -1093,7 +1093,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       if (a_list.Disabled)
         SetAttribute(block, "disabled", "true");
 
-      if (a_list.BlockType != eBlockType.Normal)
+      if (a_list.BlockType != eBlockType.Standard)
         SetAttribute(block, "blockType", a_list.BlockType.ToString());
 
       PushLastParentNode(block);
@@ -1140,7 +1140,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         SetAttribute(block, "outputToTape", a_item.OutputToTape);
       if (a_item.Dependency != eDependency.AsInFormat)
         SetAttribute(block, "dependency", a_item.Dependency);
-      if (a_item.OutputNext != eOutputNext.Normal)
+      if (a_item.OutputNext != eOutputNext.Ignore)
         SetAttribute(block, "outputNext", a_item.OutputNext);
       if (a_item.CoordinateSystem != eCoordinateSystem.Machine)
       {
@@ -1159,7 +1159,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                       });
         }
       }
-      if (a_item.PositionType != ePositionType.None)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(block, "posType", a_item.PositionType);
         SetAttribute(block, "posValue", a_item.PositionValue);
@@ -1278,7 +1278,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       SetAttribute(text, "text", a_item.Text);
       SetAttribute(text, "dependency", a_item.Dependency);
       SetAttribute(text, "outputToTape", a_item.OutputToTape);
-      if (a_item.PositionType != ePositionType.None)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(text, "posType", a_item.PositionType);
         SetAttribute(text, "posValue", a_item.PositionValue);

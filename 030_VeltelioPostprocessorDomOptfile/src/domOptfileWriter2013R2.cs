@@ -1,11 +1,5 @@
-using Veltelio.Machine.Interfaces;
-using Veltelio.Postex.ACC;
-using Veltelio.Postex.Kinematics.Geometry.Domain;
-using Veltelio.Postex.Kinematics.Runtime.Domain;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.CommonResources.Langs;
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Utilities.Nesting.Data;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -83,11 +77,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			// documents bind "pmp" to the same namespace, so the same XPath prefixes work in each.
 			m_infoDoc.LoadXml(Properties.Resources.EmptyInfoXml);
 			m_infoNsManager = new XmlNamespaceManager(m_infoDoc.NameTable);
-            m_infoNsManager.AddNamespace("pmp", @"urn:aerokom");
+            m_infoNsManager.AddNamespace("pmp", @"urn:dorvitro");
 			m_document = new XmlDocument();
 			m_document.LoadXml(Properties.Resources.EmptyOptfileXml2013R2);
 			m_namespaceManager = new XmlNamespaceManager(m_document.NameTable);
-			m_namespaceManager.AddNamespace("pmp", @"urn:aerokom");
+			m_namespaceManager.AddNamespace("pmp", @"urn:dorvitro");
 			m_nodeConfig = SelectNode("pmp:configuration");
 			var headerVersionNode = SelectNode("pmp:header/pmp:version");
 			// The header version is set before visiting. Everything visited afterwards only adds
@@ -419,8 +413,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			var configNode = SelectConfigNode("pmp:config-multiaxis");
 			// Both flags come from one setting, so they are always written with the same value.
-			SetAttribute(configNode, "linearization", a_obj.Linearisation != eLinearisationMode.None);
-			SetAttribute(configNode, "linearizeJoinUpMoves", a_obj.Linearisation != eLinearisationMode.None);
+			SetAttribute(configNode, "linearization", a_obj.Linearisation != eLinearisation.None);
+			SetAttribute(configNode, "linearizeJoinUpMoves", a_obj.Linearisation != eLinearisation.None);
 			SetAttribute(configNode, "resetAxes", a_obj.ResetAxes);
 			SetAttribute(configNode, "linearizeFirstMove", a_obj.LineariseFirstMove);
 			configNode = SelectConfigNode("pmp:config-multiaxis-feedrate");
@@ -581,7 +575,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			// its prototype. Otherwise it is written, and "origin" and "negative" are added only
 			// when they are set.
 			if (a_param.Origin == eOrigin.Unavailable
-				&& a_param.Sign == eSignFactor.Free
+				&& a_param.Sign == eSignFactor.Unavailable
 				&& domFactory<domParameterFactory>.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase))
 			{
 				return false;
@@ -591,7 +585,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			VisitParameterBase(a_param as domParameterBase);
 			if (a_param.Origin != eOrigin.Unavailable)
 				SetAttribute(LastParentNode, "origin", a_param.Origin);
-			if (a_param.Sign != eSignFactor.Free)
+			if (a_param.Sign != eSignFactor.Unavailable)
 				SetAttribute(LastParentNode, "negative", a_param.Sign == eSignFactor.Negative);
 			return true;
 		}
@@ -616,7 +610,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			if (a_param.Type == eParameterType.Drilling)
 			{
 				var paramDrilling = a_param as domParameterDrilling;
-				if (paramDrilling.Origin == eOrigin.Unavailable && paramDrilling.Sign == eSignFactor.Free)
+				if (paramDrilling.Origin == eOrigin.Unavailable && paramDrilling.Sign == eSignFactor.Unavailable)
 					return false;
 			}
 			else if(domFactory<domParameterFactory>.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase)
@@ -959,7 +953,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			var blockNode = AppendToLastParent("block");
 			if (a_list.Disabled)
 				SetAttribute(blockNode, "disabled", "true");
-			if (a_list.BlockType != eBlockType.Unknown)
+			if (a_list.BlockType != eBlockType.Standard)
 				SetAttribute(blockNode, "blockType", a_list.BlockType.ToString());
 			PushLastParentNode(blockNode);
 			return true;
@@ -1002,11 +996,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 SetAttribute(itemNode, "outputToTape", a_item.OutputToTape);
 			if (a_item.Dependency != eDependency.AsInFormat)
 				SetAttribute(itemNode, "dependency", a_item.Dependency);
-			if (a_item.OutputNext != eOutputNext.Always)
+			if (a_item.OutputNext != eOutputNext.Ignore)
 				SetAttribute(itemNode, "outputNext", a_item.OutputNext);
-			if (a_item.CoordinateSystem != eCoordinateSystem.Unknown)
+			if (a_item.CoordinateSystem != eCoordinateSystem.Active)
 				SetAttribute(itemNode, "coordinateSystem", a_item.CoordinateSystem);
-			if (a_item.PositionType != ePositionType.Free)
+			if (a_item.PositionType != eBlockItemPosition.Inline)
 			{
 				SetAttribute(itemNode, "posType", a_item.PositionType);
 				SetAttribute(itemNode, "posValue", a_item.PositionValue);
@@ -1122,7 +1116,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			SetAttribute(itemNode, "text", a_item.Text);
 			SetAttribute(itemNode, "dependency", a_item.Dependency);
             SetAttribute(itemNode, "outputToTape", a_item.OutputToTape);
-			if (a_item.PositionType != ePositionType.Free)
+			if (a_item.PositionType != eBlockItemPosition.Inline)
 			{
 				SetAttribute(itemNode, "posType", a_item.PositionType);
 				SetAttribute(itemNode, "posValue", a_item.PositionValue);

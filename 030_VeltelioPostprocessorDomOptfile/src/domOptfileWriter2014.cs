@@ -473,8 +473,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     {
       XmlElement nodeConfig = SelectConfigNode("pmp:config-multiaxis");
       // Both attributes come from the same mode. Any mode other than Off turns both on.
-      SetAttribute(nodeConfig, "linearization", a_obj.Linearisation != eLinearisationMode.Off);
-      SetAttribute(nodeConfig, "linearizeJoinUpMoves", a_obj.Linearisation != eLinearisationMode.Off);
+      SetAttribute(nodeConfig, "linearization", a_obj.Linearisation != eLinearisation.None);
+      SetAttribute(nodeConfig, "linearizeJoinUpMoves", a_obj.Linearisation != eLinearisation.None);
       SetAttribute(nodeConfig, "linearizeFirstMove", a_obj.LineariseFirstMove);
       // Math.Round uses banker's rounding by default, so 2.5 is written as 2 and 3.5 as 4.
       SetAttribute(nodeConfig, "maximumMachinesAngleChange", Math.Round(a_obj.MaximumMachinesAngleChange));
@@ -659,7 +659,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     /// </summary>
     public override bool VisitParameterDrillingStart(IParameterDrillingRO a_param)
     {
-      if (a_param.Origin == eOrigin.Unavailable && a_param.Sign == eSignFactor.None &&
+      if (a_param.Origin == eOrigin.Unavailable && a_param.Sign == eSignFactor.Unavailable &&
           domFactory<domParameterFactory>.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase))
       {
         return false;
@@ -673,7 +673,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       // negative="true", and a positive sign as false.
       if (a_param.Origin != eOrigin.Unavailable)
         SetAttribute(LastParentNode, "origin", a_param.Origin);
-      if (a_param.Sign != eSignFactor.None)
+      if (a_param.Sign != eSignFactor.Unavailable)
         SetAttribute(LastParentNode, "negative", a_param.Sign == eSignFactor.Negative);
 
       return true;
@@ -704,7 +704,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       if (a_param.Type == eParameterType.Drilling)
       {
         domParameterDrilling param = a_param as domParameterDrilling;
-        if (param.Origin == eOrigin.Unavailable && param.Sign == eSignFactor.None)
+        if (param.Origin == eOrigin.Unavailable && param.Sign == eSignFactor.Unavailable)
           return false;
       }
       else
@@ -1074,7 +1074,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       XmlElement nodeItem = AppendToLastParent("pp-event");
       SetAttribute(nodeItem, "id", a_item.Id);
       // Message is written as OutputToFile. Every other value is written unchanged.
-      SetAttribute(nodeItem, "value", a_item.Value != eRuntimeEventValue.Message ? a_item.Value : eRuntimeEventValue.OutputToFile);
+      SetAttribute(nodeItem, "value", a_item.Value != eRuntimeEventValue.Message ? (object)a_item.Value : "OutputToFile");
     }
 
     public override bool VisitBlockListStart(IOptfileElementArrayListRO a_list)
@@ -1089,7 +1089,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       // Basic.
       if (a_list.Disabled)
         SetAttribute(nodeBlock, "disabled", "true");
-      if (a_list.BlockType != eBlockType.Basic)
+      if (a_list.BlockType != eBlockType.Standard)
         SetAttribute(nodeBlock, "blockType", a_list.BlockType.ToString());
 
       PushLastParentNode(nodeBlock);
@@ -1136,11 +1136,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         SetAttribute(nodeParameter, "outputToTape", a_item.OutputToTape);
       if (a_item.Dependency != eDependency.AsInFormat)
         SetAttribute(nodeParameter, "dependency", a_item.Dependency);
-      if (a_item.OutputNext != eOutputNext.None)
+      if (a_item.OutputNext != eOutputNext.Ignore)
         SetAttribute(nodeParameter, "outputNext", a_item.OutputNext);
-      if (a_item.CoordinateSystem != eCoordinateSystem.None)
+      if (a_item.CoordinateSystem != eCoordinateSystem.Active)
         SetAttribute(nodeParameter, "coordinateSystem", a_item.CoordinateSystem);
-      if (a_item.PositionType != ePositionType.None)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(nodeParameter, "posType", a_item.PositionType);
         SetAttribute(nodeParameter, "posValue", a_item.PositionValue);
@@ -1248,7 +1248,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       SetAttribute(nodeText, "dependency", a_item.Dependency);
       SetAttribute(nodeText, "outputToTape", a_item.OutputToTape);
 
-      if (a_item.PositionType != ePositionType.None)
+      if (a_item.PositionType != eBlockItemPosition.Inline)
       {
         SetAttribute(nodeText, "posType", a_item.PositionType);
         SetAttribute(nodeText, "posValue", a_item.PositionValue);

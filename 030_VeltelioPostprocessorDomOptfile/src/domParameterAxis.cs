@@ -40,7 +40,7 @@ public class domParameterAxis : domParameterBase, IParameterAxisRO
 
 		// Category is fixed here from the flag and has no setter, so a parameter cannot move
 		// between machine and workplane after it is built.
-		m_Category = a_bIsWorkplaneAxis ? eParameterCategory.Workplane : eParameterCategory.Machine;
+		m_Category = a_bIsWorkplaneAxis ? eParameterCategory.Workplane : eParameterCategory.Move;
 	}
 
 	public override void Accept(IOptfileVisitor a_visitor)

@@ -6,7 +6,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     /// Parameter whose value is a coordinate; unlike the base it also records a category and a
     /// table usage.
     /// </summary>
-    public class domParameterCoordinate : domParameterBase
+    public class domParameterCoordinate : domParameterBase, IParameterGenericRO
     {
         public domParameterCoordinate(string a_sId, string a_sName, eParameterCategory a_category, eTableUsage a_tableUsage, eNcbType a_ncbType, int a_ncbParam1, int a_ncbParam2, bool a_isIncrementalSupported, string a_sHelp, eGuiContext a_guiContext)
             : base(a_sId, a_sName, a_ncbType, a_ncbParam1, a_ncbParam2, a_isIncrementalSupported, a_sHelp, a_guiContext)

@@ -39,7 +39,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             base.Assign(a_source);
             // An Optional sign on the source never overwrites the current sign.
-            if (((a_source as domParameterDrilling).Sign != eSignFactor.Optional) && ((a_source as domParameterDrilling).Sign != this.Sign))
+            if (((a_source as domParameterDrilling).Sign != eSignFactor.Unavailable) && ((a_source as domParameterDrilling).Sign != this.Sign))
             {
                 this.Sign = (a_source as domParameterDrilling).Sign;
             }

@@ -1,7 +1,5 @@
 using System;
-using Veltelio.Postprocessor.Dom.Global;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Cycle;
 using System.Runtime.InteropServices;
 using Veltelio.Postprocessor.Utilities;
 

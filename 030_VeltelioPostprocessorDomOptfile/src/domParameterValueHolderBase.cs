@@ -5,7 +5,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 {
     public abstract class domParameterValueHolderBase : 
                                             domElement<domBlockItemBase,IOptfileVisitorOfBlockItem>, 
-                                            IParameterValueHolder
+                                            IParameterValueHolder, IParameterValueHolderRO
     {
         #region IParameterValueHolder Members
         [Comparable]

@@ -70,11 +70,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             AppendLine("Format \"" + a_format.Name + "\"{");
             ++Indent;
             AppendTextProperty("notes", a_format.Description);
-            if (eDependency.XDO != a_format.Dependency)
+            if (eDependency.AsInFormat != a_format.Dependency)
                 AppendEnumProperty("dependent", typeof(eDependency), a_format.Dependency);
             if (eOutputToTape.Always != a_format.OutputToTape)
                 AppendEnumProperty("output to tape", typeof(eOutputToTape), a_format.OutputToTape);
-            if (eWidthMode.Integer != a_format.WidthMode)
+            if (eWidthMode.Unlimited != a_format.WidthMode)
                 AppendEnumProperty("width mode", typeof(eWidthMode), a_format.WidthMode);
             if (9 != a_format.Width)
                 AppendLine("width = " + a_format.Width);
@@ -88,9 +88,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 AppendEnumProperty("integer part zero", typeof(eIntegerZero), a_format.IntegerZero);
             if (a_format.LeadingZeros)
                 AppendLine("leading zeros = " + ToString(a_format.LeadingZeros));
-            if (eSignOutput.WheneverNeeded != a_format.SignOutput)
+            if (eSignOutput.IfNegative != a_format.SignOutput)
                 AppendEnumProperty("sign output", typeof(eSignOutput), a_format.SignOutput);
-            if (eTextCase.Uppercase != a_format.TextCase)
+            if (eTextCase.NotChanged != a_format.TextCase)
                 AppendEnumProperty("text case", typeof(eTextCase), a_format.TextCase);
             if (a_format.TrailingZeros)
                 AppendLine("trailing zeros = " + ToString(a_format.TrailingZeros));
@@ -182,7 +182,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             // Angle style is written at the end callback, after the child value, so it appears
             // last inside the rotary axis parameter block. It is written only when it is not Auto.
-            if (eAngleStyles.Auto != a_param.AngleStyle)
+            if (eAngleStyles.Winding != a_param.AngleStyle)
                 AppendEnumProperty("angle style", typeof(eAngleStyles), a_param.AngleStyle);
             VisitParameterEnd(a_param);
         }
@@ -362,7 +362,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             AppendEnumProperty("initialisation type", typeof(eInitialisationType), a_value.InitialisationType);
             if (-1 != a_value.InitialisationOrder)
                 AppendIntProperty("initialisation order", a_value.InitialisationOrder);
-            if (eInitialisationType.OnInitialisation == a_value.InitialisationType)
+            if (eInitialisationType.Initialisation == a_value.InitialisationType)
             {
                 AppendMultiLineText("initialisation notes", a_value.InitialisationNotes);
                 AppendBoolProperty("is first output on initialisation", a_value.FirstOutput);

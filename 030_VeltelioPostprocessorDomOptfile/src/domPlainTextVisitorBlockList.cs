@@ -181,18 +181,18 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         public void AppendSectionStart(eOptfileSections a_section)
         {
             AppendLine("// start " +
-                domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section));
+                domEnumPTConverter.GetString(typeof(eOptfileSections), a_section));
         }
 
         public void AppendSectionEnd(eOptfileSections a_section)
         {
             AppendLine("// end " +
-                domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section));
+                domEnumPTConverter.GetString(typeof(eOptfileSections), a_section));
         }
 
         public void AppendDefineStart(eOptfileSections a_section)
         {
-            AppendLine(domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section) + " {");            
+            AppendLine(domEnumPTConverter.GetString(typeof(eOptfileSections), a_section) + " {");            
             Indent++;
         }
 
@@ -200,7 +200,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             // Only the second section is named in the opening line, without the space used by the
             // single-section form.
-            AppendLine(domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section2) + "{");
+            AppendLine(domEnumPTConverter.GetString(typeof(eOptfileSections), a_section2) + "{");
             Indent++;
         }
 
@@ -209,7 +209,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // The indent is lowered before the closing brace is written, so the brace lines up
             // with its matching opening line.
             Indent--;
-            AppendLine("} //" + domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section));
+            AppendLine("} //" + domEnumPTConverter.GetString(typeof(eOptfileSections), a_section));
         }
 
         public void AppendDefineEnd(eOptfileSections a_section1, eOptfileSections a_section2)
@@ -217,13 +217,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             Indent--;
             // The doubled brace is a string.Format escape and gives a single "}" in the output.
             AppendLine("}}//{0} {1}",
-                domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section1),
-                domEnumConverterPlainText.GetString(typeof(eOptfileSections), a_section2));
+                domEnumPTConverter.GetString(typeof(eOptfileSections), a_section1),
+                domEnumPTConverter.GetString(typeof(eOptfileSections), a_section2));
         }
 
         public void AppendEnumProperty(string a_name, Type a_type, object a_value)
         {
-            AppendLine(a_name + " = " +  domEnumConverterPlainText.GetString(a_type, a_value));
+            AppendLine(a_name + " = " +  domEnumPTConverter.GetString(a_type, a_value));
         }
 
         public void AppendVector(string a_name, IPoint3D a_point)
@@ -456,8 +456,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                         // is always '.'.
                         AppendText("="+Convert.ToInt32(a_holder.Value).ToString(CultureInfo.InvariantCulture));
                         break;
-                    case eValueType.Angle:
-                    case eValueType.Float:
+                    case eValueType.Real:
                         AppendText("="+Convert.ToDouble(a_holder.Value).ToString(CultureInfo.InvariantCulture));
                         break;
                     default:

@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
          // Both scripts are reformatted the same way only when both are JScript, presumably so
          // that domScriptMerger compares like-formatted text.
-         if (m_sourceOptfile.Script.Language == eScriptLanguage.JScript && m_destinationOptfile.Script.Language == eScriptLanguage.JScript)
+         if (m_sourceOptfile.Script.Language == eLanguage.JScript && m_destinationOptfile.Script.Language == eLanguage.JScript)
          {
             var beautifier = new Beautifier();
             beautifier.Opts.IndentSize = 2;

@@ -58,6 +58,18 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         }
 
         /// <summary>
+        /// Constructor of a prototype; the event keeps the default level.
+        /// </summary>
+        /// <param name="a_id">identifier</param>
+        /// <param name="a_description">description</param>
+        /// <param name="a_argumentType">rule for the arguments of the event</param>
+        public domRunTimeEvent(string a_id, string a_description, domRunTimeEventArgumentType a_argumentType) : base(a_id)
+        {
+            m_description = a_description;
+            ArgumentType = a_argumentType;
+        }
+
+        /// <summary>
         /// Return warning level by runttime event value
         /// </summary>
         /// <param name="a_value">Runttime event value</param>
@@ -139,6 +151,15 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get;
             set;
+        }
+
+        /// <summary>
+        /// The rule for the arguments of the event.
+        /// </summary>
+        public domRunTimeEventArgumentType ArgumentType
+        {
+            get;
+            private set;
         }
 
         public int Level

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Utilities;
-using Utilities = Veltelio.Postprocessor.Utilities.Utilities;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
 

@@ -29,7 +29,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // For JScript a name counts only when followed by a parameter list with no nested
             // parentheses. For other languages the keyword must start a line, after optional
             // whitespace.
-            if (m_language == eLanguage.Jscript)
+            if (m_language == eLanguage.JScript)
                 m_reFunctionPrototype = new Regex(@"function\s+(?<name>\w+)\s*\([^\(\)]*\)", RegexOptions.Multiline | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
             else
                 m_reFunctionPrototype = new Regex(@"^\s*function\s+(?<name>\w+)", RegexOptions.Multiline | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
@@ -96,7 +96,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         private string RemoveComments(string a_text)
         {
-            if (m_language == eLanguage.Jscript)
+            if (m_language == eLanguage.JScript)
             {
                 // A line comment runs up to the next CR or LF. The class also excludes '^'. A "//"
                 // inside a string literal is removed as well.

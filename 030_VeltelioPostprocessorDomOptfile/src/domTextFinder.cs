@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Kinematics;
-using Veltelio.Postprocessor.Dom.Optfile.Commands;
 
 namespace Veltelio.Postprocessor.Dom.Optfile
 {

@@ -1,3 +1,4 @@
+using System;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Utilities;
