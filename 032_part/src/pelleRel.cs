@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using pmpLicencing;
 
 [Guid("BB826B09-5BE7-40ce-9965-97716F270696")]
 [ComDefaultInterface(typeof(ILicenceInfo))]
