@@ -1,5 +1,4 @@
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Utility;
 
 namespace Veltelio.Postprocessor.Dom.Kinematics48
 {

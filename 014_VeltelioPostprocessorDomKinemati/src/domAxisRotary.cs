@@ -1,7 +1,6 @@
 using System;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Utility;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.Dom.Kinematics48
 {
