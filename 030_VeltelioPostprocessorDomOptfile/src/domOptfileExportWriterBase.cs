@@ -309,7 +309,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 			if (IsFreeKinematics)
 			{
-				string Name = a_param.Name;
+				string Name = ((IParameterRO)a_param).Name;
 				if (Name.Equals("Machine X"))
 				{
 					SetAttribute(xel_param, "axis", "X");
@@ -353,7 +353,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 			if (IsFreeKinematics)
 			{
-				string Name = a_param.Name;
+				string Name = ((IParameterRO)a_param).Name;
 				if (Name.Equals("Machine A"))
 				{
 					SetAttribute(xel_param, "axis", "A");

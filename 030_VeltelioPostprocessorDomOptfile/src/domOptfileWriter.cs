@@ -809,7 +809,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     {
       // A drilling parameter with no origin, default sign and values equal to its prototype is not
       // written. Returning false means no node is pushed, so the matching End must not pop.
-      if ((a_param.Origin == eOrigin.Unavailable) && (a_param.Sign == eSignFactor.Unavailable) && (domParameterFactory.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase)))
+      if ((a_param.Origin == eOrigin.Unavailable) && (a_param.Sign == eSignFactor.Unavailable) && (domParameterFactory.Instance.Prototypes[((IParameterRO)a_param).Id].Equals(a_param as domParameterBase)))
         return false;
       XmlElement parameterNode = AppendToFormatNode(a_param.Format.Id, "drill-param");
       PushLastParentNode(parameterNode);

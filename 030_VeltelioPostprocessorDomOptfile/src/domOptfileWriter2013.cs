@@ -137,7 +137,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       var optfile = a_optfile as domOptfile;
       for (int satelliteIdx = 0; satelliteIdx < ((domMapList<domOptfileSatellite>)optfile.OptfileSatellites).Count; satelliteIdx++)
       {
-        domOptfileSatellite satellite = ((domMapList<domOptfileSatellite>)optfile.OptfileSatellites).Values[satelliteIdx];
+        domOptfileSatellite satellite = ((domMapList<domOptfileSatellite>)optfile.OptfileSatellites).Values.ElementAt(satelliteIdx);
         // Each satellite is written by a fresh writer, so its document, namespace managers and
         // parent stack stay separate from the main file. Satellites return early, so this does not
         // recurse beyond one level.

@@ -576,7 +576,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			// when they are set.
 			if (a_param.Origin == eOrigin.Unavailable
 				&& a_param.Sign == eSignFactor.Unavailable
-				&& domFactory<domParameterFactory>.Instance.Prototypes[a_param.Id].Equals(a_param as domParameterBase))
+				&& domFactory<domParameterFactory>.Instance.Prototypes[((IParameterRO)a_param).Id].Equals(a_param as domParameterBase))
 			{
 				return false;
 			}
