@@ -9,8 +9,6 @@ using Veltelio.Postprocessor.Dom.MachineView;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.ProgramModels;
 using Veltelio.Postprocessor.Dom.Session;
-using Veltelio.Postprocessor.Dom.Utilities;
-using Veltelio.Postprocessor.Dom.Utilities.FileUtilities;
 using Veltelio.Postprocessor.Logic.UI.GeneratorLists;
 using Veltelio.Postprocessor.Logic.UI.GeneratorSecondaryWindows;
 using Veltelio.Postprocessor.Logic.UI.ScriptEditor;

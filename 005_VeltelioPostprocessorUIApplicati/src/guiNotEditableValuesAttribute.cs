@@ -24,7 +24,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 		/// </summary>
 		public guiNotEditableValuesAttribute(Object[] a_notEditableValues)
 		{
-			ResourceManager res = new ResourceManager("Veltelio.Postprocessor.Utilities.Properties.Strings", Assembly.GetAssembly(typeof(Veltelio.Postprocessor.Utilities.Properties.Strings)));
+			ResourceManager res = Veltelio.Postprocessor.CommonResources.Properties.Strings.ResourceManager;
 			String value = null;
 			foreach (Object obj in a_notEditableValues)
 			{

@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

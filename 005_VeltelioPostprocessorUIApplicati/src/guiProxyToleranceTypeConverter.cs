@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.ComponentModel;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

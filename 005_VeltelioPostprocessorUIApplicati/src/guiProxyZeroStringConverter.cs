@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Resources;
 using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Application;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

@@ -2,7 +2,7 @@ using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Controls.ScriptEditor;
 using Veltelio.Postprocessor.Controls.ScriptEditor.ObjectModel.Edit;
 using Veltelio.Postprocessor.Controls.uicDialogs;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Utilities.UI.Units;
-using Veltelio.Postprocessor.Utilities.Properties;
+using Veltelio.Postprocessor.CommonResources.Properties;
 
 namespace Veltelio.Postprocessor.Dom.Optfile48
 {

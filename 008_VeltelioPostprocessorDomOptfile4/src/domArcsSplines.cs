@@ -1,6 +1,5 @@
 using System;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Utilities.UI.Units;
 
 namespace Veltelio.Postprocessor.Dom.Optfile48
 {

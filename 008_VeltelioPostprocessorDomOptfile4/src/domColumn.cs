@@ -3,7 +3,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 
     using Veltelio.Postprocessor.Dom.Fundamental;
 
-    using Veltelio.Postprocessor.Utilities.Properties;
+    using Veltelio.Postprocessor.CommonResources.Properties;
 
     /// <summary>
     /// A table column that refers to a parameter and carries its own display settings.

@@ -4,7 +4,6 @@ using Veltelio.Postprocessor.Dom.Kinematics;
 
 
 using Veltelio.Postprocessor.Dom.Kinematics.Geometry;
-using Veltelio.Postprocessor.CommonResources.Kinematics.Geometry;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
 
