@@ -669,7 +669,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 // This runs after all expressions have been translated, so the helper scriptlet is
                 // appended at most once per call.
-                m_optfile.Script.Text += base.GetScriptlet(Properties.Resources.ScriptletGetAxisMode62, this.m_optfile.Script.Language);
+                m_optfile.Script.Text += GetScriptlet(Properties.Resources.ScriptletGetAxisMode62, this.m_optfile.Script.Language);
             }
         }
 
@@ -684,7 +684,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             if (m_bMoveTypeScriptletRequired)
             {
-                m_optfile.Script.Text += base.GetScriptlet(Properties.Resources.ScriptletGetMoveType65, this.m_optfile.Script.Language);
+                m_optfile.Script.Text += GetScriptlet(Properties.Resources.ScriptletGetMoveType65, this.m_optfile.Script.Language);
             }
         }
 

@@ -67,8 +67,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         /// <summary>
         /// Marks the KC, JC, IC and SM commands Disallowed when the matching arc or spline mode is
-        /// on and the command would output nothing, meaning it is Inactive, or Normal with no
-        /// blocks. A command that is Normal with blocks keeps its state.
+        /// on and the command would output nothing, meaning it is Inactive, or Active with no
+        /// blocks. A command that is Active with blocks keeps its state.
         /// </summary>
         protected void FixArcCommandsState()
         {
@@ -83,7 +83,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 domCommandBase kcCommand = m_optfile.Commands["KC"];
 
-                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Normal && kcCommand.Blocks.IsEmpty))
+                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Active && kcCommand.Blocks.IsEmpty))
                 {
                     kcCommand.State = eCommandState.Disallowed;
                     kcCommand.DisallowedMessage = string.Format(Strings.s71818000, "KC");
@@ -95,7 +95,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 domCommandBase kcCommand = m_optfile.Commands["JC"];
 
-                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Normal && kcCommand.Blocks.IsEmpty))
+                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Active && kcCommand.Blocks.IsEmpty))
                 {
                     kcCommand.State = eCommandState.Disallowed;
                     kcCommand.DisallowedMessage = string.Format(Strings.s71818000, "JC");
@@ -107,20 +107,20 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 domCommandBase kcCommand = m_optfile.Commands["IC"];
 
-                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Normal && kcCommand.Blocks.IsEmpty))
+                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Active && kcCommand.Blocks.IsEmpty))
                 {
                     kcCommand.State = eCommandState.Disallowed;
                     kcCommand.DisallowedMessage = string.Format(Strings.s71818000, "IC");
                 }
             }
 
-            // Any spline mode other than None disallows an empty or inactive SM command, and uses
-            // a different message from the arc commands.
-            if((m_optfile.ArcsSplines.SplineMode != eSplineMode.None) && m_optfile.Commands.ContainsKey("SM"))
+            // Any spline mode other than Linearisation disallows an empty or inactive SM command,
+            // and uses a different message from the arc commands.
+            if((m_optfile.ArcsSplines.SplineMode != eSplineMode.Linearisation) && m_optfile.Commands.ContainsKey("SM"))
             {
                 domCommandBase kcCommand = m_optfile.Commands["SM"];
 
-                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Normal && kcCommand.Blocks.IsEmpty))
+                if(kcCommand.State == eCommandState.Inactive || (kcCommand.State == eCommandState.Active && kcCommand.Blocks.IsEmpty))
                 {
                     kcCommand.State = eCommandState.Disallowed;
                     kcCommand.DisallowedMessage = string.Format(Strings.s71818001, "SM");
@@ -247,7 +247,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
         /// <summary>
         /// Switches probing support on when it is off and at least one probing command is in the
-        /// Normal state; it never switches it off.
+        /// Active state; it never switches it off.
         /// </summary>
         protected virtual void FixProbingSupport()
         {
@@ -260,7 +260,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             {
                 foreach(domCommandBase cmd in m_optfile.Commands.Values)
                 {
-                    if(cmd.Category == eCommandCategory.Probing && cmd.State == eCommandState.Normal)
+                    if(cmd.Category == eCommandCategory.Probing && cmd.State == eCommandState.Active)
                     {
                         m_optfile.General.ProbingSupport = true;
                         break;
@@ -272,7 +272,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// <summary>
         /// The first-output flag is passed on negated.
         /// </summary>
-        protected void InitialiseParam(domParameterBase a_parameter, object a_oInitialValue, bool a_bFirstOutput, eInitialisationType a_initialisationType)
+        protected void InitialiseParam(domParameterBase a_parameter, object a_oInitialValue, bool a_bFirstOutput, eInitialisationType a_initialisationType = eInitialisationType.Initialisation)
         {
             m_paramFixInitInScript.InitialiseParam(a_parameter, a_oInitialValue, !a_bFirstOutput, a_initialisationType);
         }
