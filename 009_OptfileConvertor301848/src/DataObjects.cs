@@ -4,12 +4,8 @@ using Microsoft.JScript.Vsa;
 
 
 	
-	[Serializable]
-	public class StaticObject : INeedEngine
+	public partial class StaticObject : INeedEngine
 	{
-		[NonSerialized]
-		private VsaEngine engine;
-
 		VsaEngine INeedEngine.GetEngine()
 		{
 			// One engine is created per object on first use, bound to this class's type.

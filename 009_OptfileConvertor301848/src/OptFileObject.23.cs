@@ -94,14 +94,14 @@ public partial class OptfileObject:Microsoft.JScript.INeedEngine
         axis = chain_axis;
         switch (axis.Type)
         {
-          case eAxisType.eAT_Linear:
+          case eAxisType.Linear:
             linear_index += 1;
             // Each linear axis is added twice under the same index, once as a normal axis and once
             // as a WP axis.
             add_single_axis(axis.Name, "linear", linear_index, false, "");
             add_single_axis(axis.Name, "linear", linear_index, true, "");
             break;
-          case eAxisType.eAT_Rotary:
+          case eAxisType.Rotary:
             rot_index += 1;
             // DBNull.Value tells add_single_axis to leave the default prefix.
             prefix_to_add = DBNull.Value;
@@ -196,11 +196,6 @@ public partial class OptfileObject:Microsoft.JScript.INeedEngine
     if (!Equality.JScriptEquals(a_prefix, DBNull.Value)) late_set(late_value(param_list, param_id, false), "prefix", a_prefix);
 
     return param_id;
-  }
-
-  private VsaEngine script_engine()
-  {
-    return ((INeedEngine)this).GetEngine();
   }
 
   private Object late_get(Object a_target, String a_name)

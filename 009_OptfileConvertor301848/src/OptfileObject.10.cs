@@ -29,7 +29,7 @@ public virtual bool load_group_0017(    Object a_model_root)
 			string l_condition = l_groups_node.ChildNodes[l_child_index].Attributes[0].Value;
 			// The group name is capture group 1 of re27, matched against the element's first
 			// attribute, its test condition.
-			string l_group_name = StaticObject.re27.Match(l_condition).Groups[1].Value;
+			string l_group_name = ((System.Text.RegularExpressions.Regex)StaticObject.PmpCoreCallRegex).Match(l_condition).Groups[1].Value;
 			if ((l_group_name) == "DefCoolant_ON_OFF_FLOOD_MIST_TAP_VAC_Codes")
 			{
 				l_success = pmpCore_DefCoolant_1_7_0(l_groups_node.ChildNodes[l_child_index].Attributes[0].Value);
@@ -75,8 +75,8 @@ public virtual bool load_group_0017(    Object a_model_root)
 	// far succeeded.
 	if (l_success)
 	{
-		param_list.Add("MZ", ((dynamic)s_global_data.param_list_std["MZ"]).copy());
-		l_mach_specific_node = param_list["MZ"];
+		((dynamic)param_list).Add("MZ", ((dynamic)s_global_data.param_list_std)["MZ"].copy());
+		l_mach_specific_node = ((dynamic)param_list)["MZ"];
 		l_mach_specific_node.state_names[0] = "ON";
 		l_mach_specific_node.state_names[1] = "OFF";
 		// Only the state names are set; the values stay empty.
@@ -86,8 +86,8 @@ public virtual bool load_group_0017(    Object a_model_root)
 
 	if (l_success)
 	{
-		param_list.Add("WM", ((dynamic)s_global_data.param_list_std["WM"]).copy());
-		l_mach_specific_node = param_list["WM"];
+		((dynamic)param_list).Add("WM", ((dynamic)s_global_data.param_list_std)["WM"].copy());
+		l_mach_specific_node = ((dynamic)param_list)["WM"];
 		l_mach_specific_node.state_names[0] = "euler";
 		l_mach_specific_node.state_names[1] = "machine";
 		l_mach_specific_node.state_values[0] = "";
@@ -96,8 +96,8 @@ public virtual bool load_group_0017(    Object a_model_root)
 
 	if (l_success)
 	{
-		param_list.Add("MW", ((dynamic)s_global_data.param_list_std["MW"]).copy());
-		l_mach_specific_node = param_list["MW"];
+		((dynamic)param_list).Add("MW", ((dynamic)s_global_data.param_list_std)["MW"].copy());
+		l_mach_specific_node = ((dynamic)param_list)["MW"];
 		l_mach_specific_node.state_names[0] = "ON";
 		l_mach_specific_node.state_names[1] = "OFF";
 		l_mach_specific_node.state_values[0] = "";
@@ -106,8 +106,8 @@ public virtual bool load_group_0017(    Object a_model_root)
 
 	if (l_success)
 	{
-		param_list.Add("TA", ((dynamic)s_global_data.param_list_std["TA"]).copy());
-		l_mach_specific_node = param_list["TA"];
+		((dynamic)param_list).Add("TA", ((dynamic)s_global_data.param_list_std)["TA"].copy());
+		l_mach_specific_node = ((dynamic)param_list)["TA"];
 		// TA uses three states, indexes 0 to 2, unlike the two-state parameters.
 		l_mach_specific_node.state_names[0] = "3axis";
 		l_mach_specific_node.state_names[1] = "5axis";
@@ -119,8 +119,8 @@ public virtual bool load_group_0017(    Object a_model_root)
 
 	if (l_success)
 	{
-		param_list.Add("TC", ((dynamic)s_global_data.param_list_std["TC"]).copy());
-		l_mach_specific_node = param_list["TC"];
+		((dynamic)param_list).Add("TC", ((dynamic)s_global_data.param_list_std)["TC"].copy());
+		l_mach_specific_node = ((dynamic)param_list)["TC"];
 		l_mach_specific_node.state_names[0] = "ON";
 		l_mach_specific_node.state_names[1] = "OFF";
 		l_mach_specific_node.state_values[0] = "";

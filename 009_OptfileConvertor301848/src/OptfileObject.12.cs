@@ -63,7 +63,7 @@ string match_name = template_node.GetAttribute("match");
 if ((match_name != "*") && (match_name != "EC") && (match_name != "text()"))
 {
 XmlElement value_node = template_node.SelectSingleNode("./xsl:value-of", NamespaceManager) as XmlElement;
-Match proc_match = StaticObject.re69.Match(value_node.GetAttribute("select"));
+Match proc_match = ((Regex)StaticObject.AuxTagRegex).Match(value_node.GetAttribute("select"));
 dynamic blocks = block_list;
 // A template whose match names no defined block is ignored, so blocks must be loaded before the
 // script links.
@@ -92,9 +92,9 @@ public virtual bool load_script_parse_0017()
 {
 // The two %pr rewrites run before the %br rewrite, so text they have already wrapped is what re11
 // then sees.
-script_text = StaticObject.re12.Replace(Convert.ToString(script_text), "$1\"%pr($2)%\"");
-script_text = StaticObject.re21.Replace(Convert.ToString(script_text), "$1\"%pr($2)%\"");
-script_text = StaticObject.re11.Replace(Convert.ToString(script_text), "$1\"%br($2)%\"");
+script_text = ((Regex)StaticObject.PutToStringRegex).Replace(Convert.ToString(script_text), "$1\"%pr($2)%\"");
+script_text = ((Regex)StaticObject.GetOfStringRegex).Replace(Convert.ToString(script_text), "$1\"%pr($2)%\"");
+script_text = ((Regex)StaticObject.ParseBlockStringRegex).Replace(Convert.ToString(script_text), "$1\"%br($2)%\"");
 return true;
 }
 
@@ -114,7 +114,7 @@ while (ok && (index < groups_template.ChildNodes.Count))
 {
 if (groups_template.ChildNodes[index].Name == "xsl:if")
 {
-Match group_match = StaticObject.re27.Match(groups_template.ChildNodes[index].Attributes[0].Value);
+Match group_match = ((Regex)StaticObject.PmpCoreCallRegex).Match(groups_template.ChildNodes[index].Attributes[0].Value);
 string group_name = group_match.Groups[1].Value;
 switch (group_name)
 {

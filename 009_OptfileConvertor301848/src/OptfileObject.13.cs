@@ -42,7 +42,7 @@ public partial class OptfileObject: INeedEngine
       axis = nodes[i].SelectSingleNode("./xsl:if", OptfileObject.NamespaceManager).Attributes[0].Value;
       // A default format is recognized by its axis condition alone; its name attribute is not
       // passed on.
-      if (((Regex) StaticObject.re47).IsMatch(axis))
+      if (((Regex) StaticObject.DefineDefaultFormatOpenRegex).IsMatch(axis))
       {
         if (is_norm_exist)
         {
@@ -190,7 +190,7 @@ public partial class OptfileObject: INeedEngine
     {
       if (nodes.ChildNodes[i].Name == "xsl:if")
       {
-        group_reg = ((Regex) StaticObject.re27).Match(nodes.ChildNodes[i].Attributes[0].Value).Groups[1].Value;
+        group_reg = ((Regex) StaticObject.PmpCoreCallRegex).Match(nodes.ChildNodes[i].Attributes[0].Value).Groups[1].Value;
         if (group_reg == "DefNewGroup")
         {
           succeeded = pmpCore_DefNewGroup_1_7_0(nodes.ChildNodes[i].Attributes[0].Value);

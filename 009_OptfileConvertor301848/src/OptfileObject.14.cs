@@ -106,7 +106,7 @@ public partial class OptfileObject
 			{
 				// The match string is the first capture group of re69 applied to the select
 				// attribute of the template's first xsl:if.
-				node_n = StaticObject.re69.Match(node_s[xx].SelectSingleNode("./xsl:if" ,NamespaceManager).GetAttribute("select"));
+				node_n = ((System.Text.RegularExpressions.Regex)StaticObject.AuxTagRegex).Match(node_s[xx].SelectSingleNode("./xsl:if" ,NamespaceManager).GetAttribute("select"));
 				if (((dynamic)block_list).Contains(s_match))
 				{
 					((dynamic)block_list)[s_match].adv_proc = node_n.Groups[1].Value; 

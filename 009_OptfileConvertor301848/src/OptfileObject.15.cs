@@ -37,7 +37,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
                 // Only the first attribute of each xsl:if is matched, so the test expression must
                 // be its first attribute. If re01 does not match, Groups[1].Value is empty, no
                 // case applies and the node is skipped.
-                Match instruction = ((Regex)StaticObject.re01).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
+                Match instruction = ((Regex)StaticObject.FunctionCallRegex).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
                 switch (instruction.Groups[1].Value) {
                     // Init the DS homes data
                     case "pmpCore:PutBSTRTo":
@@ -45,7 +45,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
                     // The same attribute is matched a second time with re03 to pull out the target
                     // name (group 1) and the value (group 2). A target outside the listed five is
                     // ignored without a message.
-                    Match put_DS_match = ((Regex)StaticObject.re03).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
+                    Match put_DS_match = ((Regex)StaticObject.PutBstrToRegex).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
                     if (put_DS_match.Success) switch (put_DS_match.Groups[1].Value) {
                         case "DS": config_DS = put_DS_match.Groups[2].Value; break;
                         case "ES": config_ES = put_DS_match.Groups[2].Value; break;
@@ -61,7 +61,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
                     
                     // re05 splits a PutValueTo call into target (group 1) and value (group 2).
                     // Unknown targets are ignored.
-                    Match put_axis_match = ((Regex)StaticObject.re05).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
+                    Match put_axis_match = ((Regex)StaticObject.PutValueToIrBacktickRegex).Match(xml_model.ChildNodes.Item(i).Attributes[0].Value);
                     if (put_axis_match.Success) switch (put_axis_match.Groups[1].Value) {
                         case "AL": config_AL = put_axis_match.Groups[2].Value; break;
                         case "AT": config_AT = put_axis_match.Groups[2].Value; break;

@@ -1,8 +1,5 @@
 using System;
-using CommonData;
-using CommonProcedures;
 using Microsoft.JScript;
-using SerialCrystalStructNameSpace;
 
 
 public partial class OptfileObject

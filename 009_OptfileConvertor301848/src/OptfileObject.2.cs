@@ -4,8 +4,6 @@ using System.Xml;
 using System.Text.RegularExpressions;
 using Microsoft.JScript;
 using Microsoft.JScript.Vsa;
-using Kinematics48;
-using Fundamental;
 
 public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 
@@ -111,7 +109,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 					if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Contains", Microsoft.JScript.Convert.ToObject(param_list, ((Microsoft.JScript.INeedEngine)(this)).GetEngine())).Call(new System.Object[] {"AZ"}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine()), true)) 
 					{
 						axis_pri_name = Microsoft.JScript.StringPrototype.replace(new Microsoft.JScript.LateBinding("prefix", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, param_list, new System.Object[] {"AZ"}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine()), ((Microsoft.JScript.INeedEngine)(this)).GetEngine())).GetNonMissingValue(), " ", "");
-						Match reData = ((Regex)StaticObject.re02).Match((String)axis_pri_name);
+						Match reData = ((Regex)StaticObject.UpperAToWRegex).Match((String)axis_pri_name);
 						if (reData.Success) 
 						{
 							axis_pri_name = reData.Groups[1].Value;
@@ -145,7 +143,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 					if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Contains", Microsoft.JScript.Convert.ToObject(param_list, ((Microsoft.JScript.INeedEngine)(this)).GetEngine())).Call(new System.Object[] {"EL"}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine()), true)) 
 					{
 						axis_sec_name = Microsoft.JScript.StringPrototype.replace(new Microsoft.JScript.LateBinding("prefix", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, param_list, new System.Object[] {"EL"}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine()), ((Microsoft.JScript.INeedEngine)(this)).GetEngine())).GetNonMissingValue(), " ", "");
-						Match reData = ((Regex)StaticObject.re02).Match((String)axis_sec_name);
+						Match reData = ((Regex)StaticObject.UpperAToWRegex).Match((String)axis_sec_name);
 						if (reData.Success) 
 						{
 							axis_sec_name = reData.Groups[1].Value;

@@ -134,26 +134,12 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine {
       }
     }
   }
-  private System.Object late_get(System.Object a_obj, string a_name)
-  {
-    var engine = ((Microsoft.JScript.INeedEngine)this).GetEngine();
-    var binding = new Microsoft.JScript.LateBinding(a_name);
-    binding.obj = Microsoft.JScript.Convert.ToObject(a_obj, engine);
-    return binding.GetNonMissingValue();
-  }
   private System.Object late_call(System.Object a_obj, string a_name, bool a_brackets, params System.Object[] a_args)
   {
     var engine = ((Microsoft.JScript.INeedEngine)this).GetEngine();
     var binding = new Microsoft.JScript.LateBinding(a_name);
     binding.obj = Microsoft.JScript.Convert.ToObject(a_obj, engine);
     return binding.Call(a_args, false, a_brackets, engine);
-  }
-  private void late_set(System.Object a_obj, string a_name, System.Object a_value)
-  {
-    var engine = ((Microsoft.JScript.INeedEngine)this).GetEngine();
-    var binding = new Microsoft.JScript.LateBinding(a_name);
-    binding.obj = Microsoft.JScript.Convert.ToObject(a_obj, engine);
-    binding.SetValue(a_value);
   }
   /// <summary>
   /// Uses JScript loose equality (==), so for example the number 1 equals the string "1".

@@ -108,7 +108,7 @@ public partial class OptfileObject
                 l_name = ((System.Xml.XmlElement)l_command_node.ChildNodes[(System.Int32)l_n]).GetAttribute("name");
                 // User command names are normalised before use; standard commands keep an empty
                 // name.
-                l_name = correct_user_command_name(l_name);
+                l_name = (string)correct_user_command_name(l_name);
                 if (((System.Xml.XmlElement)l_command_node.ChildNodes[(System.Int32)l_n]).GetAttribute("state") != "")
                 {
                     l_state = ((System.Xml.XmlElement)l_command_node.ChildNodes[(System.Int32)l_n]).GetAttribute("state");

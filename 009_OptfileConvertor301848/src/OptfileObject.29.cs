@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.JScript;
-using FENVELIN.Kinematics;
-using FENVELIN.VisualFundamentals;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 
-using Loads = FENVELIN.Fundamental.Loads; 
 ///////////////////////////////////OptfileObject  Part 3:Commands///////////////////////////////
 public partial class OptfileObject : INeedEngine
 { 

@@ -173,7 +173,7 @@ public partial class OptfileObject {
 
         // Any version absent from the revision list stops the load with false before any reader
         // runs, which leaves the object cleared but only partly filled in.
-        if (!Convert.ToBoolean(s_global_data.revision_data.Contains(file_version))) return false;
+        if (!Convert.ToBoolean(((System.Collections.IList)s_global_data.revision_data).Contains(file_version))) return false;
 
         var url_property = a_model.GetType().GetProperty("url");
         file_name = (url_property != null) ? url_property.GetValue(a_model, null) : null;

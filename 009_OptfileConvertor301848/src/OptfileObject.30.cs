@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Microsoft.JScript;
-using Fundamental;
 using Convert = Microsoft.JScript.Convert;
 
 public partial class OptfileObject : INeedEngine{

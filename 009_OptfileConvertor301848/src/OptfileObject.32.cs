@@ -456,7 +456,7 @@ public partial class OptfileObject
 		Match match;
 		// re00 has to define at least three groups. Group 2 is taken as the output units and group
 		// 3 as the output angle.
-		match = ((Regex)StaticObject.re00).Match(Microsoft.JScript.Convert.ToString(a_text, true));
+		match = ((Regex)StaticObject.InitProgramRegex).Match(Microsoft.JScript.Convert.ToString(a_text, true));
 		// When there is no match, output_units and output_angle keep their earlier values.
 		if (!match.Success)
 		{

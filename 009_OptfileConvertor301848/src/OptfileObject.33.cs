@@ -76,7 +76,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 
     public virtual System.Boolean pmpCore_DefCoolant_1_7_0(Object a_text)
     {
-        Object match = CallLate(StaticObject.re31, "Match", a_text);
+        Object match = CallLate(StaticObject.DefCoolantCodesRegex, "Match", a_text);
         // A line that does not match returns false before anything is added, so the parameter list
         // changes only for a matching line.
         if (!Microsoft.JScript.Convert.ToBoolean(GetLate(match, "Success"), true)) return false;
@@ -105,7 +105,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 
     public virtual System.Boolean pmpCore_DefCutterComp_1_7_0(Object a_text)
     {
-        Object match = CallLate(StaticObject.re32, "Match", a_text);
+        Object match = CallLate(StaticObject.DefCutterCompCodesRegex, "Match", a_text);
         if (!Microsoft.JScript.Convert.ToBoolean(GetLate(match, "Success"), true)) return false;
         // Same copy-then-reread order as the coolant entry, for the "CU" key.
         CallLate(param_list, "Add", "CU", CopyItem(LookupItem(s_global_data, s_global_data.param_list_std, "CU")));
@@ -124,7 +124,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 
     public virtual System.Boolean pmpCore_DefSpinDirection_1_7_0(Object a_text)
     {
-        Object match = CallLate(StaticObject.re41, "Match", a_text);
+        Object match = CallLate(StaticObject.DefSpinDirectionRegex, "Match", a_text);
         if (!Microsoft.JScript.Convert.ToBoolean(GetLate(match, "Success"), true)) return false;
         CallLate(param_list, "Add", "SE", CopyItem(LookupItem(s_global_data, s_global_data.param_list_std, "SE")));
         Object item = LookupItem(this, param_list, "SE");

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.JScript;
 using Microsoft.JScript.Vsa;
-using Fundamental;
-using Kinematics.My;
 
 public partial class OptfileObject: Microsoft.JScript.INeedEngine
 {
@@ -13,7 +11,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         {
             // Convert.ToString turns a null line into an empty string, so the pattern is tried
             // against that rather than throwing.
-            Object  lv_number = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re33).Match(System.Convert.ToString(a_text));
+            Object  lv_number = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefFrameNumberRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_number).Success)
             {
                 return (false);
@@ -30,7 +28,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean  pmpCore_DefArcAngleAttributes_1_7_0 (Object a_text)
         {
         {
-            Object  lv_angle = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re29).Match(System.Convert.ToString(a_text));
+            Object  lv_angle = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefArcAngleRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_angle).Success)
             {
                 return (false);
@@ -46,7 +44,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean  pmpCore_DefCircularAttributes_1_7_0 (Object a_text)
         {
         {
-            Object  lv_circle = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re30).Match(System.Convert.ToString(a_text));
+            Object  lv_circle = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefCircularRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_circle).Success)
             {
                 return (false);
@@ -67,7 +65,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean  pmpCore_DefRatesAttributes_1_7_0 (Object a_text)
         {
         {
-            Object  lv_rate = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re40).Match(System.Convert.ToString(a_text));
+            Object  lv_rate = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefRatesRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_rate).Success)
             {
                 return (false);
@@ -84,7 +82,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean  pmpCore_DefMultiaxisConfig_1_7_0 (Object a_text)
         {
         {
-            Object  lv_multiaxis = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re35).Match(System.Convert.ToString(a_text));
+            Object  lv_multiaxis = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefMultiaxisConfigRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_multiaxis).Success)
             {
                 return (false);
@@ -99,7 +97,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean pmpMultiaxis_SetFeedrateMode_1_7_0(Object a_text)
         {
             {
-                Object lv_multiaxis = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re51).Match(System.Convert.ToString(a_text));
+                Object lv_multiaxis = (Object)((System.Text.RegularExpressions.Regex)StaticObject.SetFeedrateModeRegex).Match(System.Convert.ToString(a_text));
                 if (!((System.Text.RegularExpressions.Match)lv_multiaxis).Success)
                 {
                         return (false);
@@ -115,7 +113,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
         public virtual Boolean  pmpCore_DefMxsTolerances_1_7_0 (Object a_text)
         {
         {
-            Object  lv_tolerance = (Object)((System.Text.RegularExpressions.Regex)StaticObject.re37).Match(System.Convert.ToString(a_text));
+            Object  lv_tolerance = (Object)((System.Text.RegularExpressions.Regex)StaticObject.DefMxsTolerancesRegex).Match(System.Convert.ToString(a_text));
             if(!((System.Text.RegularExpressions.Match)lv_tolerance).Success)
             {
                 return (false);

@@ -1,4 +1,3 @@
-using Kinematics48;
 using Microsoft.JScript;
 using System.Windows.Forms;
 

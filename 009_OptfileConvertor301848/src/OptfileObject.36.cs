@@ -40,7 +40,7 @@ public partial class OptfileObject
    else
    {
     item.type = 1;
-    match = ((Regex)StaticObject.re08).Match( a_text.ToString() ) ;
+    match = ((Regex)StaticObject.WordTokenRegex).Match( a_text.ToString() ) ;
     a_text = match.Groups[2].Value ;
     item.code = match.Groups[1].Value ;
     // A definition already in the file's own list wins. Otherwise a copy of the standard one is
@@ -68,7 +68,7 @@ public partial class OptfileObject
       {
        item.value_type = 1;
        a_text = substr_1700(a_text, 1) ;
-       value_match = ((Regex)StaticObject.re07).Match( a_text.ToString() ) ;
+       value_match = ((Regex)StaticObject.NumericTokenRegex).Match( a_text.ToString() ) ;
        a_text = value_match.Groups[2].Value ;
        item.value = value_match.Groups[1].Value ;
       }
@@ -78,7 +78,7 @@ public partial class OptfileObject
        {
         item.value_type = 2;
         a_text = substr_1700(a_text, 1) ;
-        value_match = ((Regex)StaticObject.re09).Match( a_text.ToString() ) ;
+        value_match = ((Regex)StaticObject.AlnumTokenRegex).Match( a_text.ToString() ) ;
         a_text = value_match.Groups[2].Value ;
         item.value = value_match.Groups[1].Value ;
         if (!((IDictionary)param_list).Contains(item.value))
@@ -93,7 +93,7 @@ public partial class OptfileObject
          item.value_type = 4;
          // "g" is followed by one more character before the name, so two characters are skipped.
          a_text = substr_1700(a_text, 2) ;
-         value_match = ((Regex)StaticObject.re09).Match( a_text.ToString() ) ;
+         value_match = ((Regex)StaticObject.AlnumTokenRegex).Match( a_text.ToString() ) ;
          a_text = value_match.Groups[2].Value ;
          item.value = value_match.Groups[1].Value ;
          if (!((IDictionary)param_list).Contains(item.value))

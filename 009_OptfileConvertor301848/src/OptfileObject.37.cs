@@ -20,7 +20,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
         object multiplier_str;
         object match1;
         format = new FormatObject(a_name);
-        ((Microsoft.JScript.INeedEngine)format).SetEngine(engine());
+        ((Microsoft.JScript.INeedEngine)format).SetEngine(script_engine());
         // Character 1 selects the output mode; any other character leaves output_to_tape as
         // constructed.
         if (js_equals(late_call(a_definition, "charAt", 1), "-")) format.output_to_tape = 1;
@@ -33,14 +33,14 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
         // Everything after the four leading flag characters holds the metric and imperial parts
         // read by re22.
         num_str = late_call(a_definition, "substr", 4);
-        match0 = late_call(StaticObject.re22, "Match", num_str);
+        match0 = late_call(StaticObject.MiSplitRegex, "Match", num_str);
         match0_1 = group_value(match0, 1);
         match0_2 = group_value(match0, 2);
         // Zero and width flags come from the metric part when output is in MM or the imperial part
         // is "-the same"; otherwise they come from the imperial part.
         if (js_equals(output_units, "MM") || js_equals(match0_2, "-the same")) multiplier_str = match0_1;
         else multiplier_str = match0_2;
-        match1 = late_call(StaticObject.re06, "Match", multiplier_str);
+        match1 = late_call(StaticObject.BacktickParamRegex, "Match", multiplier_str);
         // The zero flags sit at characters 0, 2, 1, 3 in that order: lead, trail, int, dec. Each
         // must be a digit, or the conversion throws.
         format.lead_zeros = System.Convert.ToInt32(late_call(multiplier_str, "charAt", 0));
@@ -54,13 +54,13 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
         else if (System.Convert.ToInt32(group_value(match1, 4)) == 1) format.width_mode = 1;
         format.width = System.Convert.ToInt32(group_value(match1, 6));
         format.dec_sep = System.Convert.ToInt32(group_value(match1, 2));
-        match1 = late_call(StaticObject.re06, "Match", match0_1);
+        match1 = late_call(StaticObject.BacktickParamRegex, "Match", match0_1);
         format.metr_zero_string = group_value(match1, 1);
         format.metr_dec_places = System.Convert.ToInt32(group_value(match1, 5));
         format.metr_scale = StaticObject.string_to_double(group_value(match1, 7));
         // When the imperial part is "-the same", match1 keeps the metric match from the line
         // above, so the imperial zero string, decimal places and scale copy the metric ones.
-        if (!js_equals(match0_2, "-the same")) match1 = late_call(StaticObject.re06, "Match", match0_2);
+        if (!js_equals(match0_2, "-the same")) match1 = late_call(StaticObject.BacktickParamRegex, "Match", match0_2);
         format.imper_zero_string = group_value(match1, 1);
         format.imper_dec_places = System.Convert.ToInt32(group_value(match1, 5));
         format.imper_scale = StaticObject.string_to_double(group_value(match1, 7));
@@ -89,28 +89,9 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
         return result;
     }
 
-    private VsaEngine engine()
-    {
-        return ((Microsoft.JScript.INeedEngine)this).GetEngine();
-    }
-
     private bool js_equals(object left, object right)
     {
         return new Microsoft.JScript.Equality(53).EvaluateEquality(left, right);
-    }
-
-    private object late_call(object target, string name, params object[] args)
-    {
-        Microsoft.JScript.LateBinding binding = new Microsoft.JScript.LateBinding(name);
-        binding.obj = Microsoft.JScript.Convert.ToObject(target, engine());
-        return binding.Call(args, false, false, engine());
-    }
-
-    private object late_get(object target, string name)
-    {
-        Microsoft.JScript.LateBinding binding = new Microsoft.JScript.LateBinding(name);
-        binding.obj = Microsoft.JScript.Convert.ToObject(target, engine());
-        return binding.GetNonMissingValue();
     }
 
     private object group_value(object match, int index)

@@ -4,13 +4,7 @@ using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
-using Config;
-using CadsUtilities;
-using ZallaTix;
-using FormatFillPelrevik3018;
 
-using Pelrevik3018_48_original;
-using Optfile;
 
 public partial class OptfileObject : Microsoft.JScript.INeedEngine {
 

@@ -1,6 +1,5 @@
 using Microsoft.JScript;
 using System;
-using Kinematics48;
 
 
 public partial class OptfileObject
@@ -23,7 +22,7 @@ public partial class OptfileObject
         {
             for (a2 = b_start; a2 >= b_end; a2--)
             {
-                ret = s_global_data.AlphaNumeric(a1) + s_global_data.AlphaNumeric(a2);
+                ret = (string)((ArrayObject)s_global_data.AlphaNumeric)[a1] + (string)((ArrayObject)s_global_data.AlphaNumeric)[a2];
                 if (!dictionary.Contains(ret)) return ret;
             }
         }

@@ -35,9 +35,9 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
             // var attribute_name = a_node.GetAttribute("id");
             local_attribute_name = late_call(a_node, "GetAttribute", new object[]{"id"}, engine);
             // var prefix = subst2symbols(a_node.GetAttribute("prefix"));
-            local_prefix = Fundamental.StaticObject.subst2symbols(late_call(a_node, "GetAttribute", new object[]{"prefix"}, engine));
+            local_prefix = StaticObject.subst2symbols(late_call(a_node, "GetAttribute", new object[]{"prefix"}, engine));
             // var postfix = subst2symbols(a_node.GetAttribute("postfix"));
-            local_postfix = Fundamental.StaticObject.subst2symbols(late_call(a_node, "GetAttribute", new object[]{"postfix"}, engine));
+            local_postfix = StaticObject.subst2symbols(late_call(a_node, "GetAttribute", new object[]{"postfix"}, engine));
             // Stays empty when the node has no description child.
             local_description = "";
             // DBNull.Value stands for "no init-value child", so an empty init-value element still

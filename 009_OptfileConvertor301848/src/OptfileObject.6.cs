@@ -2,31 +2,13 @@ using System;
 using System.Windows.Forms;
 using Microsoft.JScript;
 using Microsoft.Win32;
-using Kinematics48;
-using Fundamental;
 
 public partial class OptfileObject : Microsoft.JScript.INeedEngine
 {
-	private object get_member(object a_object, string a_name)
-	{
-		Microsoft.JScript.LateBinding binding = new Microsoft.JScript.LateBinding(a_name);
-		// The target is converted to a script object through this instance's engine, so GetEngine
-		// must return a usable engine before any member access.
-		binding.obj=Microsoft.JScript.Convert.ToObject(a_object, this.GetEngine());
-		return binding.GetNonMissingValue();
-	}
-	private object call_member(object a_object, string a_name, params object[] a_args)
-	{
-		Microsoft.JScript.LateBinding binding = new Microsoft.JScript.LateBinding(a_name);
-		binding.obj=Microsoft.JScript.Convert.ToObject(a_object, this.GetEngine());
-		// The call is late-bound by name, so a misspelled member name fails only when this line
-		// runs.
-		return binding.Call(a_args, false, false, this.GetEngine());
-	}
 	public virtual object format_mtd_xml_string(object a_xmlDocument)
 	{
 		// The result is a new string built from InnerXml. The document itself is left unchanged.
-		return call_member(StaticObject.re68, "Replace", get_member(a_xmlDocument, "InnerXml"), "$1>\r\n<");
+		return call_member(StaticObject.XmlTagGapRegex, "Replace", get_member(a_xmlDocument, "InnerXml"), "$1>\r\n<");
 	}
 	public virtual void save_formats(object a_format, object a_root_node)
 	{

@@ -173,7 +173,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 		l_select_single_node_obj.obj = Microsoft.JScript.Convert.ToObject(a_model_root, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 		// The query needs the "xsl" prefix registered in NamespaceManager, otherwise the XPath
 		// cannot resolve "xsl:stylesheet".
-		template_node = l_select_single_node_obj.Call(new object[] { "/xsl:stylesheet/xsl:template[@name = \"DefineConfiguration\"]", this.NamespaceManager }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+		template_node = l_select_single_node_obj.Call(new object[] { "/xsl:stylesheet/xsl:template[@name = \"DefineConfiguration\"]", NamespaceManager }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 		// SelectSingleNode here is resolved by late binding, and a missing template is tested
 		// against DBNull rather than null. Without this test, the InnerXml reads below would act
 		// on a missing node.
@@ -226,7 +226,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 			spindleDirY = 0;
 			// The default spindle direction points along +Z, but it is always replaced on success.
 			spindleDirZ = 1;
-			l_match.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re36, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+			l_match.obj = Microsoft.JScript.Convert.ToObject(StaticObject.DefMultiaxisConfigIdRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 			l_inner_xml.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 			// Every pattern is applied to the template's InnerXml text rather than to its child
 			// nodes, so attribute order and formatting inside the template decide whether a match
@@ -247,7 +247,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 				// when it is non-zero and 3 when it is zero. If the group text is not numeric,
 				// Convert.ToInt32 throws instead of returning false.
 				configAxis_array = System.Convert.ToInt32(l_value.GetNonMissingValue()) != 0 ? (Object)5 : (Object)3;
-				l_match4.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re50, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+				l_match4.obj = Microsoft.JScript.Convert.ToObject(StaticObject.SetAxesNumberRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				l_inner_xml5.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				result = l_match4.Call(new object[] { l_inner_xml5.GetNonMissingValue() }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				l_success6.obj = Microsoft.JScript.Convert.ToObject(result, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -262,7 +262,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 					// 4 or 5 passes through to create_mtd_data.
 					configAxis_array = System.Convert.ToInt32(l_value8.GetNonMissingValue());
 				}
-				l_match9.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re42, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+				l_match9.obj = Microsoft.JScript.Convert.ToObject(StaticObject.DefXyzAxesLimitsRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				l_inner_xml10.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				result = l_match9.Call(new object[] { l_inner_xml10.GetNonMissingValue() }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 				l_success11.obj = Microsoft.JScript.Convert.ToObject(result, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -308,7 +308,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 						// The name string is not checked, so a stripped name that is empty is
 						// handled the same way as a failed match.
 						kyName = l_replace.Call(new Object[] { " ", "" }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
-						l_match22.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re02, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+						l_match22.obj = Microsoft.JScript.Convert.ToObject(StaticObject.UpperAToWRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 						// The whole stripped string is matched, and only group 1 is kept as the
 						// name.
 						result = l_match22.Call(new object[] { kyName }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -330,11 +330,11 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 					// max.
 					if (evaluateRelational.EvaluateRelational(this.file_version, 1900) < 0)
 					{
-						regex = StaticObject.re64;
+						regex = StaticObject.SetAzimuthAxisRegex;
 					}
 					else
 					{
-						regex = StaticObject.re65;
+						regex = StaticObject.SetPrimaryTiltedAxisRegex;
 					}
 					l_match26.obj = Microsoft.JScript.Convert.ToObject(regex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 					l_inner_xml27.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -386,7 +386,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 							l_prefix48.obj = Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, this.param_list, new Object[] { "EL" }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine()), ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							l_replace49.obj = Microsoft.JScript.Convert.ToObject(l_prefix48.GetNonMissingValue(), ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							kzName = l_replace49.Call(new Object[] { " ", "" }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
-							l_match50.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re02, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+							l_match50.obj = Microsoft.JScript.Convert.ToObject(StaticObject.UpperAToWRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							// The same re02 extraction is used here as for the ky name, so both
 							// names follow one format.
 							result = l_match50.Call(new object[] { kzName }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -406,11 +406,11 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 						// pattern, and it must keep the same nine-group layout.
 						if (evaluateRelational2.EvaluateRelational(this.file_version, 1900) < 0)
 						{
-							regex = StaticObject.re66;
+							regex = StaticObject.SetElevationAxisRegex;
 						}
 						else
 						{
-							regex = StaticObject.re67;
+							regex = StaticObject.SetSecondaryTiltedAxisPlainRegex;
 						}
 						l_match54.obj = Microsoft.JScript.Convert.ToObject(regex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 						l_inner_xml55.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -455,7 +455,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 							kzAngleMax = l_value86.GetNonMissingValue();
 							// The spindle offset is required and fills groups 1 to 3 as X, Y and
 							// Z.
-							l_match63.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re53, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+							l_match63.obj = Microsoft.JScript.Convert.ToObject(StaticObject.SetModelOriginRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							l_inner_xml64.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							result = l_match63.Call(new object[] { l_inner_xml64.GetNonMissingValue() }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 							l_success65.obj = Microsoft.JScript.Convert.ToObject(result, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -477,7 +477,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 								// The spindle direction is required and fills groups 1 to 3 as X,
 								// Y and Z. Its failure is the last point at which the method can
 								// return false.
-								l_match87.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re52, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+								l_match87.obj = Microsoft.JScript.Convert.ToObject(StaticObject.SetInitialToolvectorRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 								l_inner_xml88.obj = Microsoft.JScript.Convert.ToObject(template_node, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 								result = l_match87.Call(new object[] { l_inner_xml88.GetNonMissingValue() }, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
 								l_success89.obj = Microsoft.JScript.Convert.ToObject(result, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());

@@ -14,7 +14,7 @@ public partial class OptfileObject : INeedEngine
 	{
 		object @as;
 		object bb;
-		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.re39, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
+		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.DefPlaneCodesRegex, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
 		{
 			// The template is copied so that the writes to state_names and state_values below
 			// change only this entry, not the shared standard entry in s_global_data.
@@ -47,7 +47,7 @@ public partial class OptfileObject : INeedEngine
 	{
 		object @as;
 		object bb;
-		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.re34, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
+		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.DefMotionCodesRegex, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
 		{
 			new Microsoft.JScript.LateBinding("Add", Microsoft.JScript.Convert.ToObject(param_list, ((INeedEngine)(this)).GetEngine())).Call(new object[]{"MM", (new Microsoft.JScript.LateBinding("copy", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(s_global_data, s_global_data.param_list_std, new object[]{"MM"}, false, false, ((INeedEngine)(this)).GetEngine()), ((INeedEngine)(this)).GetEngine())).Call(new object[]{}, false, false, ((INeedEngine)(this)).GetEngine()))}, false, false, ((INeedEngine)(this)).GetEngine());
 			// State names by slot: 0 LIN, 1 RAP, 2 CW, 3 CCW, 4 SPL. The state_values writes below
@@ -82,7 +82,7 @@ public partial class OptfileObject : INeedEngine
 	{
 		object @as;
 		object bb;
-		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.re38, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
+		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.DefNewGroupRegex, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
 		{
 			// A key already in param_list is skipped, so a repeated definition keeps the existing
 			// entry and the values already added to it. It is not replaced by a fresh template.
@@ -108,7 +108,7 @@ public partial class OptfileObject : INeedEngine
 	public virtual bool pmpCore_AddValueToGroup_1_7_0(object a_text)
 	{
 		object @as;
-		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.re28, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
+		if (Microsoft.JScript.Convert.ToBoolean(new Microsoft.JScript.LateBinding("Success", Microsoft.JScript.Convert.ToObject((@as = new Microsoft.JScript.LateBinding("Match", Microsoft.JScript.Convert.ToObject(StaticObject.AddValueToGroupRegex, ((INeedEngine)(this)).GetEngine())).Call(new object[]{a_text}, false, false, ((INeedEngine)(this)).GetEngine())), ((INeedEngine)(this)).GetEngine())).GetNonMissingValue(), true))
 		{
 			// The entry is looked up by the captured key without a ContainsKey check. The group
 			// therefore has to be defined by an earlier line, such as one handled by

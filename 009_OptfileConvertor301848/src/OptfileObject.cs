@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Xml;
 using Microsoft.JScript;
-using Kinematics48;
-using Fundamental;
 [Serializable]
 public partial class OptfileObject : Microsoft.JScript.INeedEngine
 {

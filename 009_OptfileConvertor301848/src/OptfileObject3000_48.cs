@@ -593,30 +593,30 @@ public partial class OptfileObject : INeedEngine
         // quotes must run before re55/re56, which rewrite only the bare call prefix; otherwise the
         // shorter patterns could consume the call first and the argument rewrite would no longer
         // match.
-        script_text = CallReplace(StaticObject.re60, script_text, "AdvancedResponse($1\"%br($2)%\"");
-        script_text = CallReplace(StaticObject.re61, script_text, "AdvancedResponse($1\"$2\"");
-        script_text = CallReplace(StaticObject.re62, script_text, "StandardResponse($1\"%br($2)%\"");
-        script_text = CallReplace(StaticObject.re63, script_text, "StandardResponse($1\"$2\"");
-        script_text = CallReplace(StaticObject.re55, script_text, "AdvancedResponse(");
-        script_text = CallReplace(StaticObject.re56, script_text, "StandardResponse(");
+        script_text = CallReplace(StaticObject.ParseBlockNameRegex, script_text, "AdvancedResponse($1\"%br($2)%\"");
+        script_text = CallReplace(StaticObject.ParseBlockBrRegex, script_text, "AdvancedResponse($1\"$2\"");
+        script_text = CallReplace(StaticObject.ParseBlockRawNameRegex, script_text, "StandardResponse($1\"%br($2)%\"");
+        script_text = CallReplace(StaticObject.ParseBlockRawBrRegex, script_text, "StandardResponse($1\"$2\"");
+        script_text = CallReplace(StaticObject.ParseBlockCallRegex, script_text, "AdvancedResponse(");
+        script_text = CallReplace(StaticObject.ParseBlockRawCallRegex, script_text, "StandardResponse(");
         // Each SetParam pattern pair (re13/re17, re14/re18, re15/re19, re16/re20) writes the same
         // call shape, once with the name quoted as is and once wrapped in %pr()%. The call shapes
         // cover a bare name, a second argument, a negative value and a quoted string.
-        script_text = CallReplace(StaticObject.re13, script_text, "SetParam(\"$1\",");
-        script_text = CallReplace(StaticObject.re17, script_text, "SetParam(\"%pr($1)%\",");
-        script_text = CallReplace(StaticObject.re14, script_text, "SetParam(\"$1\",$2,");
-        script_text = CallReplace(StaticObject.re18, script_text, "SetParam(\"%pr($1)%\",$2,");
-        script_text = CallReplace(StaticObject.re15, script_text, "SetParam(\"$1\",-");
-        script_text = CallReplace(StaticObject.re19, script_text, "SetParam(\"%pr($1)%\",-");
-        script_text = CallReplace(StaticObject.re16, script_text, "SetParam(\"$1\",\"$2\"");
-        script_text = CallReplace(StaticObject.re20, script_text, "SetParam(\"%pr($1)%\",\"$2\"");
+        script_text = CallReplace(StaticObject.PutValueToPrParamRegex, script_text, "SetParam(\"$1\",");
+        script_text = CallReplace(StaticObject.PutValueToLetterRegex, script_text, "SetParam(\"%pr($1)%\",");
+        script_text = CallReplace(StaticObject.PutValueToPrNumberRegex, script_text, "SetParam(\"$1\",$2,");
+        script_text = CallReplace(StaticObject.PutValueToLetterNumberRegex, script_text, "SetParam(\"%pr($1)%\",$2,");
+        script_text = CallReplace(StaticObject.PutValueToPrNegativeRegex, script_text, "SetParam(\"$1\",-");
+        script_text = CallReplace(StaticObject.PutValueToLetterNegativeRegex, script_text, "SetParam(\"%pr($1)%\",-");
+        script_text = CallReplace(StaticObject.PutValueToPrBacktickRegex, script_text, "SetParam(\"$1\",\"$2\"");
+        script_text = CallReplace(StaticObject.PutValueToLetterBacktickRegex, script_text, "SetParam(\"%pr($1)%\",\"$2\"");
         // The plain GetParam prefix rewrites run before re12/re21, which capture a second group
         // and wrap it in %pr()%.
-        script_text = CallReplace(StaticObject.re57, script_text, "GetParam(");
-        script_text = CallReplace(StaticObject.re58, script_text, "GetParam(");
-        script_text = CallReplace(StaticObject.re59, script_text, "GetParam(");
-        script_text = CallReplace(StaticObject.re12, script_text, "GetParam(\"%pr($2)%\"");
-        script_text = CallReplace(StaticObject.re21, script_text, "GetParam(\"%pr($2)%\"");
+        script_text = CallReplace(StaticObject.GetRealOfCallRegex, script_text, "GetParam(");
+        script_text = CallReplace(StaticObject.GetBstrOfCallRegex, script_text, "GetParam(");
+        script_text = CallReplace(StaticObject.GetIntOfCallRegex, script_text, "GetParam(");
+        script_text = CallReplace(StaticObject.PutToStringRegex, script_text, "GetParam(\"%pr($2)%\"");
+        script_text = CallReplace(StaticObject.GetOfStringRegex, script_text, "GetParam(\"%pr($2)%\"");
         return true;
     }
 

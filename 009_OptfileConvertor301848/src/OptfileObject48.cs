@@ -1,14 +1,13 @@
 using System;
 using System.Collections;
 using System.Text.RegularExpressions;
-using Fundamental;
 
 public partial class OptfileObject
 {
     public virtual bool pmpCore_DefineFormat_1_7_0(object a_name, object a_text)
     {
         bool result = true;
-        Match format_match = ((Regex)StaticObject.re48).Match(Microsoft.JScript.Convert.ToString(a_text, true));
+        Match format_match = ((Regex)StaticObject.DefineFormatRegex).Match(Microsoft.JScript.Convert.ToString(a_text, true));
         if (!format_match.Success)
             return false;
 
@@ -29,7 +28,7 @@ public partial class OptfileObject
         {
             // Group 1 is the prefix text and group 2 the parameter name. Entries that fail re10,
             // or name a parameter in neither list, are skipped without failing the call.
-            Match variable_match = ((Regex)StaticObject.re10).Match(variables[qq_]);
+            Match variable_match = ((Regex)StaticObject.BacktickUpperRegex).Match(variables[qq_]);
             if (variable_match.Success)
             {
                 object variable_holder = variable_match.Groups[2].Value;
@@ -71,7 +70,7 @@ public partial class OptfileObject
     /// </summary>
     public virtual bool pmpCore_DefineDefaultFormat_1_7_1(object a_text)
     {
-        Match format_match = ((Regex)StaticObject.re45).Match(Microsoft.JScript.Convert.ToString(a_text, true));
+        Match format_match = ((Regex)StaticObject.DefineDefaultFormatRegex).Match(Microsoft.JScript.Convert.ToString(a_text, true));
         if (format_match.Success)
         {
             object format_holder = format_match.Groups[1].Value;
@@ -82,7 +81,7 @@ public partial class OptfileObject
                 string[] variables = ((string)variables_holder).Split('|');
                 for (int qq_ = 0; qq_ < variables.Length; qq_++)
                 {
-                    Match variable_match = ((Regex)StaticObject.re10).Match(variables[qq_]);
+                    Match variable_match = ((Regex)StaticObject.BacktickUpperRegex).Match(variables[qq_]);
                     if (variable_match.Success)
                     {
                         object variable_holder = variable_match.Groups[2].Value;
@@ -111,7 +110,7 @@ public partial class OptfileObject
         else
         {
             // This form has no variable list, so only the default format is registered.
-            Match default_match = ((Regex)StaticObject.re46).Match(Microsoft.JScript.Convert.ToString(a_text, true));
+            Match default_match = ((Regex)StaticObject.DefineDefaultFormatNameRegex).Match(Microsoft.JScript.Convert.ToString(a_text, true));
             if (!default_match.Success)
                 return false;
             ((IDictionary)format_list).Add(System.Convert.ToInt32(0), ((OptfileObject)this).create_format_from_string_1700("Default format", default_match.Groups[1].Value));

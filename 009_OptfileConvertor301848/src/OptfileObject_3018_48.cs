@@ -1,6 +1,4 @@
 using System;
-using Kinematics;
-using Fundamental;
 using System.Windows.Forms;
 
 public partial class OptfileObject{

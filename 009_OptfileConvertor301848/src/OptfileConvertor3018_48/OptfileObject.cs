@@ -1,5 +1,3 @@
-namespace OptfileConvertor3018_48
-{
     using System;
     
     public partial class OptfileObject : Microsoft.JScript.INeedEngine {
@@ -33,7 +31,7 @@ namespace OptfileConvertor3018_48
             Microsoft.JScript.LateBinding value9 = new Microsoft.JScript.LateBinding("Value");
             // The match is made against a shared regex from StaticObject, so every caller uses the
             // same pattern.
-            matchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re54, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+            matchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.SetSecondaryTiltedAxisQuotedRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             match = matchCall.Call(new object[] {
                         a_text}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             successGet.obj = Microsoft.JScript.Convert.ToObject(match, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -129,7 +127,7 @@ namespace OptfileConvertor3018_48
             Microsoft.JScript.LateBinding groups2 = new Microsoft.JScript.LateBinding("Groups");
             Microsoft.JScript.LateBinding value2 = new Microsoft.JScript.LateBinding("Value");
             Microsoft.JScript.LateBinding addCall = new Microsoft.JScript.LateBinding("Add");
-            matchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re49, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+            matchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.DefineStructRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             match = matchCall.Call(new object[] {
                         a_text}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             successGet.obj = Microsoft.JScript.Convert.ToObject(match, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -294,7 +292,7 @@ namespace OptfileConvertor3018_48
             result = true;
             // The re43 form is tried first and carries three groups: name, definition and advanced
             // procedure. Only if it fails is the two-group re44 form tried.
-            firstMatchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re43, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+            firstMatchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.DefineBlockWithArgsRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             match = firstMatchCall.Call(new object[] {
                         a_text}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
             firstSuccessGet.obj = Microsoft.JScript.Convert.ToObject(match, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -427,7 +425,7 @@ namespace OptfileConvertor3018_48
             else {
                 // The re44 form has no advanced group. Updating an existing block therefore leaves
                 // its adv_proc as it was, while a new block gets "" as its advanced procedure.
-                secondMatchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.re44, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
+                secondMatchCall.obj = Microsoft.JScript.Convert.ToObject(StaticObject.DefineBlockRegex, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
                 match = secondMatchCall.Call(new object[] {
                             a_text}, false, false, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
                 secondSuccessGet.obj = Microsoft.JScript.Convert.ToObject(match, ((Microsoft.JScript.INeedEngine)(this)).GetEngine());
@@ -534,4 +532,3 @@ namespace OptfileConvertor3018_48
             return result;
         }
     }
-}

@@ -1,4 +1,3 @@
-namespace OptfileConvertor3018_48 {
   using System;
   
   using Microsoft.JScript;
@@ -298,4 +297,3 @@ namespace OptfileConvertor3018_48 {
       return result;
     }
   }
-}

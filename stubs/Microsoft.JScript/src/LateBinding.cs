@@ -150,10 +150,10 @@ namespace Microsoft.JScript
 					methods.Add(method);
 			if (methods.Count == 0)
 			{
-				Delegate function = GetMemberValue(obj, name) as Delegate;
-				if (function != null)
-					return Invoke(() => function.DynamicInvoke(arguments));
-				throw new JScriptException("TypeError: object doesn't support this property or method: " + obj.GetType().Name + "." + name);
+				object value = GetMemberValue(obj, name);
+				if (value == null)
+					throw new JScriptException("TypeError: object doesn't support this property or method: " + obj.GetType().Name + "." + name);
+				return CallValue(obj, value, arguments, false, false, null);
 			}
 			object[] bound;
 			MethodBase chosen = Choose(methods, arguments, out bound);

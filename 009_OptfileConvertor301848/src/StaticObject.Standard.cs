@@ -1,0 +1,364 @@
+using System.Collections;
+
+public partial class StaticObject : Microsoft.JScript.INeedEngine
+{
+    /// <summary>
+    /// Fills the defaults, the source versions the convertor accepts (the cases of OptfileObject.load)
+    /// and the standard registers and commands of the old formats (the built-in parameter and command
+    /// prototypes of the 4.8 option-file model).
+    /// </summary>
+    public StaticObject()
+    {
+        InitializeDefaults();
+        this.revision_data = new ArrayList(new int[] {
+            1700, 1710, 1720, 1730, 1800, 1810, 1900, 2000, 2100, 2110, 2200, 2300, 2310, 2400,
+            2500, 2510, 2511, 2512, 3000, 3001, 3002, 3003, 3004, 3005, 3006, 3007, 3008, 3009,
+            3010, 3011, 3012, 3013, 3014, 3015, 3016, 3017, 3018 });
+
+        SortedList params_std = new SortedList();
+        add_standard_group(params_std, "SC", "Input Linear Units", false, 0, "MM", "INCH");
+        add_standard_param(params_std, "XF", "From X", "r", false, 0);
+        add_standard_param(params_std, "YF", "From Y", "r", false, 0);
+        add_standard_param(params_std, "ZF", "From Z", "r", false, 0);
+        add_standard_param(params_std, "IF", "Tool Vector From X", "r", false, 0);
+        add_standard_param(params_std, "JF", "Tool Vector From Y", "r", false, 0);
+        add_standard_param(params_std, "KF", "Tool Vector From Z", "r", false, 0);
+        add_standard_param(params_std, "NO", "Program Number", "i", false, 0);
+        add_standard_param(params_std, "SG", "Program Cutting Duration", "d", true, 0);
+        add_standard_param(params_std, "VE", "CAM System Version Number", "r", true, 0);
+        add_standard_param(params_std, "PG", "Project Name", "s", true, 0);
+        add_standard_param(params_std, "NC", "NC Program Name", "s", true, 0);
+        add_standard_param(params_std, "RS", "Skim Rate", "r", false, 1);
+        add_standard_param(params_std, "TPR", "Skim Distance", "r", false, 1);
+        add_standard_param(params_std, "RP", "Plunge Rate", "r", false, 1);
+        add_standard_param(params_std, "RC", "Cutting Rate", "r", false, 1);
+        add_standard_param(params_std, "OT", "CLDATA Tolerance", "r", false, 1);
+        add_standard_param(params_std, "TK", "Thickness", "r", false, 1);
+        add_standard_param(params_std, "TM", "Toolpath Cutting Duration", "d", true, 1);
+        add_standard_param(params_std, "CL", "Toolpath Length", "r", true, 1);
+        add_standard_param(params_std, "TP", "Toolpath Name", "s", true, 1);
+        add_standard_group(params_std, "SR", "Toolpath Type", true, 1, "ROUGHING", "FINISHING", "DRILLING", "SEMIFINISHING", "PROBING");
+        add_standard_param(params_std, "SF", "Toolpath Cutting Strategy", "s", true, 1);
+        add_standard_param(params_std, "TSS", "Toolpath Strategy Subtype", "s", false, 1);
+        add_standard_group(params_std, "TVF", "Variable Feed Rate", false, 1, "ON", "OFF");
+        add_standard_group(params_std, "CDR", "Cutting Direction", false, 1, "ANY", "CLIMB", "CONVENTIONAL");
+        add_standard_group(params_std, "MM", "Motion Mode", false, 2, "LIN", "RAP", "CW", "CCW", "SPL", "CYC");
+        add_standard_group(params_std, "SE", "Spindle Direction Mode", false, 2, "OFF", "CW", "CCW");
+        add_standard_group(params_std, "CO", "Coolant Mode", false, 2, "ON", "OFF", "FLOOD", "MIST", "TAPPING", "VACUUM", "THROUGH", "AIR", "DOUBLE");
+        add_standard_group(params_std, "CU", "Cutter Compensation Mode", false, 2, "ON", "OFF", "LEFT", "RIGHT");
+        add_standard_group(params_std, "XP", "RTCP Mode", false, 2, "OFF", "ON");
+        add_standard_group(params_std, "MW", "Workplane Transformation Mode", false, 2, "ON", "OFF");
+        add_standard_group(params_std, "TC", "Tool Length Compensation Mode", false, 2, "ON", "OFF");
+        add_standard_group(params_std, "FM", "Feed Mode", false, 2, "PER_MINUTE", "PER_ROTATION", "INVERSE_TIME");
+        add_standard_param(params_std, "NX", "Contact Normal X", "r", false, 3);
+        add_standard_param(params_std, "NY", "Contact Normal Y", "r", false, 3);
+        add_standard_param(params_std, "NZ", "Contact Normal Z", "r", false, 3);
+        add_standard_param(params_std, "X", "X", "r", false, 3);
+        add_standard_param(params_std, "Y", "Y", "r", false, 3);
+        add_standard_param(params_std, "Z", "Z", "r", false, 3);
+        add_standard_param(params_std, "IT", "Tool Vector X", "r", false, 3);
+        add_standard_param(params_std, "JT", "Tool Vector Y", "r", false, 3);
+        add_standard_param(params_std, "KT", "Tool Vector Z", "r", false, 3);
+        add_standard_param(params_std, "ROX", "RR Origin X", "r", true, 3);
+        add_standard_param(params_std, "ROY", "RR Origin Y", "r", true, 3);
+        add_standard_param(params_std, "ROZ", "RR Origin Z", "r", true, 3);
+        add_standard_param(params_std, "RSX", "RR Safe X", "r", true, 3);
+        add_standard_param(params_std, "RSY", "RR Safe Y", "r", true, 3);
+        add_standard_param(params_std, "RSZ", "RR Safe Z", "r", true, 3);
+        add_standard_param(params_std, "RPX", "RR Plunge X", "r", true, 3);
+        add_standard_param(params_std, "RPY", "RR Plunge Y", "r", true, 3);
+        add_standard_param(params_std, "RPZ", "RR Plunge Z", "r", true, 3);
+        add_standard_group(params_std, "MZ", "Output Point Mode", false, 3, "TOOL_TIP", "PIVOT", "GAUGE_FACE");
+        add_standard_param(params_std, "OI", "Output Point Info", "s", false, 3);
+        add_standard_group(params_std, "TA", "Axis Mode", false, 3, "3AXIS", "5AXIS", "3+2");
+        add_standard_group(params_std, "AM", "Toolpath Axis Mode", false, 3, "NONE", "3AXIS", "5AXIS", "3+2");
+        add_standard_group(params_std, "JM", "Join-Up Axis Mode", false, 3, "NONE", "3AXIS", "5AXIS", "3+2");
+        add_standard_group(params_std, "MK", "Move Type", false, 3, "CUTTING", "LINK", "APPROACH", "RETRACT", "PLUNGE", "LEAD_IN", "LEAD_OUT", "CYCLE_LINK", "CYCLE_PLUNGE", "CYCLE_RAPID", "CYCLE_OUTPUT", "JOINUP_3AXIS", "JOINUP");
+        add_standard_param(params_std, "S", "Spindle Speed", "r", false, 3);
+        add_standard_param(params_std, "F", "Feed Rate", "r", false, 3);
+        add_standard_param(params_std, "PN", "Tool Number Next", "r", false, 4);
+        add_standard_param(params_std, "TN", "Tool Number", "r", false, 4);
+        add_standard_param(params_std, "TL", "Tool Length", "r", false, 4);
+        add_standard_param(params_std, "TD", "Tool Diameter", "r", false, 4);
+        add_standard_param(params_std, "TS", "Tool Name", "s", false, 4);
+        add_standard_param(params_std, "TI", "Tool Tip Radius", "r", false, 4);
+        add_standard_param(params_std, "TT", "Tool Type", "s", false, 4);
+        add_standard_group(params_std, "TO", "Tool Output Point", false, 4, "TIP", "CENTRE");
+        add_standard_param(params_std, "TB", "Tool Length Offset Number", "r", false, 4);
+        add_standard_param(params_std, "TR", "Tool Radius Offset Number", "r", false, 4);
+        add_standard_param(params_std, "TX", "Tool Compensation Length", "r", false, 4);
+        add_standard_param(params_std, "RO", "Tool Compensation Radius", "r", false, 4);
+        add_standard_param(params_std, "TF", "Tool Flutes Number", "r", false, 4);
+        add_standard_param(params_std, "SQ", "Tool Cutting Length", "r", false, 4);
+        add_standard_param(params_std, "TE", "Tool Taper Angle", "r", false, 4);
+        add_standard_param(params_std, "RX", "Tool Tip Radius X", "r", false, 4);
+        add_standard_param(params_std, "RY", "Tool Tip Radius Y", "r", false, 4);
+        add_standard_param(params_std, "RL", "Tool Overhang", "r", false, 4);
+        add_standard_param(params_std, "XO", "Workplane Origin X", "r", false, 5);
+        add_standard_param(params_std, "YO", "Workplane Origin Y", "r", false, 5);
+        add_standard_param(params_std, "ZO", "Workplane Origin Z", "r", false, 5);
+        add_standard_param(params_std, "O1", "Output Rotation Matrix 00", "r", false, 5);
+        add_standard_param(params_std, "O2", "Output Rotation Matrix 01", "r", false, 5);
+        add_standard_param(params_std, "O3", "Output Rotation Matrix 02", "r", false, 5);
+        add_standard_param(params_std, "O4", "Output Rotation Matrix 10", "r", false, 5);
+        add_standard_param(params_std, "O5", "Output Rotation Matrix 11", "r", false, 5);
+        add_standard_param(params_std, "O6", "Output Rotation Matrix 12", "r", false, 5);
+        add_standard_param(params_std, "O7", "Output Rotation Matrix 20", "r", false, 5);
+        add_standard_param(params_std, "O8", "Output Rotation Matrix 21", "r", false, 5);
+        add_standard_param(params_std, "O9", "Output Rotation Matrix 22", "r", false, 5);
+        add_standard_param(params_std, "AW", "Workplane Euler A", "r", false, 5);
+        add_standard_param(params_std, "BW", "Workplane Euler B", "r", false, 5);
+        add_standard_param(params_std, "CW", "Workplane Euler C", "r", false, 5);
+        add_standard_param(params_std, "WN", "Workplane Toolpath Name", "s", false, 5);
+        add_standard_param(params_std, "WI", "Workplane Output Name", "s", false, 5);
+        add_standard_param(params_std, "WX", "WP mxs X", "r", false, 5);
+        add_standard_param(params_std, "WY", "WP mxs Y", "r", false, 5);
+        add_standard_param(params_std, "WZ", "WP mxs Z", "r", false, 5);
+        add_standard_param(params_std, "ZS", "WP Start Z", "r", false, 5);
+        add_standard_param(params_std, "SZ", "WP Safe Z", "r", false, 5);
+        add_standard_param(params_std, "UX", "CAD WP Origin X", "r", false, 6);
+        add_standard_param(params_std, "UY", "CAD WP Origin Y", "r", false, 6);
+        add_standard_param(params_std, "UZ", "CAD WP Origin Z", "r", false, 6);
+        add_standard_param(params_std, "U1", "CAD WP Matrix 00", "r", false, 6);
+        add_standard_param(params_std, "U2", "CAD WP Matrix 01", "r", false, 6);
+        add_standard_param(params_std, "U3", "CAD WP Matrix 02", "r", false, 6);
+        add_standard_param(params_std, "U4", "CAD WP Matrix 10", "r", false, 6);
+        add_standard_param(params_std, "U5", "CAD WP Matrix 11", "r", false, 6);
+        add_standard_param(params_std, "U6", "CAD WP Matrix 12", "r", false, 6);
+        add_standard_param(params_std, "U7", "CAD WP Matrix 20", "r", false, 6);
+        add_standard_param(params_std, "U8", "CAD WP Matrix 21", "r", false, 6);
+        add_standard_param(params_std, "U9", "CAD WP Matrix 22", "r", false, 6);
+        add_standard_group(params_std, "SJ", "Drilling Cycle Type", false, 7, "NONE", "SINGLE_PECKING", "DEEP_DRILL", "DEEP_DRILL_2", "BREAK_CHIP", "TAPPING", "RIGID_TAPPING", "HELICAL", "REVERSE_HELICAL", "REAM", "COUNTER_BORE", "BORE_3", "BORE_4", "BORE_5", "HELICAL_CLOCKWISE", "REVERSE_HELICAL_CW", "PROFILE", "PROFILE_CW", "FINE_BORING", "CYCLE_1", "CYCLE_2", "CYCLE_3", "CYCLE_4", "CYCLE_5", "THREAD_MILL_UP_CCW", "THREAD_MILL_UP_CW", "THREAD_MILL_DOWN_CCW", "THREAD_MILL_DOWN_CW");
+        add_standard_param(params_std, "FD", "Drilling First Depth", "r", false, 7);
+        add_standard_param(params_std, "DI", "Drilling Peck Depth", "r", false, 7);
+        add_standard_param(params_std, "DQ", "Drilling Number of Depths", "i", false, 7);
+        add_standard_param(params_std, "DT", "Drilling Total Depth", "r", false, 7);
+        add_standard_param(params_std, "CP", "Drilling Clear Plane", "r", false, 7);
+        add_standard_param(params_std, "CF", "Drilling Feed Rate", "r", false, 7);
+        add_standard_param(params_std, "BT", "Drilling Hole Top", "r", false, 7);
+        add_standard_param(params_std, "DW", "Drilling Dwell", "r", false, 7);
+        add_standard_param(params_std, "HD", "Drilling Hole Diameter", "r", false, 7);
+        add_standard_param(params_std, "RT", "Drilling Retract 2nd Height", "r", false, 7);
+        add_standard_param(params_std, "PT", "Drilling Thread Pitch", "r", false, 7);
+        add_standard_param(params_std, "DU", "Drilling User Parameter", "r", false, 7);
+        add_standard_param(params_std, "PD", "Drilling Peck Decrement", "r", false, 7);
+        add_standard_param(params_std, "MP", "Drilling Minimum Peck", "r", false, 7);
+        add_standard_param(params_std, "FRS", "Drilling Feed Reduction Start", "r", false, 7);
+        add_standard_param(params_std, "RDS", "Drilling Feed Reduction Distance Start", "r", false, 7);
+        add_standard_param(params_std, "RF", "Drilling Feed Reduction End", "r", false, 7);
+        add_standard_param(params_std, "RE", "Drilling Feed Reduction Distance End", "r", false, 7);
+        add_standard_group(params_std, "FC", "Drilling Retract Mode", false, 7, "PARTIAL_RETRACT", "FULL_RETRACT");
+        add_standard_group(params_std, "DEM", "Drilling Expanded Cycle Mode", false, 7, "OFF", "ON");
+        add_standard_param(params_std, "DDA", "Drilling Draft Angle", "r", false, 7);
+        add_standard_param(params_std, "DOA", "Drilling Overlap Angle", "r", false, 7);
+        add_standard_param(params_std, "RDF", "Drilling Retract Factor", "r", false, 7);
+        add_standard_param(params_std, "RFF", "Drilling Retract Feed Factor", "r", false, 7);
+        add_standard_param(params_std, "DCD", "Drilling Chamfer Diameter", "r", false, 7);
+        add_standard_param(params_std, "DSP", "Drilling Sub Peck", "r", false, 7);
+        add_standard_group(params_std, "DRR", "Drilling Rapid Retract", false, 7, "ON", "OFF");
+        add_standard_param(params_std, "CHD", "Drilling Hole Depth", "r", false, 7);
+        add_standard_param(params_std, "DSO", "Drilling Start Offset", "r", false, 7);
+        add_standard_param(params_std, "TAW", "Thread Milling Allowance", "r", false, 7);
+        add_standard_param(params_std, "TCN", "Thread Milling Cuts Number", "r", false, 7);
+        add_standard_param(params_std, "TTN", "Thread Milling Turns Number", "r", false, 7);
+        add_standard_param(params_std, "TLA", "Thread Milling Lead Angle", "r", false, 7);
+        add_standard_param(params_std, "DA", "Probing Approach Distance", "r", false, 8);
+        add_standard_param(params_std, "DR", "Probing Retract Distance", "r", false, 8);
+        add_standard_param(params_std, "DC", "Probing Search Distance", "r", false, 8);
+        add_standard_param(params_std, "DO", "Probing Touch Speed", "r", false, 8);
+        add_standard_param(params_std, "DM", "Probing Move Speed", "r", false, 8);
+        add_standard_param(params_std, "VI", "Probing Search Direction I", "r", false, 8);
+        add_standard_param(params_std, "VJ", "Probing Search Direction J", "r", false, 8);
+        add_standard_param(params_std, "VK", "Probing Search Direction K", "r", false, 8);
+        add_standard_group(params_std, "DB", "Probing Is Composite Move Used", false, 8, "ON", "OFF");
+        add_standard_param(params_std, "BX", "Probing Target Point X", "r", false, 8);
+        add_standard_param(params_std, "BY", "Probing Target Point Y", "r", false, 8);
+        add_standard_param(params_std, "BZ", "Probing Target Point Z", "r", false, 8);
+        add_standard_param(params_std, "CX", "Probing Expected Touch Point X", "r", false, 8);
+        add_standard_param(params_std, "CY", "Probing Expected Touch Point Y", "r", false, 8);
+        add_standard_param(params_std, "CZ", "Probing Expected Touch Point Z", "r", false, 8);
+        add_standard_group(params_std, "PL", "Arc Plane Mode", false, 9, "XY", "XZ", "YZ");
+        add_standard_param(params_std, "XA", "Arc Axis Vector X", "r", false, 9);
+        add_standard_param(params_std, "YA", "Arc Axis Vector Y", "r", false, 9);
+        add_standard_param(params_std, "ZA", "Arc Axis Vector Z", "r", false, 9);
+        add_standard_param(params_std, "XB", "Arc Start X", "r", false, 9);
+        add_standard_param(params_std, "YB", "Arc Start Y", "r", false, 9);
+        add_standard_param(params_std, "ZB", "Arc Start Z", "r", false, 9);
+        add_standard_param(params_std, "I", "Arc Centre X", "r", false, 9);
+        add_standard_param(params_std, "J", "Arc Centre Y", "r", false, 9);
+        add_standard_param(params_std, "K", "Arc Centre Z", "r", false, 9);
+        add_standard_param(params_std, "AMX", "Arc Middle Point X", "r", false, 9);
+        add_standard_param(params_std, "AMY", "Arc Middle Point Y", "r", false, 9);
+        add_standard_param(params_std, "AMZ", "Arc Middle Point Z", "r", false, 9);
+        add_standard_param(params_std, "ASA", "Arc Start Angle", "r", false, 9);
+        add_standard_param(params_std, "AEA", "Arc End Angle", "r", false, 9);
+        add_standard_param(params_std, "RD", "Arc Radius", "r", false, 9);
+        add_standard_param(params_std, "AA", "Arc Travel Angle", "r", false, 9);
+        add_standard_param(params_std, "AT", "Arc Linearisation Tolerance", "r", false, 9);
+        add_standard_param(params_std, "FI", "Spline K0x", "r", false, 10);
+        add_standard_param(params_std, "FJ", "Spline K0y", "r", false, 10);
+        add_standard_param(params_std, "FK", "Spline K0z", "r", false, 10);
+        add_standard_param(params_std, "GI", "Spline K1x", "r", false, 10);
+        add_standard_param(params_std, "GJ", "Spline K1y", "r", false, 10);
+        add_standard_param(params_std, "GK", "Spline K1z", "r", false, 10);
+        add_standard_param(params_std, "HI", "Spline K2x", "r", false, 10);
+        add_standard_param(params_std, "HJ", "Spline K2y", "r", false, 10);
+        add_standard_param(params_std, "HK", "Spline K2z", "r", false, 10);
+        add_standard_param(params_std, "II", "Spline K3x", "r", false, 10);
+        add_standard_param(params_std, "IJ", "Spline K3y", "r", false, 10);
+        add_standard_param(params_std, "IK", "Spline K3z", "r", false, 10);
+        add_standard_param(params_std, "SO", "Spline Order", "i", false, 10);
+        add_standard_param(params_std, "SM", "Spline Mode", "i", false, 10);
+        add_standard_param(params_std, "X1", "Block Min X", "r", false, 11);
+        add_standard_param(params_std, "Y1", "Block Min Y", "r", false, 11);
+        add_standard_param(params_std, "Z1", "Block Min Z", "r", false, 11);
+        add_standard_param(params_std, "X2", "Block Max X", "r", false, 11);
+        add_standard_param(params_std, "Y2", "Block Max Y", "r", false, 11);
+        add_standard_param(params_std, "Z2", "Block Max Z", "r", false, 11);
+        add_standard_param(params_std, "SN", "Workpiece Coordinate System Number", "i", false, 11);
+        add_standard_group(params_std, "UE", "Output Linear Units", false, 12, "MM", "INCH");
+        add_standard_group(params_std, "SD", "Output Angular Units", false, 12, "DEG", "RAD");
+        add_standard_group(params_std, "WM", "Workplane Definition Mode", false, 12, "EULER", "MACHINE", "HEID_SPATIAL");
+        add_standard_param(params_std, "RM", "Max Rate", "r", false, 12);
+        add_standard_param(params_std, "MF", "Max Cutting Rate", "r", false, 12);
+        add_standard_param(params_std, "ET", "Multi-Axis Tolerance", "r", false, 12);
+        add_standard_param(params_std, "MN", "Optfile Machine Tool Manufacturer", "s", true, 13);
+        add_standard_param(params_std, "VA", "Optfile Machine Tool Model", "s", true, 13);
+        add_standard_param(params_std, "CN", "Optfile Controller Manufacturer", "s", true, 13);
+        add_standard_param(params_std, "CS", "Optfile Controller Series", "s", true, 13);
+        add_standard_param(params_std, "FV", "Optfile Version", "s", true, 13);
+        add_standard_param(params_std, "AU", "Optfile Author", "s", true, 13);
+        add_standard_param(params_std, "CM", "Optfile Customer", "s", true, 13);
+        add_standard_param(params_std, "CR", "Optfile Created Date", "s", true, 13);
+        add_standard_param(params_std, "LM", "Optfile Last Modified Date", "s", true, 13);
+        add_standard_param(params_std, "VB", "Optfile Special Note", "s", true, 13);
+        add_standard_param(params_std, "VC", "Optfile Name", "s", true, 13);
+        add_standard_group(params_std, "ZT", "Zero Tool Length", false, 14, "ON", "OFF");
+        add_standard_param(params_std, "PP", "PPfun", "s", false, 14);
+        add_standard_param(params_std, "DE", "Delay", "r", false, 14);
+        add_standard_param(params_std, "ST", "Comment", "s", false, 14);
+        add_standard_param(params_std, "SP", "Controller Command String", "s", false, 14);
+        add_standard_param(params_std, "N", "Block Number", "r", false, 14);
+        add_standard_param(params_std, "PA", "Part Name", "s", true, 14);
+        add_standard_param(params_std, "GY", "Time - Year", "i", true, 14);
+        add_standard_param(params_std, "GM", "Time - Month", "i", true, 14);
+        add_standard_param(params_std, "GD", "Time - Day", "i", true, 14);
+        add_standard_param(params_std, "GH", "Time - Hour", "i", true, 14);
+        add_standard_param(params_std, "GT", "Time - Min", "i", true, 14);
+        add_standard_param(params_std, "GS", "Time - Sec", "i", true, 14);
+        add_standard_param(params_std, "CT", "Time", "s", true, 14);
+        add_standard_param(params_std, "CD", "Date", "s", true, 14);
+        add_standard_param(params_std, "PM", "Product Version", "s", true, 14);
+        add_standard_param(params_std, "UC", "Current User", "s", true, 14);
+        add_standard_param(params_std, "DL", "Dumb Tool Length", "r", false, 14);
+        this.param_list_std = params_std;
+
+        SortedList blocks_std = new SortedList();
+        add_standard_command(blocks_std, "TP", "Toolpath Start", -1);
+        add_standard_command(blocks_std, "PS", "Program Start", -1);
+        add_standard_command(blocks_std, "CC", "Cutter Compensation On", 0);
+        add_standard_command(blocks_std, "FC", "Cutter Compensation Off", 0);
+        add_standard_command(blocks_std, "CO", "Coolant On", 0);
+        add_standard_command(blocks_std, "CR", "Coolant Off", 0);
+        add_standard_command(blocks_std, "MN", "Set Multi-Axis On", 0);
+        add_standard_command(blocks_std, "MF", "Set Multi-Axis Off", 0);
+        add_standard_command(blocks_std, "WN", "Set Workplane On", 0);
+        add_standard_command(blocks_std, "WF", "Set Workplane Off", 0);
+        add_standard_command(blocks_std, "ON", "Spindle On", 0);
+        add_standard_command(blocks_std, "OF", "Spindle Off", 0);
+        add_standard_command(blocks_std, "OW", "Workplane Setting", 0);
+        add_standard_command(blocks_std, "MM", "Motion Mode Change", 1);
+        add_standard_command(blocks_std, "MS", "Motion Part Start", 1);
+        add_standard_command(blocks_std, "BR", "First Move After Toolchange", 1);
+        add_standard_command(blocks_std, "FR", "From", 1);
+        add_standard_command(blocks_std, "RM", "Move Rapid", 1);
+        add_standard_command(blocks_std, "LM", "Move Linear", 1);
+        add_standard_command(blocks_std, "LF", "Load Tool First", 2);
+        add_standard_command(blocks_std, "LT", "Load Tool", 2);
+        add_standard_command(blocks_std, "SY", "Drilling Cycle Start", 3);
+        add_standard_command(blocks_std, "CY", "Move in Cycle", 3);
+        add_standard_command(blocks_std, "CS", "Single Pecking Setup", 3);
+        add_standard_command(blocks_std, "CD", "Deep Drill Setup", 3);
+        add_standard_command(blocks_std, "CE", "Deep Drill 2 Setup", 3);
+        add_standard_command(blocks_std, "CB", "Break Chip Setup", 3);
+        add_standard_command(blocks_std, "CT", "Tapping Setup", 3);
+        add_standard_command(blocks_std, "CA", "Rigid Tapping Setup", 3);
+        add_standard_command(blocks_std, "CH", "Helical Setup", 3);
+        add_standard_command(blocks_std, "CG", "Reverse Helical Setup", 3);
+        add_standard_command(blocks_std, "BA", "Ream Setup", 3);
+        add_standard_command(blocks_std, "BB", "Counter Bore Setup", 3);
+        add_standard_command(blocks_std, "BC", "Bore 3 Setup", 3);
+        add_standard_command(blocks_std, "BD", "Bore 4 Setup", 3);
+        add_standard_command(blocks_std, "BE", "Bore 5 Setup", 3);
+        add_standard_command(blocks_std, "SA", "Helical Clockwise Setup", 3);
+        add_standard_command(blocks_std, "SC", "Reverse Helical CW Setup", 3);
+        add_standard_command(blocks_std, "SD", "Profile Setup", 3);
+        add_standard_command(blocks_std, "SF", "Profile CW Setup", 3);
+        add_standard_command(blocks_std, "SG", "Fine Boring Setup", 3);
+        add_standard_command(blocks_std, "SH", "Cycle 1 Setup", 3);
+        add_standard_command(blocks_std, "SI", "Cycle 2 Setup", 3);
+        add_standard_command(blocks_std, "SJ", "Cycle 3 Setup", 3);
+        add_standard_command(blocks_std, "SK", "Cycle 4 Setup", 3);
+        add_standard_command(blocks_std, "SL", "Cycle 5 Setup", 3);
+        add_standard_command(blocks_std, "UCC", "Thread Mill Upwards CCW", 3);
+        add_standard_command(blocks_std, "UCW", "Thread Mill Upwards CW", 3);
+        add_standard_command(blocks_std, "DCC", "Thread Mill Downwards CCW", 3);
+        add_standard_command(blocks_std, "DCW", "Thread Mill Downwards CW", 3);
+        add_standard_command(blocks_std, "EY", "Drilling Cycle End", 3);
+        add_standard_command(blocks_std, "OB", "Probing Cycle Start", 4);
+        add_standard_command(blocks_std, "OR", "Probing Move Rapid", 4);
+        add_standard_command(blocks_std, "OS", "Probing Move Safe", 4);
+        add_standard_command(blocks_std, "OT", "Probing Move Touch", 4);
+        add_standard_command(blocks_std, "OC", "Probing Move Composite", 4);
+        add_standard_command(blocks_std, "OE", "Probing Cycle End", 4);
+        add_standard_command(blocks_std, "CI", "Circular Move Setup", 5);
+        add_standard_command(blocks_std, "KC", "Circular Move XY", 5);
+        add_standard_command(blocks_std, "JC", "Circular Move XZ", 5);
+        add_standard_command(blocks_std, "IC", "Circular Move YZ", 5);
+        add_standard_command(blocks_std, "SB", "Spline Start", 6);
+        add_standard_command(blocks_std, "SM", "Spline Move", 6);
+        add_standard_command(blocks_std, "FE", "Feed Rate Set", 7);
+        add_standard_command(blocks_std, "ST", "Comment", 7);
+        add_standard_command(blocks_std, "SP", "Print", 7);
+        add_standard_command(blocks_std, "DT", "Set Data", 7);
+        add_standard_command(blocks_std, "TI", "Toolpath Initialisation", 7);
+        add_standard_command(blocks_std, "PP", "Postprocessor Function", 7);
+        add_standard_command(blocks_std, "SN", "Workpiece Coordinate System Setup", 7);
+        add_standard_command(blocks_std, "RRS", "Retract and Reconfigure Start", 7);
+        add_standard_command(blocks_std, "RRR", "Reconfigure for Manual mode", 7);
+        add_standard_command(blocks_std, "RRE", "Retract and Reconfigure End", 7);
+        add_standard_command(blocks_std, "TE", "Toolpath End", -2);
+        add_standard_command(blocks_std, "PE", "Program End", -2);
+        this.block_list_std = blocks_std;
+    }
+
+    private void add_standard_param(SortedList a_list, string a_id, string a_name, string a_value_type, bool a_readonly, int a_group)
+    {
+        ParamObject param = new ParamObject(a_name, "PARAM", a_value_type, a_readonly, a_group, "");
+        ((Microsoft.JScript.INeedEngine)param).SetEngine(((Microsoft.JScript.INeedEngine)this).GetEngine());
+        a_list.Add(a_id, param);
+    }
+
+    /// <summary>
+    /// A standard group keeps its state names; their values stay empty until an option file sets them.
+    /// </summary>
+    private void add_standard_group(SortedList a_list, string a_id, string a_name, bool a_readonly, int a_group, params string[] a_states)
+    {
+        ParamGroupObject group = new ParamGroupObject(a_name, "GROUP", a_readonly, a_group, "");
+        ((Microsoft.JScript.INeedEngine)group).SetEngine(((Microsoft.JScript.INeedEngine)this).GetEngine());
+        foreach (string state in a_states)
+        {
+            ((Microsoft.JScript.ArrayObject)group.state_names).push(state);
+            ((Microsoft.JScript.ArrayObject)group.state_values).push("");
+        }
+        group.states_std_number = a_states.Length;
+        a_list.Add(a_id, group);
+    }
+
+    private void add_standard_command(SortedList a_list, string a_id, string a_name, int a_block_group)
+    {
+        CommandObject command = new CommandObject(a_name, CommandObject.CFLAG_ENABLED, a_block_group, "");
+        ((Microsoft.JScript.INeedEngine)command).SetEngine(((Microsoft.JScript.INeedEngine)this).GetEngine());
+        a_list.Add(a_id, command);
+    }
+}
