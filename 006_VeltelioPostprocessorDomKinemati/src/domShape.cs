@@ -8,9 +8,9 @@ using Veltelio.Postprocessor.Dom.Fundamental;
 
 namespace Veltelio.Postprocessor.Dom.Kinematics
 {
-  public class domShape : domArrayElement<domShapeList, IKinematicsVisitor>, IShapeRO
+  public class domGeometryElement : domArrayElement<domGeometryElementList, IKinematicsVisitor>, IGeometryElementRO
   {
-    public domShape(string a_fileName, Color a_color)
+    public domGeometryElement(string a_fileName, Color a_color)
     {
       FileName = a_fileName;
       Color    = a_color   ;
@@ -46,7 +46,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
 
     public override void Accept(IKinematicsVisitor a_visitor)
     {
-      a_visitor.VisitShape(this);
+      a_visitor.VisitGeometryElement(this);
     }
 
     public override object Clone()
@@ -54,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
       // Copying the surfaces goes through the Surfaces setter, which also rebuilds the clone's
       // bounding box; the array is copied but the surface objects it holds are shared with the
       // original.
-      domShape clone = base.Clone<domShape>();
+      domGeometryElement clone = base.Clone<domGeometryElement>();
 
       clone.FileName = FileName.Clone() as string;
       clone.Color    = this.Color;
@@ -300,7 +300,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
     private const    int                   USE_FLOAT     = 1;
   }
 
-  public class domShapeList : domArrayElementList<domShape, IKinematicsVisitor>, IKinematicsElementArrayListRO
+  public class domGeometryElementList : domArrayElementList<domGeometryElement, IKinematicsVisitor>, IKinematicsElementArrayListRO
   {
     #region Implementation of IKinematicsElement
     public override eContext Context
@@ -315,20 +315,20 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
     {
       // Shapes are visited and the end callback is raised only when the visitor accepts the start
       // of the list.
-      if (a_visitor.VisitShapeListStart(this))
+      if (a_visitor.VisitGeometryElementListStart(this))
       {
-        foreach (domShape shape in this)
+        foreach (domGeometryElement shape in this)
         {
           shape.Accept(a_visitor);
         }
 
-        a_visitor.VisitShapeListEnd(this);
+        a_visitor.VisitGeometryElementListEnd(this);
       }
     }
 
     public override object Clone()
     {
-        return domCloner.CloneArrayList<domShapeList, domShape>(this);
+        return domCloner.CloneArrayList<domGeometryElementList, domGeometryElement>(this);
     }
     #endregion
 
@@ -340,7 +340,7 @@ namespace Veltelio.Postprocessor.Dom.Kinematics
     #endregion
   }
 
-  [Guid("E64B1C85-12DF-4E83-88BF-D2AC767F2CD0"), ComVisible(true)] public interface IShapeRO
+  [Guid("E64B1C85-12DF-4E83-88BF-D2AC767F2CD0"), ComVisible(true)] public interface IGeometryElementRO
   {
     domBoundingBox BoundingBox { get; }
     Color Color { get; }
