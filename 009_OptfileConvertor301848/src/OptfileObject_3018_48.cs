@@ -53,7 +53,7 @@ public partial class OptfileObject{
            a_root_node.AppendChild(sl_comp_node);
            if(!(a_command.adv_proc == ""))
                sl_comp_node.SetAttribute("advResponse",a_command.adv_proc);
-           sl_comp_node.SetAttribute("id",a_cmd_id);
+           sl_comp_node.SetAttribute("id",Convert.ToString(a_cmd_id));
            // The state string comes from CommandObject when the command is one, otherwise through
            // the dynamic call.
            sl_comp_node.SetAttribute("state",(a_command as CommandObject) != null ? ((CommandObject) a_command).get_str_state() : a_command.get_str_state());

@@ -222,7 +222,7 @@ namespace Microsoft.JScript
 		}
 
 		/// <summary>The arguments converted to the parameters, or null when they don't fit. Missing arguments are
-		/// undefined (Missing for object parameters); extra ones are dropped. cost ranks the fit.</summary>
+		/// undefined; extra ones are dropped. cost ranks the fit.</summary>
 		private static object[] Bind(ParameterInfo[] parameters, object[] arguments, out int cost)
 		{
 			cost = 0;
@@ -245,8 +245,7 @@ namespace Microsoft.JScript
 				else
 				{
 					cost += 10;
-					bound[index] = parameters[index].HasDefaultValue ? parameters[index].DefaultValue
-						: type == typeof(object) ? Missing.Value : Convert.CoerceTo(null, type);
+					bound[index] = parameters[index].HasDefaultValue ? parameters[index].DefaultValue : Convert.CoerceTo(null, type);
 				}
 			}
 			if (hasParamArray)

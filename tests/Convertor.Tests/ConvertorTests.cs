@@ -1,0 +1,80 @@
+using System;
+using System.Reflection;
+using System.Xml;
+using Veltelio.Postprocessor.Dom.Kinematics48;
+using Xunit;
+
+namespace Convertor.Tests
+{
+	/// <summary>
+	/// Hand-made option files of old versions go through OptfileConvertor3018 the way the readers of
+	/// versions up to 3017 call it: created by assembly name, Convert invoked by reflection.
+	/// </summary>
+	public class ConvertorTests
+	{
+		private static XmlDocument Convert(string a_xml)
+		{
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(a_xml);
+			return Convert(document);
+		}
+
+		private static XmlDocument Convert(XmlDocument document)
+		{
+			object convertor = Activator.CreateInstance("OptfileConvertor3018", "domOptfileConvertor3018").Unwrap();
+			return convertor.GetType().InvokeMember("Convert", BindingFlags.InvokeMethod, null, convertor, new object[] { document }) as XmlDocument;
+		}
+
+		private static XmlNamespaceManager Namespaces(XmlDocument a_document)
+		{
+			XmlNamespaceManager namespaces = new XmlNamespaceManager(a_document.NameTable);
+			namespaces.AddNamespace("pmp", "urn:dorvitro");
+			return namespaces;
+		}
+
+		private const string c_configuration3017 =
+			"<pmp:configuration>" +
+			"<pmp:config-nc-file-extension value='nc'/><pmp:config-units linear='MM' angular='DEG'/><pmp:config-spline value='0'/>" +
+			"<pmp:config-number-formatting decimalSeparator='.' exponentLetter='E'/><pmp:config-separator value=' '/>" +
+			"<pmp:config-trim-spaces value='ON'/><pmp:config-line-end value='CRLF'/><pmp:config-arc-tolerance mode='0' value='0.01'/>" +
+			"<pmp:config-use-zero-tool-length-in-kinematics value='ON'/><pmp:config-wp-definition value='euler' eulerConvention='zxz'/>" +
+			"<pmp:config-frame-number output='ON' start='10' end='99999' step='10'/><pmp:config-arcs origin='0' min='0' max='360'/>" +
+			"<pmp:config-circular interpolation_xy='ON' interpolation_xz='ON' interpolation_yz='ON' quadrant='OFF' linSource='OFF' minRadius='0.1' maxRadius='1000'/>" +
+			"<pmp:config-feedrates min='1' maxRapid='10000' maxCutting='5000'/><pmp:config-multiaxis linearization='ON'/>" +
+			"<pmp:config-multiaxis-feedrate calculation='0' coefficient='1'/><pmp:config-multiaxis-tolerance source='0' linear='0.01' angular='0.1'/>" +
+			"<pmp:config-retract-reconfig limitMode='0' minMode='0' rotateLimit='0' reconfigMode='0' withdrawal='10' plungeDistPerc='10' retractRateMode='0' retractRate='0' plungeRateMode='0' plungeRate='0'/>" +
+			"<pmp:config-mtd-type value='3axis'/>" +
+			"</pmp:configuration>";
+
+		[Fact]
+		public void Version3017ConvertsWithItsParametersAndCommands()
+		{
+			XmlDocument source = new XmlDocument();
+			source.LoadXml(
+				"<pmp:option-file xmlns:pmp='urn:dorvitro'><pmp:header><pmp:version value='3,0,1,7'/>" +
+				"<pmp:history created='1500000000000' lm='1500000000000' author='me' customer='' mtool='' controller='' csoft=''/></pmp:header>" +
+				c_configuration3017 +
+				"<pmp:parameters><pmp:format name='Real' definition='1---m1100`0`1023W8S1i-the same'>" +
+				"<pmp:param id='XF' prefix='X' postfix=''/>" +
+				"<pmp:user-param id='U1' name='Depth' type='r' prefix='D' postfix=''><pmp:description>user depth</pmp:description></pmp:user-param>" +
+				"</pmp:format></pmp:parameters>" +
+				"<pmp:structures/>" +
+				"<pmp:commands><pmp:command id='PS' state='active'><pmp:definition/></pmp:command>" +
+				"<pmp:user-command id='Z1' name='My command' state='active'><pmp:definition/></pmp:user-command></pmp:commands>" +
+				"<pmp:script language='JScript'><![CDATA[function f(){}]]></pmp:script></pmp:option-file>");
+			// From 3017 on the machine tool is kept as the kinematics listing of the 4.8 model.
+			XmlElement listing = source.CreateElement("pmp", "config-mtd-listing", "urn:dorvitro");
+			listing.SetAttribute("value", new domKinematicsWriter().Write(domKinematics.Create3Axis()).OuterXml);
+			source.SelectSingleNode("//*[local-name()='configuration']").AppendChild(listing);
+
+			XmlDocument result = Convert(source);
+
+			Assert.NotNull(result);
+			XmlNamespaceManager namespaces = Namespaces(result);
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:param[@id='XF' and @prefix='X']", namespaces));
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:user-param[@name='Depth' and @prefix='D']", namespaces));
+			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']", namespaces));
+			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My command']", namespaces));
+		}
+	}
+}
