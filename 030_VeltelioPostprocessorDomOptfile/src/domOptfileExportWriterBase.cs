@@ -147,7 +147,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		/// </summary>
 		protected void CheckFreeKinematics(IOptfileRO a_optfile)
 		{
-			m_IsFreeKinematics = a_optfile.Kinematics.MtdType == eMtdType.Free;
+			m_IsFreeKinematics = a_optfile.Kinematics.MtdType == eMtdType.External;
 		}
 
 		#region XPath Related

@@ -24,9 +24,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			eMtdType mtdType = uEnum< eMtdType >.Parse( SelectNode( "pmp:configuration/pmp:config-kinematics" ).GetAttribute( "type" ), true );
 
-			// A type that parses to None is read as Default, so the model never holds None here.
+			// A type that parses to None is read as the default 3-axis layout, so the model never
+			// holds None here.
 			if( mtdType == eMtdType.None )
-				mtdType = eMtdType.Default;
+				mtdType = eMtdType.Mtd3Axis;
 
 			return mtdType;
 		}

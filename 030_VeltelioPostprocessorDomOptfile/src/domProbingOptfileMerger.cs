@@ -139,7 +139,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       {
          // A plain XYZ machine on either side is rejected outright, and the axis comparison is
          // skipped.
-         if (a_sourceKinematics.MtdType == eMtdType.XYZ || a_destinationKinematics.MtdType == eMtdType.XYZ)
+         if (a_sourceKinematics.MtdType == eMtdType.Mtd3Axis || a_destinationKinematics.MtdType == eMtdType.Mtd3Axis)
          {
             AddException(Strings.s97768009);
             return;
