@@ -623,7 +623,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					CheckFileAccess(fullName, false);
 
 					domOptfilePresetConverter.Deserialize(File.ReadAllText(fullName), Optfile, fullName);
-					Optfile.Notify(eAction.ADD Refresh (one member for both));
+					Optfile.Notify(eAction.Refresh);
 
 					Notify(eAction.Message, string.Format(Strings.s97768025, fullName));
 				},

@@ -6,7 +6,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
     /// <summary>
     /// A non-Control version of domNamedElementList.
     /// </summary>
-    public abstract class domNamedElementList<C,P,V>:domMapListOfNamed<C>, INamedElementList<C,P>
+    public abstract class domNamedElementList<C,P,V>:domMapListOfNamed<C>, INamedElementList<C,P>, ICloneable
 		where C: INamedElement<V>
         where P: class
 	{

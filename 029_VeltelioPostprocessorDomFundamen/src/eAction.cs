@@ -671,6 +671,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 		iSet_RepositoriedFlag,
 		iSet_Required,
 		mSetCrcSplitAutoCutterX,
-		vaModifiedOnServer
+		vaModifiedOnServer,
+		Refresh
 	}
 }

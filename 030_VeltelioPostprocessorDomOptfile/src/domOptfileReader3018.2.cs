@@ -271,7 +271,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             if (((m_optfile.General.OptfileUnitsLinear == eOptfileUnitsLinear.AsOutput) &&
                     (m_optfile.General.UnitsLinear == eUnitsLinear.AsInput)))
             {
-                domQuestion question = new domQuestion(eQuestion.OptfileUnitsLinear);
+                domQuestion question = new domQuestion(eQuestion.AmbiguousUnits);
                 question.Answer = eOptfileUnitsLinear.AsOutput;
                 m_optfile.General.OptfileUnitsLinear = (eOptfileUnitsLinear)m_notifier.Ask(question);
             }
@@ -680,7 +680,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 m_optfile.General.AccessToXml = eAccessToXml.None;
                 return;
             }
-            if (!(bool) m_notifier.Ask(new domQuestion(eQuestion.RemovePMOutput) { Answer = false }))
+            if (!(bool) m_notifier.Ask(new domQuestion(eQuestion.XmlScriptUsage) { Answer = false }))
             {
                 return;
             }

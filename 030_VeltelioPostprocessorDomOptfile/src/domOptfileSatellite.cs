@@ -22,7 +22,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			get	{ return true; }
 		}
-		[Comparable(true)]
+		[Comparable]
 		public override bool MergeOutputWithParent
 		{
 			get { return m_mergeOutputWithParent; }
@@ -77,7 +77,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			}
 			domNameChecker<domNameCheckerGeneral>.Instance.Check(a_sName);
 		}
-		[Comparable(true)]
+		[Comparable]
 		[ListElementIdentifier]
 		public override string Name
 		{
