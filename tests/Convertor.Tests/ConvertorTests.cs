@@ -76,5 +76,31 @@ namespace Convertor.Tests
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']", namespaces));
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My command']", namespaces));
 		}
+
+		[Fact]
+		public void Version3005ConvertsItsDefinitionStringsToBlocks()
+		{
+			XmlDocument result = Convert(
+				"<pmp:option-file xmlns:pmp='urn:dorvitro'><pmp:header><pmp:version value='3,0,0,5'/>" +
+				"<pmp:history created='1500000000000' lm='1500000000000' author='me' customer='' mtool='' controller='' csoft=''/></pmp:header>" +
+				"<pmp:configuration><pmp:config-nc-file-extension value='nc'/><pmp:config-units linear='MM' angular='DEG'/><pmp:config-spline value='0'/>" +
+				"<pmp:config-number-formatting decimalSeparator='.' exponentLetter='E'/><pmp:config-separator value=' '/><pmp:config-trim-spaces value='ON'/>" +
+				"<pmp:config-line-end value='CRLF'/><pmp:config-arc-tolerance mode='0' value='0.01'/><pmp:config-tool-length-comp value='ON'/>" +
+				"<pmp:config-wp-definition value='euler'/><pmp:config-frame-number output='ON' start='10' end='99999' step='10'/>" +
+				"<pmp:config-arcs origin='0' min='0' max='360'/><pmp:config-circular interpolation='ON' quadrant='OFF' linSource='OFF' minRadius='0.1' maxRadius='1000'/>" +
+				"<pmp:config-feedrates min='1' maxRapid='10000' maxCutting='5000'/></pmp:configuration>" +
+				"<pmp:parameters><pmp:format name='Real' definition='1---m1100`0`1023W8S1i-the same'>" +
+				"<pmp:param id='XF' prefix='X' postfix=''/><pmp:user-param id='U1' name='Depth' type='r' prefix='D' postfix=''/></pmp:format></pmp:parameters>" +
+				"<pmp:structures/><pmp:commands><pmp:command id='PS' enabled='true'><pmp:definition><![CDATA[`G0 `|XF]]></pmp:definition></pmp:command></pmp:commands>" +
+				"<pmp:script language='JScript'><![CDATA[function f(){}]]></pmp:script></pmp:option-file>");
+
+			Assert.NotNull(result);
+			XmlNamespaceManager namespaces = Namespaces(result);
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:param[@id='XF' and @prefix='X']", namespaces));
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:user-param[@name='Depth']", namespaces));
+			XmlNode block = result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']/pmp:definition/pmp:block", namespaces);
+			Assert.Equal("G0 ", block.SelectSingleNode("pmp:cmd-item-text/pmp:text", namespaces).InnerText);
+			Assert.NotNull(block.SelectSingleNode("pmp:cmd-item-param[@id='XF']", namespaces));
+		}
 	}
 }

@@ -1,19 +1,16 @@
-// Stand-in for Microsoft.JScript.Equality (JScript .NET runtime): the == and != operators.
+// Stand-in for Microsoft.JScript.Equality (JScript .NET runtime): loose equality (==). EvaluateEquality gives
+// the equality of its operands for either token; compiled code of != negates it at the branch.
 namespace Microsoft.JScript
 {
 	public class Equality
 	{
-		private readonly int m_operatorToken;
-
 		public Equality(int operatorTok)
 		{
-			m_operatorToken = operatorTok;
 		}
 
 		public bool EvaluateEquality(object v1, object v2)
 		{
-			bool equal = JScriptEquals(v1, v2);
-			return m_operatorToken == (int)JSToken.NotEqual ? !equal : equal;
+			return JScriptEquals(v1, v2);
 		}
 
 		public static bool JScriptEquals(object v1, object v2)

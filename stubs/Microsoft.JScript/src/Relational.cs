@@ -1,15 +1,12 @@
 // Stand-in for Microsoft.JScript.Relational (JScript .NET runtime): <, >, <=, >=. The result is negative,
-// zero or positive (callers compare it with 0); NaN when either side is not a number, so every comparison
+// zero or positive for either token (callers compare it with 0); NaN when either side is not a number, so every comparison
 // with it is false. Two strings compare by character codes.
 namespace Microsoft.JScript
 {
 	public class Relational
 	{
-		private readonly int m_operatorToken;
-
 		public Relational(int operatorTok)
 		{
-			m_operatorToken = operatorTok;
 		}
 
 		public double EvaluateRelational(object v1, object v2)
