@@ -81,9 +81,11 @@ namespace Veltelio.Postprocessor.Controls.SourceGrid
 			SuspendGridLayout();
 		}
 
+		/// <summary>Lays out now, even while Rows.SuspendLayout is still in force.</summary>
 		public void EndUpdate()
 		{
 			ResumeGridLayout();
+			RecalcCustomScrollBars();
 		}
 
 		#region Cell placement

@@ -137,6 +137,15 @@ namespace Veltelio.Postprocessor.Controls.SourceGrid
 		internal virtual void OnRowsRemoved(int a_index, List<RowInfo> a_rows)
 		{
 		}
+
+		/// <summary>A selection that reached the removed rows is dropped with its active position.</summary>
+		internal void RowsRemoved(int a_index, List<RowInfo> a_rows)
+		{
+			OnRowsRemoved(a_index, a_rows);
+			Range l_removed = new Range(a_index, 0, int.MaxValue - 1, int.MaxValue - 1);
+			if(l_removed.Contains(m_selection.ActivePosition) || m_selection.IntersectsWith(l_removed))
+				m_selection.ResetSelection(false);
+		}
 		#endregion
 
 		#region Selection, decorators, controllers

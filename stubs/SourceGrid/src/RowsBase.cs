@@ -58,7 +58,7 @@ namespace Veltelio.Postprocessor.Controls.SourceGrid
 			foreach(RowInfo l_row in l_removed)
 				l_row.Index = -1;
 			Renumber(a_index);
-			Grid.OnRowsRemoved(a_index, l_removed);
+			Grid.RowsRemoved(a_index, l_removed);
 			Grid.OnLayoutChanged();
 		}
 
