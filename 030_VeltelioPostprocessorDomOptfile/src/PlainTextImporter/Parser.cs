@@ -118,8 +118,13 @@ public class Parser {
 		get { return m_data; }
 	}
 
+	/// <summary>
+	/// A token missing at the end of a line is reported at the line's last token, since the line
+	/// break token already counts as the next line.
+	/// </summary>
 	void SynErr (int n) {
-		if (errDist >= minErrDist && m_data.IsValidError(n)) errors.SynErr(la.line, la.col, n);
+		Token at = la.kind == _newLine && t != null ? t : la;
+		if (errDist >= minErrDist && m_data.IsValidError(n)) errors.SynErr(at.line, at.col, n);
 		errDist = 0;
 	}
 
