@@ -249,13 +249,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		}
 
 		/// <summary>
-		/// Translations are not provided; always null.
+		/// Translations are not provided; always empty, as for the zip providers.
 		/// </summary>
 		public Dictionary<string, uLazyWrapper<string>> Translations
 		{
 			get
 			{
-				return null;
+				return new Dictionary<string, uLazyWrapper<string>>();
 			}
 		}
 

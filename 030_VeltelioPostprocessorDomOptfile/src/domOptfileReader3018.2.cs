@@ -383,7 +383,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 return m_optfile.Parameters.ByName[sName];
             }
             return m_optfile.Parameters.Add(domFactory<domParameterFactory>.Instance.CreateParameterUser(string.IsNullOrEmpty(a_id) ? domGuid.Create() : a_id,
-                                                sName, a_valueType));
+                                                sName, a_valueType, eNcbUnits.Undefined));
         }
 
         public void PostLoadBlockItemStructure(domBlockItemStructure a_item)

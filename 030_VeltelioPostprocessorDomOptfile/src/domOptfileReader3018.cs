@@ -1764,7 +1764,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                             string id = itemAss.Reference.Id;
                             if (id == "X" || id == "Y" || id == "Z")
                             {
-                                if (itemAss.ValueHolder.Type == eParameterValueHolderType.Explicit && itemAss.ValueHolder.Value == 0.0)
+                                if (itemAss.ValueHolder.Type == eParameterValueHolderType.Explicit && Equals(itemAss.ValueHolder.Value, 0.0))
                                 {
                                     FixBug2630BackwardFixBlockItem(itemAss, pasteToEndMap, addedParameters);
                                 }
