@@ -61,6 +61,8 @@ namespace Optfile.Tests
 			command.Blocks.Add(domBlockListFactory.Instance.CreateBlockNestedCommand(optfile.Commands["SP"]));
 			command.Blocks.Add(domBlockListFactory.Instance.CreateBlockTable(table));
 			command.Blocks.Add(domBlockListFactory.Instance.CreateBlockItemNestedText(text));
+			optfile.CharacterSubstitutions.Add(new domCharacterSubstitution("\u00e4", "ae"));
+			optfile.Script.UiText = "function ClampOn()\r\n{\r\n}";
 			return optfile;
 		}
 
