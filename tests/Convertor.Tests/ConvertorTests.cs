@@ -102,5 +102,27 @@ namespace Convertor.Tests
 			Assert.Equal("G0 ", block.SelectSingleNode("pmp:cmd-item-text/pmp:text", namespaces).InnerText);
 			Assert.NotNull(block.SelectSingleNode("pmp:cmd-item-param[@id='XF']", namespaces));
 		}
+
+		[Fact]
+		public void Version1700StylesheetConverts()
+		{
+			XmlDocument result = Convert(
+				"<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:msxsl=\"urn:schemas-microsoft-com:xslt\" xmlns:oe=\"http://www.dorvitro.ru\" xmlns:aux=\"http://www.dorvitro.ru\" xmlns:pmpCore=\"urn:pmpost-service-object\" xmlns:pmpMultiaxis=\"urn:pmpost-multiaxis-object\"><oe:version value=\"1.7.0.0\"/>" +
+				"<oe:config><oe:variables><oe:var reg=\"QQ\" name=\"Depth\" val_type=\"r\"><oe:desc>user depth</oe:desc></oe:var></oe:variables><oe:blocks><oe:block reg=\"Z1\" name=\"My block\"><oe:desc>mine</oe:desc></oe:block></oe:blocks></oe:config>" +
+				"<xsl:template match=\"/PROGRAM\"><xsl:if test=\"aux:init(pmpCore:GetCoreProgID())\"/><xsl:value-of select=\"pmpCore:InitProgram(1,'x','MM','DEG')\"/><xsl:call-template name=\"DefineFormats\"/><xsl:call-template name=\"DefineGroups\"/><xsl:call-template name=\"DefineConfiguration\"/><xsl:call-template name=\"DefineBlocks\"/><xsl:call-template name=\"InitVariables\"/><xsl:if test=\"pmpCore:LockCoreForModify()\"/><xsl:apply-templates select=\"/PROGRAM/*\"/></xsl:template>" +
+				"<xsl:template name=\"DefineFormats\"><xsl:if test=\"pmpCore:DefineFormat('1---m1100`0`1023W8S1i-the same','`X`XF')\"/></xsl:template>" +
+				"<xsl:template name=\"DefineGroups\"/>" +
+				"<xsl:template name=\"DefineConfiguration\"><xsl:if test=\"pmpCore:PutBSTRTo('DS','.',0)\"/><xsl:if test=\"pmpCore:DefMultiaxisConfig(0,0,ON)\"/><xsl:if test=\"pmpCore:DefXYZAxesLimits(-100,100,-200,200,-300,300)\"/><xsl:if test=\"pmpMultiaxis:SetAzimuthAxis(0,0,1,'TABLE',0,0,0,-180,180)\"/><xsl:if test=\"pmpMultiaxis:SetElevationAxis(1,0,0,'TABLE',0,0,0,-90,90)\"/><xsl:if test=\"pmpMultiaxis:SetInitialToolvector(0,0,1)\"/><xsl:if test=\"pmpMultiaxis:SetModelOrigin(0,0,0)\"/></xsl:template>" +
+				"<xsl:template name=\"InitVariables\"><xsl:value-of select=\"pmpCore:PutValueTo('QQ','r5',1)\"/></xsl:template>" +
+				"<xsl:template name=\"DefineBlocks\"><xsl:if test=\"pmpCore:DefineBlock('PS','`G0 `|XF')\"/><xsl:if test=\"pmpCore:DefineBlock('Z1','`M1`')\"/></xsl:template>" +
+				"<msxsl:script language=\"JScript\"><![CDATA[function f(){}]]></msxsl:script></xsl:stylesheet>");
+
+			Assert.NotNull(result);
+			XmlNamespaceManager namespaces = Namespaces(result);
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Default format']/pmp:param[@id='XF' and @prefix='X']", namespaces));
+			Assert.Equal("5", result.SelectSingleNode("//pmp:format/pmp:user-param[@name='Depth']/pmp:init-value", namespaces).InnerText);
+			Assert.Equal("G0 ", result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']//pmp:text", namespaces).InnerText);
+			Assert.Equal("M1", result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My block']//pmp:text", namespaces).InnerText);
+		}
 	}
 }
