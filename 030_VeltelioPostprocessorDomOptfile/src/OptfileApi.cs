@@ -55,6 +55,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         Full,
 
         /// <summary>
+        /// Console "-performance:sax": streamed access (processed as None)
+        /// </summary>
+        Sax,
+
+        /// <summary>
+        /// Console "-performance:dom": access through the model (processed as Full)
+        /// </summary>
+        Dom,
+
+        /// <summary>
         /// Set to -1 so it stays outside the implicit 0-based range.
         /// </summary>
         Undefined = -1
