@@ -25,7 +25,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // here uses the "pmp" prefix.
             m_namespaceManager = new XmlNamespaceManager(a_dataProvider.GetData().NameTable);
 
-            m_namespaceManager.AddNamespace("pmp", "urn:aerokom");
+            m_namespaceManager.AddNamespace("pmp", "urn:dorvitro");
 
             m_rootElement = a_dataProvider.GetData().DocumentElement;
 

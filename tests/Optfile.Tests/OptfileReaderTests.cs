@@ -60,9 +60,9 @@ namespace Optfile.Tests
 			domCommandBase command = optfile.Commands[CommandId];
 			Assert.Equal("My Command", command.Name);
 			Assert.Equal("MyFunc", command.Advanced);
-			domBlockItemText text = command.Blocks.Items.OfType<domBlockItemText>().Single();
+			domBlockItemText text = command.Blocks.Items.Single(i => i is domBlockItemText) as domBlockItemText;
 			Assert.Equal("HELLO", text.Text);
-			Assert.Same(param, command.Blocks.Items.OfType<domBlockItemParameter>().Single().Reference);
+			Assert.Same(param, (command.Blocks.Items.Single(i => i is domBlockItemParameter) as domBlockItemParameter).Reference);
 			Assert.Equal(eLanguage.JScript, optfile.Script.Language);
 			Assert.Contains("function MyFunc()", optfile.Script.Text);
 		}
@@ -76,8 +76,8 @@ namespace Optfile.Tests
 			Assert.NotEqual("P1", param.Id);
 			Assert.Equal(2.5, Convert.ToDouble(param.ParameterValue.InitialValue));
 			domCommandBase command = optfile.Commands.Values.Single(c => c.Name == "Old Command");
-			Assert.Same(param, command.Blocks.Items.OfType<domBlockItemParameter>().Single().Reference);
-			Assert.Equal("HELLO", command.Blocks.Items.OfType<domBlockItemText>().Single().Text);
+			Assert.Same(param, (command.Blocks.Items.Single(i => i is domBlockItemParameter) as domBlockItemParameter).Reference);
+			Assert.Equal("HELLO", (command.Blocks.Items.Single(i => i is domBlockItemText) as domBlockItemText).Text);
 			Assert.Contains("%pr(" + param.Id + ")%", optfile.Script.Text);
 			Assert.Equal(3000, optfile.General.FeedrateMaxInverseTime);
 			Assert.True(optfile.General.CommentsEnabled);
@@ -192,7 +192,7 @@ namespace Optfile.Tests
 				"<pmp:config-retract-reconfig limitMode='stop_program' minMode='0' rotateLimit='1' reconfigMode='simple' withdrawal='50' plungeDistPerc='10' retractRateMode='0' retractRate='0' plungeRateMode='0' plungeRate='0'/>" +
 				"</pmp:configuration>" +
 				"<pmp:parameters><pmp:format name='Default format' outputToTape='1' dependency='0' incremental='0' sign='0' leadZeros='0' trailZeros='0' intZero='1' decZero='1' exponent='0' widthMode='0' width='9' decSep='1' mZeroString='0' mDecPlaces='3' mScale='1' iZeroString='0' iDecPlaces='4' iScale='1'>" +
-				"<pmp:user-param id='P1' name='Old Param' type='r'><pmp:init-value>2.5</pmp:init-value></pmp:user-param>" +
+				"<pmp:user-param id='P1' name='Old Param' type='r' initType='0' initOrder='0'><pmp:init-value>2.5</pmp:init-value></pmp:user-param>" +
 				"</pmp:format></pmp:parameters>" +
 				"<pmp:tables/><pmp:structures/>" +
 				"<pmp:commands><pmp:user-command id='C1' name='Old Command' state='active' advResponse=''><pmp:definition>" +
