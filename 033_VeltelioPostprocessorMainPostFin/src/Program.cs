@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.IO;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -68,7 +68,7 @@ namespace Veltelio.Postprocessor.Main.PostFinder
 						.Select(s => new ExpressionField
 						{
 							Header = s,
-							Expression = DynamicExpression.ParseLambda<domOptfile, object>(s).Compile()
+							Expression = DynamicExpressionParser.ParseLambda<domOptfile, object>(ParsingConfig.Default, false, s).Compile()
 						});
 
 					s_out.WriteLine("File" + "\t" + string.Join("\t", s_fields.Select(e => e.Header)));
