@@ -48,8 +48,11 @@ namespace Optfile.Tests
 			command.State = eCommandState.Active;
 			domBlock block = domBlockListFactory.Instance.CreateBlock();
 			block.Add(domBlockListFactory.Instance.CreateBlockItemText("T"));
-			block.Add(domBlockListFactory.Instance.CreateBlockItemParameter(param,
-				domBlockListFactory.Instance.CreateParameterValueHolder(eParameterValueHolderType.Explicit, 2.5)));
+			domBlockItemParameter item = domBlockListFactory.Instance.CreateBlockItemParameter(param,
+				domBlockListFactory.Instance.CreateParameterValueHolder(eParameterValueHolderType.Explicit, 2.5));
+			// Program is written by every layout; the 2013 one has no Active system.
+			item.CoordinateSystem = eCoordinateSystem.Program;
+			block.Add(item);
 			command.Blocks.Add(block);
 			command.Blocks.Add(domBlockListFactory.Instance.CreateBlockNestedCommand(optfile.Commands["SP"]));
 			command.Blocks.Add(domBlockListFactory.Instance.CreateBlockTable(table));
