@@ -1,14 +1,18 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Veltelio.Postprocessor.Dom.Kinematics48;
+using Veltelio.Postprocessor.Dom.Optfile;
 using Xunit;
 
 namespace Convertor.Tests
 {
 	/// <summary>
 	/// Hand-made option files of old versions go through OptfileConvertor3018 the way the readers of
-	/// versions up to 3017 call it: created by assembly name, Convert invoked by reflection.
+	/// versions up to 3017 call it: created by assembly name, Convert invoked by reflection; then the
+	/// same file loads through domOptfileReaderUniversal as the programs load it.
 	/// </summary>
 	public class ConvertorTests
 	{
@@ -17,6 +21,20 @@ namespace Convertor.Tests
 			XmlDocument document = new XmlDocument();
 			document.LoadXml(a_xml);
 			return Convert(document);
+		}
+
+		private static domOptfile Load(string a_xml)
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pmopt");
+			File.WriteAllText(file, a_xml);
+			try
+			{
+				return new domOptfileReaderUniversal(null).Load(file);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
 		}
 
 		private static XmlDocument Convert(XmlDocument document)
@@ -75,12 +93,16 @@ namespace Convertor.Tests
 			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:user-param[@name='Depth' and @prefix='D']", namespaces));
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']", namespaces));
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My command']", namespaces));
+
+			domOptfile optfile = Load(source.OuterXml);
+			Assert.Contains(optfile.Parameters.Values, a_param => a_param.Name == "Depth");
+			Assert.Contains(optfile.Commands.Values, a_command => a_command.Name == "My command");
 		}
 
 		[Fact]
 		public void Version3005ConvertsItsDefinitionStringsToBlocks()
 		{
-			XmlDocument result = Convert(
+			string source =
 				"<pmp:option-file xmlns:pmp='urn:dorvitro'><pmp:header><pmp:version value='3,0,0,5'/>" +
 				"<pmp:history created='1500000000000' lm='1500000000000' author='me' customer='' mtool='' controller='' csoft=''/></pmp:header>" +
 				"<pmp:configuration><pmp:config-nc-file-extension value='nc'/><pmp:config-units linear='MM' angular='DEG'/><pmp:config-spline value='0'/>" +
@@ -92,7 +114,8 @@ namespace Convertor.Tests
 				"<pmp:parameters><pmp:format name='Real' definition='1---m1100`0`1023W8S1i-the same'>" +
 				"<pmp:param id='XF' prefix='X' postfix=''/><pmp:user-param id='U1' name='Depth' type='r' prefix='D' postfix=''/></pmp:format></pmp:parameters>" +
 				"<pmp:structures/><pmp:commands><pmp:command id='PS' enabled='true'><pmp:definition><![CDATA[`G0 `|XF]]></pmp:definition></pmp:command></pmp:commands>" +
-				"<pmp:script language='JScript'><![CDATA[function f(){}]]></pmp:script></pmp:option-file>");
+				"<pmp:script language='JScript'><![CDATA[function f(){}]]></pmp:script></pmp:option-file>";
+			XmlDocument result = Convert(source);
 
 			Assert.NotNull(result);
 			XmlNamespaceManager namespaces = Namespaces(result);
@@ -101,12 +124,16 @@ namespace Convertor.Tests
 			XmlNode block = result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']/pmp:definition/pmp:block", namespaces);
 			Assert.Equal("G0 ", block.SelectSingleNode("pmp:cmd-item-text/pmp:text", namespaces).InnerText);
 			Assert.NotNull(block.SelectSingleNode("pmp:cmd-item-param[@id='XF']", namespaces));
+
+			domOptfile optfile = Load(source);
+			Assert.Contains(optfile.Parameters.Values, a_param => a_param.Name == "Depth");
+			Assert.Contains(optfile.Commands.Values, a_command => a_command.Blocks.Items.OfType<domBlockItemText>().Any(a_text => a_text.Text == "G0 "));
 		}
 
 		[Fact]
 		public void Version1700StylesheetConverts()
 		{
-			XmlDocument result = Convert(
+			string source =
 				"<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:msxsl=\"urn:schemas-microsoft-com:xslt\" xmlns:oe=\"http://www.dorvitro.ru\" xmlns:aux=\"http://www.dorvitro.ru\" xmlns:pmpCore=\"urn:pmpost-service-object\" xmlns:pmpMultiaxis=\"urn:pmpost-multiaxis-object\"><oe:version value=\"1.7.0.0\"/>" +
 				"<oe:config><oe:variables><oe:var reg=\"QQ\" name=\"Depth\" val_type=\"r\"><oe:desc>user depth</oe:desc></oe:var></oe:variables><oe:blocks><oe:block reg=\"Z1\" name=\"My block\"><oe:desc>mine</oe:desc></oe:block></oe:blocks></oe:config>" +
 				"<xsl:template match=\"/PROGRAM\"><xsl:if test=\"aux:init(pmpCore:GetCoreProgID())\"/><xsl:value-of select=\"pmpCore:InitProgram(1,'x','MM','DEG')\"/><xsl:call-template name=\"DefineFormats\"/><xsl:call-template name=\"DefineGroups\"/><xsl:call-template name=\"DefineConfiguration\"/><xsl:call-template name=\"DefineBlocks\"/><xsl:call-template name=\"InitVariables\"/><xsl:if test=\"pmpCore:LockCoreForModify()\"/><xsl:apply-templates select=\"/PROGRAM/*\"/></xsl:template>" +
@@ -115,7 +142,8 @@ namespace Convertor.Tests
 				"<xsl:template name=\"DefineConfiguration\"><xsl:if test=\"pmpCore:PutBSTRTo('DS','.',0)\"/><xsl:if test=\"pmpCore:DefMultiaxisConfig(0,0,ON)\"/><xsl:if test=\"pmpCore:DefXYZAxesLimits(-100,100,-200,200,-300,300)\"/><xsl:if test=\"pmpMultiaxis:SetAzimuthAxis(0,0,1,'TABLE',0,0,0,-180,180)\"/><xsl:if test=\"pmpMultiaxis:SetElevationAxis(1,0,0,'TABLE',0,0,0,-90,90)\"/><xsl:if test=\"pmpMultiaxis:SetInitialToolvector(0,0,1)\"/><xsl:if test=\"pmpMultiaxis:SetModelOrigin(0,0,0)\"/></xsl:template>" +
 				"<xsl:template name=\"InitVariables\"><xsl:value-of select=\"pmpCore:PutValueTo('QQ','r5',1)\"/></xsl:template>" +
 				"<xsl:template name=\"DefineBlocks\"><xsl:if test=\"pmpCore:DefineBlock('PS','`G0 `|XF')\"/><xsl:if test=\"pmpCore:DefineBlock('Z1','`M1`')\"/></xsl:template>" +
-				"<msxsl:script language=\"JScript\"><![CDATA[function f(){}]]></msxsl:script></xsl:stylesheet>");
+				"<msxsl:script language=\"JScript\"><![CDATA[function f(){}]]></msxsl:script></xsl:stylesheet>";
+			XmlDocument result = Convert(source);
 
 			Assert.NotNull(result);
 			XmlNamespaceManager namespaces = Namespaces(result);
@@ -123,6 +151,10 @@ namespace Convertor.Tests
 			Assert.Equal("5", result.SelectSingleNode("//pmp:format/pmp:user-param[@name='Depth']/pmp:init-value", namespaces).InnerText);
 			Assert.Equal("G0 ", result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']//pmp:text", namespaces).InnerText);
 			Assert.Equal("M1", result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My block']//pmp:text", namespaces).InnerText);
+
+			domOptfile optfile = Load(source);
+			Assert.Contains(optfile.Parameters.Values, a_param => a_param.Name == "Depth");
+			Assert.Contains(optfile.Commands.Values, a_command => a_command.Name == "My block");
 		}
 	}
 }
