@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using Interop.dorvaNix;
 using Interop.vellaTo;
+using Veltelio.Postprocessor.Dom.Optfile;
+using Veltelio.Postprocessor.Utilities;
 using Xunit;
 
 namespace Engine.Tests
@@ -47,14 +49,20 @@ namespace Engine.Tests
         }
 
         [Fact]
-        public void LicenceIsNotValidAfterInitialisation()
+        public void LicenceCheckRefusesWhenEnabled()
         {
-            using (pelleRel licence = new pelleRel())
+            domSecurityService.LicenceCheckEnabled = true;
+            try
             {
-                licence.Initialize(false);
+                domSecurityService.Instance.Initialize(true);
 
-                Assert.False(licence.IsValid);
-                Assert.Equal("CLM Error #1", licence.ErrorMessage);
+                uExceptionLocalised refusal = Assert.Throws<uExceptionLocalised>(() => domSecurityService.Instance.CheckLicense());
+                Assert.Contains("CLM Error #1", refusal.Message);
+                Assert.False(domSecurityService.Instance.LicenceInfo.IsValid);
+            }
+            finally
+            {
+                domSecurityService.LicenceCheckEnabled = false;
             }
         }
     }
