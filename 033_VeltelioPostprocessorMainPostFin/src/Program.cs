@@ -193,9 +193,8 @@ namespace Veltelio.Postprocessor.Main.PostFinder
 				var finder = new domTextFinder();
 				var results = finder.Find(s_sText, s_settings, opt);
 				
-				// A file with no matches returns null, so it is counted in neither the file nor
-				// the error total.
-				return results.Count == 0 ? null : new FindResult { Optfile = a_sOpt, Result = results};
+				// A file with no matches is counted as read; only files with matches are printed.
+				return new FindResult { Optfile = a_sOpt, Result = results};
 			}
 			catch (Exception e)
 			{
@@ -237,7 +236,7 @@ namespace Veltelio.Postprocessor.Main.PostFinder
 						if (s_out != null)
 							s_out.WriteLine(a_findResult.Optfile + "\t" + string.Join("\t", a_findResult.Fields));
 					}
-					else
+					else if (a_findResult.Result.Count > 0)
 					{
 						Console.WriteLine();
 						Console.WriteLine(a_findResult.Optfile);
