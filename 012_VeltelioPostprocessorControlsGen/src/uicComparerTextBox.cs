@@ -66,6 +66,12 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
             }
         }
 
+        /// <summary>
+        /// Line positions that separate texts shown one after another; the script comparer clears
+        /// it with the text.
+        /// </summary>
+        public List<int> TextLineSeparators { get; } = new List<int>();
+
         protected List<uicComparisonTextBlockDiff> m_diffItemList =
             new List<uicComparisonTextBlockDiff>();
         public List<uicComparisonTextBlockDiff> DiffItemList

@@ -15,14 +15,6 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         //*****************************************************************************************
         //*****************************************************************************************      
         //*****************************************************************************************
-        private const int VK_RBUTTON = 0x02;	/* Right mouse button */
-        private const int VK_MBUTTON = 0x04;/* MIDDLE mouse button (three-button mouse) */
-        private const int VK_SHIFT = 0x10;
-        private const int VK_CONTROL = 0x11;
-        private const int VK_MENU = 0x12;
-        [DllImport("user32.dll")]
-        [System.Security.SuppressUnmanagedCodeSecurity]
-        protected static extern short GetAsyncKeyState(int a_key);
         //*****************************************************************************************  
         //*****************************************************************************************   
         protected double[] m_matrix = new double[16];
@@ -172,6 +164,14 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         //*****************************************************************************************               
         //*****************************************************************************************
         protected virtual domBoundingBox BoundingBox { get; set; }
+        //*****************************************************************************************
+        /// <summary>
+        /// Draws the view; derived views override it. Also called directly with no paint
+        /// arguments after a wheel zoom.
+        /// </summary>
+        protected virtual void OnOpenGlPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+        {
+        }
         //*****************************************************************************************
         protected virtual void InitOpenGl()
         {
@@ -367,13 +367,12 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         //*****************************************************************************************  
         private Transformation GetTransformation(System.Windows.Forms.MouseEventArgs a_eventArgs)
         {
-            // The high bit (32768) is set while the key is down at the moment of the call, so
-            // modifiers and buttons are read at event time.
-            bool ctrl = (GetAsyncKeyState(VK_CONTROL) & 32768) == 32768;
-            bool alt = (GetAsyncKeyState(VK_MENU) & 32768) == 32768;
-            bool shift = (GetAsyncKeyState(VK_SHIFT) & 32768) == 32768;
-            bool middleButton = (GetAsyncKeyState(VK_MBUTTON) & 32768) == 32768;
-            bool rightButton = (GetAsyncKeyState(VK_RBUTTON) & 32768) == 32768;
+            // Modifiers and buttons are read as they are at the moment of the call.
+            bool ctrl = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) != 0;
+            bool alt = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Alt) != 0;
+            bool shift = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0;
+            bool middleButton = (System.Windows.Forms.Control.MouseButtons & System.Windows.Forms.MouseButtons.Middle) != 0;
+            bool rightButton = (System.Windows.Forms.Control.MouseButtons & System.Windows.Forms.MouseButtons.Right) != 0;
 
             // Alt always cancels and exactly one of middle or right must be down: Ctrl zooms,
             // Shift pans, Ctrl+Shift with right or middle alone rotates.

@@ -130,7 +130,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         {
             base.OnDragDrop(drgevent);
 
-            string[] fileNames = uicDragDropFileHelper.GetFileNames(drgevent.Data, uicDragDropFileHelper.OptfileExtensions);
+            var fileNames = uicDragDropFileHelper.GetFileNames(drgevent.Data, uicDragDropFileHelper.OptfileExtensions);
 
             // Only the first accepted file is used; with none, the text stays unchanged.
             foreach (string file in fileNames)
@@ -144,7 +144,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         {
             base.OnDragEnter(drgevent);
 
-            string[] fileNames = uicDragDropFileHelper.GetFileNames(drgevent.Data, uicDragDropFileHelper.OptfileExtensions);
+            var fileNames = uicDragDropFileHelper.GetFileNames(drgevent.Data, uicDragDropFileHelper.OptfileExtensions);
 
             // At least one acceptable file gives Move; otherwise None refuses the drop, so
             // OnDragDrop is not reached.
