@@ -341,7 +341,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     AppendText(",OT=Never");
                     break;
                 case eOutputToTape.PrefixAlways:
-                    AppendText(",OT=AlwaysPrefix");
+                    AppendText(",OT=PrefixAlways");
                     break;
             }
         }

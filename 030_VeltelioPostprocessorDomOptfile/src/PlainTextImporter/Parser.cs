@@ -1063,8 +1063,6 @@ public class Parser {
 			case "InIfUpd": return "IndependentIfUpdated";
 			case "Forced": return "Force";
 			case "Suppressed": return "Suppress";
-			// domPlainTextVisitorBlockList writes "AlwaysPrefix" for eOutputToTape.PrefixAlways.
-			case "AlwaysPrefix": return "PrefixAlways";
 			default: return t.val;
 		}
 	}
