@@ -84,6 +84,8 @@ namespace Convertor.Tests
 			XmlElement listing = source.CreateElement("pmp", "config-mtd-listing", "urn:dorvitro");
 			listing.SetAttribute("value", new domKinematicsWriter().Write(domKinematics.Create3Axis()).OuterXml);
 			source.SelectSingleNode("//*[local-name()='configuration']").AppendChild(listing);
+			// Convert rebuilds the document it is given, so the file to load is taken before.
+			string file = source.OuterXml;
 
 			XmlDocument result = Convert(source);
 
@@ -94,7 +96,7 @@ namespace Convertor.Tests
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:command[@id='PS']", namespaces));
 			Assert.NotNull(result.SelectSingleNode("/pmp:option-file/pmp:commands/pmp:user-command[@name='My command']", namespaces));
 
-			domOptfile optfile = Load(source.OuterXml);
+			domOptfile optfile = Load(file);
 			Assert.Contains(optfile.Parameters.Values, a_param => a_param.Name == "Depth");
 			Assert.Contains(optfile.Commands.Values, a_command => a_command.Name == "My command");
 		}
@@ -127,7 +129,7 @@ namespace Convertor.Tests
 
 			domOptfile optfile = Load(source);
 			Assert.Contains(optfile.Parameters.Values, a_param => a_param.Name == "Depth");
-			Assert.Contains(optfile.Commands.Values, a_command => a_command.Blocks.Items.OfType<domBlockItemText>().Any(a_text => a_text.Text == "G0 "));
+			Assert.Contains(optfile.Commands.Values, a_command => a_command.Blocks.Items.Any(a_item => a_item is domBlockItemText a_text && a_text.Text == "G0 "));
 		}
 
 		[Fact]
