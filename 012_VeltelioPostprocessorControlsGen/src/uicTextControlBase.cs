@@ -211,14 +211,15 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         }
 
         /// <summary>
-        /// Linear scan over loaded lines; an index past every line, or inside the last one (its
-        /// next line position is -1), falls back to Min.
+        /// Linear scan over loaded lines; the last line (its next line position is -1) runs to the
+        /// end of the text, and an index before every line falls back to Min.
         /// </summary>
         protected virtual uicTextSelectionPosition GetTextPositionFromAbsoluteIndex(Int64 a_index)
         {
             foreach (uicTextLineInfo line in this.Lines)
             {
-                if (a_index >= line.StartLinePosition && a_index < GetLinePosition(line.Position + 1))
+                long nextLinePosition = GetLinePosition(line.Position + 1);
+                if (a_index >= line.StartLinePosition && (a_index < nextLinePosition || nextLinePosition == -1))
                 {
                     return new uicTextSelectionPosition(line.Position, Convert.ToInt32(a_index - line.StartLinePosition));
                 }
