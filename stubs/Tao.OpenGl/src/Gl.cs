@@ -92,9 +92,6 @@ namespace Tao.OpenGl
         public static void glVertex2f(float x, float y) { }
         public static void glVertex3f(float x, float y, float z) { }
         public static void glViewport(int x, int y, int width, int height) { }
-        public static void glPushMatrix() { }
-        public static void glPopMatrix() { }
-        public static void glTranslated(double x, double y, double z) { }
         public static void glGenTextures(int n, int[] textures) { }
         public static void glDeleteTextures(int n, int[] textures) { }
         public static void glBindTexture(int target, int texture) { }
