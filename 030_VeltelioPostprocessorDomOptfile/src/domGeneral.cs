@@ -92,7 +92,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// </summary>
         private string m_sSplitPartPostfix = "_%part";
         /// <summary>
-        /// Unknown is the starting criterion, so a new configuration has no split criterion chosen
+        /// None is the starting criterion, so a new configuration has no split criterion chosen
         /// yet.
         /// </summary>
         private eSplitCriterion m_eSplitCriterion = eSplitCriterion.None;

@@ -87,23 +87,28 @@ namespace Foundation.Tests
         [Fact]
         public void SettingsSurviveSaveInANewInstance()
         {
-            string sPath = "test" + Guid.NewGuid().ToString("N"), sFlag = sPath + "flag";
-            var settings = new uAssemblySettings();
-            settings[sPath] = "/tmp/project";
-            settings.Config[sFlag] = true;
-            settings.Save();
+            // The settings file lies under the user's application data; under Mono that is
+            // XDG_CONFIG_HOME, pointed here at a temporary folder.
+            string sOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string sConfig = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sConfig);
             try
             {
+                var settings = new uAssemblySettings();
+                settings["ProjectPath"] = "/tmp/project";
+                settings.Config["BackupOptionFiles"] = true;
+                settings.Save();
+
                 var reread = new uAssemblySettings();
-                Assert.Equal("/tmp/project", reread[sPath]);
-                Assert.True(Convert.ToBoolean(reread.Config[sFlag]));
-                Assert.Null(reread["absent" + sPath]);
+                Assert.Equal("/tmp/project", reread["ProjectPath"]);
+                Assert.True(Convert.ToBoolean(reread.Config["BackupOptionFiles"]));
+                Assert.Null(reread["Viewer"]);
             }
             finally
             {
-                settings.Config.Remove(sPath);
-                settings.Config.Remove(sFlag);
-                settings.Save();
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sOldConfig);
+                if (Directory.Exists(sConfig))
+                    Directory.Delete(sConfig, true);
             }
         }
 
