@@ -968,27 +968,27 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 			}
 			else if (mtdType == "3axis")
 			{
-				kinematics.MtdType = eMtdType._3Axis;
+				kinematics.MtdType = eMtdType.Mtd3Axis;
 			}
 			else if (mtdType == "4axis_head")
 			{
-				kinematics.MtdType = eMtdType._4AxisHead;
+				kinematics.MtdType = eMtdType.Mtd4AxisHead;
 			}
 			else if (mtdType == "4axis_table")
 			{
-				kinematics.MtdType = eMtdType._4AxisTable;
+				kinematics.MtdType = eMtdType.Mtd4AxisTable;
 			}
 			else if (mtdType == "5axis_head_head")
 			{
-				kinematics.MtdType = eMtdType._5Axis_Head_Head;
+				kinematics.MtdType = eMtdType.Mtd5AxisHeadHead;
 			}
 			else if (mtdType == "5axis_table_head")
 			{
-				kinematics.MtdType = eMtdType._5Axis_Table_Head;
+				kinematics.MtdType = eMtdType.Mtd5AxisTableHead;
 			}
 			else if (mtdType == "5axis_table_table")
 			{
-				kinematics.MtdType = eMtdType._5Axis_Table_Table;
+				kinematics.MtdType = eMtdType.Mtd5AxisTableTable;
 			}
 
 			element = SelectSingleNode(a_root, "pmp:configuration/pmp:config-mtd-path") as XmlElement;
@@ -1573,7 +1573,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				AuxMapoSearchSetparamInScript("MW", mwState);
 			}
 
-			if (m_optfile.Kinematics.MtdType == eMtdType._3Axis)
+			if (m_optfile.Kinematics.MtdType == eMtdType.Mtd3Axis)
 			{
 				m_optfile.ACC.Mapo3AxisToolTip = false;
 
@@ -1636,7 +1636,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 							// Table-table and 4-axis-table machines fall back to the tool tip even
 							// in this branch. Every other kinematics gets the pivot with zero tool
 							// length ON.
-							if (m_optfile.Kinematics.MtdType == eMtdType._4AxisTable || m_optfile.Kinematics.MtdType == eMtdType._5Axis_Table_Table)
+							if (m_optfile.Kinematics.MtdType == eMtdType.Mtd4AxisTable || m_optfile.Kinematics.MtdType == eMtdType.Mtd5AxisTableTable)
 							{
 								// Unless version becomes lower but MTD is _4AxisTable or _5AxisTableTable.
 								m_optfile.ACC.MachineAttachPoint = eMachineAttachPoint.ToolTip;
@@ -1746,7 +1746,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		{
 			// This reads Kinematics, so LoadConfigKinematics must run before LoadFormats. Load
 			// keeps that order.
-			if (m_optfile.Kinematics.MtdType != eMtdType._3Axis)
+			if (m_optfile.Kinematics.MtdType != eMtdType.Mtd3Axis)
 			{
 				XmlElement element = SelectSingleNode(a_root, "pmp:configuration/pmp:config-multiaxis-feedrate") as XmlElement;
 

@@ -170,18 +170,18 @@ namespace Veltelio.Postprocessor.Controls.MachineView
       builder.Init(kinematics);
       switch (a_obj.MtdType)
       {
-        case eMtdType.MTD_3AXIS:       m_geometry = builder.Build3Axis (kinematics); break;
-        case eMtdType.MTD_4AXISHEAD:   m_geometry = builder.Build4AxisHead (kinematics); break;
-        case eMtdType.MTD_4AXISTABLE:  m_geometry = builder.Build4AxisTable (kinematics); break;
-        case eMtdType.MTD_5AXISHEADHEAD: m_geometry = builder.Build5AxisHeadHead (kinematics); break;
-        case eMtdType.MTD_5AXISTABLEHEAD:      m_geometry = builder.Build5AxisTableHead (kinematics); break;
-        case eMtdType.MTD_5AXISTABLETABLE:   m_geometry = builder.Build5AxisTableTable (kinematics); break;
+        case eMtdType.Mtd3Axis:       m_geometry = builder.Build3Axis (kinematics); break;
+        case eMtdType.Mtd4AxisHead:   m_geometry = builder.Build4AxisHead (kinematics); break;
+        case eMtdType.Mtd4AxisTable:  m_geometry = builder.Build4AxisTable (kinematics); break;
+        case eMtdType.Mtd5AxisHeadHead: m_geometry = builder.Build5AxisHeadHead (kinematics); break;
+        case eMtdType.Mtd5AxisTableHead:      m_geometry = builder.Build5AxisTableHead (kinematics); break;
+        case eMtdType.Mtd5AxisTableTable:   m_geometry = builder.Build5AxisTableTable (kinematics); break;
         // A right-angle machine gets empty geometry, and returning true lets the visitor go on
         // into the child elements so that VisitGeometryElement can fill it.
-        case eMtdType.MTD_RIGHTANGLE:   m_geometry = new uicGeometry(); return true;
+        case eMtdType.External:   m_geometry = new uicGeometry(); return true;
         // A custom machine leaves m_geometry as it was and skips both BuildAxes and the bounding
         // box update here.
-        case eMtdType.MTD_CUSTOM: return false;
+        case eMtdType.None: return false;
       }
       builder.BuildAxes(m_geometry, kinematics);
 
@@ -200,9 +200,9 @@ namespace Veltelio.Postprocessor.Controls.MachineView
       string chain="";
       foreach (domAxisBase item in a_list)
       {
-        if (item.Type == eAxisType.AXIS_LINEAR)
+        if (item.Type == eAxisType.Linear)
           chain += "L";
-        else if (item.Type == eAxisType.AXIS_ROTARY)
+        else if (item.Type == eAxisType.Rotary)
           chain += "R";
       }
       return chain;

@@ -143,7 +143,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             a_execMC.Invoke(eModificationCommand.commandCopyKinematicsForFullFileComparison,
                 new object[]{ (a_oppositeObject.Optfile.Kinematics as domElement<object, IKinematicsVisitor>).Clone(),
                 (a_optfile.Kinematics as domElement<object, IKinematicsVisitor>).Clone(), 
-                (from IAxis o in a_optfile.Kinematics.AxisChain where o.Type == eAxisType.domAxisTypeRotary
+                (from IAxis o in a_optfile.Kinematics.AxisChain where o.Type == eAxisType.Rotary
                     select new KeyValuePair<string, string>(o.Name, a_optfile.Parameters.GetMachineParameterByAxis(o).Id)), 
                 a_optfile,
                 a_oppositeObject.Optfile}); 
