@@ -350,7 +350,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
       cmd.FirstLineNumber = a_dbRecord.GetInt32(6);
       cmd.AdvancedFunction = a_dbRecord.GetString(2);
       cmd.LinesCount = a_dbRecord.GetInt32(4);
-      cmd.CommandState = a_dbRecord.GetInt32(3) == 1 ? eCommandState.active : eCommandState.inactive;
+      cmd.CommandState = a_dbRecord.GetInt32(3) == 1 ? eCommandState.Active : eCommandState.Inactive;
       cmd.Optfile = m_curOptfile;
       cmd.RowId = (int)a_dbRecord.GetInt64(7);
 
@@ -492,7 +492,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
         switch (blockType)
         {
-          case eBlockType.Normal:
+          case eBlockType.Block:
             ReadSingleBlock(record);
             break;
 
@@ -623,7 +623,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         break;
       }
 
-      if ((m_optFile.Commands[commandName_key].State == eCommandState.inactive) && !a_b_readInactiveCommands)
+      if ((m_optFile.Commands[commandName_key].State == eCommandState.Inactive) && !a_b_readInactiveCommands)
       {
         return;
       }

@@ -32,7 +32,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
       return m_value;
     }
 
-    public override void Accept(Dom.Fundamental.IDebugModelVisitor a_visitor)
+    public override void Accept(IDebugModelVisitor a_visitor)
     {
       a_visitor.Visit(this);
     }

@@ -7,7 +7,6 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 	using System.Windows.Forms;
 
     using Veltelio.Postprocessor.Dom.Optfile;
-    using Veltelio.Postprocessor.Dom.GuiResources;
     using Veltelio.Postprocessor.Dom.Fundamental;
 
     /// <summary>
@@ -300,10 +299,8 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
                 description.Append( Resource.s71133138 + ": " );
                 description.Append( command.Name );
-                // Program and User categories are left out of the tooltip; every other category is
-                // shown.
-                if ( command.Category != Dom.Optfile.eCommandCategory.Program &&
-                    command.Category != Dom.Optfile.eCommandCategory.User )
+                // The User category is left out of the tooltip; every other category is shown.
+                if ( command.Category != Dom.Optfile.eCommandCategory.User )
                 {
                     description.Append( Environment.NewLine );
                     description.Append( Resource.s71133168 + ": " );

@@ -124,7 +124,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
       }
       int width = 0;
       int height = 0;
-      int tabWidth = m_debugOutputView.TabSize;
+      int tabWidth = (int)m_debugOutputView.TabSize;
       // Width is the widest line and height is one line height per line. Example: 3 lines at 16
       // give height 48.
       foreach (uicTextLineInfo str in uicStringHelper.StringToLinesList(a_item.Value))

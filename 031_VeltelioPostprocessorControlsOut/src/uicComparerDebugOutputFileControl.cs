@@ -8,13 +8,10 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Veltelio.Postprocessor.Controls.GeneralControls;
-using Veltelio.Postprocessor.Controls.TextOutputView;
 
 using crps = Veltelio.Postprocessor.CommonResources.Properties.Strings;
-using Veltelio.Postprocessor.Controls.TransferOperationView;
 using System.IO;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Controls.TransferOperation;
 
 namespace Veltelio.Postprocessor.Controls.OutputView
 {
@@ -414,6 +411,12 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 				return Control2.DiffItemList;
 			}
 		}
+
+		/// <summary>
+		/// Text lines of the two files; the text provider is built without saving lines, so they stay empty.
+		/// </summary>
+		public uicOutputDataList<uicTextLineInfo> Lines1 { get; } = new uicOutputDataList<uicTextLineInfo>(500, 1000);
+		public uicOutputDataList<uicTextLineInfo> Lines2 { get; } = new uicOutputDataList<uicTextLineInfo>(500, 1000);
 		#endregion Имена контролов
 
 		#region Имена контролов

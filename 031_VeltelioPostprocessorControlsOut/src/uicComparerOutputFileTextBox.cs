@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Dom;
-using Veltelio.Postprocessor.Dom.Syntax;
 using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Controls.OutputView

@@ -145,7 +145,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                     }
 
                     int currentCRLFPos = 0;
-                    while (uicStringHelper.ReadLineToEnd(textBlock, currentCRLFPos, out currentCRLFPos))
+                    while (uicStringHelper.ReadLineToEnd(textBlock, currentCRLFPos, ref currentCRLFPos))
                     {
                         // A line end at the very end of the block is not added here; it is the
                         // start of the next block.

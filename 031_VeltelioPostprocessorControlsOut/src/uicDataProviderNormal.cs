@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                     }
 
                     int currentCRLFPos = 0;
-                    while (uicStringHelper.ReadLineToEnd(textBlock, currentCRLFPos, out currentCRLFPos))
+                    while (uicStringHelper.ReadLineToEnd(textBlock, currentCRLFPos, ref currentCRLFPos))
                     {
                         if (currentCRLFPos >= textBlock.Length)
                         {

@@ -403,7 +403,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         {
             // A faulted worker has no usable Result, so an error is reported to listeners as
             // NotFound with an empty selection.
-            var result = e.Error == null ? (DebugSearchResult)e.Result : new DebugSearchResult(eSearchResultType.NotFound, uicDebugSelection.Empty);
+            var result = e.Error == null ? (DebugSearchResult)e.Result : new DebugSearchResult(eSearchResultType.Failed, uicDebugSelection.Empty);
 
             if (!result.Result.IsEmpty)
             {
@@ -430,7 +430,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             // uicSearchSettings}. Any other argument gives NotFound without raising SearchStarted.
             if (!(e.Argument is object[]))
             {
-                e.Result = new DebugSearchResult(eSearchResultType.NotFound, uicDebugSelection.Empty);
+                e.Result = new DebugSearchResult(eSearchResultType.Failed, uicDebugSelection.Empty);
                 return;
             }
 
@@ -449,7 +449,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                 // dereferencing past the last control.
                 if (this.m_searchProvider.CancellationPending || a_itr.Current == null)
                 {
-                    return new DebugSearchResult(eSearchResultType.Cancelled, uicDebugSelection.Empty);
+                    return new DebugSearchResult(eSearchResultType.Canceled, uicDebugSelection.Empty);
                 }
 
                 // When a SearchType is set, the match is exact: same element type and name equal
@@ -460,16 +460,16 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                 {
                     if (a_settings.SearchType == a_itr.Current.Element.GetType() && a_itr.Current.Name == a_searchString)
                     {
-                        return new DebugSearchResult(eSearchResultType.Found, new uicDebugSelection(a_itr.Current.Position));
+                        return new DebugSearchResult(eSearchResultType.Successful, new uicDebugSelection(a_itr.Current.Position));
                     }
                 }
                 else if (uicStringHelper.GetSubstringIndex(a_itr.Current.Name, a_searchString, a_settings) != -1)
                 {
-                    return new DebugSearchResult(eSearchResultType.Found, new uicDebugSelection(a_itr.Current.Position));
+                    return new DebugSearchResult(eSearchResultType.Successful, new uicDebugSelection(a_itr.Current.Position));
                 }
             }
 
-            return new DebugSearchResult(eSearchResultType.NotFound, uicDebugSelection.Empty);
+            return new DebugSearchResult(eSearchResultType.Failed, uicDebugSelection.Empty);
         }
 
         private DebugSearchResult SearchText(string a_searchString, uicSearchSettings a_settings)
@@ -499,7 +499,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             // control level so that the selection covers controls and not characters.
             var searchResult = this.SearchPlainText(a_searchString, a_settings);
 
-            if (searchResult.Type != eSearchResultType.Found)
+            if (searchResult.Type != eSearchResultType.Successful)
             {
                 return new DebugSearchResult(searchResult.Type, uicDebugSelection.Empty);
             }
@@ -834,7 +834,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             {
                 if (this.m_searchProvider.CancellationPending)
                 {
-                    return new TextSearchResult(eSearchResultType.Cancelled, uicTextSelection.Empty);
+                    return new TextSearchResult(eSearchResultType.Canceled, uicTextSelection.Empty);
                 }
 
                 string text = this.GetTextFromPosition(currentPosition);
@@ -846,7 +846,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                     // are out of range.
                     res = (int)currentPosition + substringIndex;
                     TextSearchResult result = new TextSearchResult();
-                    result.Type = eSearchResultType.Found;
+                    result.Type = eSearchResultType.Successful;
                     result.Result = new uicTextSelection(this.GetTextPositionFromAbsoluteIndex(res));
                     result.Result.End = new uicTextSelectionPosition(result.Result.Start.Line, result.Result.Start.Character + a_searchString.Length);
                     this.m_currentTextSearchPosition = res;
@@ -863,7 +863,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                 }
             }
 
-            return new TextSearchResult(eSearchResultType.NotFound, uicTextSelection.Empty);
+            return new TextSearchResult(eSearchResultType.Failed, uicTextSelection.Empty);
         }
 
         protected DebugSearchResult SearchValue(IDebugControlIterator a_itr, string a_searchString, uicSearchSettings a_settings)
@@ -889,7 +889,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             {
                 if (this.m_searchProvider.CancellationPending || a_itr.Current == null)
                 {
-                    return new DebugSearchResult(eSearchResultType.Cancelled, uicDebugSelection.Empty);
+                    return new DebugSearchResult(eSearchResultType.Canceled, uicDebugSelection.Empty);
                 }
 
                 var comp = a_settings.MatchCase ? text : text.ToLowerInvariant();
@@ -913,7 +913,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                         {
                             // If a window contains anything other than an element control, there
                             // is no position to select, and the search ends with no result.
-                            return new DebugSearchResult(eSearchResultType.NotFound, uicDebugSelection.Empty);
+                            return new DebugSearchResult(eSearchResultType.Failed, uicDebugSelection.Empty);
                         }
 
                         if (firstElement.IsEmpty)
@@ -924,11 +924,11 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                         lastElement = controlObj.Position;
                     }
 
-                    return new DebugSearchResult(eSearchResultType.Found, new uicDebugSelection(firstElement, lastElement));
+                    return new DebugSearchResult(eSearchResultType.Successful, new uicDebugSelection(firstElement, lastElement));
                 }
             }
 
-            return new DebugSearchResult(eSearchResultType.NotFound, uicDebugSelection.Empty);
+            return new DebugSearchResult(eSearchResultType.Failed, uicDebugSelection.Empty);
         }
 
         public Size ScrollableAreaSize
@@ -1722,6 +1722,16 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             // PreloadedData maps each line to its command. The first index holding the same entry
             // is the first line of that command. Past the end, it returns 0.
             return this.DataProvider.PreloadedData.FindIndex(o => o == this.DataProvider.PreloadedData[a_lineNumber]);
+        }
+
+        public virtual int GetCommandNumber(int a_lineNumber)
+        {
+            return 0;
+        }
+
+        protected virtual uicDebugSelection GetSelectionByTextLineNumber(int a_textLineNumber)
+        {
+            return uicDebugSelection.Empty;
         }
     }
 }

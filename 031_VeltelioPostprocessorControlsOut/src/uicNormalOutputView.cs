@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.Controls.GeneralControls;
-using Veltelio.Postprocessor.Controls.Highlighting;
 using System;
 
 namespace Veltelio.Postprocessor.Controls.OutputView
