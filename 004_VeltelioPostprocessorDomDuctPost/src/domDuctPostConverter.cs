@@ -198,77 +198,77 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 
 			// Argument order is name, word name, value type, association, then the blocks that
 			// carry the key. A null word name means the key has a value but no output letter.
-			m_ductPostOptFile.AddKey("3rd rotation axis", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("aux function", "M1", eValueType.Radius);
+			m_ductPostOptFile.AddKey("3rd rotation axis", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("aux function", "M1", eValueType.Real);
 			// The association ties the key to one opt-file parameter and to the commands it is
 			// checked against. ResolveKeyConflict handles a parameter that is claimed more than
 			// once.
-			m_ductPostOptFile.AddKey("azimuth axis", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["MACHC"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move linear", "move rapid");
+			m_ductPostOptFile.AddKey("azimuth axis", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["MACHC"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move linear", "move rapid");
 			// Block number only names a parameter. It has no command list and no conflict solver.
-			m_ductPostOptFile.AddKey("blocknumber", "N", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["N"] });
+			m_ductPostOptFile.AddKey("blocknumber", "N", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["N"] });
 			m_ductPostOptFile.Keys["blocknumber"].Synonyms.Add("blockn");
-			m_ductPostOptFile.AddKey("circle angle", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["AA"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
-			m_ductPostOptFile.AddKey("clearplane", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["CP"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
-			m_ductPostOptFile.AddKey("cycle dwell", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DW"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
-			m_ductPostOptFile.AddKey("drill hole depth", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DT"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
+			m_ductPostOptFile.AddKey("circle angle", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["AA"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
+			m_ductPostOptFile.AddKey("clearplane", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["CP"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
+			m_ductPostOptFile.AddKey("cycle dwell", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DW"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
+			m_ductPostOptFile.AddKey("drill hole depth", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DT"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
 			// Peck depth writes through word Q and reads parameter FD.
-			m_ductPostOptFile.AddKey("drill peck depth", "Q", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["FD"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
-			m_ductPostOptFile.AddKey("dwell", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DE"], Commands = new string[] { "DWL" }, ConflictSolver = ResolveKeyConflict }, "cldat 1010");
-			m_ductPostOptFile.AddKey("elevation axis", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["MACHA"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict });
+			m_ductPostOptFile.AddKey("drill peck depth", "Q", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["FD"], Commands = m_commandsDrilling, ConflictSolver = ResolveKeyConflict }, "cycle start");
+			m_ductPostOptFile.AddKey("dwell", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["DE"], Commands = new string[] { "DWL" }, ConflictSolver = ResolveKeyConflict }, "cldat 1010");
+			m_ductPostOptFile.AddKey("elevation axis", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["MACHA"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict });
 			// An Integer key with no word and no association, so it is not linked to any command.
 			m_ductPostOptFile.AddKey("error", null, eValueType.Integer);
 			// Feedrate is bound only to command FE but appears in every move block, including both
 			// go-home moves. F can therefore be written on any motion.
-			m_ductPostOptFile.AddKey("feedrate", "F", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["F"], Commands = new string[] { "FE" }, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
+			m_ductPostOptFile.AddKey("feedrate", "F", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["F"], Commands = new string[] { "FE" }, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
 			// Shares the letter F with "feedrate" but has no association.
-			m_ductPostOptFile.AddKey("feedrate per revolution", "F", eValueType.Radius);
+			m_ductPostOptFile.AddKey("feedrate per revolution", "F", eValueType.Real);
 			// "key 58" through "key 70" are registered by name only, with no word and no
 			// association. A definition that refers to them then still finds a key.
-			m_ductPostOptFile.AddKey("key 58", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 59", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 60", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 61", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 62", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 63", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 64", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 65", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 66", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 67", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 68", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 69", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("key 70", null, eValueType.Radius);
+			m_ductPostOptFile.AddKey("key 58", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 59", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 60", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 61", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 62", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 63", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 64", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 65", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 66", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 67", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 68", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 69", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("key 70", null, eValueType.Real);
 			// The arc centre keys I, J and K appear only in "move circle".
-			m_ductPostOptFile.AddKey("key i", "I", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["I"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
-			m_ductPostOptFile.AddKey("key j", "J", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["J"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
-			m_ductPostOptFile.AddKey("key k", "K", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["K"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
-			m_ductPostOptFile.AddKey("leader", null, eValueType.Radius);
+			m_ductPostOptFile.AddKey("key i", "I", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["I"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
+			m_ductPostOptFile.AddKey("key j", "J", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["J"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
+			m_ductPostOptFile.AddKey("key k", "K", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["K"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
+			m_ductPostOptFile.AddKey("leader", null, eValueType.Real);
 			// The message keys use the MS and EM words defined above, so their values are written
 			// inside "(" and ")".
 			m_ductPostOptFile.AddKey("message end", "EM", eValueType.Integer);
 			m_ductPostOptFile.AddKey("message start", "MS", eValueType.Integer);
-			m_ductPostOptFile.AddKey("opskip", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("preparatory function", null, eValueType.Radius);
+			m_ductPostOptFile.AddKey("opskip", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("preparatory function", null, eValueType.Real);
 			m_ductPostOptFile.AddKey("program id", null, eValueType.Integer, new domKeyAssociationData() { Parameter = m_optFile.Parameters["NO"], Commands = new string[] { "PS" }, ConflictSolver = ResolveKeyConflict });
-			m_ductPostOptFile.AddKey("radius", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["RD"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
+			m_ductPostOptFile.AddKey("radius", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["RD"], Commands = m_commandsCircular, ConflictSolver = ResolveKeyConflict }, "move circle");
 			// The spindle speed is checked against commands ON and OF only.
-			m_ductPostOptFile.AddKey("spindle", "S", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["S"], Commands = new string[] { "ON", "OF" }, ConflictSolver = ResolveKeyConflict }, "cldat 1031");
+			m_ductPostOptFile.AddKey("spindle", "S", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["S"], Commands = new string[] { "ON", "OF" }, ConflictSolver = ResolveKeyConflict }, "cldat 1031");
 			// "tool length" and "tool number" both read parameter TN. Both are created with
 			// Conflicted = true, so the solver knows from the start that they share a parameter.
-			m_ductPostOptFile.AddKey("tool length", "H", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TN"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict, Conflicted = true }, "tool change first", "tool change");
-			m_ductPostOptFile.AddKey("tool number", "T", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TN"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict, Conflicted = true }, "tool change first", "tool change");
+			m_ductPostOptFile.AddKey("tool length", "H", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TN"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict, Conflicted = true }, "tool change first", "tool change");
+			m_ductPostOptFile.AddKey("tool number", "T", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TN"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict, Conflicted = true }, "tool change first", "tool change");
 			// Tool radius reads TD and is written with D in both tool change blocks.
-			m_ductPostOptFile.AddKey("tool radius", "D", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TD"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict }, "tool change first", "tool change");
+			m_ductPostOptFile.AddKey("tool radius", "D", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["TD"], Commands = m_commandsTools, ConflictSolver = ResolveKeyConflict }, "tool change first", "tool change");
 			// X and Y are left out of "go home z move", and Z is left out of "go home xy move".
 			// Each go-home block therefore writes only its own axes. The vector keys go into both.
-			m_ductPostOptFile.AddKey("x coordinate", "X", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["X"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move");
-			m_ductPostOptFile.AddKey("x feedrate", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("x vector", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["IT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
-			m_ductPostOptFile.AddKey("y coordinate", "Y", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["Y"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move");
-			m_ductPostOptFile.AddKey("y feedrate", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("y vector", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["JT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
-			m_ductPostOptFile.AddKey("z coordinate", "Z", eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["Z"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home z move");
-			m_ductPostOptFile.AddKey("z feedrate", null, eValueType.Radius);
-			m_ductPostOptFile.AddKey("z vector", null, eValueType.Radius, new domKeyAssociationData() { Parameter = m_optFile.Parameters["KT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
+			m_ductPostOptFile.AddKey("x coordinate", "X", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["X"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move");
+			m_ductPostOptFile.AddKey("x feedrate", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("x vector", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["IT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
+			m_ductPostOptFile.AddKey("y coordinate", "Y", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["Y"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move");
+			m_ductPostOptFile.AddKey("y feedrate", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("y vector", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["JT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
+			m_ductPostOptFile.AddKey("z coordinate", "Z", eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["Z"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home z move");
+			m_ductPostOptFile.AddKey("z feedrate", null, eValueType.Real);
+			m_ductPostOptFile.AddKey("z vector", null, eValueType.Real, new domKeyAssociationData() { Parameter = m_optFile.Parameters["KT"], Commands = m_commandsMoves, ConflictSolver = ResolveKeyConflict }, "move circle", "move linear", "move rapid", "move cycle", "move spline", "go home xy move", "go home z move");
 
 			// A block binds a block name to an existing opt-file command. A null command leaves
 			// the name known but bound to nothing.
