@@ -296,7 +296,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					// The session file must be named after its folder with a .pmp extension, e.g.
 					// "C:\jobs\A" gives "C:\jobs\A\A.pmp"; when that file is missing nothing is
 					// loaded and no message is shown.
-					string name = info.FullName + "\\" + info.Name + ".pmp";
+					string name = Path.Combine(info.FullName, info.Name + ".pmp");
 					if (File.Exists(name))
 					{
 						document.Load(name);
@@ -694,7 +694,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                             // folders, e.g. root "C:\cl" and file "C:\cl\a\b\x.cut" give folders
                             // "a" then "b", created on demand. This assumes every file lies under
                             // rootFolder.
-                            foreach (string pathFolder in Path.GetDirectoryName(text).Substring(rootFolder.Length).Split(new char[] { '\\' }, System.StringSplitOptions.RemoveEmptyEntries))
+                            foreach (string pathFolder in Path.GetDirectoryName(text).Substring(rootFolder.Length).Split(new char[] { '\\', '/' }, System.StringSplitOptions.RemoveEmptyEntries))
                             {
                                 if (!parent.ContainsKey(pathFolder))
                                 {
@@ -991,7 +991,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				m_session = value;
 				m_session.Parent = this;
                 m_session.NotificationManager = NotificationManager;
-                domNotification notif = CreateNotification(eAction.Session, this);
+                INotification notif = CreateNotification(eAction.Session, this);
 				NotificationManager.Notify(notif);
 			}
 		}
@@ -1136,7 +1136,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         public void AppendFirstRevisionToOptfile(domOptfile optfile)
 		{
 			domRevision revision = new domRevision();
-			revision.Action = eRevisionAction.eCreated;
+			revision.Action = eRevisionAction.Created;
 			// The revision time is stored as UTC.
 			revision.Date = System.TimeZone.CurrentTimeZone.ToUniversalTime(System.DateTime.Now);
 			revision.Author = User;

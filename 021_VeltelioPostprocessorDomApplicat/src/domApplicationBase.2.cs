@@ -157,7 +157,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				{
 					IEnumerable<domParameterBase> a_values = Optfile.Parameters.InitialisedByOrder;
 					domParameterBase a_parameter = a_parameters[0] as domParameterBase;
-					if (a_parameter.Initialisable != eParameterInitialisable.FROM_ME)
+					if (a_parameter.Initialisable != eParameterInitialisable.Yes)
 						throw new uException(Strings.s97380003, a_parameter.Name);
 					// Parameters: [0] the parameter, [1] the eInitialisationType, [2] the wanted
 					// order. It is rejected unless the parameter initialises itself (FROM_ME).

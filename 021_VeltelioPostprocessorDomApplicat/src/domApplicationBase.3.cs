@@ -93,13 +93,11 @@ namespace Veltelio.Postprocessor.Dom.Application
 				// The returned object is either a range, yielding the items inside it, or a single
 				// location, yielding one item.
 				object blockItemRangeOrLocation = this.ParserOfBlockItemRange(a_strings);
-				domBlockItemRange range = blockItemRangeOrLocation as domBlockItemRange;
-				if (range != null)
+				if (blockItemRangeOrLocation is domBlockItemRange range)
 				{
 					return commandName.Blocks.GetItemsInRange(range);
 				}
-				domBlockListLocation location = blockItemRangeOrLocation as domBlockListLocation;
-				if (location != null)
+				if (blockItemRangeOrLocation is domBlockListLocation location)
 				{
 					return commandName.Blocks[(IBlockItemLocation)location];
 				}

@@ -4,11 +4,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     using Veltelio.Postprocessor.Dom.Fundamental;
     using Veltelio.Postprocessor.Dom.Kinematics;
     using Veltelio.Postprocessor.Dom.Optfile;
-    using Veltelio.Postprocessor.Dom.Parsers;
     using Veltelio.Postprocessor.Dom.Session;
-    using Veltelio.Postprocessor.Dom.Session.Processing;
-    using Veltelio.Postprocessor.Dom.Session.Processing.Outputter;
-    using Veltelio.Postprocessor.Unit;
     using System.Runtime.CompilerServices;
     using System.Text.RegularExpressions;
 

@@ -21,7 +21,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         /// a_commandNames must hold at least two prototype names: the command-state prototype
         /// first, then the disallow-message prototype.
         /// </summary>
-        public domMCArcSupport3Axis(string a_sId, Func<domOptfile> a_optFileFunc, string[] a_commandNames) : base(a_sId)
+        public domMCArcSupport3Axis(string a_sId, Func<domOptfile> a_optFileFunc, params string[] a_commandNames) : base(a_sId)
         {
             this.m_optFileFunc = a_optFileFunc;
             this.m_commandNames = a_commandNames;
@@ -31,12 +31,12 @@ namespace Veltelio.Postprocessor.Dom.Application
         {
             // Only commands set to CNC state, or left at default with no blocks, are disallowed;
             // any other state is left unchanged.
-            if ((a_cmd.State == eCommandState.eCNC) || ((a_cmd.State == eCommandState.eDEFAULT) && a_cmd.Blocks.IsEmpty))
+            if ((a_cmd.State == eCommandState.Active) || ((a_cmd.State == eCommandState.Inactive) && a_cmd.Blocks.IsEmpty))
             {
                 // Each disallow clones the prototype so that every step in the sequence holds its
                 // own parameters.
                 IModificationCommand item = (IModificationCommand) ((ICloneable) this.m_mcCommandState).Clone();
-                item.Parameters = new object[] { a_cmd, eCommandState.eDISALLOWED };
+                item.Parameters = new object[] { a_cmd, eCommandState.Disallowed };
                 this.m_mcSequence.Add(item);
                 string b = string.Format(a_msg, a_cmd.Id);
                 // The message step is added only when the text would change, so no empty
@@ -73,7 +73,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 // Clearing first keeps a second assignment from adding steps on top of the earlier
                 // ones.
                 this.m_mcSequence.Clear();
-                if (plane == eArcPlane.eXY)
+                if (plane == eArcPlane.XY)
                 {
                     IModificationCommand item = domModificationManager.CreateForSimpleField<bool>("arc support 3axis xy internal", () => arcsSplines.Enabled3AxisXY, delegate (bool _value) {
                         arcsSplines.Enabled3AxisXY = _value;
@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                         this.DisallowCommand(optfile.Commands["KC"], Strings.s71818000);
                     }
                 }
-                if (plane == eArcPlane.eXZ)
+                if (plane == eArcPlane.XZ)
                 {
                     IModificationCommand command2 = domModificationManager.CreateForSimpleField<bool>("arc support 3axis xz internal", () => arcsSplines.Enabled3AxisXZ, delegate (bool _value) {
                         arcsSplines.Enabled3AxisXZ = _value;
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                         this.DisallowCommand(optfile.Commands["JC"], Strings.s71818000);
                     }
                 }
-                if (plane == eArcPlane.eYZ)
+                if (plane == eArcPlane.YZ)
                 {
                     IModificationCommand command3 = domModificationManager.CreateForSimpleField<bool>("arc support 3axis yz internal", () => arcsSplines.Enabled3AxisYZ, delegate (bool _value) {
                         arcsSplines.Enabled3AxisYZ = _value;

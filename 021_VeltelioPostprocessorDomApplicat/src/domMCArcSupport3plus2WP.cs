@@ -11,7 +11,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     /// </summary>
     public class domMCArcSupport3plus2WP : domMCArcSupport3Axis
     {
-        public domMCArcSupport3plus2WP(string a_sId, Func<domOptfile> a_optFileFunc, string[] a_commandNames) : base(a_sId, a_optFileFunc, a_commandNames)
+        public domMCArcSupport3plus2WP(string a_sId, Func<domOptfile> a_optFileFunc, params string[] a_commandNames) : base(a_sId, a_optFileFunc, a_commandNames)
         {
         }
 
@@ -29,7 +29,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 this.m_mcSequence.Clear();
                 // XY goes with KC, XZ with JC and YZ with IC. A disallow happens only when the
                 // flag is switched on and the command exists in the optfile.
-                if (plane == eArcPlane.eXY)
+                if (plane == eArcPlane.XY)
                 {
                     // The flag-setting step comes before any disallow step, so undo restores the
                     // command before the flag.
@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                         this.DisallowCommand(optfile.Commands["KC"], Strings.s71818000);
                     }
                 }
-                if (plane == eArcPlane.eXZ)
+                if (plane == eArcPlane.XZ)
                 {
                     IModificationCommand command2 = domModificationManager.CreateForSimpleField<bool>("arc support 3+2 wp xz internal", () => arcsSplines.Enabled3plus2WpXZ, delegate (bool _value) {
                         arcsSplines.Enabled3plus2WpXZ = _value;
@@ -55,7 +55,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                         this.DisallowCommand(optfile.Commands["JC"], Strings.s71818000);
                     }
                 }
-                if (plane == eArcPlane.eYZ)
+                if (plane == eArcPlane.YZ)
                 {
                     IModificationCommand command3 = domModificationManager.CreateForSimpleField<bool>("arc support 3+2 wp yz internal", () => arcsSplines.Enabled3plus2WpYZ, delegate (bool _value) {
                         arcsSplines.Enabled3plus2WpYZ = _value;

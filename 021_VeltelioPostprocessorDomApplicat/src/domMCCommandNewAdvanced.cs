@@ -16,7 +16,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         private IModificationCommand m_mcNewFunction;
         private IModificationCommand m_mcSetAdvanced;
 
-        public domMCCommandNewAdvanced(string a_sId, string[] a_commandNames) : base(a_sId)
+        public domMCCommandNewAdvanced(string a_sId, params string[] a_commandNames) : base(a_sId)
         {
             m_commandNames = a_commandNames;
         }
@@ -32,7 +32,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 domScript script = value[3] as domScript;
                 // ECMAScript gets a var/return body; any other language gets an assignment to the
                 // function name, e.g. "Foo = StandardResponse()".
-                string functionText = (script.Language == eLanguage.ecmaScript) ?
+                string functionText = (script.Language == eLanguage.JScript) ?
                         @"var out = StandardResponse();" + Environment.NewLine +
                         @"  return out;" :
                         functionName + " = StandardResponse()";

@@ -10,7 +10,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 	/// </summary>
 	public class domMCFormatRemove : domMCCompoundBase
 	{
-		public domMCFormatRemove(string a_id, string[] a_commandNames)
+		public domMCFormatRemove(string a_id, params string[] a_commandNames)
 			: base(a_id)
 		{
 			m_commandNames = a_commandNames;

@@ -28,7 +28,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     /// </summary>
     /// <param name="a_id">Command identificator.</param>
     /// <param name="a_commandNames">Child command names.</param>
-    public domMCFunctionRemove(string a_id, string[] a_commandNames) :
+    public domMCFunctionRemove(string a_id, params string[] a_commandNames) :
       base(a_id)
     {
       m_commandNames = a_commandNames;

@@ -11,7 +11,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 	/// </summary>
 	public class domMCParameterAxis : domMCCompoundBase
 	{
-		public domMCParameterAxis(string a_sId, string[] a_commandNames)
+		public domMCParameterAxis(string a_sId, params string[] a_commandNames)
 			: base(a_sId)
 		{
 			m_commandNames = a_commandNames;

@@ -12,7 +12,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 	/// </summary>
 	public class domMCParameterChangeInitOrder : domMCCompoundBase
 	{
-		public domMCParameterChangeInitOrder(string a_sId, string[] a_commandNames)
+		public domMCParameterChangeInitOrder(string a_sId, params string[] a_commandNames)
 			: base(a_sId)
 		{
 			m_commandNames = a_commandNames;

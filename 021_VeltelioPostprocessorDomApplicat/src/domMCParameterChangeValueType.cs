@@ -25,7 +25,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     protected IModificationCommand m_mcBlockItemValueType;
     private  domParameterBase m_param;
 
-    public domMCParameterChangeValueType(string a_id, string[] a_commandNames) : base(a_id)
+    public domMCParameterChangeValueType(string a_id, params string[] a_commandNames) : base(a_id)
     {
       m_commandNames = a_commandNames;
     }
@@ -79,7 +79,7 @@ namespace Veltelio.Postprocessor.Dom.Application
       domBlockItemParameter bip = a_obj as domBlockItemParameter;
       // Only holders of type Value are matched.
       if (bip != null && bip.Reference.Id.Equals(m_param.Id) &&
-        bip.ValueHolder.Type == eParameterValueHolderType.Value)
+        bip.ValueHolder.Type == eParameterValueHolderType.Explicit)
       {
         return true;
       }

@@ -20,7 +20,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     /// </summary>
     /// <param name="a_sId">Command id.</param>
     /// <param name="a_commandNames">Child command names.</param>
-    public domMCParameterNewFunctionValue(string a_sId, string[] a_commandNames) : base(a_sId)
+    public domMCParameterNewFunctionValue(string a_sId, params string[] a_commandNames) : base(a_sId)
     {
       m_commandNames = a_commandNames;
     }
@@ -39,13 +39,13 @@ namespace Veltelio.Postprocessor.Dom.Application
         // The parameter's default value becomes the function's initial result: string-like types
         // are quoted, numeric types are replaced by "0", and other types keep the default's text.
         string l_total = l_brik.Reference.ParameterValue.DefaultValue.ToString();
-        if ((l_brik.Reference.ValueType == eValueType.TECHNOLOGIST)
-          || (l_brik.Reference.ValueType == eValueType.STRING))
+        if ((l_brik.Reference.ValueType == eValueType.Group)
+          || (l_brik.Reference.ValueType == eValueType.String))
         {
           l_total = "\"" + l_total + "\"";
         }
-        else if ((l_brik.Reference.ValueType == eValueType.INTEGER)
-          || (l_brik.Reference.ValueType == eValueType.REAL))
+        else if ((l_brik.Reference.ValueType == eValueType.Integer)
+          || (l_brik.Reference.ValueType == eValueType.Real))
         {
           l_total = "0";
         }
@@ -54,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         string l_ref = value[1].ToString();
         // JavaScript gets a body that returns the value; any other language gets an assignment to
         // the reference, e.g. ref "f1" with a string default abc gives: f1 = "abc".
-        string l_return = l_script.Language == eLanguage.JAVASCRIPT
+        string l_return = l_script.Language == eLanguage.JScript
           ? "var out = " + l_total + ";" + Environment.NewLine + "  return out;" : l_ref + " = " + l_total;
         IModificationCommand l_mc = (m_mcNewFunction.Clone() as IModificationCommand);
 
@@ -75,7 +75,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         l_mc.Parameters = new object[]
         {
           l_brik, domBlockListFactory.Instance.CreateParameterValueHolder(
-          eParameterValueHolderType.FUNCTION, l_ref)
+          eParameterValueHolderType.Function, l_ref)
         };
 
         m_mcSequence.Add(l_mc);

@@ -19,7 +19,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     private IModificationCommand m_mcUninitialise;
     private IModificationCommand m_mcChangeValue;
 
-    public domMCParametersGroupStateRemove(string a_id, string[] a_commandNames) : base(a_id)
+    public domMCParametersGroupStateRemove(string a_id, params string[] a_commandNames) : base(a_id)
     {
       m_commandNames = a_commandNames;
     }

@@ -52,7 +52,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     private String m_newStateName;
     private string m_paramId;
 
-    public domMCParametersGroupStateRename(string a_id, string[] a_comandNames) : base(a_id)
+    public domMCParametersGroupStateRename(string a_id, params string[] a_comandNames) : base(a_id)
     {
       m_comandNames = a_comandNames;
     }
@@ -100,7 +100,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         }
 
         domTextFinder finder = new domTextFinder();
-        domFindResults mtchs = finder.Find(m_oldStateName,
+        domFindResultList mtchs = finder.Find(m_oldStateName,
           new domFinderSettings(true, true, false, true, false),
           optfile);
         // The text search may return other hits; ParseResults keeps only literal values of this
@@ -123,7 +123,7 @@ namespace Veltelio.Postprocessor.Dom.Application
       domBlockItemParameter bik = dfti.Element as domBlockItemParameter;
       if (bik == null) return;
       if (bik.Reference.Id == m_paramId &&
-        bik.ValueHolder.Type == eParameterValueHolderType.Value &&
+        bik.ValueHolder.Type == eParameterValueHolderType.Explicit &&
         bik.ValueHolder.Value.ToString() == m_oldStateName)
       {
         IModificationCommand mcValue = m_mcBlockItemValue.Clone() as IModificationCommand;

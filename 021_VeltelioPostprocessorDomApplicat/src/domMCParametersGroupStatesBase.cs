@@ -42,7 +42,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         {
             domBlockItemParameter paramValue = a_obj as domBlockItemParameter;
             // The value is compared through its string form, so it must convert to the state's id.
-            if (paramValue != null && paramValue.Reference.Id.Equals(m_stateList.Parent.Parent.Id) && paramValue.ValueHolder.Type == eParameterValueHolderType.GROUPSTATE && m_state.Id.Equals((paramValue.ValueHolder.Value).ToString()))
+            if (paramValue != null && paramValue.Reference.Id.Equals(m_stateList.Parent.Parent.Id) && paramValue.ValueHolder.Type == eParameterValueHolderType.Explicit && m_state.Id.Equals((paramValue.ValueHolder.Value).ToString()))
             {
                 return true;
             }

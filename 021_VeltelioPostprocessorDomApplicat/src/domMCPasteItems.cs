@@ -22,7 +22,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         /// <param name="a_commandNames">
         ///     The modification command names.
         /// </param>
-        public domMCPasteItems(string a_id, string[] a_commandNames)
+        public domMCPasteItems(string a_id, params string[] a_commandNames)
             : base(a_id)
         {
             m_commandNames = a_commandNames;
@@ -150,7 +150,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                 case eClipboardFormat.Parameter:
                     oModCmd = m_mcAddParameter.Clone() as IModificationCommand;
                     domParameterBase oSource2 = a_clipboard.GetPrimaryElement<domParameterBase>();
-                    oCopy = domFactory<domParameterFactory>.Instance.CreateParameterUser(domGuid.Create(), this.GetNameForClone(a_optfile.Parameters.ByName.Keys, oSource2.Name), oSource2.ValueType);
+                    oCopy = domFactory<domParameterFactory>.Instance.CreateParameterUser(domGuid.Create(), this.GetNameForClone(a_optfile.Parameters.ByName.Keys, oSource2.Name), oSource2.ValueType, oSource2.Units);
                     (oCopy as domParameterBase).Assign(oSource2);
                     oScript = a_optfile.Script;
                     break;
@@ -166,7 +166,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                     oCopy = domFactory<domTableFactory>.Instance.CreateTable(domGuid.Create(), this.GetNameForClone(a_optfile.Tables.ByName.Keys, oSource4.Name), oSource4.Type);
                     (oCopy as domTable).Assign(oSource4);
                     break;
-                case eClipboardFormat.Text:
+                case eClipboardFormat.NestedText:
                     oModCmd = m_mcAddText.Clone() as IModificationCommand;
                     domText oSource5 = a_clipboard.GetPrimaryElement<domText>();
                     oCopy = domFactory<domTextFactory>.Instance.CreateText(domGuid.Create(), this.GetNameForClone(a_optfile.Texts.ByName.Keys, oSource5.Name));
@@ -480,7 +480,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                     domColumn oColumn = a_list[i] as domColumn;
                     if (oColumn != null)
                     {
-                        if (oColumn.ValueHolder.Type == eParameterValueHolderType.Reference)
+                        if (oColumn.ValueHolder.Type == eParameterValueHolderType.Parameter)
                         {
                             oColumn.ValueHolder.Value = this.GetReference(a_optfile, oColumn.ValueHolder.Value as domParameterBase);
                             if (oColumn.ValueHolder.Value == null)

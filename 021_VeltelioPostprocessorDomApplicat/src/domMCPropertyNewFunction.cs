@@ -19,7 +19,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     /// </summary>
     /// <param name="a_sId">Command id.</param>
     /// <param name="a_commandNames">Child command names.</param>
-    public domMCPropertyNewFunction(string a_sId, string[] a_commandNames) : base(a_sId)
+    public domMCPropertyNewFunction(string a_sId, params string[] a_commandNames) : base(a_sId)
     {
       m_commandNames = a_commandNames;
     }

@@ -27,7 +27,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         private Dictionary<string, bool> m_promptedFunctions = new Dictionary<string, bool>();
         private bool m_firstTime = true;
 
-        public domMCRemoveDeadFunctionLinks(string a_id, string[] a_commandNames) : base(a_id)
+        public domMCRemoveDeadFunctionLinks(string a_id, params string[] a_commandNames) : base(a_id)
         {
             m_commandNames = a_commandNames;
         }

@@ -30,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.Application
     /// </summary>
     /// <param name="a_id">Command identificator.</param>
     /// <param name="a_commandNames">Child command names.</param>
-    public domMCScriptFunctionRename(string a_id, string[] a_commandNames) :
+    public domMCScriptFunctionRename(string a_id, params string[] a_commandNames) :
       base(a_id)
     {
       m_commandNames = a_commandNames;
@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         RegexOptions l_regexOptions = RegexOptions.CultureInvariant;
 
         if (((l_function.Parent as domFunctionList).Parent as domScript).Language ==
-          eLanguage.JSON)
+          eLanguage.VBScript)
         {
           l_regexOptions |= RegexOptions.IgnoreCase;
         }

@@ -25,7 +25,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				m_mcSequence[0].Parameters = new object[] { value[0] };
 				// value[0] must be an eProtectionMode, and value[1] is read only in the protected
 				// case.
-				if ((eProtectionMode)value[0] == eProtectionMode.modeProtected)
+				if ((eProtectionMode)value[0] == eProtectionMode.Password)
 				{
 					m_mcSequence.Add((System.ICloneable)m_mcSetPassword.Clone() as IModificationCommand);
 					m_mcSequence[1].Parameters = new object[] { value[1] };

@@ -11,7 +11,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 	/// </summary>
 	public class domMCSplineMode : domMCArcSupport3Axis
 	{
-		public domMCSplineMode(string a_sId, Func<domOptfile> a_optFileFunc, string[] a_commandNames) :
+		public domMCSplineMode(string a_sId, Func<domOptfile> a_optFileFunc, params string[] a_commandNames) :
 			base(a_sId, a_optFileFunc, a_commandNames)
 		{
 		}
@@ -40,7 +40,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				mc.Parameters = new object[] { splineMode };
 				m_mcSequence.Add(mc);
 				// Any mode other than modeOff disallows the "SM" command, if it exists.
-				if (splineMode != eSplineMode.modeOff && optfile.Commands.ContainsKey("SM"))
+				if (splineMode != eSplineMode.Linearisation && optfile.Commands.ContainsKey("SM"))
 					DisallowCommand(optfile.Commands["SM"], Properties.Strings.s71818001);
 			}
 		}

@@ -234,7 +234,7 @@ namespace Veltelio.Postprocessor.Dom.Application
         {
             // Conversion to CXM ignores the optfile and its settings and only needs the source and
             // output paths.
-            m_processor.XmlAccess = eAccessToXml.CreateXmlLhm;
+            m_processor.XmlAccess = eAccessToXml.Full;
             m_processor.PostProcessingMode = a_jobs.Value.Mode;
             m_processor.SourceFile = a_jobs.Value.CLDatafile.File.FullName;
             m_processor.OutputFile = CreateOutputFileName(a_jobs.Value.CLDatafile, m_processor.PostProcessingMode);
@@ -622,9 +622,9 @@ namespace Veltelio.Postprocessor.Dom.Application
                 {
                     s = a_cldata.File.DirectoryName;
                 }
-                if (!s.EndsWith("\\"))
+                if (!s.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    s += "\\";
+                    s += System.IO.Path.DirectorySeparatorChar;
                 }
                 if (!session.UseOptfileExtension && !string.IsNullOrEmpty(session.OutputExtension))
                 {
@@ -671,10 +671,10 @@ namespace Veltelio.Postprocessor.Dom.Application
                 && optfile != null)
             {
                 // Runtime event keys are four digits, so e.g. code 12 is looked up as "0012";
-                // events set to Continue are shown as plain info messages.
+                // events set to Message are shown as plain info messages.
                 var strErrorCode = a_errorCode.ToString().PadLeft(4, '0');
                 if (optfile.RunTimeEvents.ContainsKey(strErrorCode)
-                    && optfile.RunTimeEvents[strErrorCode].Value == eRuntimeEventValue.Continue)
+                    && optfile.RunTimeEvents[strErrorCode].Value == eRuntimeEventValue.Message)
                 {
                     FireInfoMessage(a_description);
                     return;
