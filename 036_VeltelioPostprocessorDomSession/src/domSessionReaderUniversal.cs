@@ -84,10 +84,9 @@ namespace Veltelio.Postprocessor.Dom.Session
 				{
 					continue;
 				}
-				int iIndex = XmlConvert.ToInt32(element.GetAttribute("index"));
 				if ("folder" == element.Name)
 				{
-					domCldataFolder folder = factory.CreateCldataFolder(element.GetAttribute("name"), iIndex);
+					domCldataFolder folder = factory.CreateCldataFolder(element.GetAttribute("name"), XmlConvert.ToInt32(element.GetAttribute("index")));
 					a_list.Add(folder);
 					ReadList(element, folder.CldataFiles, a_optfile);
 				}
@@ -99,7 +98,7 @@ namespace Veltelio.Postprocessor.Dom.Session
 						Warn(Strings.sCldataNotExist + sPath);
 						continue;
 					}
-					domCldataFile file = factory.CreateCldataFile(sPath, iIndex);
+					domCldataFile file = factory.CreateCldataFile(sPath, XmlConvert.ToInt32(element.GetAttribute("index")));
 					a_list.Add(file);
 					foreach (XmlElement outputElement in element.GetElementsByTagName("output"))
 					{
