@@ -133,11 +133,20 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		}
 
 		/// <summary>
-		/// Writes the script function made for each command and names it as the command's advanced
-		/// response; the function answers with the command's own blocks when no branch does.
+		/// Makes a group parameter of each code group (its states are the group values, each writing
+		/// the text of its code), unless the option file has one of that name. Writes the script
+		/// function made for each command and names it as the command's advanced response; the
+		/// function answers with the command's own blocks when no branch does.
 		/// </summary>
 		public void VisitOptfileEnd(domDuctPostOptFile a_optfile)
 		{
+			foreach (domDPCodeGroup group in m_ductPostOptFile.CodeGroups.Values)
+			{
+				foreach (domDPCode code in group.Codes)
+				{
+					AddGroupState(group.Name, code.GroupValue, code.Output);
+				}
+			}
 			foreach (KeyValuePair<string, domCommandFunction> function in m_cmdFunctions)
 			{
 				// A function for a command the option file lacks has nothing to answer for.
@@ -193,10 +202,9 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		public void VisitCodeItem(domDPCode a_code)
 		{
 			domCodeAssociationData association = a_code.Association;
-			string kind = (null != a_code.Group) ? a_code.Group.Name : (null != a_code.Word) ? a_code.Word.Name : null;
-			if (null != association && null != association.ConflictSolver && null != kind && Array.IndexOf(association.Commands, m_command.Id) >= 0)
+			string claim = GetClaim(a_code, m_command);
+			if (null != association && null != association.ConflictSolver && null != claim && Array.IndexOf(association.Commands, m_command.Id) >= 0)
 			{
-				string claim = m_command.Id + "/" + kind;
 				domDPCode first;
 				if (!m_commandCodes.TryGetValue(claim, out first))
 				{
@@ -246,6 +254,7 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		/// </summary>
 		private domCommandBase ResolveCodeConflictForParamValue(domDPCode a_code, domCommandBase a_command)
 		{
+			AddGroupState(a_command.Name + " Code", m_commandCodes[GetClaim(a_code, a_command)].Name, null);
 			return AddBranch(a_command, a_code, GetGroupCondition(a_command.Name + " Code", a_code.Name));
 		}
 
@@ -259,6 +268,15 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		#endregion
 
 		#region Private methods
+		/// <summary>
+		/// What a code claims in a command: its group, else its word; null for neither.
+		/// </summary>
+		private static string GetClaim(domDPCode a_code, domCommandBase a_command)
+		{
+			string kind = (null != a_code.Group) ? a_code.Group.Name : (null != a_code.Word) ? a_code.Word.Name : null;
+			return (null == kind) ? null : a_command.Id + "/" + kind;
+		}
+
 		private domCommandBase CreateCommandUser(string a_name)
 		{
 			domCommandBase command = domFactory<domCommandFactory>.Instance.CreateCommandUser(domGuid.Create(), m_optFile.Commands.CorrectUserName(a_name));
@@ -278,10 +296,19 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		}
 
 		/// <summary>
-		/// The group parameter of that name (a new user parameter when the option file has none)
-		/// with the given state, and the condition that it holds that state.
+		/// The condition that the group parameter of that name holds the state.
 		/// </summary>
 		private string GetGroupCondition(string a_name, string a_state)
+		{
+			AddGroupState(a_name, a_state, null);
+			return "GetParam(\"%p(" + a_name + ")%\") == \"" + a_state + "\"";
+		}
+
+		/// <summary>
+		/// Gives the group parameter of that name (a new user parameter when the option file has
+		/// none) the state, with the text it writes, unless it has it.
+		/// </summary>
+		private void AddGroupState(string a_name, string a_state, string a_output)
 		{
 			domParameterBase parameter;
 			if (m_optFile.Parameters.ContainsName(a_name))
@@ -296,9 +323,8 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 			domParameterValueGroup value = parameter.ParameterValue as domParameterValueGroup;
 			if (parameter is domParameterUser && null != value && !value.States.ContainsKey(a_state))
 			{
-				value.States.Add(domFactory<domParameterFactory>.Instance.CreateGroupState(a_state));
+				value.States.Add(domFactory<domParameterFactory>.Instance.CreateGroupState(a_state, a_output ?? string.Empty));
 			}
-			return "GetParam(\"%p(" + a_name + ")%\") == \"" + a_state + "\"";
 		}
 		#endregion
 	}

@@ -111,21 +111,35 @@ namespace Application.Tests
 			Assert.Empty(m_warnings);
 		}
 
+		private static string[] States(domOptfile a_optfile, string a_parameter)
+		{
+			return ((domParameterValueGroup)a_optfile.Parameters.ByName[a_parameter].ParameterValue).States.Values.Select(state => state.Id + "=" + state.Value).ToArray();
+		}
+
 		[Fact]
-		public void SecondCodeOfAGroupInACommandBranchesInTheCommandsScript()
+		public void SecondCodeOfAKindInACommandBranchesInTheCommandsScript()
 		{
 			domOptfile optfile = Import(
 				"block \"move circle\"",
 				"  <circle cw> <x coordinate>",
 				"  <circle ccw> <x coordinate>",
+				"end",
+				"block \"tape end\"",
+				"  <end of prog>",
+				"  <end of tape>",
 				"end");
 
 			domCommandBase branch = optfile.Commands.ByName["KC circle ccw"];
 			Assert.Equal(new[] { "G2 X<X>" }, Blocks(optfile, "KC"));
 			Assert.Equal(new[] { "G3 X<X>" }, Blocks(optfile, branch.Id));
 			Assert.Equal("DuctPostKC1", optfile.Commands["KC"].Advanced);
-			Assert.Contains("if(GetParam(\"%p(Motion Mode)%\") == \"CCW\") {", optfile.Script.UiText);
-			Assert.Contains("return StandardResponse(\"%b(KC circle ccw)%\");", optfile.Script.UiText);
+			Assert.Contains("if(GetParam(\"%p(Motion Mode)%\") == \"CCW\") {" + Environment.NewLine + "  return StandardResponse(\"%b(KC circle ccw)%\");", optfile.Script.UiText);
+			// Codes without group branch on a group parameter of the command, one state per code.
+			Assert.Equal(new[] { "M30" }, Blocks(optfile, "PE"));
+			Assert.Contains("if(GetParam(\"%p(PE Code)%\") == \"end of tape\") {", optfile.Script.UiText);
+			Assert.Equal(new[] { "end of prog=", "end of tape=" }, States(optfile, "PE Code"));
+			// Each code group the option file lacks becomes a group parameter whose states write the codes.
+			Assert.Equal(new[] { "AIR=", "DOUBLE=", "FLOOD=M8", "MIST=M7", "OFF=M9", "ON=M8", "TAPPING=", "THROUGH=" }, States(optfile, "Coolant Mode"));
 		}
 
 		[Fact]
