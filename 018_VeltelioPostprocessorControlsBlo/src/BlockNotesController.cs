@@ -1,4 +1,3 @@
-using SourceGrid.Cells.Controllers;
 using Veltelio.Postprocessor.Controls.SourceGrid;
 
 namespace Veltelio.Postprocessor.Controls.BlockListView
