@@ -456,7 +456,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                 return uicTextSelectionPosition.Min;
             }
 
-            for (int i = 0; i < this.TotalLinesCount - 1; i++)
+            for (int i = 0; i < this.TotalLinesCount; i++)
             {
                 if (a_index >= m_dataProvider.PreloadedData[i] && a_index < m_dataProvider.PreloadedData[i + 1])
                 {
