@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Veltelio.Postprocessor.CommonResources.Properties;
+using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.DuctPostImporter;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
@@ -16,12 +18,15 @@ namespace Application.Tests
 	public class DuctPostTests : IDisposable
 	{
 		private readonly string m_path = Path.Combine(Path.GetTempPath(), "ductpost-" + Guid.NewGuid().ToString("N") + ".opt");
-		private readonly domNotificationManager m_notifications = new domNotificationManager();
+		private readonly domApplication m_application = new domApplication();
 		private readonly List<string> m_warnings = new List<string>();
+		private readonly List<string> m_errors = new List<string>();
 
 		public DuctPostTests()
 		{
-			m_notifications.Register(new domNotificationId(eContext.DuctPostImporter, eAction.Warning), (a_notification) => m_warnings.Add(a_notification.Parameters[0].ToString()));
+			m_application.NotificationManager.Register(new domNotificationId(eContext.DuctPostImporter, eAction.Warning), (a_notification) => m_warnings.Add(a_notification.Parameters[0].ToString()));
+			m_application.NotificationManager.Register(new domNotificationId(eContext.Application, eAction.Exception), (a_notification) => m_errors.Add(a_notification.Parameters[0].ToString()));
+			m_application.ModificationManager.ExecuteCommand("session new", new object[0]);
 		}
 
 		public void Dispose()
@@ -34,10 +39,14 @@ namespace Application.Tests
 			return domOptfileFactory.Instance.CreateOptfile();
 		}
 
+		/// <summary>
+		/// The option file of the session after "optfile import" of a DuctPost file of these lines.
+		/// </summary>
 		private domOptfile Import(params string[] a_lines)
 		{
 			File.WriteAllLines(m_path, a_lines);
-			return new domDuctPostReader(m_notifications) { User = "tester" }.Load(m_path);
+			m_application.ModificationManager.ExecuteCommand("optfile import", m_path, false);
+			return m_application.Session.Optfile;
 		}
 
 		/// <summary>
@@ -52,13 +61,6 @@ namespace Application.Tests
 		private static string[] Blocks(domOptfile a_optfile, string a_command)
 		{
 			return a_optfile.Commands[a_command].Blocks.Cast<domBlock>().Select(Describe).ToArray();
-		}
-
-		private static domOptfileComplexityAssessor Assess(domOptfile a_optfile)
-		{
-			domOptfileComplexityAssessor assessor = new domOptfileComplexityAssessor();
-			a_optfile.Accept(assessor);
-			return assessor;
 		}
 
 		[Fact]
@@ -109,6 +111,7 @@ namespace Application.Tests
 			// Tool number and tool length write one parameter: both are written whether or not it changed.
 			Assert.All(optfile.Commands["LT"].Blocks.Cast<domBlock>().Single().OfType<domBlockItemParameter>(), item => Assert.Equal(eOutputToTape.Always, item.OutputToTape));
 			Assert.Empty(m_warnings);
+			Assert.Empty(m_errors);
 		}
 
 		private static string[] States(domOptfile a_optfile, string a_parameter)
@@ -159,14 +162,13 @@ namespace Application.Tests
 		}
 
 		[Fact]
-		public void SmallImportPassesTheComplexityLimitsAndAnOversizedOneIsRefused()
+		public void OversizedImportIsRefused()
 		{
-			domOptfileComplexityAssessor small = Assess(Import("block \"move linear\"", "  <linear> <x coordinate>", "end"));
-			Assert.False(small.CriticalLimitExceeded || small.NumberOfExceededLimits > 2 || small.OptfileWeight > 200);
+			domOptfile before = m_application.Session.Optfile;
+			domOptfile optfile = Import(new[] { "block \"move linear\"" }.Concat(Enumerable.Repeat("  <linear> <x coordinate>", 3000)).Concat(new[] { "end" }).ToArray());
 
-			domOptfileComplexityAssessor oversized = Assess(Import(new[] { "block \"move linear\"" }
-				.Concat(Enumerable.Repeat("  <linear> <x coordinate>", 3000)).Concat(new[] { "end" }).ToArray()));
-			Assert.True(oversized.OptfileWeight > 200);
+			Assert.Same(before, optfile);
+			Assert.Equal(new[] { Strings.sDuctPostCanNotBeImported }, m_errors);
 		}
 	}
 }
