@@ -249,8 +249,8 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 		}
 
 		/// <summary>
-		/// A code without group branches on a group parameter of the command whose states are the
-		/// names of its codes.
+		/// Branches on a group parameter of the command whose states are the names of the codes that
+		/// meet in it.
 		/// </summary>
 		private domCommandBase ResolveCodeConflictForParamValue(domDPCode a_code, domCommandBase a_command)
 		{
