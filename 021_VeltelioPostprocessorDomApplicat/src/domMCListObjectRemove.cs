@@ -46,10 +46,15 @@ namespace Veltelio.Postprocessor.Dom.Application
 				List<IBlockAggregator> aggregators = new List<IBlockAggregator>();
 				foreach (object item in domElementFinder.Instance.Find(m_object, optfile).ToList())
 				{
+					// The block list that holds the item (a block is an aggregator inside it)
 					object parent = (item as IChildRO)?.Parent;
 					while (parent != null && !(parent is IBlockAggregator))
 					{
 						parent = (parent as IChildRO)?.Parent;
+					}
+					while ((parent as IChildRO)?.Parent is IBlockAggregator)
+					{
+						parent = (parent as IChildRO).Parent;
 					}
 					if (parent != null && !aggregators.Contains(parent as IBlockAggregator))
 					{
