@@ -268,6 +268,9 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
         /// </remarks>
         private bool IsCorrectFile(string a_sPath, string a_sNameNotExtension)
         {
+            // The folder goes first: a file without extension (the processor writes the output
+            // under the name it is given) is compared by its name too.
+            a_sPath = Path.GetFileName(a_sPath);
             while (Path.HasExtension(a_sPath))
             {
                 a_sPath = Path.GetFileNameWithoutExtension(a_sPath);

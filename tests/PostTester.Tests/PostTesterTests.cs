@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Veltelio.Postprocessor.Dom.Optfile;
+using Veltelio.Postprocessor.UI.PostTesterGui;
+using Xunit;
+
+namespace PostTester.Tests
+{
+	/// <summary>
+	/// The post tester's main window run through its own code: a project made by the code, one test row,
+	/// the current in-process processor chosen in the combo box and Run All clicked.
+	/// </summary>
+	public class PostTesterTests : IDisposable
+	{
+		private static readonly string s_sConfig = Path.Combine(Path.GetTempPath(), "posttester-config-" + Guid.NewGuid().ToString("N"));
+		private readonly string m_dir = Path.Combine(Path.GetTempPath(), "posttester-project-" + Guid.NewGuid().ToString("N"));
+
+		static PostTesterTests()
+		{
+			// The tester's settings (the stored project folder) go here under Mono, not to the user's.
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", s_sConfig);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(m_dir, true);
+		}
+
+		[Fact]
+		public void RunAll_FirstRunCreatesControlFiles_SecondRunComparesEqual()
+		{
+			// The window opens the stored project; with none stored, its demo-project lookup fails under
+			// Mono (no Common Documents folder).
+			Directory.CreateDirectory(m_dir);
+			guiPTConfig.Inst.CreateProjectFolder(m_dir);
+			domOptfileFactory.Instance.CreateOptfile().Save(Path.Combine(guiPTConfig.Inst.FolderOptfile, "opt.pmoptz"));
+			File.WriteAllLines(Path.Combine(guiPTConfig.Inst.FolderCldata, "part.cut"), new[] { "PARTNO TEST", "GOTO/1,2,3", "END" });
+
+			var main = new guiMain();
+			try
+			{
+				main.Show();
+				main.AddRow("opt.pmoptz", "part.cut", string.Empty, string.Empty);
+				var combo = Find<ComboBox>(main).Single();
+				combo.SelectedIndex = 1;
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(combo, new object[] { EventArgs.Empty });
+				Assert.True(main.IsReady);
+				var grid = Find<guiTestGrid>(main).Single();
+				var run = Find<Button>(main).Single(b => b.Text == "Run All");
+				var item = grid.Values.Single();
+
+				RunAll(run, grid);
+				Assert.Equal(eTestResult.Initialized, item.TestResultNC);
+				Assert.Equal(eTestResult.Initialized, item.TestResultMsg);
+				Assert.Equal(new[] { "PARTNO TEST", "GOTO/1,2,3", "END" }, File.ReadAllLines(item.Control));
+				Assert.Single(Directory.GetFiles(guiPTConfig.Inst.FolderControlMsg));
+
+				RunAll(run, grid);
+				Assert.Equal(eTestResult.Succeded, item.TestResultNC);
+				Assert.Equal(eTestResult.Succeded, item.TestResultMsg);
+				Assert.False(item.ProcessedWithErrors);
+			}
+			finally
+			{
+				main.Close();
+			}
+		}
+
+		[Fact]
+		public void CompareFiles_IgnoredLinesMayDiffer_OtherOrMissingLinesFail()
+		{
+			Directory.CreateDirectory(m_dir);
+			string sControl = Path.Combine(m_dir, "control.nc"), sOutput = Path.Combine(m_dir, "output.nc");
+			File.WriteAllLines(sControl, new[] { "N1 G0", "(DATE 01/01/01)", "N3 M30" });
+			var helper = new guiProcessingHelper(null);
+
+			File.WriteAllLines(sOutput, new[] { "N1 G0", "(DATE 02/02/02)", "N3 M30" });
+			Assert.Equal(eTestResult.Succeded, helper.CompareFiles(sControl, sOutput, new List<int> { 2 }));
+			Assert.Equal(eTestResult.Failed, helper.CompareFiles(sControl, sOutput, new List<int>()));
+
+			File.WriteAllLines(sOutput, new[] { "N1 G0", "(DATE 01/01/01)" });
+			Assert.Equal(eTestResult.Failed, helper.CompareFiles(sControl, sOutput, new List<int>()));
+
+			File.WriteAllLines(sOutput, new[] { "N1 G0", "(DATE 01/01/01)", "N3 M30", "N4" });
+			Assert.Equal(eTestResult.Failed, helper.CompareFiles(sControl, sOutput, new List<int>()));
+			Assert.Equal(eTestResult.Succeded, helper.CompareFiles(sControl, sOutput, new List<int> { 4 }));
+		}
+
+		/// <summary> Clicks Run All and pumps the window's messages until the run ends </summary>
+		private static void RunAll(Button a_run, guiTestGrid a_grid)
+		{
+			a_run.PerformClick();
+			DateTime until = DateTime.Now.AddSeconds(30);
+			while (!a_grid.ProcessingHelper.Complete && DateTime.Now < until)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			Assert.True(a_grid.ProcessingHelper.Complete);
+		}
+
+		private static IEnumerable<T> Find<T>(Control a_parent) where T : Control
+		{
+			foreach (Control control in a_parent.Controls)
+			{
+				if (control is T)
+					yield return (T)control;
+				foreach (T child in Find<T>(control))
+					yield return child;
+			}
+		}
+	}
+}
