@@ -10,5 +10,6 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     [ComVisible(true), Guid("A0D5340C-AEBE-45B8-80DA-CB17F3ACBECC")]
     public interface IFunctionRO : IIdentifiedRO
     {
+        string Name { get; }
     }
 }
