@@ -25,7 +25,7 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 
 			m_testGrid = new guiTestGrid(this);
 			m_testGrid.Dock = DockStyle.Fill;
-			tlpMain.Controls.Add(m_testGrid, 1, 0);
+			tlpMain.Controls.Add(m_testGrid, 0, 1);
 
 			//now fill processor combobox
 			m_comboProcessor.DropDownStyle = ComboBoxStyle.DropDownList;
