@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
+using System.Threading;
 using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Controls.OutputView;
 using Veltelio.Postprocessor.Dom.Fundamental;
@@ -17,6 +18,9 @@ namespace Veltelio.Postprocessor.Controls.Tests
 	{
 		private readonly string m_dir = Path.Combine(Path.GetTempPath(), "outputview-tests-" + Guid.NewGuid().ToString("N"));
 
+		private readonly SynchronizationContext m_previousContext = SynchronizationContext.Current;
+		private readonly QueueContext m_context = new QueueContext();
+
 		public OutputViewTests()
 		{
 			Directory.CreateDirectory(m_dir);
@@ -24,18 +28,37 @@ namespace Veltelio.Postprocessor.Controls.Tests
 
 		public void Dispose()
 		{
+			SynchronizationContext.SetSynchronizationContext(m_previousContext);
 			Directory.Delete(m_dir, true);
 		}
 
-		/// <summary>Runs the message loop until the condition holds, as the program's loop delivers the providers' completion.</summary>
-		private static void PumpUntil(Func<bool> a_condition)
+		/// <summary>Runs the completions the providers' workers post on the test thread, in order, as the program's UI thread does.</summary>
+		private sealed class QueueContext : SynchronizationContext
 		{
-			DateTime l_end = DateTime.Now.AddSeconds(20);
-			while (!a_condition())
+			private readonly BlockingCollection<Action> m_queue = new BlockingCollection<Action>();
+
+			public override void Post(SendOrPostCallback d, object state)
 			{
-				Assert.True(DateTime.Now < l_end, "timed out");
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
+				m_queue.Add(() => d(state));
+			}
+
+			public override SynchronizationContext CreateCopy()
+			{
+				return this;
+			}
+
+			public void RunUntil(Func<bool> a_condition)
+			{
+				DateTime l_end = DateTime.Now.AddSeconds(20);
+				Action l_action;
+				while (!a_condition())
+				{
+					Assert.True(DateTime.Now < l_end, "timed out");
+					if (m_queue.TryTake(out l_action, 50))
+					{
+						l_action();
+					}
+				}
 			}
 		}
 
@@ -86,8 +109,11 @@ namespace Veltelio.Postprocessor.Controls.Tests
 			using (uicDebugOutputView l_view = new uicDebugOutputView(l_optfile))
 			{
 				l_view.Size = new System.Drawing.Size(400, 300);
+				SynchronizationContext.SetSynchronizationContext(m_context);
 				l_view.LoadFile(l_dbPath);
-				PumpUntil(() => !l_view.DataProvider.IsBusy && l_view.Data.Commands.Count > 0);
+				bool l_loaded = false;
+				l_view.DataProvider.Completed += (sender, args) => l_loaded = true;
+				m_context.RunUntil(() => l_loaded);
 
 				Assert.Equal(3, l_view.TotalTextLinesCount);
 				Assert.Equal(new[] { "PS:O1000", "LM:G01 X10.", "PE:M30" }, l_view.Data.Commands.Select(c => c.Id + ":" + c));
@@ -114,8 +140,11 @@ namespace Veltelio.Postprocessor.Controls.Tests
 			using (uicNormalOutputView l_view = new uicNormalOutputView())
 			{
 				l_view.Size = new System.Drawing.Size(400, 300);
+				SynchronizationContext.SetSynchronizationContext(m_context);
 				l_view.LoadFile(l_path);
-				PumpUntil(() => !l_view.DataProvider.IsBusy && l_view.Lines.Count > 0);
+				bool l_loaded = false;
+				l_view.DataProvider.Completed += (sender, args) => l_loaded = true;
+				m_context.RunUntil(() => l_loaded);
 				Assert.Equal(10000, l_view.TotalLinesCount);
 
 				// The hit lies in the last line.
@@ -123,7 +152,7 @@ namespace Veltelio.Postprocessor.Controls.Tests
 				bool l_finished = false;
 				l_view.SearchFinished += (sender, args) => { l_result = args.Element; l_finished = true; };
 				l_view.SearchProvider.FindText("m30", new uicSearchSettings(false, false, false, false));
-				PumpUntil(() => l_finished);
+				m_context.RunUntil(() => l_finished);
 				Assert.Equal(eSearchResultType.Successful, l_result);
 				Assert.Equal(new uicTextSelectionPosition(9999, 7), l_view.Selection.Start);
 				Assert.Equal("M30", l_view.SelectedText);
