@@ -14,7 +14,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
     /// Application object for the comparer view. It holds one comparison of two option files and
     /// registers the comparer's undoable commands. It routes notifications through SuppresNotify.
     /// </summary>
-    public class domComparerApplication : domApplicationBase, INotifier
+    public class domComparerApplication : Application.domApplicationBase, INotifier
     {
         /// <summary>
         /// Owns both option files being compared. It is null until it is assigned or "comparer new"
@@ -306,7 +306,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                             // A clone is added, so the current file never shares a table instance
                             // with the opposite file. The same clone is then passed as the new
                             // reference.
-                            existTable = OppositeOptfile.Tables.ByName[a_parameters[1].ToString()].Clone();                                                        
+                            existTable = (domTable)OppositeOptfile.Tables.ByName[a_parameters[1].ToString()].Clone();                                                        
                             mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] {existTable});
                             mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] {table,
                                                                                         reference,
@@ -356,7 +356,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                        }
                        else
                        {
-                           format = OppositeOptfile.Formats.ByName[a_parameters[1].ToString()].Clone();
+                           format = (domFormat)OppositeOptfile.Formats.ByName[a_parameters[1].ToString()].Clone();
                            mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] { format });
                            mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { parameter, format });
                        }
@@ -446,10 +446,10 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                   (mc, a_parameters) =>
                   {
                       // The same prototype is used three times, once per plane. [0], [1] and [2]
-                      // map to XY, ZX and YZ in that order. The two variants below follow the same
+                      // map to XY, XZ and YZ in that order. The two variants below follow the same
                       // layout.
                       mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] { eArcPlane.XY, a_parameters[0] });
-                      mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.ZX, a_parameters[1] });
+                      mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.XZ, a_parameters[1] });
                       mc.SetEnclosedCommandParams(mc.McSequence[2], new object[] { eArcPlane.YZ, a_parameters[2] });
                   },
                   ModificationManager.Prototypes["arc support 3axis"],
@@ -463,7 +463,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                  (mc, a_parameters) =>
                  {
                      mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] { eArcPlane.XY, a_parameters[0] });
-                     mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.ZX, a_parameters[1] });
+                     mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.XZ, a_parameters[1] });
                      mc.SetEnclosedCommandParams(mc.McSequence[2], new object[] { eArcPlane.YZ, a_parameters[2] });
                  },
                  ModificationManager.Prototypes["arc support 3+2 wp"],
@@ -477,7 +477,7 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                  (mc, a_parameters) =>
                  {
                      mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] { eArcPlane.XY, a_parameters[0] });
-                     mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.ZX, a_parameters[1] });
+                     mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { eArcPlane.XZ, a_parameters[1] });
                      mc.SetEnclosedCommandParams(mc.McSequence[2], new object[] { eArcPlane.YZ, a_parameters[2] });
                  },
                  ModificationManager.Prototypes["arc support 3+2 mxs"],
