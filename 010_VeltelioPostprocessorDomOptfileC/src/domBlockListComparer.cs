@@ -53,8 +53,8 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer
             }
             domBlockWrapper aa = domWrapperFactory.Instance.CreateWrapper(a_first) as domBlockWrapper;
             domBlockWrapper bb = domWrapperFactory.Instance.CreateWrapper(a_second) as domBlockWrapper;
-            List<domWrapperBase> aaa = aa.Items;
-            List<domWrapperBase> bbb = bb.Items;
+            IList<domWrapperBase> aaa = aa.Items;
+            IList<domWrapperBase> bbb = bb.Items;
             // An empty item list gives no basis for a ratio, so it matches and the division below
             // never sees a zero total.
             if (aaa.Count == 0 || bbb.Count == 0)

@@ -1,5 +1,4 @@
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.OptfileComparer.Comparators;
 using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.ComparisonTuples

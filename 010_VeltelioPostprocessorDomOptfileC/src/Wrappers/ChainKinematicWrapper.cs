@@ -41,7 +41,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return new domAttachPointHeadWrapper(m_obj.AttachPoint); }
 			// Merging replaces the whole attach point with the one wrapped by the source, using a
 			// single command.
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicChainHeadSetAttachPoint, value.AttachPoint); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsHeadAttachPoint, value.AttachPoint); }
 		}
 	}
 
@@ -62,7 +62,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return new domAttachPointTableWrapper(m_obj.AttachPoint); }
 			// Same as the head chain: the table attach point is swapped as a whole through one
 			// command.
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicChainTableSetAttachPoint, value.AttachPoint); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsTableAttachPoint, value.AttachPoint); }
 		}
 	}
 }

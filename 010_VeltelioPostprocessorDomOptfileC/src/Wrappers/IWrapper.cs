@@ -1,11 +1,8 @@
 using System.ComponentModel;
 using System.Reflection;
 using Veltelio.Postprocessor.Dom.Application;
-using Veltelio.Postprocessor.Dom.Common;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.OptfileComparer.Comparators;
-using Veltelio.Postprocessor.Dom.OptfileComparer.Exceptions;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 {

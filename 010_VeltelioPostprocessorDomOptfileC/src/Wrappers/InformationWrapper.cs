@@ -48,19 +48,19 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			/// Modifier, never by writing to the info object directly.
 			/// </summary>
 			[DisplayName("Customer Name"), Comparable, AllowMerge] 
-			public string CustomerName		{	get { return m_info.CustomerName; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetCustomerName, value); }	}
+			public string CustomerName		{	get { return m_info.CustomerName; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoCustomerName, value); }	}
 
 			[DisplayName("Controller Manufacturer"), Comparable, AllowMerge] 
-			public string ControllerManufacturer	{	get { return m_info.ControllerManufacturer; }	set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetControllerManufacturer, value); }	}
+			public string ControllerManufacturer	{	get { return m_info.ControllerManufacturer; }	set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoControllerManufacturer, value); }	}
 
 			[DisplayName("Controller Series"), Comparable, AllowMerge] 
-			public string ControllerSeries	{	get { return m_info.ControllerSeries; }	set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetControllerSeries, value); }	}
+			public string ControllerSeries	{	get { return m_info.ControllerSeries; }	set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoControllerSeries, value); }	}
 
 			[DisplayName("Machine Tool Manufacturer"), Comparable, AllowMerge] 
-			public string MachineToolManufacturer { get { return m_info.MachineToolManufacturer; } set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetMachineToolManufacturer, value); } }
+			public string MachineToolManufacturer { get { return m_info.MachineToolManufacturer; } set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoMachineToolManufacturer, value); } }
 
 			[DisplayName("Machine Tool Model"), Comparable, AllowMerge] 
-			public string MachineToolModel	{	get { return m_info.MachineToolModel; } set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetMachineToolModel, value); } }
+			public string MachineToolModel	{	get { return m_info.MachineToolModel; } set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoMachineToolModel, value); } }
 
 			/// <summary>
 			/// Creation and modification details have no setter, so a merge cannot copy them
@@ -88,10 +88,10 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			public string LastModifiedIn	{	get { return m_info.LastModifiedIn; }	}
 
 			[DisplayName("Special Notes"), Comparable, AllowMerge] 
-			public string SpecialNotes		{	get { return m_info.SpecialNotes; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetSpecialNotes, value); }	}
+			public string SpecialNotes		{	get { return m_info.SpecialNotes; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoSpecialNotes, value); }	}
 
 			[DisplayName("Common Notes"), Comparable, AllowMerge] 
-			public string CommonNotes		{	get { return m_info.CommonNotes; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoGeneralSetCommonNotes, value); }	}
+			public string CommonNotes		{	get { return m_info.CommonNotes; }		set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.InfoCommonNotes, value); }	}
 		}
 
 		/// <summary>

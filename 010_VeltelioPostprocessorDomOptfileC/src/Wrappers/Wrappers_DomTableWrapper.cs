@@ -36,7 +36,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		/// </summary>
 		protected virtual void SetPoint(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.TableAttachPointSetPoint, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsTableAttachPointOrigin, a_value);
 		}
 	}
 
@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 
 		void SetDirection(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetDirection, m_obj, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisDirection, m_obj, a_value);
 		}
 
 		[DisplayName("Limits"), Comparable]
@@ -88,7 +88,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return m_limits; }
 			// Merging the limits passes the source axis to the command, which takes its values
 			// from that axis as a whole.
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetLimits, value.Axis); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.ComparerAxisLimits, value.Axis); }
 		}
 
 		[DisplayName("Parameter"), Comparable]
@@ -98,7 +98,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return m_paramName(); }
 			// Passes both the new value and the current parameter name, because the command needs
 			// the existing name to locate the entry it changes.
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetParameter, value, m_paramName()); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.ComparerParameterReplaceAxis, value, m_paramName()); }
 		}
 	}
 
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public double Min
 		{
 			get { return Axis.MinValue; }
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetMinValue, Axis, value); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisMinValue, Axis, value); }
 		}
 
 		[DisplayName("Initial"), Comparable]
@@ -125,7 +125,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public double Initial
 		{
 			get { return Axis.InitValue; }
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetInitValue, Axis, value); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisInitValue, Axis, value); }
 		}
 
 		[DisplayName("Max"), Comparable]
@@ -133,7 +133,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public double Max
 		{
 			get { return Axis.MaxValue; }
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetMaxValue, Axis, value); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisMaxValue, Axis, value); }
 		}
 
 		[DisplayName("Is Unlimited"), Comparable]
@@ -141,7 +141,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public bool IsUnlimited
 		{
 			get { return Axis.IsUnlimited; }
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetIsUnlimited, Axis, value); }
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisIsUnlimited, Axis, value); }
 		}
 	}
 
@@ -180,7 +180,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 
 		void SetOrigin(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisSetOrigin, m_obj, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.AxisOrigin, m_obj, a_value);
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.OptfileComparer.Property;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 {
@@ -35,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     {
       get { return m_bXY(); }
       // The plane is passed alongside the value so one command id can serve all three planes.
-      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.PLANE_XY, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.XY, value); }
     }    
  
     [Comparable]
@@ -44,7 +43,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     public bool XZ
     {
       get { return m_bXZ(); }
-      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.PLANE_XZ, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.XZ, value); }
     }    
  
     [Comparable]
@@ -53,7 +52,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     public bool YZ
     {
       get { return m_bYZ(); }
-      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.PLANE_YZ, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, m_mcId, eArcPlane.YZ, value); }
     }    
   }
 }

@@ -21,12 +21,11 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		}
 
 		/// <summary>
-		/// Issues the same command as the base class, so setting the origin of a head attach point
-		/// behaves the same way as for a table.
+		/// Issues the head's own origin command; the base class issues the table's.
 		/// </summary>
 		protected override void SetPoint(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.TableAttachPointSetPoint, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsHeadAttachPointOrigin, a_value);
 		}
 
 
@@ -42,7 +41,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 
 		void SetDirection(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.HeadAttachPointSetDirection, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsHeadAttachPointDirection, a_value);
 		}
 
 		[DisplayName("Orientation"), Comparable]
@@ -55,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 
 		void SetOrientation(Point3D a_value)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.HeadAttachPointSetOrientation, a_value);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.KinematicsHeadAttachPointOrientation, a_value);
 		}
 	}
 }

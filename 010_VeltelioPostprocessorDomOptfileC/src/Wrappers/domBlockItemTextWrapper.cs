@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // block item changes when that command runs, not here.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockItemSetDependency,
+                    eModificationCommand.BlockItemDependency,
                     new object[] { m_obj, value });
             }
         }
@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // m_obj directly would bypass undo.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockItemSetOutputToTape,
+                    eModificationCommand.BlockItemOutputToTape,
                     new object[] { m_obj, value });
             }
         }
@@ -111,7 +111,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // the text and leaves the other properties untouched.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domBlockItemTextSetText,
+                    eModificationCommand.BlockItemText,
                     new object[] { m_obj, value });
             }
         }
@@ -134,7 +134,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // between files and be merged one at a time.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domBlockItemTextSetTranslate,
+                    eModificationCommand.BlockItemTranslate,
                     new object[] { m_obj, value });
             }
         }
@@ -157,7 +157,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // does not carry the other along.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockItemSetPositionType,
+                    eModificationCommand.BlockItemPositionType,
                     new object[] { m_obj, value });
             }
         }
@@ -178,7 +178,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockItemSetPositionValue,
+                    eModificationCommand.BlockItemPositionValue,
                     new object[] { m_obj, value });
             }
         }

@@ -1,7 +1,8 @@
-using Dom = Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 {
+	using Dom = Veltelio.Postprocessor.Dom.Optfile;
+
 	public class domBlockListWrapper : domWrapperBase
 	{
 		private Veltelio.Postprocessor.Dom.Optfile.domBlockList m_obj;

@@ -46,7 +46,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // other block list edits.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockListSetDisable,
+                    eModificationCommand.BlockDisabled,
                     new object[] { m_obj, value });
             }
         }
@@ -69,7 +69,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // parent.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domBlockSetBlockType,
+                    eModificationCommand.BlockType,
                     new object[] { m_obj, value });
             }
         }

@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eBlockListSetDisable,
+                    eModificationCommand.BlockDisabled,
                     new object[] { m_obj, value });
             }
         }
@@ -66,7 +66,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // list at hand when it changes the type.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domBlockSetBlockType,
+                    eModificationCommand.BlockType,
                     new object[] { m_obj, value, m_obj.Parent });
             }
         }

@@ -60,7 +60,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // into the other file.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetValueHolder,
+                    eModificationCommand.ColumnValueType,
                     new object[] 
                         { 
                             m_obj,
@@ -91,7 +91,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // other columns as they are.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.eColumnSetSortBy,
+                    eModificationCommand.SortBy,
                     new object[] { m_obj, value });
             }
         }
@@ -113,7 +113,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // Routed through an undoable command like every other column property.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetAllignment,
+                    eModificationCommand.ColumnAlignment,
                     new object[] { m_obj, value });
             }
         }
@@ -134,7 +134,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetCaption,
+                    eModificationCommand.ColumnCaption,
                     new object[] { m_obj, value });
             }
         }
@@ -156,7 +156,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // Only the flag is set; the total itself is not computed here.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetOutputTotal,
+                    eModificationCommand.ColumnOutputTotal,
                     new object[] { m_obj, value });
             }
         }
@@ -179,7 +179,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // its own.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetPostfix,
+                    eModificationCommand.ColumnPostfix,
                     new object[] { m_obj, value });
             }
         }
@@ -200,7 +200,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domColumnSetPrefix,
+                    eModificationCommand.ColumnPrefix,
                     new object[] { m_obj, value });
             }
         }

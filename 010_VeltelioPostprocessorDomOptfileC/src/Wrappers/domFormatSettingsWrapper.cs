@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberOutput; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberOutput, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberOutput, value);
         }
       }
 
@@ -109,7 +109,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberOutputForTables; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberOutputForTables, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberOutputForTables, value);
         }
       }
 
@@ -119,7 +119,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberOutputForNestedTexts; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberOutputForNestedTexts, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberOutputForNestedTexts, value);
         }
       }
 
@@ -129,7 +129,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberMin; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberMin, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberMin, value);
         }
       }
 
@@ -139,7 +139,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberMax; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberMax, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberMax, value);
         }
       }
 
@@ -149,7 +149,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockNumberIncrement; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberIncrement, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockNumberIncrement, value);
         }
       }
 
@@ -161,7 +161,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         {
           // The property is named OutputBlockNumberEach, but the command it issues is
           // domSetBlockNumberEachInterval.
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockNumberEachInterval, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.OutputBlockNumberEach, value);
         }
       }
 
@@ -171,7 +171,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.BlockEnd; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockEnd, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockEnd, value);
         }
       }
 
@@ -182,7 +182,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           // The command for this property is named differently from the property.
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domWordSeparatorEX, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemSeparator, value);
         }
       }
 
@@ -192,7 +192,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.TrimLeadingSpaces; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetBlockTrimLeadingSpaces, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TrimLeadingSpaces, value);
         }
       }
       #endregion // Properties
@@ -221,7 +221,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.TimeFormat; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetTimeFormat, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TimeFormat, value);
         }
       }
 
@@ -231,7 +231,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.TextCase; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetTextCase, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TextCase, value);
         }
       }
 
@@ -241,7 +241,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.DateFormat; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetDateFormat, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DateFormat, value);
         }
       }
 
@@ -251,7 +251,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.DurationFormat; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetDurationFormat, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DurationFormat, value);
         }
       }
 
@@ -261,7 +261,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.DecimalSeparator; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetDecimalSeparator, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DecimalSeparator, value);
         }
       }
 
@@ -271,7 +271,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.ExponentLetter; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetExponentLetter, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ExponentLetter, value);
         }
       }
 
@@ -281,7 +281,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.TranslateTo; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetTranslateTo, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TranslateTo, value);
         }
       }
 
@@ -311,7 +311,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.CommentsEnabled; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommentsEnabled, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommentsEnable, value);
         }
       }
 
@@ -321,7 +321,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.CommentsStart; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommentsStart, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommentsStart, value);
         }
       }
 
@@ -331,7 +331,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.CommentsEnd; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommentsEnd, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommentsEnd, value);
         }
       }
 
@@ -341,7 +341,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.CommentsEnableMultiLine; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommentsEnableMultiLine, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommentsEnableMultiline, value);
         }
       }
 
@@ -352,7 +352,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.CommentsCase; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommentsCase, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommentsCase, value);
         }
       }
 
@@ -399,7 +399,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         get { return m_obj.RemoveInternationalCharacters; }
         set
         {
-          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetRemoveInternationalChars, value);
+          domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.RemoveInternationalCharacters, value);
         }
       }
 
@@ -487,13 +487,13 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       {
         // The target's own variable object is passed, not this wrapper's, because the edit must
         // land in the destination file.
-        a_execMC.Invoke(eModificationCommand.domModifyStringVariable, a_optfile.StringVariableList[Id], Value);
+        a_execMC.Invoke(eModificationCommand.StringVariableValue, a_optfile.StringVariableList[Id], Value);
       }
       else
       {
         // The new variable is built from this side's Id and Value, so the destination gets its own
         // object rather than sharing one with the source file.
-        a_execMC.Invoke(eModificationCommand.domAppendStringVariable, new domStringVariable(Id, Value));
+        a_execMC.Invoke(eModificationCommand.StringVariableAdd, new domStringVariable(Id, Value));
       }
     }
 
@@ -502,7 +502,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     /// </summary>
     public override void Remove(params object[] a_params)
     {
-      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domDeleteStringVariable, m_obj);
+      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.StringVariableRemove, m_obj);
     }
 
     #endregion // Methods
@@ -533,7 +533,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       {
         // Each block is wrapped through the factory; the "as" cast yields null for any block whose
         // wrapper is not a domBlockWrapper, so a null entry can appear in the sequence.
-        return m_obj.Blocks.Select(o => domWrapperFactory.Instance.CreateWrapper(o) as domBlockWrapper);
+        return ((IEnumerable<domBlock>)m_obj.Blocks).Select(o => domWrapperFactory.Instance.CreateWrapper(o) as domBlockWrapper);
       }
     }
 
@@ -545,7 +545,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       {
         // Command-level setters pass the wrapped command as the target before the value, unlike
         // the format setters, which act on settings held by the file as a whole.
-        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetCommandState, m_obj, value);
+        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommandState, m_obj, value);
       }
     }
 
@@ -555,7 +555,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       get { return m_obj.Advanced; }
       set
       {
-        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetAdvanced, m_obj, value);
+        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommandAdvanced, m_obj, value);
       }
     }
 
@@ -566,7 +566,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       get { return m_obj.Description; }
       set
       {
-        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetDescription, m_obj, value);
+        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommandDescription, m_obj, value);
       }
     }
 
@@ -576,7 +576,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       get { return m_obj.DisallowedMessage; }
       set
       {
-        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domSetDisallowedMessage, m_obj, value);
+        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommandDisallowedMessage, m_obj, value);
       }
     }
 
@@ -587,14 +587,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     {
       // Removal needs the parent as well as the command, because the command is detached from its
       // owner.
-      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.domRemoveCommand, m_obj.Parent, m_obj);
+      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.CommandRemove, m_obj.Parent, m_obj);
     }
 
     public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
     {
       // The command is copied through a clipboard object and the paste command, so the insertion
       // goes through the same modification path as a user paste and stays undoable.
-      a_execMC.Invoke(eModificationCommand.domPaste, domClipboardFactory.Instance.CreateClipboard(m_obj));
+      a_execMC.Invoke(eModificationCommand.ClipboardPaste, domClipboardFactory.Instance.CreateClipboard(m_obj));
     }
 
     /// <summary>

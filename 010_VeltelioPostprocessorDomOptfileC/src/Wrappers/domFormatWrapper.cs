@@ -27,7 +27,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         // The command is handed the format itself, so undo and redo act on this instance and not
         // on the wrapper.
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatDependency, m_obj, value);
+          Modifier, eModificationCommand.FormatDependency, m_obj, value);
       }
     }
 
@@ -38,7 +38,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatOutputToTape, m_obj, value);
+          Modifier, eModificationCommand.FormatOutputToTape, m_obj, value);
       }
     }
 
@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatWidth, m_obj, value);
+          Modifier, eModificationCommand.FormatWidth, m_obj, value);
       }
     }
 
@@ -60,7 +60,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatWidthMode, m_obj, value);
+          Modifier, eModificationCommand.FormatWidthMode, m_obj, value);
       }
     }
 
@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
           // Parent is passed rather than the part, so the metric-specific command decides which
           // part changes.
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatMetricDecimalPlaces,
+            Modifier, eModificationCommand.FormatMetricDecimalPlaces,
             UnitDependentPart.Parent, value);
         }
       }
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatMetricScaleFactor, UnitDependentPart.Parent, value);
+            Modifier, eModificationCommand.FormatMetricScaleFactor, UnitDependentPart.Parent, value);
         }
       }
 
@@ -110,7 +110,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatMetricZeroString, UnitDependentPart.Parent, value);
+            Modifier, eModificationCommand.FormatMetricZeroString, UnitDependentPart.Parent, value);
         }
       }
     }
@@ -136,7 +136,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatImperialDecimalPlaces,
+            Modifier, eModificationCommand.FormatImperialDecimalPlaces,
             UnitDependentPart.Parent, value);
         }
       }
@@ -148,7 +148,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatImperialScaleFactor, UnitDependentPart.Parent, value);
+            Modifier, eModificationCommand.FormatImperialScaleFactor, UnitDependentPart.Parent, value);
         }
       }
 
@@ -159,7 +159,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         set
         {
           domModificationManagerEx.ExecuteCommand(
-            Modifier, eModificationCommand.EditFormatImperialZeroString, UnitDependentPart.Parent, value);
+            Modifier, eModificationCommand.FormatImperialZeroString, UnitDependentPart.Parent, value);
         }
       }
     }
@@ -177,7 +177,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         // A clone is passed, so the format does not end up sharing the part object of the opposite
         // file's format. A null value throws here.
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatImperialPart, m_obj, value.UnitDependentPart.Clone());
+          Modifier, eModificationCommand.FormatImperialUnitDependent, m_obj, value.UnitDependentPart.Clone());
       }
     }
 
@@ -190,7 +190,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         // Cloned for the same reason as the imperial part, so the two files' formats never hold
         // one shared metric part.
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatMetricPart, m_obj, value.UnitDependentPart.Clone());
+          Modifier, eModificationCommand.FormatMetricUnitDependent, m_obj, value.UnitDependentPart.Clone());
       }
     }
 
@@ -204,7 +204,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatDescription, m_obj, value);
+          Modifier, eModificationCommand.FormatDescription, m_obj, value);
       }
     }
 
@@ -215,7 +215,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatDecimalZero, m_obj, value);
+          Modifier, eModificationCommand.FormatDecimalZero, m_obj, value);
       }
     }
 
@@ -226,7 +226,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatDecimalSeparator, m_obj, value);
+          Modifier, eModificationCommand.FormatDecimalSeparator, m_obj, value);
       }
     }
 
@@ -237,7 +237,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatExponent, m_obj, value);
+          Modifier, eModificationCommand.FormatExponent, m_obj, value);
       }
     }
 
@@ -248,7 +248,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatIntegerZero, m_obj, value);
+          Modifier, eModificationCommand.FormatIntegerZero, m_obj, value);
       }
     }
 
@@ -259,7 +259,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatLeadingZeros, m_obj, value);
+          Modifier, eModificationCommand.FormatLeadingZeros, m_obj, value);
       }
     }
 
@@ -270,7 +270,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatSignOutput, m_obj, value);
+          Modifier, eModificationCommand.FormatSignOutput, m_obj, value);
       }
     }
 
@@ -281,7 +281,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditFormatTrailingZeros, m_obj, value);
+          Modifier, eModificationCommand.FormatTrailingZeros, m_obj, value);
       }
     }
 
@@ -291,7 +291,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     /// </summary>
     public override void Remove(params object[] a_params)
     {
-      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.RemoveFormatSetting, m_obj.Parent, m_obj);
+      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.FormatRemove, m_obj.Parent, m_obj);
     }
 
     /// <summary>
@@ -300,7 +300,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     /// </summary>
     public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
     {
-      a_execMC(eModificationCommand.SaveToClipboardFormatSetting,
+      a_execMC(eModificationCommand.ClipboardPaste,
                domClipboardFactory.Instance.CreateClipboard(m_obj));
     }
 

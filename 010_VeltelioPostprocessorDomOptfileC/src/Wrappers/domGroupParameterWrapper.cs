@@ -26,7 +26,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         // The states are cloned, so the target parameter never shares the states collection of the
         // source.
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditGroupParameterStates, m_obj.ParameterValue, value.Value.States.Clone());
+          Modifier, eModificationCommand.GroupParameterStates, m_obj.ParameterValue, value.Value.States.Clone());
       }
     }
   }

@@ -129,7 +129,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         /// </summary>
         public override void Remove(params object[] a_params)
         {
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.deleteHelpImage, m_obj.Parent, m_obj);
+            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.HelpImageRemove, m_obj.Parent, m_obj);
         }
         /// <summary>
         /// Copying puts the image on a clipboard object and lets the caller's executor run the copy
@@ -137,7 +137,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         /// </summary>
         public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
         {
-            a_execMC(eModificationCommand.copy, Fundamental.domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
+            a_execMC(eModificationCommand.ClipboardPaste, Fundamental.domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
         }
         public override object WrappedObject
         {
@@ -162,7 +162,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         {
             get { return m_item.HtmlText; }
             // Setting the text issues an edit command instead of writing to the item directly.
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockDescriptionItemHtmlText, m_item, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DescriptionBlockHtml, m_item, value); }
         }
         protected bool Disabled
         {
@@ -191,11 +191,11 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         }
         public override void Remove(params object[] a_params)
         {
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.deleteHelpDocument, m_obj.Parent, m_obj);
+            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.HelpDocumentRemove, m_obj.Parent, m_obj);
         }
         public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
         {
-            a_execMC(eModificationCommand.copy, Fundamental.domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
+            a_execMC(eModificationCommand.ClipboardPaste, Fundamental.domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
         }
         public override object WrappedObject
         {
@@ -226,7 +226,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemExpression, m_item, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ConditionMarkerExpression, m_item, value);
             }
         }
     }
@@ -296,7 +296,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public eCoordinateSystem CoordinateSystem
         {
             get { return m_obj.CoordinateSystem; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockParameterAxes, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemCoordinateSystem, m_obj, value); }
         }
     }
     /// <summary>
@@ -340,7 +340,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockReferenceToCommandAdvancedMode, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemAdvancedMode, m_obj, value);
             }
         }
         /// <summary>
@@ -429,7 +429,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterAssociation, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemDependency, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -449,7 +449,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterPrefix, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemPrefix, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -468,7 +468,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterPostfix, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemPostfix, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -482,7 +482,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockParameterAssociation, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemParameterTranslate, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -496,7 +496,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterOutputMode, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemOutputToTape, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -505,7 +505,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public eOutputNext OutputNext
         {
             get { return m_obj.OutputNext; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockParameterStyle, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemOutputNext, m_obj, value); }
         }
         [ComparableAttribute]
         [AllowMerge]
@@ -518,7 +518,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             set {
                 // Merging builds a fresh value holder from the incoming type and value rather than
                 // sharing the other document's holder.
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterValueHolder, 
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemValueType, 
                         m_obj, domFactory<domBlockListFactory>.Instance.CreateParameterValueHolder(value.ValueHolder.Type, value.ValueHolder.Value)); 
             }
         }
@@ -532,7 +532,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             get { return m_obj.Reference.Name; }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameter, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemParameterReference, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -546,7 +546,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemPositionType, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemPositionType, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -560,7 +560,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemParameterPositionValue, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemPositionValue, m_obj, value);
             }
         }
         [ComparableAttribute]
@@ -574,7 +574,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set 
             { 
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockParameterIncremental, m_obj, value); 
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemIncremental, m_obj, value); 
             }
         }
     }
@@ -629,7 +629,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.editBlockItemTableIncrementalPostdataMode, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TableOutputMode, m_obj, value);
             }
         }
         [ComparableAttribute]

@@ -55,7 +55,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 get { return m_obj.InitialValue; }
                 // The setters change nothing directly; each sends a modification command for the
                 // owning parameter, so the edit goes through the modification manager.
-                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.eModificationCommand_domParameterValueBaseSetInitVal, m_obj.Parent, value); }
+                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterInitialisationValue, m_obj.Parent, value); }
             }
             [Comparable()]
             [AllowMerge()]
@@ -63,17 +63,17 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             public virtual bool IsFirstOutputOnInitialisation
             {
                 get { return m_obj.FirstOutput; }
-                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.eModificationCommand_domParameterValueBaseSetFstOutput, m_obj.Parent, value); }
+                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterInitialisationFirstOutput, m_obj.Parent, value); }
             }
             [Comparable()]
             [AllowMerge()]
             [System.ComponentModel.DisplayName("Configurable")]
             public virtual bool Configurable
             {
-                get { return m_obj.InitialisationType == eInitialisationType.eInitialisationType_Configurable; }
+                get { return m_obj.InitialisationType == eInitialisationType.Configuration; }
                 // Unticking always selects the standard initialisation type, so any other type the
                 // value had is not kept once the flag is written.
-                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.eModificationCommand_domParameterValueBaseSetConfigurable, m_obj.Parent, value ? eInitialisationType.eInitialisationType_Configurable : eInitialisationType.eInitialisationType_Standard); }
+                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterInitialisationType, m_obj.Parent, value ? eInitialisationType.Configuration : eInitialisationType.Initialisation); }
             }
             [Comparable()]
             [AllowMerge()]
@@ -81,14 +81,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             public virtual string InitialisationNotes
             {
                 get { return m_obj.InitialisationNotes; }
-                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.eModificationCommand_domParameterValueBaseSetNote, m_obj.Parent, value); }
+                set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterInitialisationNotes, m_obj.Parent, value); }
             }
 
             public override void Remove(params object[] a_params)
             {
                 // The current value, first-output flag and initialisation type are passed with the
                 // removal, so the command can restore them on undo. Notes are not passed.
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.eModificationCommand_domParameterListRemoveInitialisation, m_obj.Parent, m_obj.InitialValue, m_obj.FirstOutput, m_obj.InitialisationType);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterUninitialise, m_obj.Parent, m_obj.InitialValue, m_obj.FirstOutput, m_obj.InitialisationType);
             }
 
             public override bool IsMergeAvailable(
@@ -108,7 +108,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 // Looks up the target parameter by name without a check, so it relies on
                 // IsMergeAvailable having confirmed that the name exists in the target file.
-                a_execMC.Invoke(eModificationCommand.eModificationCommand_domParameterListInitialise,
+                a_execMC.Invoke(eModificationCommand.ComparerParameterInitialise,
                     a_optfile.Parameters.ByName[m_obj.Parent.Name],
                     m_obj.InitialValue,
                     m_obj.InitialisationNotes,

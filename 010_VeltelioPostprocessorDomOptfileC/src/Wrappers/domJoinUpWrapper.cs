@@ -28,7 +28,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       get { return m_obj.General.JoinUpBeforeToolChange; }
       // Each flag has its own command; the setter never writes the field directly, so changes go
       // through the modification manager.
-      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.MC_JOINUP_SET_BEFORE_TOOL_CHANGE, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.JoinUpBeforeToolChange, value); }
     }
 
     [Comparable]
@@ -37,7 +37,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     public bool JoinUpAfterToolChange
     {
       get { return m_obj.General.JoinUpAfterToolChange; }
-      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.MC_JOINUP_SET_AFTER_TOOL_CHANGE, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.JoinUpAfterToolChange, value); }
     }
 
     [Comparable]
@@ -46,7 +46,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     public bool JoinUpNoToolChange
     {
       get { return m_obj.General.JoinUpNoToolChange; }
-      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.MC_JOINUP_SET_NO_TOOL_CHANGE, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.JoinUpNoToolChange, value); }
     }
   }
 }

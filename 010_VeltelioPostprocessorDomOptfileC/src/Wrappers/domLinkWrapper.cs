@@ -42,7 +42,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             {
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domLinkSetPositive,
+                    eModificationCommand.LinkSign,
                     new object[] { m_obj, value });
             }
         }
@@ -94,7 +94,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             if (parent.ContainsKey(m_obj.Reference.Id))
             {
                 a_execMC.Invoke(
-                    eModificationCommand.domLinkSetPositive,
+                    eModificationCommand.LinkSign,
                     parent[m_obj.Reference.Id],
                     m_obj.Positive);
             }
@@ -103,7 +103,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 // Otherwise a clone is added to the owner of the link list, so the new link does
                 // not share state with this file's link.
                 a_execMC.Invoke(
-                    eModificationCommand.domNamedElementListMakeCopyOfElem,
+                    eModificationCommand.LinkAdd,
                     parent.Parent,
                     m_obj.Clone());
             }
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             // this method ignores the given parameters
             domModificationManagerEx.ExecuteCommand(
                     Modifier,
-                    eModificationCommand.domNamedElementListDelete,
+                    eModificationCommand.LinkRemove,
                     new object[] { m_obj.Parent.Parent, m_obj });
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Kinematics;
-using Veltelio.Postprocessor.Dom.ModificationCommand;
 using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
@@ -140,7 +139,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
         {
             // user will copy item very rarely, only during port kin file so we should add special command to copy vise-versa
-            a_execMC.Invoke(eModificationCommand.commandCopyKinematicsForFullFileComparison,
+            a_execMC.Invoke(eModificationCommand.ComparerKinematicsMtdType,
                 new object[]{ (a_oppositeObject.Optfile.Kinematics as domElement<object, IKinematicsVisitor>).Clone(),
                 (a_optfile.Kinematics as domElement<object, IKinematicsVisitor>).Clone(), 
                 (from IAxis o in a_optfile.Kinematics.AxisChain where o.Type == eAxisType.Rotary

@@ -1,10 +1,11 @@
 using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Dom = Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 {
+	using Dom = Veltelio.Postprocessor.Dom.Optfile;
+
 	[AllowMerge]
 	public class domParameterRotaryAxisWrapper : domParameterWrapper
 	{
@@ -20,7 +21,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return (m_obj as Dom.domParameterRotaryAxis).AngleRollOver; }
 			// Setters hand m_obj and the new value to an undoable command instead of assigning the
 			// property directly.
-			set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcDscsChangeAngleRollOver, m_obj, value); }
+			set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterAngleRollOver, m_obj, value); }
 		}
 
 		[Comparable]
@@ -29,7 +30,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public Dom.eAngleStyles AngleStyle
 		{
 			get { return (m_obj as Dom.domParameterRotaryAxis).AngleStyle; }
-			set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcDscsChangeAngleStyle, m_obj, value); }
+			set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterAngleStyle, m_obj, value); }
 		}
 	}
 }

@@ -51,18 +51,18 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                     // keeps a duplicate state from being inserted.
                     if (list.ContainsKey(m_obj.Id))
                     {
-                        a_execMC(eModificationCommand.ITEM_ASSIGN, list[m_obj.Id], Value);
+                        a_execMC(eModificationCommand.GroupStateValue, list[m_obj.Id], Value);
                         return;
                     }
                     domGroupState state = new domGroupState(Id);
                     state.Value = Value;
-                    a_execMC(eModificationCommand.LIST_INSERT, m_obj.Parent.Parent.Parent.Name, state);
+                    a_execMC(eModificationCommand.ComparerGroupStateAdd, m_obj.Parent.Parent.Parent.Name, state);
                 }
             }
             public override void Remove(params object[] a_params)
             {
                 // Removes the state held by the wrapper passed first, which need not be this one.
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.LIST_REMOVE, (a_params[0] as domGroupStateWrapper).m_obj.Parent, (a_params[0] as domGroupStateWrapper).m_obj);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.GroupStateRemove, (a_params[0] as domGroupStateWrapper).m_obj.Parent, (a_params[0] as domGroupStateWrapper).m_obj);
             }
             #endregion
         }

@@ -4,10 +4,11 @@ using System.ComponentModel;
 
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Dom = Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 {
+	using Dom = Veltelio.Postprocessor.Dom.Optfile;
+
 	/// <summary>
 	/// Wraps a parameter value holder so its type and value can be compared and merged. Every
 	/// change replaces the holder through an undoable command.
@@ -34,7 +35,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 				// leaves it null.
 				switch (value)
 				{
-					case Dom.eParameterValueHolderType.pvhParameterReference:
+					case Dom.eParameterValueHolderType.Parameter:
 					{
 						// Uses the first other parameter whose value type matches the owning
 						// parameter. The owner itself is excluded. The result is null when no such
@@ -43,31 +44,31 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 						break;
 					}
 
-					case Dom.eParameterValueHolderType.pvhConstant:
+					case Dom.eParameterValueHolderType.Explicit:
 					{
 						Dom.domParameterBase parameter = m_obj.Parent.Reference as Dom.domParameterBase;
-						if (parameter.ValueType == Dom.eValueType.vtUnknown)
+						if (parameter.ValueType == Dom.eValueType.None)
 						{
 							valueNew = parameter.ParameterValue.DefaultValue;
 						}
-						else if ((parameter.ValueType == Dom.eValueType.vtBoolean) || (parameter.ValueType == Dom.eValueType.vtInteger) || (parameter.ValueType == Dom.eValueType.vtReal))
+						else if ((parameter.ValueType == Dom.eValueType.Duration) || (parameter.ValueType == Dom.eValueType.Integer) || (parameter.ValueType == Dom.eValueType.Real))
 						{
 							valueNew = 0;
 						}
-						else if ((parameter.ValueType == Dom.eValueType.vtStringTable) || (parameter.ValueType == Dom.eValueType.vtToolSet))
+						else if ((parameter.ValueType == Dom.eValueType.Date) || (parameter.ValueType == Dom.eValueType.Time))
 						{
 							valueNew = DateTime.Now;
 						}
 						break;
 					}
 
-					case Dom.eParameterValueHolderType.pvhString:
+					case Dom.eParameterValueHolderType.Expression:
 					{
 						valueNew = String.Empty;
 						break;
 					}
 						
-					case Dom.eParameterValueHolderType.pvhFoundOptions:
+					case Dom.eParameterValueHolderType.Function:
 					{
 						valueNew = 0;
 						break;
@@ -78,14 +79,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 				// holders need only the type and value.
 				if (m_obj.Parent.IsColumn)
 				{
-					domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcDscsChangeColumnHolderType,
+					domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ColumnValueType,
 						m_obj.Parent,
 						domFactory<Dom.domBlockListFactory>.Instance.CreateColumnValueHolder(value, valueNew, Optfile.Parameters, Optfile.Commands)
 						);
 				}
 				else
 				{
-					domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcDscsChangeParameterHolderType,
+					domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemValueType,
 						m_obj.Parent,
 						domFactory<Dom.domBlockListFactory>.Instance.CreateParameterValueHolder(value, valueNew)
 						);
@@ -132,7 +133,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			{
 				// Replaces the whole holder with a new one of the current type rather than
 				// changing the value in place.
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcDscsChangeParameterHolderValue,
+				domModificationManagerEx.ExecuteCommand(Modifier, m_obj.Parent.IsColumn ? eModificationCommand.ColumnValueType : eModificationCommand.BlockItemValueType,
 					m_obj.Parent,
 					m_obj.Parent.IsColumn ?
 						domFactory<Dom.domBlockListFactory>.Instance.CreateColumnValueHolder(m_obj.Type, value, this.Optfile.Parameters, this.Optfile.Commands) as Dom.domParameterValueHolderBase :

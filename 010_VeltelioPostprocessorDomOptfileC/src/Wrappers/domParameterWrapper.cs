@@ -35,7 +35,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             get { return m_obj.Description; }
             // Every setter goes through a modification command so the edit can be undone;
             // assigning to m_obj directly would bypass that.
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetDescription, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterDescription, m_obj, value); }
         }
 
         [Comparable]
@@ -44,7 +44,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public string InitialisationContext
         {
             get { return m_obj.InitialisationContext; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetInitialisationContext, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterInitialisationContext, m_obj, value); }
         }
 
         [Comparable]
@@ -53,7 +53,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public eIncrementality Incremental
         {
             get { return m_obj.Incremental; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetParameterIncrementality, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterIncremental, m_obj, value); }
         }
 
         public override bool IsMergeAvailable(domOptfile a_oppositeOptfile, IWrapper a_oppositeObject, string a_propertyName, object a_value)
@@ -73,7 +73,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             // A non-Disabled mode may only be merged into a parameter that supports
             // incrementality, while Disabled can always be merged; a_value is cast, so it must be
             // an eIncrementality.
-            return a_oppositeOptfile.Parameters.ByName[m_obj.Name].IsIncrementalSupported || (eIncrementality)a_value == eIncrementality.Disabled;
+            return a_oppositeOptfile.Parameters.ByName[m_obj.Name].IsIncrementalSupported || (eIncrementality)a_value == eIncrementality.No;
         }
 
         [Comparable]
@@ -84,7 +84,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             get { return m_obj.ValueType; }
             // The command receives a fresh parameter value built for the chosen type rather than
             // the enum itself.
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetParameterValueType, m_obj, domFactory<domParameterFactory>.Instance.CreateParameterValue(value)); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterValueType, m_obj, domFactory<domParameterFactory>.Instance.CreateParameterValue(value)); }
         }
 
         [Comparable]
@@ -93,7 +93,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public eNcbUnits Units
         {
             get { return m_obj.Units; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetParameterUnits, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.Units, m_obj, value); }
         }
 
         [Comparable]
@@ -102,7 +102,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public bool TranslateValue
         {
             get { return m_obj.IsTranslatable; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ChangeParameterTranslationState, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterTranslatable, m_obj, value); }
         }
 
         [Comparable]
@@ -113,7 +113,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             // Access is the inverse of IsReadOnly, so the setter negates again before issuing the
             // command.
             get { return !m_obj.IsReadOnly; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ChangeParameterAccess, m_obj, !value);  }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterReadOnly, m_obj, !value);  }
         }
 
         [Comparable]
@@ -122,7 +122,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public string Prefix
         {
             get { return m_obj.Prefix; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetParameterPrefix, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterPrefix, m_obj, value); }
         }
 
         [Comparable]
@@ -131,7 +131,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public string Postfix
         {
             get { return m_obj.Postfix; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SetParameterPostfix, m_obj, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterPostfix, m_obj, value); }
         }
 
         [Comparable]
@@ -140,7 +140,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public string FormatName
         {
             get { return m_obj.Format.Name; }
-            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.RenameFormat, m_obj.Name, value); }
+            set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ComparerParameterFormat, m_obj.Name, value); }
         }
 
         public override object WrappedObject
@@ -155,14 +155,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         public override void Remove(params object[] a_params)
         {
             // Removal is issued on the parent, with this parameter as the item to remove.
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.RemoveParameter, m_obj.Parent, m_obj);
+            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ParameterRemove, m_obj.Parent, m_obj);
         }
 
         public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
         {
             // Copying puts a clipboard built from this parameter through PasteTo instead of
             // assigning fields directly.
-            a_execMC.Invoke(eModificationCommand.PasteTo, domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
+            a_execMC.Invoke(eModificationCommand.ClipboardPaste, domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
         }
 
         #endregion Methods

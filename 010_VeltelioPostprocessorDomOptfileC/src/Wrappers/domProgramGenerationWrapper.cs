@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_AccessToXml, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccessToXml, value );
                 }
             }
             /// <summary>
@@ -68,7 +68,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_Tolerance, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisTolerance, value );
                 }
             }
 
@@ -91,7 +91,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
 					// The value is negated before the command, matching the inverted getter;
 					// dropping either negation makes merged values flip.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_UseSpecificTolerance, !value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisUseTolerance, !value );
                 }
             }
 
@@ -111,7 +111,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_AllowRepeatedToolChange, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AllowRepeatedToolChange, value );
                 }
             }
 
@@ -130,7 +130,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_UnitsLinear, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UnitsOptfileLinear, value );
                 }
             }
 
@@ -149,7 +149,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_UnitsAngular, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UnitsOptfileAngular, value );
                 }
             }
 
@@ -168,7 +168,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_OutputLinear, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UnitsLinear, value );
                 }
             }
 
@@ -187,7 +187,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_OutputAngular, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UnitsAngular, value );
                 }
             }
 
@@ -206,7 +206,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_OutputFileExtension, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.OutputExtension, value );
                 }
             }
 
@@ -225,7 +225,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_NameTemplate, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.OutputNameTemplate, value );
                 }
             }
 
@@ -244,7 +244,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_SplitCriterion, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.SplitCriterion, value );
                 }
             }
 
@@ -263,7 +263,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_SplitMode, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.SplitMode, value );
                 }
             }
 
@@ -282,7 +282,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_SplitCriterionThreshold, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.SplitCriterionThreshold, value );
                 }
             }
 
@@ -301,7 +301,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ProbingSupport, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProbingSupport, value );
                 }
             }
 
@@ -320,7 +320,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_TurningSupport, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.TurningSupport, value );
                 }
             }
 
@@ -339,7 +339,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_UseModelLocation, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UseModelLocation, value );
                 }
             }
 
@@ -358,7 +358,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_Error_File_Header, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ErrorFileHeader, value );
                 }
             }
 
@@ -377,7 +377,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_EOF_String, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.EOFString, value );
                 }
             }
 
@@ -420,7 +420,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateMin, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateMin, value );
                 }
             }
 
@@ -439,7 +439,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateMaxRapid, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateMaxRapid, value );
                 }
             }
 
@@ -458,7 +458,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateMaxCutting, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateMaxCutting, value );
                 }
             }
 
@@ -478,7 +478,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_SpindleSpeedMax, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.SpindleSpeedMax, value );
                 }
             }
 
@@ -497,7 +497,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateMinBlockCycleTime, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateMinBlockCycleTime, value );
                 }
             }
 
@@ -516,7 +516,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateMaxInverseTime, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateMaxInverseTime, value );
                 }
             }
 
@@ -535,7 +535,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateUseAdvInverseTime, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateUseAdvancedInverseTime, value );
                 }
             }
 
@@ -554,7 +554,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_UseFeedModeFromCLDATA, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.UseFeedModeFromCLDATA, value );
                 }
             }
 
@@ -573,7 +573,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_FeedRateRestrictiveCoeff, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.FeedrateRestrictiveCoefficient, value );
                 }
             }
 
@@ -614,9 +614,9 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 
                 // Each arc support wrapper gets the command for its group and three getters for
                 // the XY, XZ and YZ planes; the getters read live values from m_obj.
-                m_ArcSupport3Axis = new domArcSupportWrapper(eModificationCommand.ProgramGeneration_ArcSplines_Enabled3AxisXY, () => m_obj.Enabled3AxisXY, () => m_obj.Enabled3AxisXZ, () => m_obj.Enabled3AxisYZ);
-                m_arcSupport3plus2AxisWpOn = new domArcSupportWrapper(eModificationCommand.ProgramGeneration_ArcSplines_Enabled3plus2WpXY, () => m_obj.Enabled3plus2WpXY, () => m_obj.Enabled3plus2WpXZ, () => m_obj.Enabled3plus2WpYZ);
-                m_arcSupport3plus2AxisWpOff = new domArcSupportWrapper(eModificationCommand.ProgramGeneration_ArcSplines_Enabled3plus2MxsXY, () => m_obj.Enabled3plus2MxsXY, () => m_obj.Enabled3plus2MxsXZ, () => m_obj.Enabled3plus2MxsYZ);
+                m_ArcSupport3Axis = new domArcSupportWrapper(eModificationCommand.ArcSupport3Axis, () => m_obj.Enabled3AxisXY, () => m_obj.Enabled3AxisXZ, () => m_obj.Enabled3AxisYZ);
+                m_arcSupport3plus2AxisWpOn = new domArcSupportWrapper(eModificationCommand.ArcSupport3Plus2Wp, () => m_obj.Enabled3plus2WpXY, () => m_obj.Enabled3plus2WpXZ, () => m_obj.Enabled3plus2WpYZ);
+                m_arcSupport3plus2AxisWpOff = new domArcSupportWrapper(eModificationCommand.ArcSupport3Plus2Mxs, () => m_obj.Enabled3plus2MxsXY, () => m_obj.Enabled3plus2MxsXZ, () => m_obj.Enabled3plus2MxsYZ);
             }
 
             #region Свойства
@@ -636,7 +636,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesMinRadius, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcMinRadius, value );
                 }
             }
 
@@ -655,7 +655,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesMaxRadius, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcMaxRadius, value );
                 }
             }
 
@@ -674,7 +674,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesMinHeight, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcMinHeight, value );
                 }
             }
 
@@ -693,7 +693,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesQuadrantSplit, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcQuadrantSplit, value );
                 }
             }
 
@@ -712,7 +712,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesArcAngleStyle, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcAngleStyle, value );
                 }
             }
 
@@ -731,7 +731,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesInternalLinearisation, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcInternalLinearisation, value );
                 }
             }
 
@@ -751,7 +751,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 set
                 {
 					// One command sets all three plane flags together from the assigned wrapper.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSupport3Axis, value.XY, value.XZ, value.YZ );                    
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ComparerArcSupport3axis, value.XY, value.XZ, value.YZ );                    
                 }
             }
 
@@ -770,7 +770,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSupport3plus2WpOn, value.XY, value.XZ, value.YZ );                    
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ComparerArcSupport3p2wp, value.XY, value.XZ, value.YZ );                    
                 }
             }
 
@@ -789,7 +789,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSupport3plus2WpOFF, value.XY, value.XZ, value.YZ );                    
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ComparerArcSupport3p2mxs, value.XY, value.XZ, value.YZ );                    
                 }
             }
 
@@ -809,7 +809,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesArbitraryPlaneArcsSupported, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcSupportArbitraryPlane, value );
                 }
             }
 
@@ -828,7 +828,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesArcPlanarTolerance, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcPlanarTolerance, value );
                 }
             }
 
@@ -847,7 +847,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesFullCircleSupport, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcSupportFullCircle, value );
                 }
             }
 
@@ -866,7 +866,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesHelicalSupport, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ArcHelicalSupport, value );
                 }
             }
 
@@ -887,7 +887,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
 					// This command also receives the parent object of the arcs section along with
 					// the new mode.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ArcSplinesSplineMode, m_obj.Parent, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.SplineMode, m_obj.Parent, value );
                 }
             }
 
@@ -972,7 +972,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                     }
                     set
                     {
-						domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_CannedCycle_Params_Sign, m_param, value );
+						domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.DrillingParameterSign, m_param, value );
                     }
                 }
 
@@ -991,7 +991,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                     }
                     set
                     {
-						domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_CannedCycle_Params_Origin, m_param, value );
+						domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.DrillingParameterOrigin, m_param, value );
                     }
                 }
 
@@ -999,7 +999,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
                     // Duplicates this drilling parameter into the target file, looked up there by
                     // the same Id, copying sign and origin together.
-                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ProgramGeneration_CannedCycle_Params_Duplicate, a_optfile.CannedCycles.Parameters[m_param.Id], m_param.Sign, m_param.Origin);
+                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ComparerDrillingParameter, a_optfile.CannedCycles.Parameters[m_param.Id], m_param.Sign, m_param.Origin);
                 }
             }
 
@@ -1018,7 +1018,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_CannedCycle_MultiaxisDrilling, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.DrillingMultiaxisEnable, value );
                 }
             }
 
@@ -1037,7 +1037,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_CannedCycle_VerticalDrilling, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.DrillingVerticalMode, value );
                 }
             }
 
@@ -1056,7 +1056,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_CannedCycle_SetupPosition, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.DrillingSetupPosition, value );
                 }
             }
 
@@ -1134,7 +1134,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_EnableAcc, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccEnable, value );
                 }
             }
 
@@ -1155,7 +1155,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
 					// The enum value is mapped to a profile object through domAcc.Profiles before
 					// the command, because the command takes a profile, not its type.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_ActiveProfile, domAcc.Profiles[value] );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccActiveProfile, domAcc.Profiles[value] );
                 }
             }
 
@@ -1202,7 +1202,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 set
                 {
 					// Only the preset type is passed; the preset data comes from the type.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_Preset_3axis, value.PresetType );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccPreset3Axis, value.PresetType );
                 }
             }
 
@@ -1221,7 +1221,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_Preset_3plus2, value.PresetType );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccPreset3Plus2, value.PresetType );
                 }
             }
 
@@ -1240,7 +1240,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_Preset_5axis, value.PresetType );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccPreset5Axis, value.PresetType );
                 }
             }
 
@@ -1259,7 +1259,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_AttachPoint, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccMachineAttachPoint, value );
                 }
             }
 
@@ -1278,7 +1278,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_Mapo3AxisToolTip, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccMapo3AxisToolTip, value );
                 }
             }
 
@@ -1297,7 +1297,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_ACC_SmartAxisModeDetection, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.AccSmartAxisModeDetection, value );
                 }
             }
             #endregion
@@ -1339,7 +1339,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_Linearisation, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisLinearisation, value );
                 }
             }
 
@@ -1358,7 +1358,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_LineariseJoinUpMoves, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.LineariseJoinUpMoves, value );
                 }
             }
 
@@ -1377,7 +1377,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_MaximumMachinesAngleChange, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MaximumMachinesAngleChange, value );
                 }
             }
 
@@ -1396,7 +1396,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_LineariseFirstMove, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.LineariseFirstMove, value );
                 }
             }
 
@@ -1415,7 +1415,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_RotationResponseBehaviour, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RotationResponseBehaviour, value );
                 }
             }
 
@@ -1434,7 +1434,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_UseConstantSurfaceSpeed, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisUseConstantSurfaceSpeed, value );
                 }
             }
 
@@ -1453,7 +1453,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_AdjustmentMoveForAxialReset, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisAdjustmentMoveForAxialReset, value );
                 }
             }
 
@@ -1472,7 +1472,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_ResetAxes, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisResetAxes, value );
                 }
             }
 
@@ -1491,7 +1491,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_UseRotaryAxesForPositioning, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisUseRotaryAxesForPositioning, value );
                 }
             }
 
@@ -1510,7 +1510,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_AngularLimitAction, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractAngularLimitAction, value );
                 }
             }
 
@@ -1529,7 +1529,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_MinRotation, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractMinRotation, value );
                 }
             }
 
@@ -1549,7 +1549,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_RotationsLimit, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractRotationsLimit, value );
                 }
             }
 
@@ -1569,7 +1569,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_ReconfigureMode, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractReconfigureMode, value );
                 }
             }
 
@@ -1589,7 +1589,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_WithdrawalDistance, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractWithdrawalDistance, value );
                 }
             }
 
@@ -1609,7 +1609,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_WithdrawalDistanceAutomatic, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractWithdrawalDistanceAutomatic, value );
                 }
             }
 
@@ -1629,7 +1629,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_LineariseRetractReconfigureMoves, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.LineariseRetractReconfigureMoves, value );
                 }
             }
 
@@ -1648,7 +1648,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_PlungeDistance, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.RetractPlungeDistance, value );
                 }
             }
 
@@ -1682,7 +1682,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 					// The command receives the new "use specific" flag, the new value (the current
 					// specific value is kept when the sentinel is chosen, so switching back to
 					// CLDATA does not lose the number), then the old flag and old value.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_SetRetractFeedrate,
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ComparerRetractFeedrate,
 						( value.ToString() != Strings.sUseCLDATASkimRate ), ( value.ToString() != Strings.sUseCLDATASkimRate ) ? value : m_obj.RetractReconfigure.RetractFeedrateSpecific, m_obj.RetractReconfigure.UseSpecificRetractFeedrate, m_obj.RetractReconfigure.RetractFeedrateSpecific );
                 }
             }
@@ -1715,7 +1715,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 					// Strings.sUseCLDATAPlungeRate means "take the rate from CLDATA" and keeps the
 					// stored specific value; any other value switches to a specific rate. Old flag
 					// and value are passed last.
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_RetractAndReconfigure_SetPlungeFeedrate,
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ComparerRetractPlungeFeedrate,
 						( value.ToString() != Strings.sUseCLDATAPlungeRate ), ( value.ToString() != Strings.sUseCLDATAPlungeRate ) ? value : m_obj.RetractReconfigure.PlungeFeedrateSpecific, m_obj.RetractReconfigure.UseSpecificPlungeFeedrate, m_obj.RetractReconfigure.PlungeFeedrateSpecific );
                 }
             }
@@ -1735,7 +1735,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_WorkplaneCalculationMethod, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisWorkplaneDefinition, value );
                 }
             }
 
@@ -1754,7 +1754,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_WorkplaneSource, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisWorkplaneSource, value );
                 }
             }
 
@@ -1773,7 +1773,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_WorkplaneEulerAnglesBasedOnItv, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.WorkplaneEulerAnglesBasedOnItv, value );
                 }
             }
 
@@ -1792,7 +1792,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_IgnoreToolpathWorkplaneShift, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisIgnoreToolpathWorkplaneShift, value );
                 }
             }
 
@@ -1811,7 +1811,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_EulerConvention, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisEulerConvention, value );
                 }
             }
 
@@ -1830,7 +1830,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 }
                 set
                 {
-					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.ProgramGeneration_MultiAxis_EulerAngleStyle, value );
+					domModificationManagerEx.ExecuteCommand( Modifier, eModificationCommand.MultiaxisEulerAngleStyle, value );
                 }
             }
 
@@ -1906,9 +1906,9 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
                     get
                     {
-                        // Only the Выдать value carries a level, so the level is added only then,
-                        // e.g. "Выдать (Level 2)", and a level difference shows up in comparison.
-                        if (m_obj.Value == eRuntimeEventValue.Выдать)
+                        // Only the Warning value carries a level, so the level is added only then,
+                        // e.g. "Warning (Level 2)", and a level difference shows up in comparison.
+                        if (m_obj.Value == eRuntimeEventValue.Warning)
                         {
                             return m_obj.Value + string.Format(" (Level {0})", m_obj.Level);
                         }
@@ -1923,14 +1923,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
                 {
                     // Copies through the given executor: the target event is found in the target
                     // file by this event's Id and the level is passed along.
-                    a_execMC.Invoke(eModificationCommand.ProgramGeneration_RunTimeEvent_Params_Duplicate, a_optfile.RunTimeEvents[m_obj.Id], m_obj.Level);
+                    a_execMC.Invoke(eModificationCommand.RunTimeEventLevel, a_optfile.RunTimeEvents[m_obj.Id], m_obj.Level);
                 }
 
                 public override void Remove(params object[] a_params)
                 {
                     // The first parameter must be a domSingleRuntimeEventWrapper; its event object
                     // is what gets removed.
-                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ProgramGeneration_RunTimeEvent_Params_Remove, (a_params[0] as domSingleRuntimeEventWrapper).m_obj);
+                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.RunTimeEventRemove, (a_params[0] as domSingleRuntimeEventWrapper).m_obj);
                 }
             }
         }

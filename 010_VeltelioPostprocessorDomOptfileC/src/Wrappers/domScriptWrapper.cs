@@ -23,7 +23,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditLanguage, value);
+          Modifier, eModificationCommand.ScriptLanguage, value);
       }
     }
 
@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditOnBeforePostprocessing, value);
+          Modifier, eModificationCommand.BeforePostprocessing, value);
       }
     }
 
@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
       set
       {
         domModificationManagerEx.ExecuteCommand(
-          Modifier, eModificationCommand.EditOnAfterPostprocessing, value);
+          Modifier, eModificationCommand.AfterPostprocessing, value);
       }
     }
 
@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     {
       // The argument order is text, after hook, then before hook, and it must match what
       // ReplaceScript expects.
-      a_execMC(eModificationCommand.ReplaceScript, m_obj.UiText, m_obj.OnAfterPostprocessing, m_obj.OnBeforePostprocessing);
+      a_execMC(eModificationCommand.ComparerOptfileScript, m_obj.UiText, m_obj.OnAfterPostprocessing, m_obj.OnBeforePostprocessing);
     }
 
     private domScript m_obj;

@@ -39,14 +39,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
     public bool Supported
     {
       get { return m_value(); }
-      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.MC_CYCLE_SET_USE_FLAGS, m_type, value); }
+      set { domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.SupportedCycle, m_type, value); }
     }    
 
     public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
     {
       // Copies this side's current flag value into the target by running the same command the
       // setter uses.
-      a_execMC(eModificationCommand.MC_CYCLE_SET_USE_FLAGS, m_type, Supported);
+      a_execMC(eModificationCommand.SupportedCycle, m_type, Supported);
     }
   }
 }

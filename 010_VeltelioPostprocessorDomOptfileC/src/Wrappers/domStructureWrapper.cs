@@ -34,14 +34,14 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.Description; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setBlockDescriptionText, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.StructureDescription, m_obj, value); }
 		}
 
 		public override void Remove (params object[] a_params)
 		{
 			// Removal is issued against the parent with the structure as argument, so the
 			// structure must still be attached to a parent.
-			domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.removeBlockItem, m_obj.Parent, m_obj);
+			domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.StructureRemove, m_obj.Parent, m_obj);
 		}
 
 		///////////////////////////////////////////////////////////
@@ -54,7 +54,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			// Copying only places the structure on the clipboard through the supplied executor;
 			// the optfile and opposite object are not used.
-			a_execMC (eModificationCommand.CopyToClipboard, domFactory<domClipboardFactory>.Instance.CreateClipboard (m_obj));
+			a_execMC (eModificationCommand.ClipboardPaste, domFactory<domClipboardFactory>.Instance.CreateClipboard (m_obj));
 		}
 
 		public override object WrappedObject

@@ -25,9 +25,9 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			// When the target already has a substitution with this Id its value is overwritten;
 			// otherwise a new substitution is added, so copying never produces a duplicate Id.
 			if (a_optfile.CharacterSubstitutions.ContainsKey(m_obj.Id))
-				a_execMC.Invoke(eModificationCommand.CharSubstitutionSetValue, a_optfile.CharacterSubstitutions[m_obj.Id], Value);
+				a_execMC.Invoke(eModificationCommand.CharacterSubstitutionValue, a_optfile.CharacterSubstitutions[m_obj.Id], Value);
 			else
-				a_execMC.Invoke(eModificationCommand.CharSubstitutionAdd, new domCharacterSubstitution(Id, Value));
+				a_execMC.Invoke(eModificationCommand.CharacterSubstitutionAdd, new domCharacterSubstitution(Id, Value));
 		}
 
 		/// <summary>
@@ -36,7 +36,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		/// </summary>
 		public override void Remove(params object[] a_params)
 		{
-			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CharSubstitutionRemove, m_obj);
+			domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CharacterSubstitutionRemove, m_obj);
 		}
 	}
 }

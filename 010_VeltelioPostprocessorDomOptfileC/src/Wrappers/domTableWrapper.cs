@@ -35,7 +35,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.Description; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableDescriptionText, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableDescription, m_obj, value); }
 		}
 
 		[Comparable]
@@ -47,7 +47,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			// compare equal to each other.
 			get { return (m_obj.ConfigurationReference != null) ? m_obj.ConfigurationReference.Name : string.Empty; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableIntegralConfiguration, m_obj.Name, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.ComparerTableConfigurationReference, m_obj.Name, value); }
 		}
 
 		[Comparable]
@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.CommentStart; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableCommentStart, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableCommentStart, m_obj, value); }
 		}
 
 		[Comparable]
@@ -67,7 +67,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.CommentEnd; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableCommentEnd, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableCommentEnd, m_obj, value); }
 		}
 
 		[Comparable]
@@ -78,7 +78,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return m_obj.HorizontalSeparator; }
 			// The horizontal separator is set by the column separator command.
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableColumnSeparator, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableVerticalSeparator, m_obj, value); }
 		}
 
 		[Comparable]
@@ -89,7 +89,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 			get { return m_obj.VerticalSeparator; }
 			// The vertical separator is set by the row separator command.
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableRowSeparator, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableHorizontalSeparator, m_obj, value); }
 		}
 
 		[Comparable]
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.OutputHeading; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setIntegralTableHeadingOn, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableOutputHeading, m_obj, value); }
 		}
 
 		[Comparable]
@@ -109,7 +109,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.Heading; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableHeading, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableHeading, m_obj, value); }
 		}
 
 		[Comparable]
@@ -119,7 +119,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_obj.TotalString; }
 			set
-			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.setTableTotalString, m_obj, value); }
+			{ domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableTotalString, m_obj, value); }
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			// Removal targets the parent with this table as argument, so the table must still have
 			// a parent.
-			domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.removeTable, m_obj.Parent, m_obj);
+			domModificationManagerEx.ExecuteCommand (Modifier, eModificationCommand.TableRemove, m_obj.Parent, m_obj);
 		}
 
 		///////////////////////////////////////////////////////////
@@ -148,7 +148,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			// Copying only puts the table on the clipboard; the optfile and opposite object are
 			// ignored.
-			a_execMC (eModificationCommand.CopyToClipboard, domFactory<domClipboardFactory>.Instance.CreateClipboard (m_obj));
+			a_execMC (eModificationCommand.ClipboardPaste, domFactory<domClipboardFactory>.Instance.CreateClipboard (m_obj));
 		}
 
 		public override object WrappedObject

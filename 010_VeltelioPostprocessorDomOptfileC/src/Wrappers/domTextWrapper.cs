@@ -26,13 +26,13 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
         #region Methods
         public override void Remove(params object[] a_params)
         {
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TEXT_REMOVE, m_obj.Parent, m_obj);
+            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TextRemove, m_obj.Parent, m_obj);
         }
         public override void Copy(domOptfile a_optfile, IWrapper a_oppositeObject, MCExecutor a_execMC)
         {
             // Copying does not edit the other file here; it starts a clipboard command holding
             // this text.
-            a_execMC(eModificationCommand.CLIPBOARD_BEGIN, domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
+            a_execMC(eModificationCommand.ClipboardPaste, domFactory<domClipboardFactory>.Instance.CreateClipboard(m_obj));
         }
         public override object WrappedObject { get { return m_obj; } }
         #endregion

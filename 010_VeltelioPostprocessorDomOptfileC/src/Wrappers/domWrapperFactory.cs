@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			// Group parameters are checked first, so a group takes the group wrapper even if it is
 			// also a rotary axis.
-			if (a_param.ValueType == eValueType.GROUP)
+			if (a_param.ValueType == eValueType.Group)
 				m_result = new domGroupParameterWrapper (a_param);
 
 			else if (a_param.IsAxis && a_param is domParameterRotaryAxis)
