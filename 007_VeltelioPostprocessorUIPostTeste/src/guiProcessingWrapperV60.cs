@@ -65,13 +65,14 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 		}
 
 		/// <summary>
-		/// Uses the second-to-last backslash segment of the library path as the temp subfolder
+		/// Uses the second-to-last segment of the library path (split at backslashes and at the
+		/// system's separator) as the temp subfolder
 		/// name, e.g. "C:\\libs\\v60\\" gives segments ending "v60","" and so folder "v60". A path
 		/// with fewer than two segments throws.
 		/// </summary>
 		public virtual string PrepareTempFolder(string a_sLibraryPath)
 		{
-			string[] s = a_sLibraryPath.Split(new char[]{'\\'});
+			string[] s = a_sLibraryPath.Split(new char[]{'\\', Path.DirectorySeparatorChar});
 			string sTmp = Path.Combine(Path.GetTempPath(), "Veltelio");
 			sTmp = Path.Combine(sTmp, s[s.Length-2]);
 			Directory.CreateDirectory(sTmp);
@@ -148,7 +149,7 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 
 			// The guid makes the channel name unique, so several wrappers can run side by side.
 			m_channel = new IpcChannel("Veltelio.PostTester"+this.m_sConnectionGuid);
-			ChannelServices.RegisterChannel(m_channel, true);
+			ChannelServices.RegisterChannel(m_channel, false);
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(conPostTesterMethods),
 			                                                   "conPostTesterMethods.rem",
 			                                                   WellKnownObjectMode.Singleton);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Veltelio.Postprocessor.Utilities;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.UI.PostTesterGui;
 using Xunit;
@@ -18,12 +19,15 @@ namespace PostTester.Tests
 	public class PostTesterTests : IDisposable
 	{
 		private static readonly string s_sConfig = Path.Combine(Path.GetTempPath(), "posttester-config-" + Guid.NewGuid().ToString("N"));
+		private static readonly string s_sRegistry = Path.Combine(Path.GetTempPath(), "posttester-registry-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_dir = Path.Combine(Path.GetTempPath(), "posttester-project-" + Guid.NewGuid().ToString("N"));
 
 		static PostTesterTests()
 		{
 			// The tester's settings (the stored project folder) go here under Mono, not to the user's.
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", s_sConfig);
+			// Mono's machine registry (installed versions the window lists) is this empty folder.
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", s_sRegistry);
 		}
 
 		public void Dispose()
@@ -34,22 +38,10 @@ namespace PostTester.Tests
 		[Fact]
 		public void RunAll_FirstRunCreatesControlFiles_SecondRunComparesEqual()
 		{
-			// The window opens the stored project; with none stored, its demo-project lookup fails under
-			// Mono (no Common Documents folder).
-			Directory.CreateDirectory(m_dir);
-			guiPTConfig.Inst.CreateProjectFolder(m_dir);
-			domOptfileFactory.Instance.CreateOptfile().Save(Path.Combine(guiPTConfig.Inst.FolderOptfile, "opt.pmoptz"));
-			File.WriteAllLines(Path.Combine(guiPTConfig.Inst.FolderCldata, "part.cut"), new[] { "PARTNO TEST", "GOTO/1,2,3", "END" });
-
-			var main = new guiMain();
+			var main = OpenProjectWithOneTest();
 			try
 			{
-				main.Show();
-				main.AddRow("opt.pmoptz", "part.cut", string.Empty, string.Empty);
-				var combo = Find<ComboBox>(main).Single();
-				combo.SelectedIndex = 1;
-				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(combo, new object[] { EventArgs.Empty });
+				ChooseProcessor(main, 1);
 				Assert.True(main.IsReady);
 				var grid = Find<guiTestGrid>(main).Single();
 				var run = Find<Button>(main).Single(b => b.Text == "Run All");
@@ -70,6 +62,71 @@ namespace PostTester.Tests
 			{
 				main.Close();
 			}
+		}
+
+		/// <summary>
+		/// An installed version (here the connector's own folder) runs out of process: the wrapper copies
+		/// it with the connector to a temporary folder, starts the connector and talks to it over IPC
+		/// remoting. The wrapper is set up as the factory does, in this application domain: Mono 6.8 lacks
+		/// the evidence and sandbox calls with which the factory creates the wrapper's own domain.
+		/// </summary>
+		[Fact]
+		public void RunAll_InstalledVersionThroughConnector_CreatesControlFiles()
+		{
+			string sBin = Path.GetDirectoryName(typeof(guiMain).Assembly.Location);
+			string sInstalled = Path.GetFullPath(Path.Combine(sBin, "../../../../../020_VeltelioPostprocessorMainConnect/bin/Debug/net48"));
+			// The connector is copied from the working folder.
+			Environment.CurrentDirectory = sBin;
+
+			var main = OpenProjectWithOneTest();
+			try
+			{
+				var grid = Find<guiTestGrid>(main).Single();
+				guiPostTesterFactory.Inst.InitializeV6Wrapper(new guiProcessingWrapperV60(), grid.ProcessingHelper, null, sInstalled, ePlatformName.amd64);
+				DateTime until = DateTime.Now.AddSeconds(30);
+				while (!main.IsReady && DateTime.Now < until)
+				{
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Assert.True(main.IsReady);
+				var item = grid.Values.Single();
+
+				RunAll(Find<Button>(main).Single(b => b.Text == "Run All"), grid);
+				Assert.Equal(eTestResult.Initialized, item.TestResultNC);
+				Assert.Equal(new[] { "PARTNO TEST", "GOTO/1,2,3", "END" }, File.ReadAllLines(item.Control));
+			}
+			finally
+			{
+				main.Close();
+			}
+		}
+
+		/// <summary>
+		/// A project made by the code with one test row, opened in the main window. The window opens the
+		/// stored project; with none stored, its demo-project lookup fails under Mono (no Common
+		/// Documents folder).
+		/// </summary>
+		private guiMain OpenProjectWithOneTest()
+		{
+			Directory.CreateDirectory(m_dir);
+			guiPTConfig.Inst.CreateProjectFolder(m_dir);
+			domOptfileFactory.Instance.CreateOptfile().Save(Path.Combine(guiPTConfig.Inst.FolderOptfile, "opt.pmoptz"));
+			File.WriteAllLines(Path.Combine(guiPTConfig.Inst.FolderCldata, "part.cut"), new[] { "PARTNO TEST", "GOTO/1,2,3", "END" });
+
+			var main = new guiMain();
+			main.Show();
+			main.AddRow("opt.pmoptz", "part.cut", string.Empty, string.Empty);
+			return main;
+		}
+
+		/// <summary> Chooses a processor in the combo box as the user does </summary>
+		private static void ChooseProcessor(guiMain a_main, int a_iIndex)
+		{
+			var combo = Find<ComboBox>(a_main).Single();
+			combo.SelectedIndex = a_iIndex;
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(combo, new object[] { EventArgs.Empty });
 		}
 
 		[Fact]
