@@ -16,6 +16,10 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         /// <summary>
         /// Элемент фиктивный
         /// </summary>
-        Fictive
+        Fictive,
+        /// <summary>
+        /// Элемент подмножества
+        /// </summary>
+        Subset
     }
 }

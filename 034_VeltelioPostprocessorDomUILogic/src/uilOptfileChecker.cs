@@ -112,7 +112,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         private bool CheckCommandIsActive(domCommandBase a_command, bool a_sendMessage)
         {
             // Any state other than ACTIVE counts as inactive.
-            if (a_command.State != eCommandState.ACTIVE)
+            if (a_command.State != eCommandState.Active)
             {
                 if (a_sendMessage)
                     OnWarning(uilMessageList.GetMessage("D0077", a_command.Name),
@@ -186,9 +186,9 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         {
             string pattern = string.Empty;
 
-            if (a_language == eLanguage.JSCRIPT)
+            if (a_language == eLanguage.JScript)
                 pattern = @"(/\*([^*]|[\r\n]|(\*+([^*/]|[\r\n])))*\*+/)|(//.*)";
-            else if (a_language == eLanguage.VBSCRIPT)
+            else if (a_language == eLanguage.VBScript)
                 pattern = @"'.*([\r\n])*";
             else
                 throw new Exception("Script language is undefined!");
@@ -569,7 +569,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             #region Spline moves
 
             // The spline command is required only when a spline mode is set.
-            if (list.Parent.ArcsSplines.SplineMode != eSplineMode.NONE)
+            if (list.Parent.ArcsSplines.SplineMode != eSplineMode.Linearisation)
             {
                 CheckCommandIsActive(list["SM"], true);
             }

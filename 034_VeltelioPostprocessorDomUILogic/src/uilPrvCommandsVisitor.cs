@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 				"PM",
 				"UC"
 			});
-			this.m_ignoredParamList.Add("UE", (string o) => this.m_parent.Optfile.General.UnitsLinear != eUnitsLinear.Units_Inches);
+			this.m_ignoredParamList.Add("UE", (string o) => this.m_parent.Optfile.General.UnitsLinear != eUnitsLinear.Imperial);
 			this.m_ignoredParamList.Add("ET", (string o) => this.m_parent.Optfile.Multiaxis.UseSpecificTolerance);
 		}
 
@@ -225,7 +225,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 		{
 			domParameterValueHolderParameter domParameterValueHolderParameter = a_holder as domParameterValueHolderParameter;
 			uilPrvStorageItemSimplified uilPrvStorageItemSimplified = this.VisitValueHolder(domParameterValueHolderParameter);
-			domParameterBase reference = domParameterValueHolderParameter.Reference;
+			domParameterBase reference = domParameterValueHolderParameter.Reference as domParameterBase;
 			if (!this.IsParameterIgnored(reference.Id))
 			{
 				this.m_storage.Add(reference);

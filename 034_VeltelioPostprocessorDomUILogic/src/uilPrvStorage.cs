@@ -51,21 +51,21 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             {
                 switch (a_param.ValueType)
                 {
-                    case eValueType.Plain:
-                    case eValueType.Loop:
+                    case eValueType.Real:
+                    case eValueType.Duration:
                         m_map.Add(a_param.Id, new uilPrvStorageItemReal(a_param));
                         break;
-                    case eValueType.Qualifier:
+                    case eValueType.Integer:
                         m_map.Add(a_param.Id, new uilPrvStorageItemInt(a_param));
                         break;
                     case eValueType.Group:
                         m_map.Add(a_param.Id, new uilPrvStorageItemGroup(a_param));
                         break;
-                    case eValueType.Set:
-                    case eValueType.Subset:
+                    case eValueType.Date:
+                    case eValueType.Time:
                         m_map.Add(a_param.Id, new uilPrvStorageItemDateTime(a_param));
                         break;
-                    case eValueType.Text:
+                    case eValueType.String:
                         m_map.Add(a_param.Id, new uilPrvStorageItemString(a_param));
                         break;
                 }

@@ -1,5 +1,4 @@
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.Processor;
 using Veltelio.Postprocessor.Dom.Fundamental;
 
 

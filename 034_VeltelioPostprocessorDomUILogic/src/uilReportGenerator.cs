@@ -4,10 +4,8 @@ using System.Linq;
 using System.Text;
 
 using Veltelio.Postprocessor.CommonResources.Properties;
-using Veltelio.Postprocessor.Dom.CommandCategories;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.Processor;
 
 namespace Veltelio.Postprocessor.Dom.UILogic
 {

@@ -82,16 +82,16 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         {
             m_AuxCommCategories2ChaptersReflection = new Dictionary<eCommandCategory, eReportChapters>();
 
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.CONTROLLER_SWITCHES, eReportChapters.specificationCommandsControllerSwitches);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.MOVE, eReportChapters.specificationCommandsMove);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.TOOL, eReportChapters.specificationCommandsTool);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.DRILLING, eReportChapters.specificationCommandsDrilling);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.PROBING, eReportChapters.specificationCommandsProbing);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.ARC, eReportChapters.specificationCommandsArc);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.SPLINE, eReportChapters.specificationCommandsSpline);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.MISCELLANEOUS, eReportChapters.specificationCommandsMisc);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.SPLIT, eReportChapters.specificationCommandsSplitting);
-            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.USER, eReportChapters.specificationCommandsUser);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.ControllerSwitches, eReportChapters.specificationCommandsControllerSwitches);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Move, eReportChapters.specificationCommandsMove);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Tool, eReportChapters.specificationCommandsTool);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Drilling, eReportChapters.specificationCommandsDrilling);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Probing, eReportChapters.specificationCommandsProbing);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Arc, eReportChapters.specificationCommandsArc);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Spline, eReportChapters.specificationCommandsSpline);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.Misc, eReportChapters.specificationCommandsMisc);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.SplittingAndSegmentation, eReportChapters.specificationCommandsSplitting);
+            m_AuxCommCategories2ChaptersReflection.Add(eCommandCategory.User, eReportChapters.specificationCommandsUser);
 
             m_auxChapter2SettingsReflection = new Dictionary<eReportChapters, eReportSettings>();
             m_auxChapter2SettingsReflection.Add(eReportChapters.generalInfoGeneral, eReportSettings.SettingsInfoGeneral);
@@ -127,22 +127,8 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             m_auxChapter2SettingsReflection.Add(eReportChapters.ParametersUDP, eReportSettings.ParametersUDP);
             m_auxChapter2SettingsReflection.Add(eReportChapters.ParametersMP, eReportSettings.ParametersMP);
 
-            m_parameterCategories.Add(eParameterCategory.POST_OPTION, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.BLOCK_OPTION, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.MACHINE_SPECIFICATION, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.LINEAR, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.ROTARY, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.CUT_COMMAND, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.ARC, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.SPLINE, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.SPLIT_CIRCLE, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.SAFETY_STOP, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.COOLANT, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.UP_DOWN_CUT, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.CLAMP_UNCLAMP, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.FUNCTION_CONTROL, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.CONTROLLER_SWITCHES, new uilChapter());
-            m_parameterCategories.Add(eParameterCategory.TOOL, new uilChapter());
+            foreach (eParameterCategory category in Enum.GetValues(typeof(eParameterCategory)))
+                m_parameterCategories.Add(category, new uilChapter());
         }
 
         private bool IsChapterOutputted(eReportChapters a_chapterId)
@@ -607,7 +593,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         public override void VisitRunTimeEvent(IRunTimeEventRO a_item)
         {
             // Events set to IGNORE are left out of the report.
-            if (a_item.Value == eRuntimeEventValue.IGNORE)
+            if (a_item.Value == eRuntimeEventValue.Ignore)
             {
                 return;
             }
@@ -746,15 +732,15 @@ namespace Veltelio.Postprocessor.Dom.UILogic
                 string stateColor = string.Empty;
                 switch (a_cmd.State)
                 {
-                    case eCommandState.INACTIVE:
+                    case eCommandState.Inactive:
                         stateColor = "<span class=\"inactive\">" + Strings.s71133046 + "</span>";
                         break;
 
-                    case eCommandState.ACTIVE:
+                    case eCommandState.Active:
                         stateColor = "<span class=\"active\">" + Strings.s71133010 + "</span>";
                         break;
 
-                    case eCommandState.DISALLOWED:
+                    case eCommandState.Disallowed:
                         stateColor = "<span class=\"disallow\">" + Strings.s71133038 + "</span>";
                         break;
                 }
@@ -770,7 +756,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 
             if (IsEnabled(eReportSettings.CommandsPreview))
             {
-                if (a_cmd.State == eCommandState.ACTIVE)
+                if (a_cmd.State == eCommandState.Active)
                 {
                     Writer.Append("<td class=\"codecell\">");
 
@@ -833,7 +819,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             // and not to User. A parameter that fits no enabled chapter is skipped, although its
             // initial value has already been reported.
             if (!a_param.IsUser 
-                && (a_param.Category != eParameterCategory.MACROS) 
+                && (a_param.Category != eParameterCategory.User) 
                 && IsEnabled(eReportSettings.ParametersStandard))
             {
                 auxChapterId = eReportChapters.ParametersStandard;
@@ -855,7 +841,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
                 return;
             }
 
-            if (a_param.ValueType == eValueType.GROUP)
+            if (a_param.ValueType == eValueType.Group)
             {
                 AppendGroupParameter(a_param, auxChapterId);
             }
@@ -899,9 +885,9 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             // Each clause reads "not in this state, or this state is enabled", so a command passes
             // only if the setting for its own state is enabled. A state outside the three listed
             // always passes.
-            if (((a_cmd.State != eCommandState.ACTIVE) || IsEnabled(eReportSettings.CommandsActive))
-                && ((a_cmd.State != eCommandState.INACTIVE) || IsEnabled(eReportSettings.CommandsInactive))
-                && ((a_cmd.State != eCommandState.DISALLOWED) || IsEnabled(eReportSettings.CommandsDisallowed)))
+            if (((a_cmd.State != eCommandState.Active) || IsEnabled(eReportSettings.CommandsActive))
+                && ((a_cmd.State != eCommandState.Inactive) || IsEnabled(eReportSettings.CommandsInactive))
+                && ((a_cmd.State != eCommandState.Disallowed) || IsEnabled(eReportSettings.CommandsDisallowed)))
             {
                 if (IsEnabled(eReportSettings.Commands))
                 {
@@ -953,7 +939,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 
                 // CONFIGURATION-initialised parameters are listed twice: once in the
                 // initialisation chapter and once in the configuration chapter.
-                if (a_param.ParameterValue.InitialisationType == eInitialisationType.CONFIGURATION)
+                if (a_param.ParameterValue.InitialisationType == eInitialisationType.Configuration)
                 {
                     Writer.Chapter = m_chapters[eReportChapters.generalEnvironmentConfiguration];
                     Writer.AddRow(HtmlText(a_param.Name), HtmlText(a_param.ParameterValue.InitialValue.ToString()));
