@@ -532,7 +532,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             get { return m_obj.Reference.Name; }
             set
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemParameterReference, m_obj, value);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.BlockItemParameterReference, m_obj, m_obj.Reference, Optfile.Parameters.ByName[value], m_obj.ValueHolder, m_obj.ValueHolder);
             }
         }
         [ComparableAttribute]
