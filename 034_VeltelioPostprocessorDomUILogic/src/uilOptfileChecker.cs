@@ -480,6 +480,21 @@ namespace Veltelio.Postprocessor.Dom.UILogic
         }
 
         #endregion
+        #region Kinematics
+
+        public override bool VisitKinematicsStart(IKinematicsRO a_obj)
+        {
+            if (m_settings[eCheckSettings.SettingsKinematics].Value)
+            {
+                uilKinematicsChecker checker = new uilKinematicsChecker();
+                ((domKinematics)a_obj).Accept(checker);
+                foreach (uilMessage warning in checker.Warnings)
+                    OnWarning(warning, a_obj, eCheckSettings.SettingsKinematics);
+            }
+            return (false);
+        }
+
+        #endregion
         #region CommandList
 
         public override bool VisitCommandListStart(IOptfileElementMapListRO a_list)
