@@ -15,7 +15,6 @@ using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.OptfileComparer;
 using Veltelio.Postprocessor.Dom.OptfileComparer.ComparisonTuples;
 using Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers;
-using Veltelio.Postprocessor.Dom.Utilities;
 
 namespace Veltelio.Postprocessor.UI.ComparerGui
 {

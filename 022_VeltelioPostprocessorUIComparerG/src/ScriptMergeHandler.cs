@@ -61,7 +61,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 		{
 			// Only the first parameter, the new text, is passed. Subclasses override this to send
 			// a tag as well.
-			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.ComparerScriptReplacement, a_param[0]);
+			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.ScriptText, a_param[0]);
 		}
 
 		public virtual void RemoveElement()
@@ -103,7 +103,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 		/// </summary>
 		protected override void ExecuteCommand(params object[] a_param)
 		{
-			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.ComparerNestedTextReplacement, a_param[0], a_param[1]);
+			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.TextValueText, a_param[0], a_param[1]);
 		}
 	}
 
@@ -125,7 +125,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
 		protected override void ExecuteCommand(params object[] a_param)
 		{
-			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.ComparerHelpDocumentReplacement, a_param[0], a_param[1]);
+			Parent.Application.ModificationManager.ExecuteCommand(eModificationCommand.HelpDocumentHtmlChange, a_param[0], a_param[1]);
 		}
 	}
 }

@@ -8,9 +8,8 @@ using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Controls.SourceGrid;
 using Veltelio.Postprocessor.Controls.SourceGrid.Cells;
 using Veltelio.Postprocessor.Controls.SourceGrid.Cells.Editors;
-using Veltelio.Postprocessor.Controls.SourceGrid.Cells.Realizers;
 using Veltelio.Postprocessor.Controls.SourceGrid.Cells.Views;
-using Veltelio.Postprocessor.Controls.SourceGrid.Grid;
+using static Veltelio.Postprocessor.Controls.SourceGrid.Grid;
 using Veltelio.Postprocessor.Dom.ComparerApplication;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
@@ -206,8 +205,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 			OnItemSelected(t);
 		}
 
-		StreamRange m_selection1;
-		StreamRange m_selection2;
+		Range m_selection1;
+		Range m_selection2;
 		int m_vScroll1;
 		int m_vScroll2;
 		int m_hScroll1;

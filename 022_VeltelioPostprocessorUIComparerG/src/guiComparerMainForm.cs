@@ -16,7 +16,6 @@ using Veltelio.Postprocessor.Dom.ComparerApplication;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.OptfileComparer.ComparisonTuples;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Presentation.Kinematics;
 using Veltelio.Postprocessor.UI.ApplicationGui;
 using Veltelio.Postprocessor.Utilities;
 using WeifenLuo.WinFormsUI.Docking;
@@ -85,13 +84,13 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
       // Handlers are added, and the form registered as a listener, before Comparison is assigned
       // below. This lets notifications raised from that assignment reach this form.
-      m_handlers.Add(eContext.comparison, eAction.construct, OnComparisonCreated);
-      m_handlers.Add(eContext.comparisonPair, eAction.Update, OnUpdateComparison);
-      m_handlers.Add(eContext.guiGlobal, eAction.BackColorsChanged, OnGuiBackColorsChanged);
+      m_handlers.Add(eContext.ComparisonApplication, eAction.Comparison, OnComparisonCreated);
+      m_handlers.Add(eContext.ComparisonOptFile, eAction.Update, OnUpdateComparison);
+      m_handlers.Add(eContext.ComparerGui, eAction.BackColorsChanged, OnGuiBackColorsChanged);
 
       // The notification parameters must be an object array whose first element is an Exception.
       // Both sides are emptied and the windows rebuilt before the message is shown.
-      m_handlers.Add(eContext.domComparisonZero, eAction.createComparisonNotification, a_notification =>
+      m_handlers.Add(eContext.ComparisonOptFile, eAction.Exception, a_notification =>
         {
           m_application.Comparison.LoadFirst(string.Empty);
           m_application.Comparison.LoadSecond(string.Empty);
@@ -462,9 +461,9 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             var ct = guiPasteWizard.Paste(m_application.Optfile, null, domFactory<domClipboardFactory>.Instance.CreateClipboard(optfileElements));
             // A null result, or one with no clipboard format, means there is nothing to paste, so
             // no command is run.
-            if (ct != null && ct.Format != eClipboardFormat.none)
+            if (ct != null && ct.Format != eClipboardFormat.Empty)
             {
-              domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.paste, m_application.Optfile, ct);
+              Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.ClipboardPaste, m_application.Optfile, ct);
             }
           }
         }
@@ -529,7 +528,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
     private void SearchFinishedHandler(object sender, uicParameterizedEventArgs<eSearchResultType> e)
     {
       m_searchToolBar.SearchInProgress = false;
-      if (e.Element == eSearchResultType.success)
+      if (e.Element == eSearchResultType.Successful)
       {
         if (m_toolWindowsManager.ActiveDocument != null)
         {
@@ -540,7 +539,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       }
       else
       {
-        if (e.Element == eSearchResultType.notFound)
+        if (e.Element == eSearchResultType.Failed)
         {
           m_searchToolBar.ShowBaloon();
           Settings.Default.DisplaySearchToolbar = true;
@@ -1059,8 +1058,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
       a_ctrl.Text = saveFileDialog.FileName;
 
-      domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
-        eModificationCommand.updateFilename, saveFileDialog.FileName, a_optfile);
+      Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
+        eModificationCommand.ComparerOptfileSave, saveFileDialog.FileName, a_optfile);
 
       Compare();
     }
@@ -1094,8 +1093,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
     private void SaveOptfile(domOptfile a_optfile)
     {
       // Saving is run as a filename update to the file's own current path.
-      domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
-        eModificationCommand.updateFilename, a_optfile.File.FullName, a_optfile);
+      Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
+        eModificationCommand.ComparerOptfileSave, a_optfile.File.FullName, a_optfile);
     }
 
     #endregion
@@ -1178,8 +1177,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       if (string.IsNullOrEmpty(a_second))
         a_second = m_selectFileTextBox2.Text;
 
-      domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
-        eModificationCommand.compare, a_first, a_second);
+      Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager,
+        eModificationCommand.ComparerUpdate, a_first, a_second);
     }
 
 
@@ -1632,6 +1631,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       this.m_menuItemExit.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.F4)));
       this.m_menuItemExit.Size = new System.Drawing.Size(177, 22);
       this.m_menuItemExit.Text = "s71256010";
+      this.m_menuItemExit.Click += (s, a) => Close();
       // 
       // m_menuItemEdit
       // 
@@ -1752,6 +1752,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       this.m_menuItemCreateWindow.Name = "m_menuItemCreateWindow";
       this.m_menuItemCreateWindow.Size = new System.Drawing.Size(192, 22);
       this.m_menuItemCreateWindow.Text = "sCreateEmptyWindow";
+      this.m_menuItemCreateWindow.Click += new System.EventHandler(this.OpenNewWindowHandler);
       // 
       // m_menuItemSeparator3
       // 
@@ -1763,18 +1764,21 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       this.m_menuItemCloseActiveWindow.Name = "m_menuItemCloseActiveWindow";
       this.m_menuItemCloseActiveWindow.Size = new System.Drawing.Size(192, 22);
       this.m_menuItemCloseActiveWindow.Text = "sCloseActive";
+      this.m_menuItemCloseActiveWindow.Click += new System.EventHandler(this.CloseActiveWindowHandler);
       // 
       // m_menuItemCloseAllWindows
       // 
       this.m_menuItemCloseAllWindows.Name = "m_menuItemCloseAllWindows";
       this.m_menuItemCloseAllWindows.Size = new System.Drawing.Size(192, 22);
       this.m_menuItemCloseAllWindows.Text = "sCloseAll";
+      this.m_menuItemCloseAllWindows.Click += new System.EventHandler(this.CloseAllWindowsHandler);
       // 
       // m_menuItemCloseAllButActiveWindow
       // 
       this.m_menuItemCloseAllButActiveWindow.Name = "m_menuItemCloseAllButActiveWindow";
       this.m_menuItemCloseAllButActiveWindow.Size = new System.Drawing.Size(192, 22);
       this.m_menuItemCloseAllButActiveWindow.Text = "sCloseAllButActive";
+      this.m_menuItemCloseAllButActiveWindow.Click += new System.EventHandler(this.CloseAllButActiveHandler);
       // 
       // m_menuItemSeparator4
       // 

@@ -4,7 +4,6 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 	using System.Drawing;
 
 	using Veltelio.Postprocessor.Dom.OptfileComparer;
-	using Veltelio.Postprocessor.Dom.OptfileComparer.Adapters;
 	using Veltelio.Postprocessor.UI.ApplicationGui;
 	using Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers;
 	using Veltelio.Postprocessor.Dom.Fundamental;

@@ -27,7 +27,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       PropertyObject.Copy(Optfile, OppositeNode.PropertyObject, 
         (eModificationCommand mcId, object[] parameters) =>
       {
-        domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, mcId, parameters);
+        Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, mcId, parameters);
       });
     }
 

@@ -37,9 +37,9 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       {
         domClipboard clipboard = guiPasteWizard.Paste(m_application.Optfile,
           null, parameters[0] as domClipboard);
-        if ((clipboard != null) && (clipboard.Format != eClipboardFormat.cfUnknown))
+        if ((clipboard != null) && (clipboard.Format != eClipboardFormat.Empty))
         {
-          domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.mcPasteItem, new object[] { 
+          Dom.Application.domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.ClipboardPaste, new object[] { 
             m_application.Optfile, clipboard });
         }
       });

@@ -1,7 +1,6 @@
 using System;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Reflection;
 
 namespace Veltelio.Postprocessor.UI.ComparerGui
 {

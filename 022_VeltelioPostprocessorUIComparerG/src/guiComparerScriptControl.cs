@@ -14,7 +14,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
         {
             // Only the left pane puts its vertical scroll bar on the left, so the two panes sit as
             // mirror images around the splitter.
-            Control1.VScrollBarLeftAllign = true;
+            Control1.VScrollBarLeftAlign = true;
             Control1.StyleFactory = new uicComparerStyledRangesFactoryLeft(Control1);
             Control2.StyleFactory = new uicComparerStyledRangesFactoryRight(Control2);
             Control1.ShowLineNumbers = true;

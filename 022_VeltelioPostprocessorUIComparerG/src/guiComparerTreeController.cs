@@ -4,7 +4,6 @@ using Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.ComparerApplication;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Kinematics.Machine;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.OptfileComparer;
 using Veltelio.Postprocessor.Dom.OptfileComparer.ComparisonTuples;

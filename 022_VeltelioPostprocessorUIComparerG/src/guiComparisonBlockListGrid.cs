@@ -10,7 +10,7 @@ using Veltelio.Postprocessor.Controls.BlockListView;
 using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Controls.SourceGrid;
 using Veltelio.Postprocessor.Controls.SourceGrid.Cells;
-using Veltelio.Postprocessor.Controls.SourceGrid.Grid;
+using static Veltelio.Postprocessor.Controls.SourceGrid.Grid;
 
 namespace Veltelio.Postprocessor.UI.ComparerGui
 {
@@ -426,7 +426,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 					domFactory<domClipboardFactory>.Instance.CreateClipboard(m_parent.Application.OppositeOptfile.Guid,
 						activeBlock.CopyRange(GetSelectedBlockRange(m_parent, activeBlock))));
 
-				if (clipboard == null || clipboard.Format == eClipboardFormat.Undefined)
+				if (clipboard == null || clipboard.Format == eClipboardFormat.Empty)
 					return;
 
 				// If the opposite side has a matching element at the selection it is replaced;
@@ -436,15 +436,15 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 				{
 					var prevRange = GetSelectedBlockRange(m_parent.OppositeGrid, oppositeBlock);
 
-					domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
-						eModificationCommand.ReplaceRange, m_parent.Application.Optfile, clipboard,
+					Dom.Application.domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
+						eModificationCommand.ComparerClipboardReplace, m_parent.Application.Optfile, clipboard,
 						oppositeBlock, prevRange, oppositeBlock.CreateRange(prevRange.Start, prevRange.Start));
 				}
 				else
 				{
 					var position = GetSelectedBlockRange(m_parent.OppositeGrid, oppositeBlock);
-					domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
-						eModificationCommand.InsertRange, m_parent.Application.Optfile, clipboard,
+					Dom.Application.domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
+						eModificationCommand.ClipboardPaste, m_parent.Application.Optfile, clipboard,
 						oppositeBlock, oppositeBlock.CreateRange(position.Start, position.Start));
 				}
 			}
@@ -465,8 +465,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 				if (block == null)
 					return;
 
-				domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
-					eModificationCommand.DeleteRange, block, GetSelectedBlockRange(m_parent, block));
+				Dom.Application.domModificationManagerEx.ExecuteCommand(m_parent.Application.ModificationManager,
+					eModificationCommand.BlockListRemove, block, GetSelectedBlockRange(m_parent, block));
 			}
 
 			public bool IsLeft

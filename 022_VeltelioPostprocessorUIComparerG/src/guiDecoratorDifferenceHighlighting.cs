@@ -1,7 +1,7 @@
 using System.Drawing;
 using Veltelio.Postprocessor.Controls.SourceGrid;
 using Veltelio.Postprocessor.Controls.SourceGrid.Decorators;
-using Veltelio.Postprocessor.Controls.SourceGrid.Grid;
+using static Veltelio.Postprocessor.Controls.SourceGrid.Grid;
 using Veltelio.Postprocessor.Dom.OptfileComparer.ComparisonTuples;
 
 namespace Veltelio.Postprocessor.UI.ComparerGui

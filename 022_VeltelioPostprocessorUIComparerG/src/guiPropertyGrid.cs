@@ -42,6 +42,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             this.Selection.FocusStyle = FocusStyle.None;
             this.Selection.EnableMultiSelection = true;
             this.Selection.BackColor = Color.FromArgb(170, Selection.BackColor);
+            // The comparer cells bring their own mouse selection (guiPropertyGridMouseSelection).
+            this.Controller.RemoveController(Veltelio.Postprocessor.Controls.SourceGrid.Cells.Controllers.MouseSelection.Default);
 
             this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -1,6 +1,7 @@
 namespace Veltelio.Postprocessor.UI.ComparerGui
 {
 	using Veltelio.Postprocessor.Dom.ComparerApplication;
+	using Veltelio.Postprocessor.Dom.Fundamental;
 	using Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers;
 	using Veltelio.Postprocessor.UI.ApplicationGui;
 	using System;

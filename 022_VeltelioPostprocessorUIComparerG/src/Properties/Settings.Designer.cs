@@ -46,5 +46,41 @@ namespace Veltelio.Postprocessor.UI.ComparerGui.Properties {
                 this["RecentFilesSecond"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Window")]
+        public global::System.Drawing.Color ColorNormal {
+            get {
+                return ((global::System.Drawing.Color)(this["ColorNormal"]));
+            }
+            set {
+                this["ColorNormal"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("LightSkyBlue")]
+        public global::System.Drawing.Color ColorReplaced {
+            get {
+                return ((global::System.Drawing.Color)(this["ColorReplaced"]));
+            }
+            set {
+                this["ColorReplaced"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("LightGreen")]
+        public global::System.Drawing.Color ColorInserted {
+            get {
+                return ((global::System.Drawing.Color)(this["ColorInserted"]));
+            }
+            set {
+                this["ColorInserted"] = value;
+            }
+        }
     }
 }
