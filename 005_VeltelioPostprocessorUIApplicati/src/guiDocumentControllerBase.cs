@@ -1,0 +1,22 @@
+namespace Veltelio.Postprocessor.UI.ApplicationGui
+{
+    /// <summary>
+    /// Document controller that visits the active document: Update clears what the previous
+    /// document set, then lets the new one accept the controller.
+    /// </summary>
+    public class guiDocumentControllerBase : IDocumentController, IDocumentVisitor
+    {
+        public void Update(guiDocumentWindow a_document)
+        {
+            Clear();
+            if (a_document != null)
+            {
+                a_document.Accept(this);
+            }
+        }
+
+        public virtual void Clear()
+        {
+        }
+    }
+}
