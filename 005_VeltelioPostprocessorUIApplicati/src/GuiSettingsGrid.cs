@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Main.Processor;
-using Veltelio.Postprocessor.UI.Resources;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.Application;
-using Veltelio.Postprocessor.UI.Resources;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

@@ -4,8 +4,6 @@ using Veltelio.Postprocessor.Controls.MessageView;
 using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Dom.UILogic;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.UIEngine;
-using Veltelio.Postprocessor.UI.ApplicationGui.Dialogs;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.CommonResources;
 
@@ -123,23 +121,23 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       switch (a_check)
       {
-        case eCheckSettings.mchGenerationDefaultModifiersOptions:
-          return eSettings.stgDefaultModifiersOptions;
-        case eCheckSettings.mchGenerationDummyScripts:
-          return eSettings.stgDummyScripts;
-        case eCheckSettings.mchGenerationGlobalVariable:
-          return eSettings.stgGlobalVariable;
-        case eCheckSettings.mchGenerationTapOptions:
-          return eSettings.stgTapOptions;
-        case eCheckSettings.mchGenerationUnassignedConditions:
-          return eSettings.stgUnassignedModifierConditions;
-        case eCheckSettings.mchGenerationUntypedParameters:
-          return eSettings.stgUntypedParameters;
-        case eCheckSettings.mchGenerationUnusedParameters:
-          return eSettings.stgUnusedParameters;
-        // Checks without a matching setting map to stgUnknown.
+        case eCheckSettings.History:
+          return eSettings.InfoRevisionHistory;
+        case eCheckSettings.SettingsGeneral:
+          return eSettings.ProgramGeneral;
+        case eCheckSettings.SettingsFeedRates:
+          return eSettings.ProgramFeedRates;
+        case eCheckSettings.SettingsArcsSplines:
+          return eSettings.ProgramArcsAndSplines;
+        case eCheckSettings.SettingsKinematics:
+          return eSettings.MachineKinematics;
+        case eCheckSettings.SettingsMultiAxis:
+          return eSettings.ProgramMultiaxisConfiguration;
+        case eCheckSettings.SettingsRetractReconfigure:
+          return eSettings.ProgramJoinUp;
+        // Checks without a matching setting map to None.
         default:
-          return eSettings.stgUnknown;
+          return eSettings.None;
       }
     }
 

@@ -14,7 +14,6 @@ using P = Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.UI.ApplicationGui.Properties;
-using Veltelio.Postprocessor.UIDom.Fundamental;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Veltelio.Postprocessor.Dom.UILogic;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.UIEngine;
 using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui

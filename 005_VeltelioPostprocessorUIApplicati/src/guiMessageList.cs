@@ -269,7 +269,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui {
             if (oOptfile.RunTimeEvents.ContainsKey(a_id)) {
                 // The modification command is issued only when the level actually differs.
                 if (oOptfile.RunTimeEvents[a_id].Level != a_level) {
-                    Dom.Application.domModificationManagerEx.ExecuteCommand(this.Modifier, Dom.Application.eModificationCommand.RunTimeEventLevelChange,
+                    Dom.Application.domModificationManagerEx.ExecuteCommand(this.Modifier, Dom.Application.eModificationCommand.RunTimeEventLevel,
                                                                              new object[] {oOptfile.RunTimeEvents[a_id], a_level });
                 }
             }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System;
 
-using Veltelio.Postprocessor.UI.UILogic;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Application;

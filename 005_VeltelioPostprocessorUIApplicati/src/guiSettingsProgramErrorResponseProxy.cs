@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.UI.Logic;
 
 /// <summary>
 /// Represents a proxy object to display the run-time error events of the option file 
