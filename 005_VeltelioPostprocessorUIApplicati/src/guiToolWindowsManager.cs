@@ -63,9 +63,17 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             get { return m_documents; }
         }
 
+        /// <summary>
+        /// The page shown in the active document pane (read from the pane: under Mono the panel's
+        /// ActiveDocument does not follow the pages shown).
+        /// </summary>
         public guiDocumentPage ActiveDocumentPage
         {
-            get { return m_dockPanel == null ? null : m_dockPanel.ActiveDocument as guiDocumentPage; }
+            get
+            {
+                DockPane pane = m_dockPanel == null ? null : m_dockPanel.ActiveDocumentPane;
+                return pane == null ? null : pane.ActiveContent as guiDocumentPage;
+            }
         }
 
         public T ActiveDocument
@@ -140,6 +148,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             guiDocumentPage page = new guiDocumentPage();
             page.FormClosed += (sender, args) => OnDocumentPageClosed(page);
+            // A page becomes visible when its tab is selected or it is opened.
+            page.VisibleChanged += (sender, args) =>
+            {
+                if (page.Visible && page == ActiveDocumentPage)
+                {
+                    Raise(ActiveDocumentChanged, ActiveDocument);
+                }
+            };
             Raise(DocumentPageCreated, page);
             return page;
         }
