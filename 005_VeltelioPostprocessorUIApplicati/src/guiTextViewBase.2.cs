@@ -361,10 +361,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                                          lNewSelection.Equals(this.m_textView.Document.ActiveView.Selection.Range);
             if (lSearchStringNotFound)
             {
-                OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.SearchStringNotFound));
+                OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.Failed));
                 return;
             }
-            OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.SearchStringFound));
+            OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.Successful));
             // Selection moves only on success, so a failed search leaves the caret where it was.
             this.m_textView.Document.ActiveView.Selection.Start = lNewSelection.Start;
             this.m_textView.Document.ActiveView.Selection.End = lNewSelection.End;

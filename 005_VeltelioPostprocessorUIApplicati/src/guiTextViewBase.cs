@@ -14,11 +14,6 @@ using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {
-  /// <summary>
-  /// Line and column are 0-based, as taken from a selection position.
-  /// </summary>
-  public delegate void guiOnSelectedPositionChanged(int line, int column);
-
   public class guiTextViewBase<C> : guiDocumentWindow, IExecutor, ISelectedPositionContainer, ITextView
   {
     #region Constructors
@@ -373,11 +368,11 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
       // NotFound is raised and the selection stays where it is.
       if(result.Equals(Range<Document>.Invalid) || result.Equals(m_textView.Document.ActiveView.Selection.Range))
       {
-        OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.NotFound));
+        OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.Failed));
       }
       else
       {
-        OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.Found));
+        OnSearchFinished(new uicParameterizedEventArgs<eSearchResultType>(eSearchResultType.Successful));
 
         // OnSearchFinished is raised before the selection moves, so handlers still see the old
         // selection.
@@ -561,7 +556,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       // The flag is true only while the change is passed to the modification manager.
       m_isTextChanging = true;
-      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ChangeMachineText, new object[]
+      domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TextChange, new object[]
                                                                                                 {
                                                                                                   m_textHolder, command.Commands.Select(o =>
                                                                                                     {
