@@ -41,16 +41,16 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
 				switch (value)
 				{
-					case eSettings.Info:
+					case eSettings.InfoGeneral:
 						m_proxy = new guiSettingsInfoGeneralProxy(this);
 						break;
-					case eSettings.ProgramMagazine:
+					case eSettings.ProgramGeneral:
 						m_proxy = new guiSettingsProgramGeneralProxy(this);				
 						break;
-					case eSettings.ProgramDrilling:
+					case eSettings.ProgramCannedCycles:
 						m_proxy = new guiSettingsProgramDrillingProxy(this);				
 						break;
-					case eSettings.ProgramArcSplines:
+					case eSettings.ProgramArcsAndSplines:
 						m_proxy = new guiSettingsProgramArcSplinesProxy(this);				
 						break;
 					case eSettings.ProgramFeedRates:
@@ -68,11 +68,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 					case eSettings.FormatNCComments:
 						m_proxy = new guiSettingsFormatNCCommentsProxy(this);				
 						break;
-					case eSettings.ProgramMXS:
+					case eSettings.ProgramMultiaxisConfiguration:
 						m_proxy = new guiSettingsProgramMXSProxy(this);				
 						break;	
-					case eSettings.ProgramACC:
+					case eSettings.ProgramCoordinatesControl:
 						m_proxy = new guiSettingsProgramACCProxy(this);
+						break;
+					case eSettings.ProgramErrorResponse:
+						m_proxy = new guiSettingsProgramErrorResponseProxy(this);
 						break;
 					// Unmapped settings leave the grid showing nothing.
 					default:

@@ -508,7 +508,6 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // m_dockPanelPostProcessor
             // 
             this.m_dockPanelPostProcessor.ActiveAutoHideContent = null;
-            this.m_dockPanelPostProcessor.ActiveDocument = null;
             this.m_dockPanelPostProcessor.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_dockPanelPostProcessor.DockBottomPortion = 150D;
             this.m_dockPanelPostProcessor.DockLeftPortion = 200D;
@@ -536,7 +535,6 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // m_dockPanelEditor
             // 
             this.m_dockPanelEditor.ActiveAutoHideContent = null;
-            this.m_dockPanelEditor.ActiveDocument = null;
             this.m_dockPanelEditor.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_dockPanelEditor.DockBottomPortion = 150D;
             this.m_dockPanelEditor.DockLeftPortion = 200D;

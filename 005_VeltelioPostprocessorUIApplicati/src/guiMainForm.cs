@@ -1,25 +1,12 @@
 using Veltelio.Postprocessor.Controls.GeneralControls;
 using Veltelio.Postprocessor.Dom.Application;
-using Veltelio.Postprocessor.Dom.ApplicationComparer;
-using Veltelio.Postprocessor.Dom.ApplicationOptions;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.GeneralManagers;
 using Veltelio.Postprocessor.Dom.Kinematics;
-using Veltelio.Postprocessor.Dom.MachineView;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.ProgramModels;
 using Veltelio.Postprocessor.Dom.Session;
-using Veltelio.Postprocessor.Logic.UI.GeneratorLists;
-using Veltelio.Postprocessor.Logic.UI.GeneratorSecondaryWindows;
-using Veltelio.Postprocessor.Logic.UI.ScriptEditor;
-using Veltelio.Postprocessor.Logic.UI.ScriptEditor.Grammar;
-using Veltelio.Postprocessor.Logic.UI.ScriptEditor.Validation;
-using DevAge.Windows.Forms;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using System.Windows.Threading;
-using Veltelio.Postprocessor.UI.Dialogs.SessionProperties;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
@@ -95,11 +82,6 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         private DockPanel m_dockPanelEditor;
 
         private bool m_bClosing = false;
-        /// <summary>
-        /// This is the designer container for non-visual components. Disposing the form is expected
-        /// to dispose this container so that those components are released with it.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabPage m_tabPageEditor;
 
         private System.Windows.Forms.TabPage m_tabPagePostProcessor;

@@ -13,9 +13,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
 		private domOptfile m_optFile;
 
-		private IApplication m_application;
+		private Dom.Application.IApplication m_application;
 
-		public guiSettingsAddRevisionForm(domOptfile a_optFile, IApplication a_application, bool a_useModifier)
+		public guiSettingsAddRevisionForm(domOptfile a_optFile, Dom.Application.IApplication a_application, bool a_useModifier)
 		{
 			this.m_useModifier = a_useModifier;
 			m_optFile = a_optFile;

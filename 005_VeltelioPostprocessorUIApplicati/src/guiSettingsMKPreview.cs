@@ -1,11 +1,6 @@
 using System.Windows.Forms;
-using Veltelio.Optfile;
-using Veltelio.Rt.Vnm.Message.Components;
-using Veltelio.Postprocessor.Application;
 using Veltelio.Postprocessor.Controls.MachineView;
 using Veltelio.Postprocessor.Dom.Kinematics;
-using Veltelio.Postprocessor.Session;
-using Veltelio.Postprocessor.Globalization;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {
