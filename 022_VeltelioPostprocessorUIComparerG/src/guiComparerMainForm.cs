@@ -385,11 +385,13 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       // the controllers.
       m_application.Comparison.First.IsDirty = m_controllerOptionFile1.IsChangedOnUndo();
       m_application.Comparison.Second.IsDirty = m_controllerOptionFile2.IsChangedOnUndo();
+      m_toolWindowsManager.UpdateDocuments(m_documentUpdater, m_application);
     }
 
     private void RedoHandler(object sender, EventArgs e)
     {
       m_application.ModificationManager.Redo();
+      m_toolWindowsManager.UpdateDocuments(m_documentUpdater, m_application);
     }
 
     private void m_toolStripButtonUndo_DropDownOpening(object sender, System.EventArgs e)
@@ -467,6 +469,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             }
           }
         }
+        m_toolWindowsManager.UpdateDocuments(m_documentUpdater, m_application);
       }
     }
 
@@ -481,6 +484,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       {
         item.RemoveElement();
       }
+      m_toolWindowsManager.UpdateDocuments(m_documentUpdater, m_application);
     }
 
     private void RightFileChanged(object sender, uicParameterizedEventArgs<string> e)
