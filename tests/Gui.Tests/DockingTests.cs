@@ -30,16 +30,20 @@ namespace Gui.Tests
                 guiFindResultsWindow findResults = new guiFindResultsWindow();
                 manager.Add(findResults);
                 manager.Show(guiFindResultsWindow.DefaultId);
+                guiCheckResultMessageList integrityList = new guiCheckResultMessageList();
+                manager.Add(integrityList);
+                manager.Show(integrityList.Id);
                 guiDocumentWindow document = manager.AddDocument(new guiDocumentWindow("doc") { Text = "Doc" });
                 Application.DoEvents();
 
                 Assert.True(manager.IsVisible(guiFindResultsWindow.DefaultId));
                 Assert.Equal(DockState.DockBottom, findResults.DockPage.DockState);
+                Assert.True(manager.IsVisible("IntegrityResult"));
                 Assert.Same(document, manager.ActiveDocument);
-                Assert.True(document.Visible && findResults.Visible);
+                Assert.True(document.Visible && integrityList.Visible);
                 Assert.Equal("Doc", document.DockPage.DockHandler.TabText);
-                // The tool window is reachable where it is shown: nothing (e.g. the auto-hide strip) covers it.
-                Point centre = dockPanel.PointToClient(findResults.PointToScreen(new Point(findResults.Width / 2, findResults.Height / 2)));
+                // The tool window shown in the bottom pane is reachable where it is shown: nothing (e.g. the auto-hide strip) covers it.
+                Point centre = dockPanel.PointToClient(integrityList.PointToScreen(new Point(integrityList.Width / 2, integrityList.Height / 2)));
                 Control top = dockPanel.GetChildAtPoint(centre, GetChildAtPointSkip.Invisible);
                 Assert.False(top is AutoHideStripBase);
 
