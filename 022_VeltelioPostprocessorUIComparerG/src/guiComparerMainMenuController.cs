@@ -30,7 +30,22 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
         private static ToolStripItem Find(MenuStrip a_menu, string a_sName)
         {
-            return a_menu.Items.Find(a_sName, true)[0];
+            return Find(a_menu.Items, a_sName);
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection a_items, string a_sName)
+        {
+            foreach (ToolStripItem item in a_items)
+            {
+                if (item.Name == a_sName)
+                    return item;
+
+                var dropDownItem = item as ToolStripDropDownItem;
+                ToolStripItem found = dropDownItem == null ? null : Find(dropDownItem.DropDownItems, a_sName);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private void Enable(bool a_bFind, bool a_bCopy, bool a_bGoTo)
