@@ -864,6 +864,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
           {
             m_progressBar.Value = 0;
             m_documentController.Update(m_toolWindowsManager.ActiveDocument);
+            // A refilled tree has new file nodes; their "*" markers are set again.
+            SetTitleApplication();
           };
     }
 
