@@ -39,7 +39,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			{
 				// Setters never write m_info directly. Each change goes through a modification
 				// command issued with Modifier, as all editable properties here do.
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoCustomerName, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoCustomerName, new object[] {value});
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoControllerManufacturer, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoControllerManufacturer, new object[] {value});
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoControllerSeries, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoControllerSeries, new object[] {value});
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoMachineToolManufacturer, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoMachineToolManufacturer, new object[] {value});
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoMachineToolModel, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoMachineToolModel, new object[] {value});
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.UpdateInfoSpecialNotes, new object[] {value});
+				domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.InfoSpecialNotes, new object[] {value});
 			}
 		}
 

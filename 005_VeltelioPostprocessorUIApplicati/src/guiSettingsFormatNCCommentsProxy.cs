@@ -48,7 +48,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CommentsEnabled, ConvertToBool(value));
+                domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CommentsEnable, ConvertToBool(value));
             }
         }
 
@@ -99,7 +99,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             }
             set
             {
-                domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CommentsEnableMultiLine, ConvertToBool(value));
+                domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CommentsEnableMultiline, ConvertToBool(value));
             }
         }
 

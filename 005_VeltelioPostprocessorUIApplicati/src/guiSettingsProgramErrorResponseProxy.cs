@@ -51,9 +51,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 // Modifier.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_1"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -75,9 +75,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_2"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -99,9 +99,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_3"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -123,9 +123,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_4"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -147,9 +147,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_5"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -171,9 +171,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_6"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
@@ -195,9 +195,9 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
-                    eModificationCommand.eSetRunTimeEventValue,
+                    eModificationCommand.RunTimeEventLevel,
                     Optfile.RunTimeEvents["PPE_7"],
-                    value); 
+                    domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
 
