@@ -42,7 +42,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
             DockPage.Content = this;
 
-            McIdRename = eModificationCommand.guiExplorerFormatsRename;
+            McIdRename = eModificationCommand.FormatName;
             
         }
 
@@ -210,7 +210,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // The removal runs as a modification command on the format's parent collection. This
             // method does not edit the tree itself.
             domModificationManagerEx.ExecuteCommand(
-                Modifier, eModificationCommand.apiFormatsRemoveFormat, format.Parent, format);      
+                Modifier, eModificationCommand.FormatRemove, format.Parent, format);      
         }
         protected override void AddElementNode(domFormat a_obj)
         {

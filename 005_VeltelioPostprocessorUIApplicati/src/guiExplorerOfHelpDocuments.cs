@@ -87,14 +87,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 if (SelectedObject is domHelpDocument)
                 {
-                    return eModificationCommand.RenameHelpDocument;
+                    return eModificationCommand.HelpDocumentName;
                 }
                 else if (SelectedObject is domHelpImage)
                 {
-                    return eModificationCommand.RenameHelpImage;
+                    return eModificationCommand.HelpImageName;
                 }
                 // With no document or image selected, the document rename command is the fallback.
-                return eModificationCommand.RenameHelpDocument;
+                return eModificationCommand.HelpDocumentName;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                     // The command adds the image to the optfile, and the AddedToCollection handler
                     // creates its node. This is why selecting it by tag right afterwards can find
                     // it.
-                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.AddHelpImage, helpImage);
+                    domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.HelpImageAdd, helpImage);
 
                     if (helpImage != null)
                     {
@@ -476,7 +476,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 {
                     return;
                 }
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DeleteHelpDocument, doc.Parent, doc);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.HelpDocumentRemove, doc.Parent, doc);
             }
 
             if (image != null)
@@ -485,7 +485,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 {
                     return;
                 }
-                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DeleteHelpImage, image.Parent, image);
+                domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.HelpImageRemove, image.Parent, image);
             }
 
         }

@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
             // Every item here is a text, so the rename command is fixed once rather than chosen
             // per selection.
-            McIdRename = eModificationCommand.RenameText;
+            McIdRename = eModificationCommand.TextName;
         }
 
         public override void InitializePropertyGridNotificationHandlers()
@@ -179,7 +179,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 return;
             }
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.DeleteText, name.Parent, name);
+            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.TextRemove, name.Parent, name);
         }
 
         /// <summary>
