@@ -6,5 +6,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     /// </summary>
     public interface IDocumentVisitor
     {
+        void Visit(guiTextView a_obj);
+
+        void Visit(guiHelpDocumentView a_obj);
+
+        void Visit(guiHelpDocumentWebBrowserView a_obj);
+
+        void Visit(guiPTCommandView a_obj);
+
+        void Visit(guiPTOptfileView a_obj);
     }
 }

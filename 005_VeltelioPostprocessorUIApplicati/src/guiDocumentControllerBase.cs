@@ -18,5 +18,25 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         public virtual void Clear()
         {
         }
+
+        public virtual void Visit(guiTextView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiHelpDocumentView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiHelpDocumentWebBrowserView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiPTCommandView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiPTOptfileView a_obj)
+        {
+        }
     }
 }
