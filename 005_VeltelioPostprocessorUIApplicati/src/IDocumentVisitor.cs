@@ -6,6 +6,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     /// </summary>
     public interface IDocumentVisitor
     {
+        void Visit(guiScriptView a_obj);
+
         void Visit(guiTextView a_obj);
 
         void Visit(guiHelpDocumentView a_obj);

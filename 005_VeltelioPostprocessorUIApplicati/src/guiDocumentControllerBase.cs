@@ -19,6 +19,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
         }
 
+        public virtual void Visit(guiScriptView a_obj)
+        {
+        }
+
         public virtual void Visit(guiTextView a_obj)
         {
         }

@@ -63,7 +63,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
     public override void InitializeNotificationHandlers()
     {
-      Handlers.Add(eContext.Script, eAction.Replace, a_notification =>
+      Handlers.Add(eContext.Script, eAction.Language, a_notification =>
       {
         // Parameters[0] carries the new language; it is applied before the text reloads, the same
         // order as in the constructor.
@@ -79,13 +79,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
           UpdateTextControl();
       });
 
-      Handlers.Add(eContext.Script, eAction.CONTENT_CHANGED, a_notification =>
+      Handlers.Add(eContext.Script, eAction.Text, a_notification =>
       {
         if (!m_isTextChanging)
           UpdateTextControl();
       });
 
-      Handlers.Add(eContext.Script, eAction.TextChanged, TextChangedHandler);
+      Handlers.Add(eContext.Script, eAction.SCRIPT_TEXT_INITIATE_REPLACE, TextChangedHandler);
     }
 
     protected override void OnVisibleChanged(EventArgs e)
