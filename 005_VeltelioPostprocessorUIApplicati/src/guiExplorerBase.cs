@@ -237,7 +237,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             Node node = FindNodeByTag(element);
             if (node != null)
             {
-                node.Text = ((INamed)element).Name;
+                node.Text = GetElementName(element);
                 if (node.Parent != null && node.Parent.Nodes.Sorted)
                 {
                     // Re-sorting puts the renamed node in its place.
@@ -258,6 +258,15 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             }
         }
 
+        /// <summary>
+        /// The name the node of the element shows and a rename starts from.
+        /// </summary>
+        protected virtual string GetElementName(object a_element)
+        {
+            INamed named = a_element as INamed;
+            return named == null ? null : named.Name;
+        }
+
         public void UpdatePropertyGrid(object a_element)
         {
             propertyGrid1.SelectedObject = a_element;
@@ -273,12 +282,12 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         public void BeginRename()
         {
-            INamed element = SelectedElement as INamed;
-            if (element == null || !CanEditNode())
+            object element = SelectedElement;
+            if (GetElementName(element) == null || !CanEditNode())
             {
                 return;
             }
-            m_renameBox.Text = element.Name;
+            m_renameBox.Text = GetElementName(element);
             m_renameBox.Tag = element;
             m_renameBox.Visible = true;
             m_renameBox.Focus();
@@ -290,7 +299,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         public void EndRename(bool a_bAccept)
         {
-            INamed element = m_renameBox.Tag as INamed;
+            object element = m_renameBox.Tag;
             if (element == null)
             {
                 return;
@@ -298,7 +307,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             m_renameBox.Tag = null;
             m_renameBox.Visible = false;
             string sName = m_renameBox.Text.Trim();
-            if (a_bAccept && sName.Length > 0 && sName != element.Name)
+            if (a_bAccept && sName.Length > 0 && sName != GetElementName(element))
             {
                 domModificationManagerEx.ExecuteCommand(Modifier, McIdRename, element, sName);
             }
