@@ -115,35 +115,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // Dictionary.Add throws on a duplicate key, so each setting may appear only once,
             // though several settings share one text.
             m_descriptionsMap = new Dictionary<eReportSettings, string>();
-            m_descriptionsMap.Add(eReportSettings.GENERAL_PostProcessor, Strings.s71145010);
-            m_descriptionsMap.Add(eReportSettings.GENERAL_General, Strings.s71145010);
-            m_descriptionsMap.Add(eReportSettings.OCN_Block, Strings.s71145012);
-            m_descriptionsMap.Add(eReportSettings.OPE_OperationSettings, Strings.s71145011);
-            m_descriptionsMap.Add(eReportSettings.OPE_MachineSettings, Strings.s71145011);
-            m_descriptionsMap.Add(eReportSettings.OPE_UserSettings, Strings.s71145011);
-            m_descriptionsMap.Add(eReportSettings.COM_Comparison, Strings.s71145013);
-            m_descriptionsMap.Add(eReportSettings.COM_Simulation, Strings.s71145014);
-            m_descriptionsMap.Add(eReportSettings.COM_NcBlocks, Strings.s71145015);
-            m_descriptionsMap.Add(eReportSettings.COM_NcWord, Strings.s71145016);
-            m_descriptionsMap.Add(eReportSettings.BLO_CodeBlocks, Strings.s71145017);
-            m_descriptionsMap.Add(eReportSettings.USR_CommandBase, Strings.s71145018);
-            m_descriptionsMap.Add(eReportSettings.USR_CommandDesignerBase, Strings.s71145019);
-            m_descriptionsMap.Add(eReportSettings.PAR_CreatorParam, Strings.s71145020);
-            m_descriptionsMap.Add(eReportSettings.PAR_Inspection, Strings.s71145021);
-            m_descriptionsMap.Add(eReportSettings.PAR_Inch, Strings.s71145022);
-            m_descriptionsMap.Add(eReportSettings.PAR_Metric, Strings.s71145023);
-            m_descriptionsMap.Add(eReportSettings.PAR_Operation, Strings.s71145024);
-            m_descriptionsMap.Add(eReportSettings.PAR_Hidden, Strings.s71145025);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningFlat, Strings.s71145026);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningDrill, Strings.s71145027);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningRound, Strings.s71145028);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningCarriage, Strings.s71145029);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningSlot, Strings.s71145030);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurningThread, Strings.s71145031);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeTurning, Strings.s71145032);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolTypeMilling, Strings.s71145033);
-            m_descriptionsMap.Add(eReportSettings.TOO_ToolType, Strings.s71145038);
-            m_descriptionsMap.Add(eReportSettings.ELM, Strings.s71145034);
+            // Only the chapters of this report that have one of these texts are listed; the
+            // others fall back to their title.
+            m_descriptionsMap.Add(eReportSettings.Settings, Strings.s71145010);
+            m_descriptionsMap.Add(eReportSettings.CommandsUser, Strings.s71145018);
         }
 
         #endregion
@@ -154,15 +129,11 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             string description = string.Empty;
 
-            // The map wins first; PRF nodes carry their own text; every other setting falls back
-            // to its localised enum description.
+            // The map wins first; every other setting falls back to its localised enum
+            // description.
             if (m_descriptionsMap.ContainsKey(e.Setting))
             {
                 description = m_descriptionsMap[e.Setting];
-            }
-            else if (e.Setting == eReportSettings.PRF)
-            {
-                description = e.Description;
             }
             else
             {
