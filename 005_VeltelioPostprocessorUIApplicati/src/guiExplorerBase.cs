@@ -309,9 +309,17 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             string sName = m_renameBox.Text.Trim();
             if (a_bAccept && sName.Length > 0 && sName != GetElementName(element))
             {
-                domModificationManagerEx.ExecuteCommand(Modifier, McIdRename, element, sName);
+                DoRename(element, sName);
             }
             m_treeView.Focus();
+        }
+
+        /// <summary>
+        /// Renames the element: runs McIdRename with the element and the new name.
+        /// </summary>
+        protected virtual void DoRename(object a_element, string a_sName)
+        {
+            domModificationManagerEx.ExecuteCommand(Modifier, McIdRename, a_element, a_sName);
         }
 
         private void m_renameBox_KeyDown(object sender, KeyEventArgs e)
