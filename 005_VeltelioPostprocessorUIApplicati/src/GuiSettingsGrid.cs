@@ -17,6 +17,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 		{
 			this.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.DrawFlatToolbar = true;
+			this.m_setting = eSettings.None;
 			this.m_previewProcessor = new prcPreviewProcessor();
 		}
 
@@ -30,8 +31,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			}
 			set
 			{
-				// m_setting starts at the enum's default value, so selecting that value first only
-				// refreshes and builds no proxy. Reselecting keeps the existing proxy rather than
+				// m_setting starts at None. Reselecting keeps the existing proxy rather than
 				// rebuilding it.
 				if (value.Equals(m_setting))
 				{

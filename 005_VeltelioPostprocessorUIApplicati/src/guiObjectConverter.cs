@@ -21,8 +21,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // OrderBy is stable: properties of one order keep their declaration order.
             PropertyDescriptor[] ordered = properties.Cast<PropertyDescriptor>()
                 .OrderBy(a_property => GetOrder(a_property))
-                .Select(a_property => (PropertyDescriptor)new guiLocalisedPropertyDescriptor(a_property))
                 .ToArray();
+            // The grid lists the properties of a category by their names; leading tabs, one
+            // fewer for each following property, keep them in this order and are not seen.
+            for (int i = 0; i < ordered.Length; i++)
+            {
+                ordered[i] = new guiLocalisedPropertyDescriptor(ordered[i], new string('\t', ordered.Length - i));
+            }
             return new PropertyDescriptorCollection(ordered, true);
         }
 
@@ -54,16 +59,18 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         private class guiLocalisedPropertyDescriptor : PropertyDescriptor
         {
             private PropertyDescriptor m_property;
+            private string m_sOrderPrefix;
 
-            public guiLocalisedPropertyDescriptor(PropertyDescriptor a_property)
+            public guiLocalisedPropertyDescriptor(PropertyDescriptor a_property, string a_sOrderPrefix)
                 : base(a_property)
             {
                 m_property = a_property;
+                m_sOrderPrefix = a_sOrderPrefix;
             }
 
             public override string DisplayName
             {
-                get { return Localise(m_property.DisplayName); }
+                get { return m_sOrderPrefix + Localise(m_property.DisplayName); }
             }
 
             public override string Description

@@ -200,7 +200,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 if (guiGlobal.Instance.Application.Optfile.CharacterSubstitutions.ContainsKey(key))
                 {
                     domModificationManagerEx.ExecuteCommand(this.Modifier,
-                                                               eModificationCommand.CharacterSubstitutionSetValue,
+                                                               eModificationCommand.CharacterSubstitutionValue,
                                                                key,
                                                                text);
                 }

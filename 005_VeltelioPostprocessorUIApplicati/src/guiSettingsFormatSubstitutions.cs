@@ -127,14 +127,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 {
                     if (item.Value != old.Value)
                     {
-                        domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CharacterSubstitutionSetValue,
+                        domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.CharacterSubstitutionValue,
                                                                         _Optfile.CharacterSubstitutions[item.Key], item.Value);
                     }
                 }
                 else
                 {
                     domModificationManagerEx.ExecuteCommand(this.Modifier,
-                                                            eModificationCommand.CharacterSubstitutionChangeKey,
+                                                            eModificationCommand.CharacterSubstitutionId,
                                                             _Optfile.CharacterSubstitutions, old.Key, item.Key);
                 }
             }
@@ -143,7 +143,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             if (!old.Value.Equals(item.Value))
             {
                 domModificationManagerEx.ExecuteCommand(this.Modifier,
-                                                               eModificationCommand.CharacterSubstitutionSetValue,
+                                                               eModificationCommand.CharacterSubstitutionValue,
                                                                _Optfile.CharacterSubstitutions[item.Key], 
                                                                item.Value);
             }           
