@@ -17,5 +17,15 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         void Visit(guiPTCommandView a_obj);
 
         void Visit(guiPTOptfileView a_obj);
+
+        void Visit(guiOutputView a_obj);
+
+        void Visit(guiDebugOutputView a_obj);
+
+        void Visit(guiDebugGraphicalView a_obj);
+
+        void Visit(guiComparisonOutputView a_obj);
+
+        void Visit(guiComparisonDebugOutputView a_obj);
     }
 }

@@ -42,5 +42,25 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         public virtual void Visit(guiPTOptfileView a_obj)
         {
         }
+
+        public virtual void Visit(guiOutputView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiDebugOutputView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiDebugGraphicalView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiComparisonOutputView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiComparisonDebugOutputView a_obj)
+        {
+        }
     }
 }
