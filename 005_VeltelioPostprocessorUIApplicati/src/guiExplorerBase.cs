@@ -58,7 +58,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         protected guiExplorerBase()
         {
             m_treeModel = new TreeModel();
-            m_treeView = new uicTreeView();
+            m_treeView = new guiExplorerTreeView();
             m_treeView.Dock = DockStyle.Fill;
             m_treeView.Model = m_treeModel;
             m_treeView.NodeControls.Add(new NodeIcon());
@@ -374,5 +374,56 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         }
 
         #endregion Methods
+
+        #region Dragging
+
+        /// <summary>
+        /// The explorers' tree: a drag carries the selected element as IDragDataSimple, as the block views take it.
+        /// </summary>
+        private class guiExplorerTreeView : uicTreeView
+        {
+            private Point? m_dragStart;
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                base.OnMouseDown(e);
+                m_dragStart = e.Button == MouseButtons.Left ? e.Location : (Point?)null;
+            }
+
+            protected override void OnMouseMove(MouseEventArgs e)
+            {
+                // The tree's own drag (of its nodes) is kept off; this one drags the element.
+                bool bDragging = EnableDragging;
+                EnableDragging = false;
+                base.OnMouseMove(e);
+                EnableDragging = bDragging;
+                Node node = SelectedNode == null ? null : SelectedNode.Tag as Node;
+                if (!bDragging || m_dragStart == null || e.Button != MouseButtons.Left || node == null || node.Tag == null
+                    || (Math.Abs(e.X - m_dragStart.Value.X) <= SystemInformation.DragSize.Width
+                        && Math.Abs(e.Y - m_dragStart.Value.Y) <= SystemInformation.DragSize.Height))
+                {
+                    return;
+                }
+                m_dragStart = null;
+                DoDragDrop(new DataObject(typeof(IDragDataSimple).FullName, new guiDragData(node.Tag)), DragDropEffects.Copy | DragDropEffects.Move);
+            }
+        }
+
+        private class guiDragData : IDragDataSimple
+        {
+            private readonly object m_dataObject;
+
+            public guiDragData(object a_dataObject)
+            {
+                m_dataObject = a_dataObject;
+            }
+
+            public object DataObject
+            {
+                get { return m_dataObject; }
+            }
+        }
+
+        #endregion Dragging
     }
 }
