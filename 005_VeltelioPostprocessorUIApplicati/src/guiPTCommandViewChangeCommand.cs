@@ -62,13 +62,12 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         #region ICloneable interface members
 
         /// <summary>
-        /// Returns the same instance, so a clone shares parameters and undo state with the
-        /// original.
+        /// Each run gets its own copy, so every edit in the undo history keeps its own parameters
+        /// and undo state.
         /// </summary>
         public object Clone()
         {
-            // simply return this as well
-            return this;
+            return MemberwiseClone();
         }
 
         #endregion // ICloneable interface members

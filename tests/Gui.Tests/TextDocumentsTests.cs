@@ -115,11 +115,14 @@ namespace Gui.Tests
             string text = view.Editor.Document.Text;
             string firstLine = text.Substring(0, text.IndexOf('\n') + 1);
 
-            // The first block once more.
+            // The first block twice more, in two edits.
             Type(view.Editor, firstLine, 0);
-            Assert.Equal(firstLine + text, view.Editor.Document.Text);
-            Assert.Equal(blocks + 1, command.Blocks.Count);
+            Type(view.Editor, firstLine, 0);
+            Assert.Equal(firstLine + firstLine + text, view.Editor.Document.Text);
+            Assert.Equal(blocks + 2, command.Blocks.Count);
 
+            application.ModificationManager.Undo();
+            Assert.Equal(blocks + 1, command.Blocks.Count);
             application.ModificationManager.Undo();
             Assert.Equal(text, view.Editor.Document.Text);
             Assert.Equal(blocks, command.Blocks.Count);
