@@ -215,7 +215,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                     ExecuteReplace(eContext.Command);
                     break;
                 case eFindFor.NestedText:
-                    ExecuteReplace(eContext.BlockItem);
+                    ExecuteReplace(eContext.Text);
                     break;
                 case eFindFor.Parameter:
                     ExecuteReplace(eContext.Parameter);
@@ -244,7 +244,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         private void ExecuteReplace(eContext a_context)
         {
             domModificationManagerEx.ExecuteCommand(guiGlobal.Instance.Application.ModificationManager,
-                eModificationCommand.ReplaceAll,
+                eModificationCommand.Replace,
                 m_cbFindWhat.SelectedItem, m_cbReplaceWith.SelectedItem, m_optfile, a_context, m_resList);
         }
 
