@@ -10,7 +10,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 	/// </summary>
 	public class domFunction :
 		domIdentifiedElement<domFunctionList, IOptfileVisitor>,
-		IFunctionRO
+		IFunctionRO, INamed
 	{
 		#region Constructors
 		/// <summary>
