@@ -14,8 +14,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 {
     /// <summary>
     /// Tree explorer of the option file's script: the script node and, under it, its functions.
-    /// Functions are added from the script language's template, renamed (the script text and
-    /// every use follow) and removed through the script function commands.
+    /// Functions are added from the script language's template and renamed (the script text and
+    /// every use follow) through the script function commands; a function's text is removed in the
+    /// script document.
     /// </summary>
     public class guiExplorerOfScript : guiExplorerTreeBase<object>
     {
@@ -77,9 +78,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             UpdateExplorer();
         }
 
+        /// <summary>
+        /// Functions are made anew from the script text on each change, so the selection is kept by name.
+        /// </summary>
         protected override void UpdateExplorer()
         {
             object selected = SelectedElement;
+            string sSelectedFunction = GetElementName(selected);
             m_treeView.BeginUpdate();
             m_treeModel.Nodes.Clear();
             if (m_optfile != null)
@@ -95,10 +100,28 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 scriptNode.Expanded = true;
             }
             m_treeView.EndUpdate();
-            if (selected != null)
+            if (selected is domScript)
             {
                 SelectNodeByTag(selected);
             }
+            else if (sSelectedFunction != null)
+            {
+                SelectFunction(sSelectedFunction);
+            }
+        }
+
+        private void SelectFunction(string a_sName)
+        {
+            if (m_optfile != null && m_optfile.Script.Functions.ContainsKey(a_sName))
+            {
+                SelectNodeByTag(m_optfile.Script.Functions[a_sName]);
+            }
+        }
+
+        protected override void DoRename(object a_element, string a_sName)
+        {
+            base.DoRename(a_element, a_sName);
+            SelectFunction(a_sName);
         }
 
         protected override Image GetElementNodeIcon(object a_element)
@@ -118,7 +141,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             m_menuSeparator = new ToolStripSeparator();
             m_menuAddFunction = new ToolStripMenuItem(Strings.sAdd, Resources.addFunction, m_menuAddFunction_Click);
             m_menuAddFunction.Name = "m_menuAddFunction";
-            m_menuStrip.Items.AddRange(new ToolStripItem[] { m_menuRename, m_menuDelete, m_menuSeparator, m_menuAddFunction, m_menuOpenInNewWindow });
+            m_menuStrip.Items.AddRange(new ToolStripItem[] { m_menuRename, m_menuSeparator, m_menuAddFunction, m_menuOpenInNewWindow });
             m_menuStrip.Name = "m_menuScript";
         }
 
@@ -126,7 +149,6 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             bool isFunction = a_node != null && a_node.Tag is domFunction;
             m_menuRename.Visible = isFunction;
-            m_menuDelete.Visible = isFunction;
             m_menuSeparator.Visible = a_node != null;
             m_menuOpenInNewWindow.Visible = a_node != null;
             m_menuStrip.Show(m_treeView, a_position);
@@ -142,21 +164,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             string sName = guiNewElementHelper.CreateScriptFunction(Modifier, m_optfile.Script, guiNewElementHelper.DefaultFunctionName);
             if (m_optfile.Script.Functions.ContainsKey(sName))
             {
-                domFunction function = m_optfile.Script.Functions[sName];
-                SelectNodeByTag(function);
-                OnOpenDocument(function, false);
+                SelectFunction(sName);
+                OnOpenDocument(m_optfile.Script.Functions[sName], false);
             }
-        }
-
-        protected override void DoRemove()
-        {
-            domFunction function = SelectedElement as domFunction;
-            if (function == null
-                || DialogResult.Yes != guiConfirmationDialog.Show(string.Format(Strings.sDoYouDeleteText, function.Name), Strings.s71133486))
-            {
-                return;
-            }
-            domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.FunctionRemove, function.Parent, function);
         }
 
         #endregion Methods
