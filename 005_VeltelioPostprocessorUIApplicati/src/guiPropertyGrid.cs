@@ -1,5 +1,6 @@
 using System;
 using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Optfile;
 
 namespace Veltelio.Postprocessor.UI.ApplicationGui
 {
@@ -76,6 +77,20 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         protected virtual object CreateProxy(object a_element)
         {
+            domParameterBase parameter = a_element as domParameterBase;
+            if (parameter != null)
+            {
+                // The axis test comes first, as for the parameter a block item refers to.
+                if (parameter.IsAxis)
+                {
+                    return new guiProxyOfParametersAxis(parameter, this, false);
+                }
+                if (parameter.ValueType == eValueType.Group)
+                {
+                    return new guiProxyOfParametersGroup(parameter, this, false);
+                }
+                return new guiProxyOfParameters(parameter, this, false);
+            }
             return a_element;
         }
 

@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			{
 				return new guiProxyOfParametersAxis(a_parameter, m_parent, true);
 			}
-			else if (a_parameter.ValueType == eValueType.axismap)
+			else if (a_parameter.ValueType == eValueType.Group)
 			{
 				return new guiProxyOfParametersGroup(a_parameter, m_parent, true);
 			}
@@ -86,7 +86,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 				// Same choice as CreateParametersProxy; keep the two in step.
 				m_parametersProxy = new guiProxyOfParametersAxis(param, m_parent, true);
 			}
-			else if (param.ValueType == eValueType.axismap)
+			else if (param.ValueType == eValueType.Group)
 			{
 				m_parametersProxy = new guiProxyOfParametersGroup(param, m_parent, true);
 			}

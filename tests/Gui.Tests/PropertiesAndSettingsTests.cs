@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Veltelio.Postprocessor.Dom.Application;
+using Veltelio.Postprocessor.Dom.Optfile;
+using Veltelio.Postprocessor.UI.ApplicationGui;
+using Xunit;
+
+namespace Gui.Tests
+{
+    public class PropertiesAndSettingsTests
+    {
+        private static domApplication NewApplication()
+        {
+            domApplication application = new domApplication();
+            guiGlobal.Instance.Application = application;
+            application.ModificationManager.ExecuteCommand("session new");
+            return application;
+        }
+
+        private static GridItem Root(PropertyGrid a_grid)
+        {
+            GridItem item = a_grid.SelectedGridItem;
+            while (item.Parent != null)
+            {
+                item = item.Parent;
+            }
+            return item;
+        }
+
+        private static IEnumerable<GridItem> Properties(GridItem a_item)
+        {
+            foreach (GridItem child in a_item.GridItems)
+            {
+                if (child.GridItemType == GridItemType.Property)
+                {
+                    yield return child;
+                }
+                else
+                {
+                    foreach (GridItem property in Properties(child))
+                    {
+                        yield return property;
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void InformationPageShowsItsPropertiesInPropertyOrderUnderTheirNames()
+        {
+            NewApplication();
+            using (Form form = new Form())
+            {
+                guiSettingsGrid grid = new guiSettingsGrid();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.SelectedSetting = eSettings.InfoGeneral;
+                Application.DoEvents();
+
+                GridItem modified = Root(grid).GridItems.Cast<GridItem>().Single(a_item => a_item.Label == "sModified");
+                Assert.Equal(new[] { "sLastModifiedDate", "sLastModifiedBy", "sLastModifiedIn", "sFormatVersion", "sSpecialNotes" },
+                    modified.GridItems.Cast<GridItem>().Select(a_item => a_item.Label.TrimStart('\t')).ToArray());
+            }
+        }
+
+        [Fact]
+        public void SettingsPageEditGoesThroughTheModificationManagerAndUndoRestoresIt()
+        {
+            domApplication application = NewApplication();
+            domOptfile optfile = application.Optfile;
+            string start = optfile.General.CommentsStart;
+            using (Form form = new Form())
+            {
+                guiSettingsGrid grid = new guiSettingsGrid();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.SelectedSetting = eSettings.FormatNCComments;
+                Application.DoEvents();
+
+                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart");
+                item.PropertyDescriptor.SetValue(grid.SelectedObject, start + "#");
+                Assert.Equal(start + "#", optfile.General.CommentsStart);
+                Assert.Equal(start + "#", Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart").Value);
+
+                application.ModificationManager.Undo();
+                Assert.Equal(start, optfile.General.CommentsStart);
+                Assert.Equal(start, Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart").Value);
+            }
+        }
+    
+
+        [Fact]
+        public void ParameterEditInTheItemGridIsUndoable()
+        {
+            domApplication application = NewApplication();
+            domParameterBase parameter = application.Optfile.Parameters.ByName.Values.Cast<domParameterBase>().First(a_parameter => !a_parameter.IsAxis);
+            string prefix = parameter.Prefix;
+            using (Form form = new Form())
+            {
+                guiPropertyGrid grid = new guiPropertyGrid();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.SelectedObject = parameter;
+                Application.DoEvents();
+                Assert.Same(parameter, ((guiProxyOfParameters)grid.SelectedObject).Item);
+
+                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPrefix");
+                item.PropertyDescriptor.SetValue(grid.SelectedObject, prefix + "P");
+                Assert.Equal(prefix + "P", parameter.Prefix);
+
+                application.ModificationManager.Undo();
+                Assert.Equal(prefix, parameter.Prefix);
+                Assert.Equal(prefix, Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPrefix").Value);
+            }
+        }
+    }
+}
