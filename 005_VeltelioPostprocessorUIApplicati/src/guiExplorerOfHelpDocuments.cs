@@ -346,9 +346,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 return;
             }
-            // Keeps the path before the last backslash. For example, "C:\docs\a.html" becomes
-            // "C:\docs", without the trailing backslash.
-            m_fileDialogInitialDirectory = m_saveFileDialog.FileName.Substring(0, m_saveFileDialog.FileName.LastIndexOf('\\'));
+            // Keeps the folder of the file. For example, "C:\docs\a.html" becomes "C:\docs", without
+            // the trailing separator.
+            m_fileDialogInitialDirectory = System.IO.Path.GetDirectoryName(m_saveFileDialog.FileName);
             System.IO.File.WriteAllText(m_saveFileDialog.FileName, m_helpDocument.HtmlText);
         }
         public void m_menuEditSource_Click(object sender, EventArgs args)
