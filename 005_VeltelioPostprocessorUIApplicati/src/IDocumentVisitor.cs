@@ -6,6 +6,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     /// </summary>
     public interface IDocumentVisitor
     {
+        void Visit(guiCommandView a_obj);
+        void Visit(guiStructureView a_obj);
+        void Visit(guiTableView a_obj);
+        void Visit(guiFormatView a_obj);
         void Visit(guiScriptView a_obj);
 
         void Visit(guiTextView a_obj);

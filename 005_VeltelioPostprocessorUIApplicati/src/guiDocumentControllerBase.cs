@@ -19,6 +19,22 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
         }
 
+        public virtual void Visit(guiCommandView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiStructureView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiTableView a_obj)
+        {
+        }
+
+        public virtual void Visit(guiFormatView a_obj)
+        {
+        }
+
         public virtual void Visit(guiScriptView a_obj)
         {
         }

@@ -158,7 +158,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
     /// <summary>
     /// Maps dropped or pasted objects to columns. Parameters qualify unless their TableUsage is
-    /// USE_NO, and functions and expressions become columns. Commands give a null reference; other
+    /// None, and functions and expressions become columns. Commands give a null reference; other
     /// kinds give a null item.
     /// </summary>
     protected class ColumnListItemCreator : ItemCreatorBase
@@ -188,7 +188,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
       protected override IBlockItem Create(domParameterBase a_param)
       {
-        if (a_param.TableUsage == eTableUsage.USE_NO)
+        if (a_param.TableUsage == eTableUsage.None)
         {
           return domFactory<domBlockListFactory>.Instance.CreateBlockItemNull();
         }
@@ -221,7 +221,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         // The expression text and its parameter and command lists go into an EXPRESSION value
         // holder, which the new column wraps.
         return domFactory<domBlockListFactory>.Instance.CreateColumn(
-          domFactory<domBlockListFactory>.Instance.CreateColumnValueHolder(eParameterValueHolderType.EXPRESSION, a_expression, a_parameters, a_commands));
+          domFactory<domBlockListFactory>.Instance.CreateColumnValueHolder(eParameterValueHolderType.Expression, a_expression, a_parameters, a_commands));
       }
 
       protected override IBlockItem Create(domText a_text)
