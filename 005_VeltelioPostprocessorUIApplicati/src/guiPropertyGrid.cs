@@ -91,6 +91,18 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 }
                 return new guiProxyOfParameters(parameter, this, false);
             }
+            if (a_element is domFormat)
+            {
+                return new guiProxyOfFormat((domFormat)a_element, this);
+            }
+            if (a_element is domStructure)
+            {
+                return new guiProxyOfStructure((domStructure)a_element, this);
+            }
+            if (a_element is domTable)
+            {
+                return new guiProxyOfTable((domTable)a_element, this);
+            }
             return a_element;
         }
 
