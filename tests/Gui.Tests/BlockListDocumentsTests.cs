@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.Controls.BlockListView;
 using Veltelio.Postprocessor.Controls.SourceGrid;
@@ -70,6 +71,38 @@ namespace Gui.Tests
                 application.ModificationManager.Undo();
                 Assert.Equal(blocks, command.Blocks.Count);
                 Assert.Equal(blocks, grid.RowsCount - grid.FixedRows);
+            }
+        }
+
+        private class DragData : IDragDataSimple
+        {
+            public object DataObject { get; set; }
+        }
+
+        [Fact]
+        public void ParameterDroppedOnAnItemIsInsertedBeforeItAndUndone()
+        {
+            domApplication application = NewApplication();
+            domCommandBase command = application.Optfile.Commands.Values.Cast<domCommandBase>().First(c => c.Blocks.Count > 0 && c.Blocks[0].Count > 0);
+            domParameterBase parameter = application.Optfile.Parameters.Values.Cast<domParameterBase>().First();
+            guiCommandView view = new guiCommandView(command);
+            using (Form form = Show(application, view))
+            {
+                Grid grid = view.BlockListView.Grid;
+                IBlockItem first = command.Blocks[0][0];
+                ItemCell cell = ItemCells(grid, grid.FixedRows).First();
+                Assert.Same(first, cell.Tag);
+                Rectangle bounds = grid.PositionToRectangle(new Position(grid.FixedRows, cell.Column.Index));
+                Point target = grid.PointToScreen(new Point(bounds.X + 2, bounds.Y + 2));
+                DragEventArgs args = new DragEventArgs(new DataObject(typeof(IDragDataSimple).FullName, new DragData { DataObject = parameter }),
+                    0, target.X, target.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
+
+                IBlockItem[] items = command.Blocks.Cast<domBlock>().SelectMany(block => block).ToArray();
+                Assert.Same(parameter, items[0].Reference);
+                Assert.Same(first.Reference, items[1].Reference);
+                application.ModificationManager.Undo();
+                Assert.Same(first.Reference, command.Blocks[0][0].Reference);
             }
         }
 
