@@ -23,7 +23,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			InitializeComponent();
 			guiLocaliser.LocaliseControl(this);
 			LocalisationUI();
-			this.m_labelUser.Text = (m_application as domApplication).User;
+			this.m_labelUser.Text = domApplication.User;
 			// Shows the time the form opened. The saved revision takes the time Accept is clicked.
 			this.m_labelDate.Text = DateTime.Now.ToString();
 			this.m_btnAccept.Click += new EventHandler(m_btnAccept_Click);
@@ -38,24 +38,24 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 		private void m_btnAccept_Click(object sender, EventArgs e)
 		{
 			domRevision revision = new domRevision();
-			revision.IsCreatedBeforeClosing = true;
+			revision.Action = eRevisionAction.Changed;
 			revision.Date = DateTime.Now;
 			// Taken from the label, which the constructor fills with the application's user.
 			revision.Author = m_labelUser.Text;
-			revision.Comments = m_rtbNote.Text;
+			revision.Notes = m_rtbNote.Text;
 			// A note of zero or one character adds no revision, but the form still closes.
 			if (m_rtbNote.Text.Length > 1)
 			{
-				// With the modifier, the revision is added through an AddRevision command.
+				// With the modifier, the revision is added through the "revision add" command.
 				// Otherwise it is appended straight to the list.
 				if (this.m_useModifier)
 				{
-					domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.AddRevision,
-						m_optFile.Info.Revisions, revision);
+					domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.RevisionAdd,
+						m_optFile.Info.RevisionList, revision);
 				}
 				else
 				{
-					m_optFile.Info.Revisions.Add(revision);
+					m_optFile.Info.RevisionList.Add(revision);
 				}
 			}
 			this.Close();

@@ -147,6 +147,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             }
             switch (a_setting)
             {
+                case eSettings.InfoRevisionHistory:
+                    page = new guiSettingsRevisionHistory();
+                    break;
                 case eSettings.MachineKinematics:
                     page = new guiSettingsMachineKinematics();
                     break;
