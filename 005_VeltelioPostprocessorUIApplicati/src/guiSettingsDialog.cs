@@ -156,6 +156,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 case eSettings.FormatSubstitutions:
                     page = new guiSettingsFormatSubstitutions();
                     break;
+                case eSettings.PostprocessorGeneral:
+                    m_applicationGrid.SelectedObject = new guiSettingsPostprocessorGeneralProxy();
+                    return m_applicationGrid;
                 case eSettings.ScriptEditor:
                     m_applicationGrid.SelectedObject = new guiSettingsScriptEditorProxy();
                     return m_applicationGrid;

@@ -114,5 +114,19 @@ namespace Gui.Tests
                 Assert.Equal(prefix, Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPrefix").Value);
             }
         }
+    
+
+        [Fact]
+        public void OptionFileSettingsDialogOpensOnTheInformationPage()
+        {
+            NewApplication();
+            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            {
+                dialog.Show();
+                dialog.SelectedSetting = eSettings.InfoGeneral;
+                Application.DoEvents();
+                Assert.IsType<guiSettingsInfoGeneralProxy>(((guiSettingsGrid)dialog.SelectedPage).SelectedObject);
+            }
+        }
     }
 }
