@@ -91,6 +91,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 }
                 return new guiProxyOfParameters(parameter, this, false);
             }
+            if (a_element is domCommandBase)
+            {
+                return new guiProxyOfCommand((domCommandBase)a_element, this);
+            }
             if (a_element is domFormat)
             {
                 return new guiProxyOfFormat((domFormat)a_element, this);
