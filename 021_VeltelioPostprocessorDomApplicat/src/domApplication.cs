@@ -246,7 +246,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 				string newName = parameters[1].ToString();
 				string oldName = parameters[0].ToString();
 
-				Session.CldataFiles[oldName].File = new FileInfo(newName);
+				Session.CldataFiles.FindFile(oldName).File = new FileInfo(newName);
 			},
 			null));
 

@@ -252,7 +252,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             get
             {
-                return eContext.MachineTool | eContext.Unit;
+                return eContext.Parameter;
             }
         }
 

@@ -2,6 +2,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 {
 	#region	Includes
 	using System.Collections.Generic;
+	using System.Linq;
 	using System.Xml.Serialization;
 
 	using Veltelio.Postprocessor.Dom.Fundamental;
@@ -23,6 +24,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 		}
 		#endregion
+
+		/// <summary>
+		/// A format's Id follows its Name, so a renamed format is filed under its new Id as well.
+		/// </summary>
+		public override void PostUpdateName(string a_sOld, string a_sNew)
+		{
+			domFormat format = ByName[a_sNew];
+			PreUpdateId(Keys.First(a_sKey => this[a_sKey] == format), format.Id);
+			base.PostUpdateName(a_sOld, a_sNew);
+		}
 
 		#region Implement domElement
 		/// <summary>
