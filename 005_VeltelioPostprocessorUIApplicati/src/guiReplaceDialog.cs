@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System;
@@ -89,13 +90,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             switch (m_dictFindFor[m_cbReplaceType.SelectedItem.ToString()])
             {
                 case eFindFor.Command:
-                    AppendList(uicGuiContextFilter.GetGuiCommands(m_optfile, true));
+                    AppendList(m_optfile.Commands.Values.OrderBy(o => o.Name));
                     break;
                 case eFindFor.NestedText:
                     AppendList(m_optfile.Texts.ByName.Values);
                     break;
                 case eFindFor.Parameter:
-                    AppendList(uicGuiContextFilter.GetGuiParameters(m_optfile, true));
+                    AppendList(m_optfile.Parameters.Values.OrderBy(o => o.Name));
                     break;
                 case eFindFor.ScriptFunction:
                     AppendList(m_optfile.Script.Functions.Values);
