@@ -471,6 +471,11 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // 
             this.toolStripContainer1.ContentPanel.Controls.Add(this.m_tabControlPostProcessorOrEditor);
             this.toolStripContainer1.ContentPanel.Size = new System.Drawing.Size(800, 529);
+            // 
+            // toolStripContainer1.TopToolStripPanel
+            // 
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.m_documentToolBar);
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.m_mainToolBar);
             this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolStripContainer1.Location = new System.Drawing.Point(0, 24);
             this.toolStripContainer1.Name = "toolStripContainer1";

@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Veltelio.Postprocessor.Dom.Processor;
 using Veltelio.Postprocessor.Dom.Session;
 using Veltelio.Postprocessor.Dom.Fundamental;
-using Veltelio.Postprocessor.Dom.Output;
 using Veltelio.Postprocessor.Dom.Optfile;
-using Veltelio.Postprocessor.Dom.Fundamental.Utilities;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.CommonResources.Properties;
 
@@ -259,12 +256,12 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             // Each value is written even when its flag selects the optfile or CLdata source, so
             // the session keeps the custom text.
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetOutputNamePattern, m_bUseOptfileOutputNameTemplate);
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetOutputNameTemplate, m_tbOutputNameTemplate.Text);
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetUseCldataFolder, m_bUseCldataFolder);
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetUseOutputExtension, m_bUseOutputFileExtensionFromOptfile);
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetOutputExtension, m_comboOutExt.Text);
-            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SetOutputFolder, m_tbOutPath.Text);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.UseOptfileOutputNameTemplate, m_bUseOptfileOutputNameTemplate);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SessionOutputNameTemplate, m_tbOutputNameTemplate.Text);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.UseCldataFolder, m_bUseCldataFolder);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.UseOptfileExtension, m_bUseOutputFileExtensionFromOptfile);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.SessionOutputExtension, m_comboOutExt.Text);
+            domModificationManagerEx.ExecuteCommand(m_modificationManager, eModificationCommand.OutputFolder, m_tbOutPath.Text);
             IsDirty = false;
         }
 

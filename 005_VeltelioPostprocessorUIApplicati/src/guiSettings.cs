@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Globalization;
 using Veltelio.Postprocessor.Utilities;
 
@@ -14,6 +16,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 
         private static readonly guiSettings s_instance = new guiSettings();
         private static uAssemblySettings s_settings = new uAssemblySettings();
+        private const int c_iRecentCount = 10;
 
         #endregion Fields
 
@@ -117,9 +120,82 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             set { SetScript("ScriptKeepTabs", value); }
         }
 
+        /// <summary>
+        /// Option files, sessions and CLDATA files opened last, newest first.
+        /// </summary>
+        public static List<string> RecentOptfiles
+        {
+            get { return GetList("RecentOptfiles"); }
+        }
+
+        public static List<string> RecentSessions
+        {
+            get { return GetList("RecentSessions"); }
+        }
+
+        public static List<string> RecentCldataFiles
+        {
+            get { return GetList("RecentCldataFiles"); }
+        }
+
+        /// <summary>
+        /// Where the dock layouts of the editor and post-processor sides are kept between runs.
+        /// </summary>
+        public static string EditorLayoutFile
+        {
+            get { return Path.Combine(SettingsFolder, "EditorLayout.xml"); }
+        }
+
+        public static string PostProcessorLayoutFile
+        {
+            get { return Path.Combine(SettingsFolder, "PostProcessorLayout.xml"); }
+        }
+
+        public static string WebAccountUrl
+        {
+            get { return GetString("WebAccountUrl", "http://www.vendor.example"); }
+            set { Set("WebAccountUrl", value); }
+        }
+
+        public static string CompanyHomePageUrl
+        {
+            get { return GetString("CompanyHomePageUrl", "http://www.vendor.example"); }
+            set { Set("CompanyHomePageUrl", value); }
+        }
+
+        private static string SettingsFolder
+        {
+            get
+            {
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                    global::Utilities.CompileSwitches.CompanyName, global::Utilities.CompileSwitches.ProductName);
+            }
+        }
+
         #endregion Properties
 
         #region Methods
+
+        /// <summary>
+        /// Puts the path first in the recent list (RecentOptfiles, RecentSessions or
+        /// RecentCldataFiles), keeping at most 10 entries.
+        /// </summary>
+        public static void AddRecent(string a_sListName, string a_sPath)
+        {
+            List<string> list = GetList(a_sListName);
+            list.RemoveAll(item => string.Equals(item, a_sPath, StringComparison.OrdinalIgnoreCase));
+            list.Insert(0, a_sPath);
+            if (list.Count > c_iRecentCount)
+            {
+                list.RemoveRange(c_iRecentCount, list.Count - c_iRecentCount);
+            }
+            Set(a_sListName, string.Join("\n", list));
+        }
+
+        private static List<string> GetList(string a_sKey)
+        {
+            return new List<string>(GetString(a_sKey, string.Empty).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+        }
 
         private static string GetString(string a_sKey, string a_sDefault)
         {

@@ -80,7 +80,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     {
       // Script notifications re-run the syntax check; block removal and block-expression changes
       // re-run the condition-marker check.
-      this.Handlers.Add(eContext.Optfile, (eAction)eOptfileAction.actScript,
+      this.Handlers.Add(eContext.Script, eAction.Text,
         new HandlerMethod(UpdateScriptStatus));
 
       this.Handlers.Add(eContext.Optfile, (eAction)eOptfileAction.actBlockRemoved,
@@ -224,7 +224,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
     private void m_tsbCancel_Click(object sender, MouseEventArgs e)
     {
       if (Modifier != null)
-        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.mcCancelGeneration);
+        domModificationManagerEx.ExecuteCommand(Modifier, eModificationCommand.ApplicationStopProcessing);
     }
     #endregion
 
