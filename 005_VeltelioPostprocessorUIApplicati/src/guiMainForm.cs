@@ -631,6 +631,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             m_handlers.Add(eContext.Optfile, eAction.IsDirty, a_notification => SetTitleApplication());
             m_handlers.Add(eContext.ModificationManager, eAction.Exception, a_notification =>
                 ShowError((((object[])a_notification.Parameters)[0] as Exception).Message));
+            // Processing reports from its own thread: step and number of steps.
+            m_handlers.Add(eContext.Processor, eAction.Progress, a_notification =>
+            {
+                object[] parameters = (object[])a_notification.Parameters;
+                BeginInvoke(new MethodInvoker(() => m_statusControl.OnProcessingProgress((int)parameters[0], (int)parameters[1])));
+            });
+            m_handlers.Add(eContext.Processor, eAction.Completed, a_notification =>
+                BeginInvoke(new MethodInvoker(m_statusControl.OnProcessingComplete)));
         }
 
         /// <summary>
@@ -1205,6 +1213,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             if (m_importOptionFileDialog.FilterIndex == 2 || string.Equals(Path.GetExtension(sPath), ".txt", StringComparison.OrdinalIgnoreCase))
             {
                 domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.OptfileImportPlainText, sPath);
+                // The text it came from is shown, so the lines the importer reports can be looked up.
+                OpenDocumentForElement<domOptfile>(m_postProcessorToolWindowsManager, m_application.Optfile, false,
+                    a_optfile => new guiPTOptfileView(a_optfile, File.ReadAllText(sPath)));
             }
             else
             {
@@ -1456,6 +1467,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         #region Tools menu
         private void OptionFileReportHandler(object sender, EventArgs e)
         {
+            using (guiOptionFileReportDialog dialog = new guiOptionFileReportDialog())
+            {
+                dialog.ShowDialog(this);
+            }
         }
 
         private void IntegrityChecksHandler(object sender, EventArgs e)

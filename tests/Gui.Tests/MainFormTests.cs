@@ -48,6 +48,37 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void BackReturnsToThePreviousDocumentAndForwardComesBack()
+        {
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                IApplication application = guiGlobal.Instance.Application;
+                object script = application.Optfile.Script;
+                object command = application.Optfile.Commands.Values.Cast<object>().First();
+                Invoke(form, "OpenElement", script);
+                Invoke(form, "OpenElement", command);
+                Application.DoEvents();
+                guiDocumentManager editor = Field<guiDocumentManager>(form, "m_editorToolWindowsManager");
+                Assert.Same(command, editor.ActiveDocument.Document);
+
+                Invoke(form, "BackwardHandler", null, EventArgs.Empty);
+                Application.DoEvents();
+                Assert.Same(script, editor.ActiveDocument.Document);
+                Assert.True(Field<ToolStripButton>(form, "m_toolItemForward").Enabled);
+
+                Invoke(form, "ForwardHandler", null, EventArgs.Empty);
+                Application.DoEvents();
+                Assert.Same(command, editor.ActiveDocument.Document);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void OptionFileSavedAsReopensUnderItsName()
         {
             string sPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Round trip.pmoptz");
