@@ -177,6 +177,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					domSession session = domFactory<domSessionFactory>.Instance.CreateSession("New Session");
 					AppendFirstRevisionToOptfile(session.Optfile);
 					Session = session;
+					session.Optfile.IsDirty = false;
 
 					Notify(eAction.Message, Strings.sSessionCreated);
                     ModificationManager.Clear();

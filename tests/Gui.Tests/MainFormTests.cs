@@ -5,12 +5,20 @@ using System.Reflection;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.UI.ApplicationGui;
+using Veltelio.Postprocessor.Utilities;
 using Xunit;
 
 namespace Gui.Tests
 {
     public class MainFormTests
     {
+        public MainFormTests()
+        {
+            // The program starts with no file on its command line; the parser is a singleton that
+            // another test may have filled.
+            uCommandLineParser.Inst.Parse(new string[0]);
+        }
+
         private static object Invoke(guiMainForm a_form, string a_sMethod, params object[] a_args)
         {
             return typeof(guiMainForm).GetMethod(a_sMethod, BindingFlags.NonPublic | BindingFlags.Instance,
