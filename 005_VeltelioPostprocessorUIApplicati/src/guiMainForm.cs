@@ -1278,9 +1278,6 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         private void SessionNew()
         {
             domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.SessionNew);
-            // The first revision "session new" adds marks the new option file as changed; a fresh
-            // file starts clean, as "optfile new" leaves it.
-            m_application.Session.OptfileMain.IsDirty = false;
         }
 
         private void SessionOpenHandler(object sender, EventArgs e)
