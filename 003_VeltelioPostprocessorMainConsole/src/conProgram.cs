@@ -195,7 +195,7 @@ namespace Veltelio.Postprocessor.Main.Console
 			// Данные о версии
 			{
 				RegistryKey writer = EnsureSubKey(domApplicationVersion.VersionRegistryKey);
-				string sExecutablePath = Process.GetCurrentProcess().MainModule.FileName;
+				string sExecutablePath = Assembly.GetEntryAssembly().Location;
 				string sCurrentVersionConfigDirectory = Path.GetDirectoryName(sExecutablePath);
 				writer.SetValue("ExecutablePath", sExecutablePath);
 				// The directory values are stored with a trailing backslash.
@@ -269,9 +269,9 @@ namespace Veltelio.Postprocessor.Main.Console
 			System.Console.Write(".");
 
 			string sFile = a_pathOutput;
-			// если в качестве пути к каталогу был указан путь с именем файла, то без проверки создастся каталог,
-			// совпадающий по имени с файлом
-			if (Path.GetExtension(sFile) != ".pmoptz")
+			// An output that ends in .pmoptz or is an existing file (by default the input itself) is the file to
+			// write, saved under its .pmoptz name; any other output is a folder
+			if (Path.GetExtension(sFile) != ".pmoptz" && !File.Exists(sFile))
 			{
 				sFile = Path.Combine(sFile, Path.GetFileName(a_name));
 			}

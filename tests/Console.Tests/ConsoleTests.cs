@@ -38,6 +38,8 @@ namespace Console.Tests
 			Directory.Delete(m_dir, true);
 		}
 
+		private static readonly string s_sExe = Path.Combine(Path.GetDirectoryName(typeof(ConsoleTests).Assembly.Location), "PPConsole.exe");
+
 		/// <summary>
 		/// Runs PPConsole.exe under Mono, as a user would, and returns what it printed (stderr, then
 		/// stdout; each starts with a UTF-8 BOM, dropped here). In-process capture is not possible:
@@ -45,8 +47,7 @@ namespace Console.Tests
 		/// </summary>
 		private static string Run(params string[] a_args)
 		{
-			string sExe = Path.Combine(Path.GetDirectoryName(typeof(ConsoleTests).Assembly.Location), "PPConsole.exe");
-			ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + sExe + "\" " + string.Join(" ", a_args))
+			ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + s_sExe + "\" " + string.Join(" ", a_args))
 			{
 				UseShellExecute = false,
 				RedirectStandardOutput = true,
@@ -117,6 +118,28 @@ namespace Console.Tests
 			Assert.Equal("2020.1", optfile.FileCreatorVersion);
 		}
 
+		/// <summary>An option file of version 3005 (plain XML, converted on load), updated where it is.</summary>
+		[Fact]
+		public void Update_OldPmoptWithoutOutput_WritesPmoptzBesideIt()
+		{
+			File.WriteAllText("old.pmopt", "<pmp:option-file xmlns:pmp='urn:dorvitro'><pmp:header><pmp:version value='3,0,0,5'/>" +
+				"<pmp:history created='1500000000000' lm='1500000000000' author='me' customer='' mtool='' controller='' csoft=''/></pmp:header>" +
+				"<pmp:configuration><pmp:config-nc-file-extension value='nc'/><pmp:config-units linear='MM' angular='DEG'/><pmp:config-spline value='0'/>" +
+				"<pmp:config-number-formatting decimalSeparator='.' exponentLetter='E'/><pmp:config-separator value=' '/><pmp:config-trim-spaces value='ON'/>" +
+				"<pmp:config-line-end value='CRLF'/><pmp:config-arc-tolerance mode='0' value='0.01'/><pmp:config-tool-length-comp value='ON'/>" +
+				"<pmp:config-wp-definition value='euler'/><pmp:config-frame-number output='ON' start='10' end='99999' step='10'/>" +
+				"<pmp:config-arcs origin='0' min='0' max='360'/><pmp:config-circular interpolation='ON' quadrant='OFF' linSource='OFF' minRadius='0.1' maxRadius='1000'/>" +
+				"<pmp:config-feedrates min='1' maxRapid='10000' maxCutting='5000'/></pmp:configuration>" +
+				"<pmp:parameters><pmp:format name='Real' definition='1---m1100`0`1023W8S1i-the same'><pmp:param id='XF' prefix='X' postfix=''/></pmp:format></pmp:parameters>" +
+				"<pmp:structures/><pmp:commands/><pmp:script language='JScript'><![CDATA[function f(){}]]></pmp:script></pmp:option-file>");
+
+			string sOutput = Run("-u", "old.pmopt");
+
+			Assert.Contains("s71891000", sOutput);
+			domOptfile optfile = new domOptfileReaderUniversal((INotifierInteractive)null).Load(Path.GetFullPath("old.pmoptz"));
+			Assert.Equal("Requires " + domApplicationVersion.FullyQualifiedVersionString + " or higher", optfile.Info.SpecialNotes);
+		}
+
 		[Fact]
 		public void Register_WritesVersionKeys()
 		{
@@ -131,7 +154,9 @@ namespace Console.Tests
 			{
 				Assert.Equal("2020.0.2", key.GetValue("Version"));
 				Assert.Equal(domApplicationVersion.Codebase, key.GetValue("Codebase"));
-				Assert.False(string.IsNullOrEmpty((string)key.GetValue("ExecutablePath")));
+				// PPConsole's own folder, not the runtime's.
+				Assert.Equal(s_sExe, key.GetValue("ExecutablePath"));
+				Assert.Equal(Path.GetDirectoryName(s_sExe) + "\\", key.GetValue("ConfigDir"));
 			}
 		}
 
