@@ -26,6 +26,15 @@ namespace UninstallAction
 
         static SortedList<string, string> s_msiProducts = null;
 
+        /// <summary>
+        /// Orders version strings as versions where both parse ("9.0" before "10.0"), as text otherwise.
+        /// </summary>
+        static readonly Comparer<string> s_versionComparer = Comparer<string>.Create((a_s1, a_s2) =>
+        {
+            Version v1, v2;
+            return Version.TryParse(a_s1, out v1) && Version.TryParse(a_s2, out v2) ? v1.CompareTo(v2) : string.Compare(a_s1, a_s2);
+        });
+
         [DllImport("msi.dll", SetLastError = true)]
         static extern int MsiEnumProducts(int iProductIndex, StringBuilder lpProductBuf);
 
@@ -78,10 +87,9 @@ namespace UninstallAction
                     return;
                 }
 
-                // Both versions are compared as plain strings, ordinally by character rather than
-                // numerically, so "10.0" sorts before "9.0". An empty MSI version loses to any
-                // registry version, which sends the flow to manual recovery.
-                if (GetVersionFromMsi().CompareTo(GetVersionFromRegistryKey()) >= 0)
+                // An empty MSI version loses to any registry version, which sends the flow to
+                // manual recovery.
+                if (s_versionComparer.Compare(GetVersionFromMsi(), GetVersionFromRegistryKey()) >= 0)
                     RecoverProductByMsi();
                 else
                     RecoverProductManually();
@@ -131,10 +139,10 @@ namespace UninstallAction
             RecoverExecEntries("PostProcessor", strMaxVersion);
             RecoverExecEntries("PMPost", strMaxVersion);
 
-            // The major version is the text before the first dot. A key name with no dot makes
-            // IndexOf return -1, so Substring throws. Major 6 and above is registered through
-            // regasm, and older versions through the native server's -RegServer switch.
-            if (int.Parse(strMaxVersion.Substring(0, strMaxVersion.IndexOf("."))) >= 6)
+            // The major version is the text before the first dot, or the whole key name when it
+            // has none. Major 6 and above is registered through regasm, and older versions
+            // through the native server's -RegServer switch.
+            if (int.Parse(strMaxVersion.Split('.')[0]) >= 6)
                 RegisterComServerManaged(Path.Combine(s_keyLatestVersion.GetValue("ConfigDir").ToString(), "Processor.dll"));
             else
                 RegisterComServerNative(Path.Combine(Path.GetDirectoryName(s_keyLatestVersion.GetValue("ExecutablePath").ToString()), "pmpCOMSrv.exe"));
@@ -228,9 +236,8 @@ namespace UninstallAction
             if (a_keyProduct == null)
                 return null;
             List<string> versions = new List<string>(a_keyProduct.GetSubKeyNames());
-            // Sorting is ordinal on the key names, so the last entry is the greatest string, not
-            // necessarily the greatest number. The loop below walks from that end.
-            versions.Sort();
+            // The last entry is the greatest version. The loop below walks from that end.
+            versions.Sort(s_versionComparer);
             if (versions.Contains(a_sOwnVersion))
                 versions.Remove(a_sOwnVersion);
             for (int i = versions.Count - 1; i >= 0; --i)
@@ -280,7 +287,7 @@ namespace UninstallAction
             const int INT_BUFSIZE = 4096;
             int iIndex = 0;
             StringBuilder sbProductCode = new StringBuilder(100);
-            SortedList<string, string> products = new SortedList<string, string>();
+            SortedList<string, string> products = new SortedList<string, string>(s_versionComparer);
             // Index is post-incremented so each call asks for the next product. The loop stops on
             // the first nonzero return, whether that is the end of the list or an error.
             while (MsiEnumProducts(iIndex++, sbProductCode) == 0)
@@ -308,7 +315,7 @@ namespace UninstallAction
                     {
                         iBufsize = INT_BUFSIZE;
                         MsiGetProductInfo(sProductCode, "VersionString", sbPropertyValue, ref iBufsize);
-                        // Keys are the version strings, so the SortedList keeps the highest string
+                        // Keys are the version strings, so the SortedList keeps the highest
                         // version last. Two qualifying products with the same version string make
                         // Add throw, and the catch in Main then ends the run.
                         products.Add(sbPropertyValue.ToString(), sProductCode);

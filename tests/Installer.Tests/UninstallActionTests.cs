@@ -75,19 +75,32 @@ namespace Installer.Tests
         [Fact]
         public void NewestVersionLeftBehindIsRestoredAsCurrentVersion()
         {
-            AddVersion("6.0", true);
-            AddVersion("7.0", true);
-            AddVersion("8.0", true);    // the version being uninstalled
-            AddVersion("9.0", false);   // a key whose files are gone
-            SetCurrentVersion("PostProcessor", "8.0");
-            SetCurrentVersion("PMPost", "8.0");
+            AddVersion("9.0", true);
+            AddVersion("10.0", true);
+            AddVersion("11.0", true);   // the version being uninstalled
+            AddVersion("12.0", false);  // a key whose files are gone
+            SetCurrentVersion("PostProcessor", "11.0");
+            SetCurrentVersion("PMPost", "11.0");
 
-            string sOutput = RunMain("8.0");
+            string sOutput = RunMain("11.0");
 
             Assert.Contains("No PostProcessor MSI versions found.", sOutput);
-            Assert.Equal("7.0", GetCurrentVersion("PostProcessor"));
-            Assert.Equal("7.0", GetCurrentVersion("PMPost"));
-            // Version 7 is registered through regasm next (Windows only: here its start fails and is printed).
+            Assert.Equal("10.0", GetCurrentVersion("PostProcessor"));
+            Assert.Equal("10.0", GetCurrentVersion("PMPost"));
+            // Version 10 is registered through regasm next (Windows only: here its start fails and is printed).
+            Assert.Contains("RegisterComServerManaged", sOutput);
+        }
+
+        /// <summary>PPConsole -register names its version key "2020", with no dot.</summary>
+        [Fact]
+        public void VersionKeyWithoutDotIsRestored()
+        {
+            AddVersion("2020", true);
+            SetCurrentVersion("PostProcessor", "2021");
+
+            string sOutput = RunMain("2021");
+
+            Assert.Equal("2020", GetCurrentVersion("PostProcessor"));
             Assert.Contains("RegisterComServerManaged", sOutput);
         }
 
