@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
@@ -102,6 +103,35 @@ namespace Installer.Tests
 
             Assert.Equal("2020", GetCurrentVersion("PostProcessor"));
             Assert.Contains("RegisterComServerManaged", sOutput);
+        }
+
+        /// <summary>
+        /// The msi.dll stand-in lists the product from its table; UninstallAction.exe, run as a user would, has
+        /// it reinstalled, which the stand-in records on standard error.
+        /// </summary>
+        [Fact]
+        public void ListedMsiProductIsReinstalled()
+        {
+            AddVersion("10.0", true);
+            string sTable = Path.Combine(m_sRoot, "products.txt");
+            File.WriteAllText(sTable, "{A1}|Veltelio PostProcessor 10|" + Path.Combine(m_sRoot, "10.0") + "|10.0.1\n");
+            string sExe = Path.Combine(Path.GetDirectoryName(typeof(UninstallActionTests).Assembly.Location), "UninstallAction.exe");
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + sExe + "\" 11.0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            info.EnvironmentVariables["MSI_STANDIN_PRODUCTS"] = sTable;
+            using (Process process = Process.Start(info))
+            {
+                string sOutput = process.StandardOutput.ReadToEnd();
+                string sError = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+
+                Assert.Contains("Repairing PostProcessor version 10.0.1", sOutput);
+                Assert.Contains("MsiReinstallProduct {A1} 384", sError);
+            }
         }
 
         [Fact]
