@@ -116,9 +116,8 @@ namespace CustomActions
             string currentInstallLocation = a_session["INSTALLLOCATION"].TrimEnd(new char[] { '\\', '/' });
             string requiredSuffix = a_session["FORCEDFOLDERNAME"];
 
-            // EndsWith is an ordinal, case-sensitive text match, not a whole-folder match:
-            // "C:\MyName" already ends with "Name", so it is left as it is.
-            if (!currentInstallLocation.EndsWith(requiredSuffix))
+            // The last folder must be the name itself: "C:\MyName" still gets "Name" appended.
+            if (currentInstallLocation.Substring(currentInstallLocation.LastIndexOfAny(new char[] { '\\', '/' }) + 1) != requiredSuffix)
             {
                 a_session.Log("Current INSTALLLOCATION : " + a_session["INSTALLLOCATION"]);
               

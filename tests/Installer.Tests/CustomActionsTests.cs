@@ -60,6 +60,18 @@ namespace Installer.Tests
         }
 
         [Fact]
+        public void InstallLocationWhoseLastFolderOnlyEndsWithTheForcedNameGetsIt()
+        {
+            Session session = new Session();
+            session["INSTALLLOCATION"] = "/opt/MyPostProcessor/";
+            session["FORCEDFOLDERNAME"] = "PostProcessor";
+
+            CustomActions.CustomActions.FixInstallLocation(session);
+
+            Assert.Equal("/opt/MyPostProcessor/PostProcessor/", session["INSTALLLOCATION"]);
+        }
+
+        [Fact]
         public void InstallLocationEndingWithTheForcedNameIsKept()
         {
             Session session = new Session();
