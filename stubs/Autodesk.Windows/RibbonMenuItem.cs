@@ -14,5 +14,15 @@ namespace Autodesk.Windows
         /// Command whose Execute the ribbon calls with this item on a click.
         /// </summary>
         public ICommand CommandHandler { get; set; }
+
+        /// <summary>
+        /// Index of the item's image in the menu's image list.
+        /// </summary>
+        public int ImageIndexNormal { get; set; }
+
+        /// <summary>
+        /// Width of the item.
+        /// </summary>
+        public double Width { get; set; }
     }
 }

@@ -35,11 +35,17 @@ namespace Installer.Tests
             handler.MenuItemExecuted += (sender, sId) => sExecuted = sId;
             handler.SetIsMenuUpdate(true);
 
-            fixed (byte* id = C("post"), text = C("Text"), value = C("Post NC"), enabled = C("IsEnabled"))
+            fixed (byte* id = C("post"), text = C("Text"), value = C("Post NC"), enabled = C("IsEnabled"), image = C("ImageIndexNormal"), width = C("Width"))
             {
                 Assert.True(handler.UpdateMenuItemPropertyString((sbyte*)id, (sbyte*)text, (sbyte*)value));
                 Assert.True(handler.UpdateMenuItemPropertyBool((sbyte*)id, (sbyte*)enabled, false));
+                Assert.True(handler.UpdateMenuItemPropertyInt((sbyte*)id, (sbyte*)image, 3));
+                Assert.Equal(3, post.ImageIndexNormal);
+                Assert.True(handler.UpdateMenuItemPropertyImageIndexNormal((sbyte*)id, (sbyte*)image, 5));
+                Assert.True(handler.UpdateMenuItemPropertyDouble((sbyte*)id, (sbyte*)width, 120.5));
             }
+            Assert.Equal(5, post.ImageIndexNormal);
+            Assert.Equal(120.5, post.Width);
             Assert.Equal("Post NC", post.Text);
             Assert.False(post.IsEnabled);
             Assert.Equal("open", button.Items[0].Text);
