@@ -40,10 +40,10 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
         [TypeConverter(typeof(domEnumConverter))]
         public eRuntimeEventValue ParameterIsNotInitialised
             {
-            // Each property maps to a fixed run-time event key, PPE_1 to PPE_7, in display order;
-            // the getter and setter of a property must use the same key, or the grid would show
-            // one event and change another.
-            get     { return Optfile.RunTimeEvents["PPE_1"].Value; }
+            // Each property maps to the model's key of its run-time event (the option file's
+            // PPE_1 to PPE_7, as the reader maps them); the getter and setter of a property must
+            // use the same key, or the grid would show one event and change another.
+            get     { return Optfile.RunTimeEvents["0096"].Value; }
             set     
                 { 
                 // Setting the value goes through the modification manager rather than assigning
@@ -52,7 +52,7 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_1"],
+                    Optfile.RunTimeEvents["0096"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -70,13 +70,13 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
             {
             // Reads the same entry that the setter below modifies; a renamed key has to be changed
             // in both places.
-            get     { return Optfile.RunTimeEvents["PPE_2"].Value; }
+            get     { return Optfile.RunTimeEvents["0059"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_2"],
+                    Optfile.RunTimeEvents["0059"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -94,13 +94,13 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
             {
             // The setter's value is passed through unchanged; any check that it fits the event is
             // left to the modification command.
-            get     { return Optfile.RunTimeEvents["PPE_3"].Value; }
+            get     { return Optfile.RunTimeEvents["0106"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_3"],
+                    Optfile.RunTimeEvents["0106"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -118,13 +118,13 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
             {
             // The getter has no fallback, so it relies on the option file always having an entry
             // under this key.
-            get     { return Optfile.RunTimeEvents["PPE_4"].Value; }
+            get     { return Optfile.RunTimeEvents["0107"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_4"],
+                    Optfile.RunTimeEvents["0107"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -142,13 +142,13 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
             {
             // Follows the same getter and setter pattern as the other properties: a read from the
             // keyed event and a write through the modification command.
-            get     { return Optfile.RunTimeEvents["PPE_5"].Value; }
+            get     { return Optfile.RunTimeEvents["0125"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_5"],
+                    Optfile.RunTimeEvents["0125"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -166,13 +166,13 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
             {
             // PropertyOrder steps by 10, so a new error response can be placed between existing
             // rows without renumbering them.
-            get     { return Optfile.RunTimeEvents["PPE_6"].Value; }
+            get     { return Optfile.RunTimeEvents["0641"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_6"],
+                    Optfile.RunTimeEvents["0641"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }
@@ -188,15 +188,15 @@ public class guiSettingsProgramErrorResponseProxy : guiSettingsProxyBase
         [TypeConverter(typeof(domEnumConverter))]
         public eRuntimeEventValue BeyoundSpindleSpeed
             {
-            // Last of the seven keyed events; a further event needs a new property with its own
-            // key, and its getter and setter must match.
-            get     { return Optfile.RunTimeEvents["PPE_7"].Value; }
+            // Last of the seven keyed events (PPE_7); a further event needs a new property with
+            // its own key, and its getter and setter must match.
+            get     { return Optfile.RunTimeEvents["0642"].Value; }
             set     
                 { 
                 domModificationManagerEx.ExecuteCommand(
                     Modifier, 
                     eModificationCommand.RunTimeEventLevel,
-                    Optfile.RunTimeEvents["PPE_7"],
+                    Optfile.RunTimeEvents["0642"],
                     domRunTimeEvent.ValueToWarningLevel(value)); 
                 }
             }

@@ -117,6 +117,30 @@ namespace Gui.Tests
     
 
         [Fact]
+        public void ErrorResponsePageShowsAndSetsTheRunTimeEventsOfTheModel()
+        {
+            domApplication application = NewApplication();
+            domRunTimeEvent notInitialised = application.Optfile.RunTimeEvents["0096"];
+            eRuntimeEventValue start = notInitialised.Value;
+            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            {
+                dialog.Show();
+                dialog.SelectedSetting = eSettings.ProgramErrorResponse;
+                Application.DoEvents();
+                guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
+
+                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sParameterIsNotInitialised");
+                Assert.Equal(start, item.Value);
+                eRuntimeEventValue other = start == eRuntimeEventValue.Ignore ? eRuntimeEventValue.Warning : eRuntimeEventValue.Ignore;
+                item.PropertyDescriptor.SetValue(grid.SelectedObject, other);
+                Assert.Equal(other, notInitialised.Value);
+
+                application.ModificationManager.Undo();
+                Assert.Equal(start, notInitialised.Value);
+            }
+        }
+
+        [Fact]
         public void OptionFileSettingsDialogOpensOnTheInformationPage()
         {
             NewApplication();
