@@ -500,6 +500,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         private void OnActiveDocumentChanged(guiDocumentWindow a_document)
         {
             m_documentController.Update(a_document);
+            UpdateCommandsEnabling();
             if (a_document != null)
             {
                 m_navigationManager.Add(new guiLocation(a_document));
@@ -533,6 +534,21 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         private guiDocumentWindow OpenElement(object a_element)
         {
+            // A find result opens its element; a block item, the document of the command,
+            // structure or table holding it, with the item selected.
+            if (a_element is domFindTextInfo)
+            {
+                return OpenElement(((domFindTextInfo)a_element).Element);
+            }
+            if (a_element is domBlockItemBase)
+            {
+                guiDocumentWindow document = OpenElement((((domBlockItemBase)a_element).TopParentList as IChild).Parent);
+                if (document != null)
+                {
+                    document.DocumentSelection = a_element;
+                }
+                return document;
+            }
             bool bNewWindow = m_openInNewWindowNext;
             m_openInNewWindowNext = false;
 
@@ -691,6 +707,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             m_toolItemProcessAll.Enabled = m_menuItemProcessAll.Enabled = bHasCldata;
             // Process (as debug) runs the CLDATA files selected in the session explorer.
             m_toolItemProcess.Enabled = m_menuItemProcess.Enabled = m_menuItemProcessAsDebug.Enabled = bHasCldata;
+            m_menuItemFind.Enabled = m_menuItemFindNext.Enabled = m_searchToolbarController.CanSearch;
             UpdateNavigationButtons();
         }
 

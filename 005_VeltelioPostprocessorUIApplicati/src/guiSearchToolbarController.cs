@@ -18,6 +18,11 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         public bool Shown { get; set; }
 
+        /// <summary>
+        /// Whether the active document is one the toolbar searches (Find and Find next are enabled).
+        /// </summary>
+        public bool CanSearch { get; private set; }
+
         protected override bool DisplaySearchToolbar
         {
             get { return Shown; }
@@ -48,8 +53,15 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             VisitTextView(a_obj);
         }
 
+        public override void Clear()
+        {
+            base.Clear();
+            CanSearch = false;
+        }
+
         private void VisitTextView(guiDocumentWindow a_obj)
         {
+            CanSearch = true;
             // Selected text seeds the search box; otherwise the previous search text comes back.
             if (!string.IsNullOrEmpty(a_obj.SelectedText))
             {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Veltelio.Postprocessor.Dom.Application;
+using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.UI.ApplicationGui;
 using Veltelio.Postprocessor.Utilities;
 using Xunit;
@@ -87,6 +88,58 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void FindResultOpensItsCommandWithTheItemSelected()
+        {
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                IApplication application = guiGlobal.Instance.Application;
+                // Find everywhere the parameter of a command's first block item; the result of that item.
+                domCommandBase command = application.Optfile.Commands.Values.Cast<domCommandBase>().First(a_command => a_command.Blocks.Count > 0);
+                domBlockItemParameter item = (domBlockItemParameter)command.Blocks[0][0];
+                domFindTextInfo result = domTextFinder.Instance.Find(((Veltelio.Postprocessor.Dom.Fundamental.INamedRO)item.Reference).Name, new domFinderSettings(true, true, false, true, false), application.Optfile)
+                    .Cast<domFindTextInfo>().Single(a_info => a_info.Element == item);
+                // As the find results window hands a clicked result on.
+                Invoke(form, "OpenElement", result);
+                Application.DoEvents();
+
+                guiDocumentManager editor = Field<guiDocumentManager>(form, "m_editorToolWindowsManager");
+                Assert.Same(command, editor.ActiveDocument.Document);
+                Assert.Same(item, editor.ActiveDocument.DocumentSelection);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FindAndFindNextAreEnabledForASearchableDocumentOnly()
+        {
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                IApplication application = guiGlobal.Instance.Application;
+                ToolStripMenuItem find = Field<ToolStripMenuItem>(form, "m_menuItemFind");
+                ToolStripMenuItem findNext = Field<ToolStripMenuItem>(form, "m_menuItemFindNext");
+                Invoke(form, "OpenElement", application.Optfile.Commands.Values.Cast<object>().First());
+                Application.DoEvents();
+                Assert.False(find.Enabled);
+
+                Invoke(form, "OpenElement", application.Optfile.Script);
+                Application.DoEvents();
+                Assert.True(find.Enabled);
+                Assert.True(findNext.Enabled);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void OptionFileSavedAsReopensUnderItsName()
         {
             string sPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Round trip.pmoptz");
@@ -96,7 +149,7 @@ namespace Gui.Tests
                 form.Show();
                 Invoke(form, "OptionFileNewHandler", null, EventArgs.Empty);
                 IApplication application = guiGlobal.Instance.Application;
-                string sParameter = application.Optfile.Parameters.Values.Cast<Veltelio.Postprocessor.Dom.Optfile.domParameterBase>().First().Name;
+                string sParameter = application.Optfile.Parameters.Values.Cast<domParameterBase>().First().Name;
 
                 Invoke(form, "SaveOptionFile", sPath);
                 Assert.True(File.Exists(sPath));
