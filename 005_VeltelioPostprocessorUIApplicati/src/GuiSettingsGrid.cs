@@ -77,6 +77,18 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 					case eSettings.ProgramErrorResponse:
 						m_proxy = new guiSettingsProgramErrorResponseProxy(this);
 						break;
+					case eSettings.Initialisation:
+						m_proxy = new guiSettingsInitialisationProxy(this);
+						break;
+					case eSettings.Protection:
+						m_proxy = new guiSettingsProtectionProxy(this);
+						break;
+					case eSettings.FormatStringVariables:
+						m_proxy = new guiSettingsFormatStringVariablesProxy(this);
+						break;
+					case eSettings.ProgramSupportedCycles:
+						m_proxy = new guiSettingsProgramSupportedCyclesProxy(this);
+						break;
 					// Unmapped settings leave the grid showing nothing.
 					default:
 						m_proxy = null;

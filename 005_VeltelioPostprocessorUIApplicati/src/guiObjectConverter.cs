@@ -28,7 +28,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 ordered[i] = new guiLocalisedPropertyDescriptor(ordered[i], new string('\t', ordered.Length - i));
             }
-            return new PropertyDescriptorCollection(ordered, true);
+            // The items of a settings page (cycles, variables, parameters) follow, by their names.
+            guiSettingsProxyBase page = a_value as guiSettingsProxyBase;
+            return new PropertyDescriptorCollection(page == null ? ordered : ordered.Concat(page.GetItemProperties()).ToArray(), true);
         }
 
         private static int GetOrder(PropertyDescriptor a_property)

@@ -10,8 +10,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 {
     /// <summary>
     /// The settings dialog: a tree of pages on the left, the chosen page on the right. Either the
-    /// option file's pages (InfoGeneral…ProgramSupportedCycles) or the application's
-    /// (PostprocessorGeneral…BlockList). Option file pages are shown in a guiSettingsGrid or as a
+    /// option file's pages (InfoGeneral…ProgramSupportedCycles) or the application's (general and
+    /// script editor). Option file pages are shown in a guiSettingsGrid or as a
     /// page control; their edits are undoable commands.
     /// </summary>
     public class guiSettingsDialog : Form
@@ -45,10 +45,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             if (a_bApplicationSettings)
             {
                 this.Text = Strings.sSettings;
-                AddPages(m_tree.Nodes, eSettings.PostprocessorGeneral, eSettings.DebugView);
-                AddPages(m_tree.Nodes, eSettings.FunctionTemplateJScript, eSettings.ShortCuts);
-                AddPages(m_tree.Nodes[m_tree.Nodes.Count - 1].Nodes, eSettings.ShortCutsGeneral, eSettings.ShortCutsBlockList);
-                AddPages(m_tree.Nodes, eSettings.BlockList, eSettings.BlockList);
+                // Only the pages with settings to show: the others (interface, element explorers,
+                // debug view, function templates, shortcut keys, block list) have none.
+                AddPages(m_tree.Nodes, eSettings.PostprocessorGeneral, eSettings.PostprocessorGeneral);
+                AddPages(m_tree.Nodes, eSettings.ScriptEditor, eSettings.ScriptEditor);
             }
             else
             {

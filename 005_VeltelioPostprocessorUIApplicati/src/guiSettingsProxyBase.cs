@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
@@ -71,6 +72,15 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             Handlers.Add(eContext.ModificationManager, eAction.Update, new HandlerMethod(Refresh));
             Handlers.Add(eContext.ModificationManager, eAction.Undo, new HandlerMethod(Refresh));
             Handlers.Add(eContext.ModificationManager, eAction.Redo, new HandlerMethod(Refresh));
+        }
+
+        /// <summary>
+        /// The properties a page shows for the items of an option file list, after its own
+        /// (guiObjectConverter); none by default.
+        /// </summary>
+        public virtual IEnumerable<PropertyDescriptor> GetItemProperties()
+        {
+            return new PropertyDescriptor[0];
         }
 
         /// <summary>

@@ -141,6 +141,28 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void ProtectionPageSetsAPasswordThroughTheModificationManagerAndUndoRestoresIt()
+        {
+            domApplication application = NewApplication();
+            domProtection protection = application.Optfile.Protection;
+            string password = protection.Password;
+            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            {
+                dialog.Show();
+                dialog.SelectedSetting = eSettings.Protection;
+                Application.DoEvents();
+                guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
+
+                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPassword");
+                item.PropertyDescriptor.SetValue(grid.SelectedObject, "secret");
+                Assert.Equal("secret", protection.Password);
+
+                application.ModificationManager.Undo();
+                Assert.Equal(password, protection.Password);
+            }
+        }
+
+        [Fact]
         public void OptionFileSettingsDialogOpensOnTheInformationPage()
         {
             NewApplication();
