@@ -91,7 +91,13 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 
 		public void LoadDemoTestProject()
 		{
-			string[] dirs = Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments));
+			string v_sCommonDocuments = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+			// Without a Common Documents folder (Mono gives "") there is no demo project to look for.
+			if (!Directory.Exists(v_sCommonDocuments))
+			{
+				return;
+			}
+			string[] dirs = Directory.GetDirectories(v_sCommonDocuments);
 			// Try to find post installation folder
 			string v_domInstallFolder = string.Empty;
 			// A folder matching the codebase returns on the first project that loads. A

@@ -64,6 +64,23 @@ namespace PostTester.Tests
 			}
 		}
 
+		/// <summary> With no project stored the window opens empty (Mono has no Common Documents folder to look in) </summary>
+		[Fact]
+		public void Main_NoProjectStored_OpensEmpty()
+		{
+			Directory.CreateDirectory(m_dir);
+			var main = new guiMain();
+			try
+			{
+				main.Show();
+				Assert.Empty(Find<guiTestGrid>(main).Single().Values);
+			}
+			finally
+			{
+				main.Close();
+			}
+		}
+
 		/// <summary>
 		/// An installed version (here the connector's own folder) runs out of process: the wrapper copies
 		/// it with the connector to a temporary folder, starts the connector and talks to it over IPC
@@ -104,8 +121,7 @@ namespace PostTester.Tests
 
 		/// <summary>
 		/// A project made by the code with one test row, opened in the main window. The window opens the
-		/// stored project; with none stored, its demo-project lookup fails under Mono (no Common
-		/// Documents folder).
+		/// stored project.
 		/// </summary>
 		private guiMain OpenProjectWithOneTest()
 		{
