@@ -79,12 +79,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
             // MultiDomainHost shares strong-named assemblies across domains, so each new domain
             // loads faster.
             ads.LoaderOptimization = LoaderOptimization.MultiDomainHost;
+            // Mono bases a new domain on the root domain's folder, not on this domain's.
+            ads.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
 
-            var securityInfo = new System.Security.Policy.Evidence();
-            securityInfo.AddHostEvidence(new System.Security.Policy.Zone(System.Security.SecurityZone.MyComputer));
-            System.Security.PermissionSet permSet = System.Security.SecurityManager.GetStandardSandbox(securityInfo);
-            // The domain gets the MyComputer zone evidence; the sandbox permission set computed
-            // just above is not passed to CreateDomain.
+            // The domain gets the MyComputer zone evidence.
+            var securityInfo = new System.Security.Policy.Evidence(new System.Security.Policy.EvidenceBase[] { new System.Security.Policy.Zone(System.Security.SecurityZone.MyComputer) }, null);
             AppDomain newDomain = AppDomain.CreateDomain("Wrapper", securityInfo, ads);
             return newDomain;
         }
@@ -376,9 +375,7 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
         {
             var ads = new AppDomainSetup();
             ads.LoaderOptimization = LoaderOptimization.MultiDomainHost;
-            var securityInfo = new System.Security.Policy.Evidence();
-            securityInfo.AddHostEvidence(new System.Security.Policy.Zone(System.Security.SecurityZone.MyComputer));
-            System.Security.PermissionSet permSet = System.Security.SecurityManager.GetStandardSandbox(securityInfo);
+            var securityInfo = new System.Security.Policy.Evidence(new System.Security.Policy.EvidenceBase[] { new System.Security.Policy.Zone(System.Security.SecurityZone.MyComputer) }, null);
 
             // The unit-test domain resolves assemblies from test\UnitTests, two folders above the
             // current directory.
