@@ -111,6 +111,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
         /// </remarks>
         public void OnMessage(int a_iErrorCode, string a_sDescription)
         {
+            // The wrapper's ping of this host is an empty message of no item.
+            if (string.IsNullOrEmpty(a_sDescription))
+            {
+                return;
+            }
             // Messages are collected per item and written to the message output file when the item
             // finishes.
             m_sbMsg.AppendLine(string.Format("{0} : {1}", a_iErrorCode.ToString(), a_sDescription));

@@ -5,6 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
+using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Main.Connector;
 using Veltelio.Postprocessor.Utilities;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Veltelio.Postprocessor.UI.PostTesterGui;
@@ -26,7 +29,7 @@ namespace PostTester.Tests
 		{
 			// The tester's settings (the stored project folder) go here under Mono, not to the user's.
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", s_sConfig);
-			// Mono's machine registry (installed versions the window lists) is this empty folder.
+			// Mono's machine registry (installed versions the window lists) is this temporary folder.
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", s_sRegistry);
 		}
 
@@ -82,24 +85,36 @@ namespace PostTester.Tests
 		}
 
 		/// <summary>
-		/// An installed version (here the connector's own folder) runs out of process: the wrapper copies
-		/// it with the connector to a temporary folder, starts the connector and talks to it over IPC
-		/// remoting. The wrapper is set up as the factory does, in this application domain: Mono 6.8 lacks
-		/// the evidence and sandbox calls with which the factory creates the wrapper's own domain.
+		/// A registered build (this one, by a registry key as the console's -register writes it) chosen in
+		/// the list runs out of process: the wrapper copies it with the connector to a temporary folder,
+		/// starts the connector and talks to it over IPC remoting. A ping with no item running keeps the
+		/// pings going, and Run All through the connector matches the control files made in-process.
 		/// </summary>
 		[Fact]
-		public void RunAll_InstalledVersionThroughConnector_CreatesControlFiles()
+		public void RunAll_RegisteredVersionThroughConnector_MatchesControlFilesOfCurrent()
 		{
 			string sBin = Path.GetDirectoryName(typeof(guiMain).Assembly.Location);
-			string sInstalled = Path.GetFullPath(Path.Combine(sBin, "../../../../../020_VeltelioPostprocessorMainConnect/bin/Debug/net48"));
+			using (var key = Registry.LocalMachine.CreateSubKey(domApplicationVersion.VersionRegistryKey))
+			{
+				key.SetValue("ExecutablePath", typeof(guiMain).Assembly.Location);
+				key.SetValue("Version", "2020.0.2");
+			}
 			// The connector is copied from the working folder.
 			Environment.CurrentDirectory = sBin;
 
 			var main = OpenProjectWithOneTest();
+			ChooseProcessor(main, 1);
+			RunAll(Find<Button>(main).Single(b => b.Text == "Run All"), Find<guiTestGrid>(main).Single());
+			main.Close();
+
+			// The next start chooses the registered build before any run.
+			main = new guiMain();
 			try
 			{
+				main.Show();
+				main.AddRow("opt.pmoptz", "part.cut", string.Empty, string.Empty);
 				var grid = Find<guiTestGrid>(main).Single();
-				guiPostTesterFactory.Inst.InitializeV6Wrapper(new guiProcessingWrapperV60(), grid.ProcessingHelper, null, sInstalled, ePlatformName.amd64);
+				ChooseProcessor(main, 2);
 				DateTime until = DateTime.Now.AddSeconds(30);
 				while (!main.IsReady && DateTime.Now < until)
 				{
@@ -107,11 +122,14 @@ namespace PostTester.Tests
 					Thread.Sleep(10);
 				}
 				Assert.True(main.IsReady);
-				var item = grid.Values.Single();
+				var wrapper = grid.ProcessingHelper.Processor;
+				typeof(guiProcessingWrapperV60).GetMethod("m_timer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wrapper, new object[] { null, null });
+				Assert.True(((System.Timers.Timer)typeof(conRemotingPinger).GetField("m_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper)).Enabled);
 
 				RunAll(Find<Button>(main).Single(b => b.Text == "Run All"), grid);
-				Assert.Equal(eTestResult.Initialized, item.TestResultNC);
-				Assert.Equal(new[] { "PARTNO TEST", "GOTO/1,2,3", "END" }, File.ReadAllLines(item.Control));
+				var item = grid.Values.Single();
+				Assert.Equal(eTestResult.Succeded, item.TestResultNC);
+				Assert.Equal(eTestResult.Succeded, item.TestResultMsg);
 			}
 			finally
 			{
