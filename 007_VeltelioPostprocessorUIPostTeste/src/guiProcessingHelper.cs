@@ -363,11 +363,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
             }
             if (m_currentItem.TestResultNC == eTestResult.Failed)
             {
-                sb.AppendLine(string.Format("Expected and actual output files are different. Control File: [{0}].", m_currentItem.Output));
+                sb.AppendLine(string.Format("Expected and actual output files are different. Control File: [{0}].", m_currentItem.Control));
             }
             if (m_currentItem.TestResultNC == eTestResult.Initialized)
             {
-                sb.AppendLine(string.Format("Created new control file: [{0}].", m_currentItem.Output));
+                sb.AppendLine(string.Format("Created new control file: [{0}].", m_currentItem.Control));
             }
 
             m_parent.WriteLog(sb.ToString());

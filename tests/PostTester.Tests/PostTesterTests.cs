@@ -55,6 +55,7 @@ namespace PostTester.Tests
 				Assert.Equal(eTestResult.Initialized, item.TestResultMsg);
 				Assert.Equal(new[] { "PARTNO TEST", "GOTO/1,2,3", "END" }, File.ReadAllLines(item.Control));
 				Assert.Single(Directory.GetFiles(guiPTConfig.Inst.FolderControlMsg));
+				Assert.Contains("Created new control file: [" + item.Control + "]", File.ReadAllText(guiPTConfig.Inst.PathLog));
 
 				RunAll(run, grid);
 				Assert.Equal(eTestResult.Succeded, item.TestResultNC);
