@@ -111,6 +111,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
         /// </remarks>
         public void OnMessage(int a_iErrorCode, string a_sDescription)
         {
+            // The wrapper's ping of this host is an empty message of no item.
+            if (string.IsNullOrEmpty(a_sDescription))
+            {
+                return;
+            }
             // Messages are collected per item and written to the message output file when the item
             // finishes.
             m_sbMsg.AppendLine(string.Format("{0} : {1}", a_iErrorCode.ToString(), a_sDescription));
@@ -358,11 +363,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
             }
             if (m_currentItem.TestResultNC == eTestResult.Failed)
             {
-                sb.AppendLine(string.Format("Expected and actual output files are different. Control File: [{0}].", m_currentItem.Output));
+                sb.AppendLine(string.Format("Expected and actual output files are different. Control File: [{0}].", m_currentItem.Control));
             }
             if (m_currentItem.TestResultNC == eTestResult.Initialized)
             {
-                sb.AppendLine(string.Format("Created new control file: [{0}].", m_currentItem.Output));
+                sb.AppendLine(string.Format("Created new control file: [{0}].", m_currentItem.Control));
             }
 
             m_parent.WriteLog(sb.ToString());
