@@ -12,6 +12,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 		eSettings m_setting;
 		guiSettingsProxyBase m_proxy;
 		prcPreviewProcessor m_previewProcessor;
+		ContextMenu m_defaultMenu;
 		
 		public guiSettingsGrid()
 		{
@@ -19,6 +20,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 			this.DrawFlatToolbar = true;
 			this.m_setting = eSettings.None;
 			this.m_previewProcessor = new prcPreviewProcessor();
+			this.m_defaultMenu = this.ContextMenu;
 		}
 
 		#region Properties
@@ -96,6 +98,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 				}
 
 				this.SelectedObject = m_proxy;
+				this.ContextMenuStrip = m_proxy == null ? null : m_proxy.ContextMenu;
+				// Mono's grid has a menu of its own, which it shows before ContextMenuStrip.
+				this.ContextMenu = this.ContextMenuStrip == null ? m_defaultMenu : null;
 				// The selection is recorded only after the grid has been given the new proxy.
 				m_setting = value;
 			}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Forms;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
 
@@ -58,6 +59,15 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 }
                 return m_handlers;
             }
+        }
+
+        /// <summary>
+        /// The context menu of the grid while it shows the page; none by default.
+        /// </summary>
+        [Browsable(false)]
+        public virtual ContextMenuStrip ContextMenu
+        {
+            get { return null; }
         }
 
         #endregion Properties

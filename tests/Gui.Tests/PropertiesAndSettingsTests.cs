@@ -163,6 +163,29 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void StringVariablesPageAddsAndDeletesAVariableAndUndoRestoresIt()
+        {
+            domApplication application = NewApplication();
+            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            {
+                dialog.Show();
+                dialog.SelectedSetting = eSettings.FormatStringVariables;
+                Application.DoEvents();
+                guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
+
+                grid.ContextMenuStrip.Items[0].PerformClick();
+                domStringVariable variable = application.Optfile.StringVariableList["StringVariable1"];
+                grid.SelectedGridItem = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "StringVariable1");
+                grid.ContextMenuStrip.Items[1].PerformClick();
+                Assert.False(application.Optfile.StringVariableList.ContainsKey("StringVariable1"));
+
+                application.ModificationManager.Undo();
+                Assert.Same(variable, application.Optfile.StringVariableList["StringVariable1"]);
+                Assert.Contains(Properties(Root(grid)), a_item => a_item.Label.TrimStart('\t') == "StringVariable1");
+            }
+        }
+
+        [Fact]
         public void OptionFileSettingsDialogOpensOnTheInformationPage()
         {
             NewApplication();
