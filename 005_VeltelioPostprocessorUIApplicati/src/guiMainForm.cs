@@ -584,7 +584,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                     RegisterDocument(m_debugOutputView);
                 }
                 m_debugOutputView.OutputFile = a_outputFile;
-                return m_postProcessorToolWindowsManager.AddDocument(m_debugOutputView);
+                return ShowOutputView(m_debugOutputView);
             }
             if (m_outputView == null || m_outputView.IsDisposed)
             {
@@ -592,7 +592,20 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 RegisterDocument(m_outputView);
             }
             m_outputView.OutputFile = a_outputFile;
-            return m_postProcessorToolWindowsManager.AddDocument(m_outputView);
+            return ShowOutputView(m_outputView);
+        }
+
+        /// <summary>
+        /// Activates the page of an output view already open, else shows the view on a page.
+        /// </summary>
+        private guiDocumentWindow ShowOutputView(guiDocumentWindow a_view)
+        {
+            if (!m_postProcessorToolWindowsManager.Documents.Values.Contains(a_view))
+            {
+                return m_postProcessorToolWindowsManager.AddDocument(a_view);
+            }
+            a_view.DockPage.Activate();
+            return a_view;
         }
 
         /// <summary>
@@ -1381,6 +1394,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 guiSettings.AddRecent("RecentCldataFiles", sFile);
             }
+            m_explorerOfSession.Reload();
             UpdateCommandsEnabling();
         }
 
@@ -1389,6 +1403,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             if (m_selectFolderDialog.ShowDialog(this) != DialogResult.OK) return;
             domModificationManagerEx.ExecuteCommand(m_application.ModificationManager, eModificationCommand.CldataAddFolder,
                 m_selectFolderDialog.SelectedPath);
+            m_explorerOfSession.Reload();
             UpdateCommandsEnabling();
         }
 

@@ -33,7 +33,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             : base()
         {
             // Cache of the lines currently loaded around the view. It is filled and trimmed by
-            // UpdateData, not by the file loader.
+            // UpdateData and dropped by the file loader.
             m_lines = new uicOutputDataList<uicTextLineInfo>(500, 1000);
 
             CreateDataProvider();
@@ -166,6 +166,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             // Every load gets a fresh provider, so offsets from a previous file never mix with the
             // new one.
             CreateDataProvider();
+            m_lines.Clear();
 
             m_dataProvider.LoadFile(a_path);
         }
