@@ -957,12 +957,12 @@ namespace Veltelio.Postprocessor.Dom.Application
 
         /// <summary>
         /// Every job uses the session's active option file, which may be a satellite, unlike the
-        /// output overload that always resolves to the main one. Items that are not domCldataFile,
-        /// such as folders, make the foreach cast throw.
+        /// output overload that always resolves to the main one. A folder stands for the CLDATA
+        /// files in it.
         /// </summary>
         public IEnumerable<domPPJob> CreateJobList(IEnumerable<domCldataFileObject> cldataFiles, ePostProcessingMode mode)
         {
-            foreach (domCldataFile cldataFile in cldataFiles)
+            foreach (domCldataFile cldataFile in cldataFiles.SelectMany(o => o is domCldataFolder ? ((domCldataFolder)o).CldataFiles.Files : new[] { (domCldataFile)o }))
             {
                 yield return new domPPJob(m_session.Optfile, cldataFile, mode);
             }
