@@ -61,7 +61,6 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             // without a limit; trimming is done only in ScrollDown and ScrollUp.
             this.m_data.Commands.MinSize = int.MaxValue;
             this.m_data.Commands.MaxSize = int.MaxValue;
-            this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.m_invalidateControls = true;
             this.m_debugModelHelper = new uicCommandControlFactory(this);
             this.m_stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault);
@@ -83,6 +82,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             }
 
             this.m_fontForCaptions = fontToCheck;
+            this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         }
 
         public virtual void LoadFile(string a_path)
@@ -1687,9 +1687,10 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
         protected override void Dispose(bool disposing)
         {
-            // The factory is disposed on every Dispose call, including finalizer-path calls with
-            // disposing false.
-            this.m_debugModelHelper.Dispose();
+            if (disposing && this.m_debugModelHelper != null)
+            {
+                this.m_debugModelHelper.Dispose();
+            }
 
             base.Dispose(disposing);
         }
