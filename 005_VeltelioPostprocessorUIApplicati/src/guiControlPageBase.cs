@@ -39,7 +39,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
                 {
                     m_content.Dock = DockStyle.Fill;
                     Controls.Add(m_content);
-                    m_content.SendToBack();
+                    m_content.BringToFront();
                 }
             }
         }
@@ -71,7 +71,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             {
                 a_strip.Dock = DockStyle.Top;
                 Controls.Add(a_strip);
-                a_strip.BringToFront();
+                a_strip.SendToBack();
             }
             a_strip.Visible = true;
         }
