@@ -1,6 +1,7 @@
 // Stand-in for the native engine: the NC program builder COM server (ncbProgramBuilderClass).
 // The native engine is a host these machines lack. This class only keeps what it is given; the
-// CLDATA reader stand-in writes to the NC file set here. It formats no NC code.
+// CLDATA reader stand-in writes to the NC file set here (and names the option file set here in
+// the debug file of a debug run). It formats no NC code.
 using System.Collections.Generic;
 
 namespace Interop.vellaTo
@@ -16,6 +17,12 @@ namespace Interop.vellaTo
         public string NCFile
         {
             get { return m_sNCFile; }
+        }
+
+        /// <summary> Option file set by SetOptionFile; read by the CLDATA reader. </summary>
+        public object OptionFile
+        {
+            get { return m_optfile; }
         }
 
         public void SetParameter(string a_bstr_id, object a_vt_value)
