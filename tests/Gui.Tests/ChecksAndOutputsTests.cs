@@ -38,7 +38,7 @@ namespace Gui.Tests
             Directory.Delete(m_dir, true);
         }
 
-        private static void PumpUntil(Func<bool> a_condition)
+        internal static void PumpUntil(Func<bool> a_condition)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!a_condition())

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Veltelio.Postprocessor.Controls.OutputView;
 using Veltelio.Postprocessor.Dom.Application;
+using Veltelio.Postprocessor.Dom.Session;
 using Veltelio.Postprocessor.UI.ApplicationGui;
 using Veltelio.Postprocessor.Utilities;
 using Xunit;
@@ -84,6 +87,107 @@ namespace Gui.Tests
             {
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// Runs the test on a main form over a fresh folder "Jobs" holding the CLDATA files part1.cut (3 records)
+        /// and part2.cut (5 records).
+        /// </summary>
+        private static void WithFormAndCldata(Action<guiMainForm, string> a_test)
+        {
+            string sFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Jobs");
+            Directory.CreateDirectory(sFolder);
+            File.WriteAllLines(Path.Combine(sFolder, "part1.cut"), Enumerable.Range(1, 3).Select(i => "GOTO/1," + i + ",0"));
+            File.WriteAllLines(Path.Combine(sFolder, "part2.cut"), Enumerable.Range(1, 5).Select(i => "GOTO/2," + i + ",0"));
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                a_test(form, sFolder);
+            }
+            finally
+            {
+                form.Close();
+                Directory.Delete(Path.GetDirectoryName(sFolder), true);
+            }
+        }
+
+        [Fact]
+        public void CldataFileAddedFromTheMainFormIsInTheSessionExplorer()
+        {
+            WithFormAndCldata((form, sFolder) =>
+            {
+                Invoke(form, "CldataAdd", (object)new[] { Path.Combine(sFolder, "part1.cut") });
+
+                domCldataFile file = guiGlobal.Instance.Application.Session.CldataFiles.Files.Single();
+                guiExplorerOfSession explorer = Field<guiExplorerOfSession>(form, "m_explorerOfSession");
+                explorer.SelectNodeByTag(file);
+                Assert.Same(file, explorer.SelectedElement);
+            });
+        }
+
+        [Fact]
+        public void ProcessOnAFolderMakesAnOutputForEachFileInIt()
+        {
+            WithFormAndCldata((form, sFolder) =>
+            {
+                IApplication application = guiGlobal.Instance.Application;
+                domModificationManagerEx.ExecuteCommand(application.ModificationManager, eModificationCommand.CldataAddFolder, Path.GetDirectoryName(sFolder));
+                guiExplorerOfSession explorer = Field<guiExplorerOfSession>(form, "m_explorerOfSession");
+                explorer.Reload();
+                explorer.SelectNodeByTag(application.Session.CldataFiles.Values.Single());
+
+                Invoke(form, "CldataProcessSelectedHandler", null, EventArgs.Empty);
+
+                ChecksAndOutputsTests.PumpUntil(() => application.Session.OutputFiles.Count == 2);
+                Assert.All(application.Session.CldataFiles.Files, o => Assert.Single(o.OutputFiles));
+            });
+        }
+
+        [Fact]
+        public void TwoOutputsOpenedOneAfterTheOtherShowTheirOwnLinesInOneTab()
+        {
+            WithFormAndCldata((form, sFolder) =>
+            {
+                IApplication application = guiGlobal.Instance.Application;
+                Invoke(form, "CldataAdd", (object)Directory.GetFiles(sFolder));
+                application.ModificationManager.ExecuteCommand("application process all");
+                ChecksAndOutputsTests.PumpUntil(() => application.Session.OutputFiles.Count == 2);
+
+                foreach (domOutputFileBase output in application.Session.OutputFiles.Values.OrderBy(o => o.Name))
+                {
+                    Invoke(form, "OpenElement", output);
+                    uicNormalOutputView view = Field<guiOutputView>(form, "m_outputView").Controls.OfType<uicNormalOutputView>().Single();
+                    bool bLoaded = false;
+                    view.DataProvider.Completed += (sender, args) => bLoaded = true;
+                    ChecksAndOutputsTests.PumpUntil(() => bLoaded);
+                    Assert.Equal(File.ReadAllLines(output.File.FullName), view.Lines.Select(o => o.Text.TrimEnd()));
+                }
+                Assert.Single(Field<guiDocumentManager>(form, "m_postProcessorToolWindowsManager").DockPanel.Documents);
+            });
+        }
+
+        [Fact]
+        public void ProcessAsDebugGivesADebugOutputThatTheDebugViewShows()
+        {
+            WithFormAndCldata((form, sFolder) =>
+            {
+                IApplication application = guiGlobal.Instance.Application;
+                Invoke(form, "CldataAdd", (object)new[] { Path.Combine(sFolder, "part2.cut") });
+                domCldataFile file = application.Session.CldataFiles.Files.Single();
+                Field<guiExplorerOfSession>(form, "m_explorerOfSession").SelectNodeByTag(file);
+
+                Invoke(form, "CldataProcessAsDebugSelectedHandler", null, EventArgs.Empty);
+                ChecksAndOutputsTests.PumpUntil(() => file.OutputFiles.Values.Any(o => o.IsDebug));
+                Invoke(form, "OpenElement", file.OutputFiles.Values.Single(o => o.IsDebug));
+
+                uicDebugOutputView view = Field<guiDebugOutputView>(form, "m_debugOutputView").Controls.OfType<uicDebugOutputView>().Single();
+                bool bLoaded = false;
+                view.DataProvider.Completed += (sender, args) => bLoaded = true;
+                ChecksAndOutputsTests.PumpUntil(() => bLoaded);
+                Application.DoEvents();
+                Assert.Equal(File.ReadAllLines(file.Id), view.Data.Commands.Select(o => o.ToString()));
+            });
         }
 
         [Fact]
