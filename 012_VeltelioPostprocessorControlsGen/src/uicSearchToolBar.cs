@@ -34,6 +34,8 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
             m_closeButton.Click += delegate(object sender, EventArgs e) { if (Closed != null) { Closed(this, EventArgs.Empty); } };
 
             m_searchTextBox = new ToolStripTextBox("SearchToolText");
+            // Mono lays a tool strip text box out at its preferred width, which it gives as zero.
+            m_searchTextBox.Control.MinimumSize = new System.Drawing.Size(100, 0);
             m_searchTextBox.KeyDown += m_searchTextBox_KeyDown;
 
             m_findButton = new ToolStripButton("sFindNext");
