@@ -372,6 +372,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             guiExplorerOfHelpDocuments explorerOfHelpDocuments = new guiExplorerOfHelpDocuments();
             explorerOfHelpDocuments.ViewWebDoc += (sender, args) => OpenDocumentForElement<domHelpDocument>(
                 m_editorToolWindowsManager, args.Element, false, a_obj => new guiHelpDocumentWebBrowserView(a_obj));
+            explorerOfHelpDocuments.OpenForEdit += (sender, args) => OpenElement(args.Element);
             AddExplorer(explorerOfHelpDocuments);
             AddExplorer(new guiExplorerOfScript());
 
@@ -1234,7 +1235,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             List<string> filters = new List<string>();
             foreach (IOptfileWriter writer in domOptfileExportWriterList.AllInstances)
             {
-                filters.Add(writer.StringVersion + " (*.pmoptz)|*.pmoptz");
+                filters.Add(writer is domPlainTextVisitor ? "Plain Text Files (*.txt)|*.txt" : writer.StringVersion + " (*.pmoptz)|*.pmoptz");
             }
             m_exportOptionFileDialog.Filter = string.Join("|", filters);
             m_exportOptionFileDialog.InitialDirectory = guiSettings.LastOptfileFolder;

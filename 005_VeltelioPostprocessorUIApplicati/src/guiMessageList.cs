@@ -84,6 +84,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui {
             this.AddMessageHandler(Dom.Fundamental.eContext.ProcessInput);
             this.AddWarningHandler(Dom.Fundamental.eContext.ProcessInput);
             this.AddExceptionHandler(Dom.Fundamental.eContext.ProcessInput);
+            this.AddWarningHandler(Dom.Fundamental.eContext.DuctPostImporter);
 
             // Batch exception parameters come either as a single message at index 0, or with the
             // message at index 1.

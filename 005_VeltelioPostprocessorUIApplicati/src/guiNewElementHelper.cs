@@ -69,6 +69,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         {
             domParameterBase parameter = domFactory<domParameterFactory>.Instance.CreateParameterUser(domGuid.Create(),
                 a_optfile.Parameters.GetDefaultItemName(null), a_valueType, eNcbUnits.Undefined);
+            parameter.Format = a_optfile.Formats["0"];
             domModificationManagerEx.ExecuteCommand(a_modifier, eModificationCommand.ParameterAdd, parameter, a_optfile.Script);
             return a_optfile.Parameters.ContainsKey(parameter.Id) ? parameter : null;
         }

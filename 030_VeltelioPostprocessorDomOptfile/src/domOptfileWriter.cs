@@ -1055,8 +1055,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     public override void VisitStructureEnd(IStructureRO a_struct)
     {
       // Three pops are done here, but VisitStructureStart pushes only the "definition" node. The
-      // other two levels must come from pushes made while the structure's items are visited. When
-      // Items is empty, the start returns false before any push.
+      // other two levels must come from pushes made while the structure's items are visited.
       PopParentNode();
       PopParentNode();
       PopParentNode();
@@ -1070,10 +1069,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       SetDescription(nodeStruct, a_struct.Description);
 
       XmlNode node = nodeStruct.AppendChild(CreateNode("definition"));
-      // A structure with no items still gets an empty "definition" child. Returning false skips
-      // the children, so nothing is pushed for them.
-      if (a_struct.Items.Count == 0)
-        return false;
+      // A structure with no items gets an empty "block-item-list", which the reader requires.
       PushLastParentNode(node);
 
       return true;
