@@ -6,8 +6,8 @@ public partial class OptfileObject
 {
     /// <summary>
     /// Scans candidate ids from the highest pair downward: first character index 25 down to 10,
-    /// second 35 down to 0, returning the first pair the dictionary lacks. Returns an empty string
-    /// when all 416 pairs are taken.
+    /// second 35 down to 0, returning the first pair that neither the dictionary nor the parameter
+    /// list holds. Returns an empty string when all 416 pairs are taken.
     /// </summary>
     public virtual object get_free_param_id_new(object a_dictionary)
     {
@@ -23,7 +23,7 @@ public partial class OptfileObject
             for (a2 = b_start; a2 >= b_end; a2--)
             {
                 ret = (string)((ArrayObject)s_global_data.AlphaNumeric)[a1] + (string)((ArrayObject)s_global_data.AlphaNumeric)[a2];
-                if (!dictionary.Contains(ret)) return ret;
+                if (!dictionary.Contains(ret) && !((dynamic)param_list).Contains(ret)) return ret;
             }
         }
         return "";
@@ -67,8 +67,6 @@ public partial class OptfileObject
                         {
                             return bRet;
                         }
-                        // The free id is checked against the standard catalogue only, not against
-                        // ids already in the parameter list.
                         paramReplacements.Add(o_paramId, get_free_param_id_new(standardParams));
                         o_paramId = paramReplacements[o_paramId];
                     }

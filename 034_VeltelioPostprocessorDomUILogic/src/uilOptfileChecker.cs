@@ -819,12 +819,9 @@ namespace Veltelio.Postprocessor.Dom.UILogic
             if (!m_settings[eCheckSettings.Script].Value)
                 return (false);
 
-            // The syntax check runs before m_script is set, so CheckScriptSyntax attaches the
-            // script from the previous visit, or null on the first visit, as the message
-            // reference.
+            m_script = a_script as domScript;
             CheckIsScriptSyntaxCorrect(a_script.Text, a_script.Language);
 
-            m_script = a_script as domScript;
             // CRLF is reduced to LF before the comment patterns run, so that IndexToPosition,
             // which splits on '\n', counts lines the same way as the replacement does.
             string checkText = a_script.Text.Replace("\r\n", "\n");

@@ -19,13 +19,13 @@ namespace Gui.Tests
             uCommandLineParser.Inst.Parse(new string[0]);
         }
 
-        private static object Invoke(guiMainForm a_form, string a_sMethod, params object[] a_args)
+        internal static object Invoke(guiMainForm a_form, string a_sMethod, params object[] a_args)
         {
             return typeof(guiMainForm).GetMethod(a_sMethod, BindingFlags.NonPublic | BindingFlags.Instance,
                 null, a_args.Select(a_arg => a_arg == null ? typeof(object) : a_arg.GetType()).ToArray(), null).Invoke(a_form, a_args);
         }
 
-        private static T Field<T>(guiMainForm a_form, string a_sField)
+        internal static T Field<T>(guiMainForm a_form, string a_sField)
         {
             return (T)typeof(guiMainForm).GetField(a_sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_form);
         }
