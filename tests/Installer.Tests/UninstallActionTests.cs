@@ -88,8 +88,8 @@ namespace Installer.Tests
             Assert.Contains("No PostProcessor MSI versions found.", sOutput);
             Assert.Equal("10.0", GetCurrentVersion("PostProcessor"));
             Assert.Equal("10.0", GetCurrentVersion("PMPost"));
-            // Version 10 is registered through regasm next (Windows only: here its start fails and is printed).
-            Assert.Contains("RegisterComServerManaged", sOutput);
+            // Version 10 is registered through regasm next (here the stand-in stubs/regasm).
+            Assert.Contains("PostProcessor 10.0 recovered manually.", sOutput);
         }
 
         /// <summary>PPConsole -register names its version key "2020", with no dot.</summary>
@@ -102,7 +102,7 @@ namespace Installer.Tests
             string sOutput = RunMain("2021");
 
             Assert.Equal("2020", GetCurrentVersion("PostProcessor"));
-            Assert.Contains("RegisterComServerManaged", sOutput);
+            Assert.Contains("PostProcessor 2020 recovered manually.", sOutput);
         }
 
         /// <summary>
