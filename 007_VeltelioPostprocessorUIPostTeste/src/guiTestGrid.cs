@@ -243,7 +243,7 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 
 		private static string Quote(string a_sPath)
 		{
-			return "\"" + a_sPath + "\"";
+			return "\"" + a_sPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
 		}
 
 		/// <summary> The control files of the selected tests are wrong: the next run makes them anew </summary>

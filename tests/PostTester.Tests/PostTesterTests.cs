@@ -68,6 +68,32 @@ namespace PostTester.Tests
 			}
 		}
 
+		/// <summary> Compare on a row starts the comparer set in the settings with the control and output files, as paths of this system </summary>
+		[Fact]
+		public void Compare_StartsComparerWithControlAndOutputFile()
+		{
+			var main = OpenProjectWithOneTest();
+			try
+			{
+				string sComparer = Path.Combine(m_dir, "compare.sh"), sArgs = Path.Combine(m_dir, "args.txt");
+				File.WriteAllText(sComparer, "#!/bin/sh\nprintf '%s\\n' \"$@\" > '" + sArgs + "'\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + sComparer).WaitForExit();
+				guiPTConfig.Inst.Comparer = sComparer;
+				ChooseProcessor(main, 1);
+				RunAll(Find<Button>(main).Single(b => b.Text == "Run All"), Find<guiTestGrid>(main).Single());
+
+				Find<ToolStrip>(main).SelectMany(t => t.Items.OfType<ToolStripButton>()).Single(b => b.Text == "Compare").PerformClick();
+				DateTime until = DateTime.Now.AddSeconds(10);
+				while ((!File.Exists(sArgs) || File.ReadAllLines(sArgs).Length < 2) && DateTime.Now < until)
+					Thread.Sleep(10);
+				Assert.Equal(new[] { Path.Combine(m_dir, "Control", "NC", "part~opt"), Path.Combine(m_dir, "Output", "NC", "part~opt") }, File.ReadAllLines(sArgs));
+			}
+			finally
+			{
+				main.Close();
+			}
+		}
+
 		/// <summary> With no project stored the window opens empty (Mono has no Common Documents folder to look in) </summary>
 		[Fact]
 		public void Main_NoProjectStored_OpensEmpty()
