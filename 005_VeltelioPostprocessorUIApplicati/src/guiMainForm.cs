@@ -354,6 +354,8 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             manager.ActiveDocumentChanged += (sender, args) => OnActiveDocumentChanged(args.Element);
             manager.DocumentPageCreated += (sender, args) => SetDocumentPageHandlers(args.Element);
             manager.DocumentPageClosed += (sender, args) => ResetDocumentPageHandlers(args.Element);
+            // The one search toolbar is taken off a closed page, so that it is not disposed with it.
+            manager.DocumentPageClosed += (sender, args) => args.Element.Controls.Remove(m_searchToolBar);
             return manager;
         }
 

@@ -274,5 +274,31 @@ namespace Gui.Tests
                 Directory.Delete(Path.GetDirectoryName(sPath), true);
             }
         }
+
+        [Fact]
+        public void SearchToolbarOutlivesTheClosedPageOfItsDocument()
+        {
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                object script = guiGlobal.Instance.Application.Optfile.Script;
+                Invoke(form, "OpenElement", script);
+                Application.DoEvents();
+                Invoke(form, "FindHandler", null, EventArgs.Empty);
+                Invoke(form, "CloseActiveWindowHandler", null, EventArgs.Empty);
+                Application.DoEvents();
+
+                Invoke(form, "OpenElement", script);
+                Application.DoEvents();
+                Control toolBar = Field<Control>(form, "m_searchToolBar");
+                Assert.False(toolBar.IsDisposed);
+                Assert.Same(Field<guiDocumentManager>(form, "m_editorToolWindowsManager").ActiveDocument.DockPage, toolBar.Parent);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
