@@ -88,6 +88,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         public virtual void LoadFile(string a_path)
         {
             this.CreateDataProvider();
+            this.Clear();
             this.DataProvider.LoadFile(a_path);
         }
 

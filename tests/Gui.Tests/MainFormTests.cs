@@ -274,5 +274,28 @@ namespace Gui.Tests
                 Directory.Delete(Path.GetDirectoryName(sPath), true);
             }
         }
+
+        [Fact]
+        public void TwoDebugOutputsOpenedOneAfterTheOtherShowTheirOwnCommands()
+        {
+            WithFormAndCldata((form, sFolder) =>
+            {
+                IApplication application = guiGlobal.Instance.Application;
+                Invoke(form, "CldataAdd", (object)Directory.GetFiles(sFolder));
+                application.ModificationManager.ExecuteCommand("application process all as debug");
+                ChecksAndOutputsTests.PumpUntil(() => application.Session.CldataFiles.Files.All(o => o.OutputFiles.Values.Any(p => p.IsDebug)));
+
+                foreach (domCldataFile file in application.Session.CldataFiles.Files.OrderBy(o => o.Name))
+                {
+                    Invoke(form, "OpenElement", file.OutputFiles.Values.Single(o => o.IsDebug));
+                    uicDebugOutputView view = Field<guiDebugOutputView>(form, "m_debugOutputView").Controls.OfType<uicDebugOutputView>().Single();
+                    bool bLoaded = false;
+                    view.DataProvider.Completed += (sender, args) => bLoaded = true;
+                    ChecksAndOutputsTests.PumpUntil(() => bLoaded);
+                    Application.DoEvents();
+                    Assert.Equal(File.ReadAllLines(file.Id), view.Data.Commands.Select(o => o.ToString()));
+                }
+            });
+        }
     }
 }
