@@ -535,11 +535,17 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
         /// </summary>
         private guiDocumentWindow OpenElement(object a_element)
         {
-            // A find result opens its element; a block item, the document of the command,
-            // structure or table holding it, with the item selected.
+            // A find result opens its element, with its position selected where it has one; a
+            // block item, the document of the command, structure or table holding it, with the
+            // item selected.
             if (a_element is domFindTextInfo)
             {
-                return OpenElement(((domFindTextInfo)a_element).Element);
+                guiDocumentWindow document = OpenElement(((domFindTextInfo)a_element).Element);
+                if (document != null && ((domFindTextInfo)a_element).Position != null)
+                {
+                    document.DocumentSelection = ((domFindTextInfo)a_element).Position;
+                }
+                return document;
             }
             if (a_element is domBlockItemBase)
             {

@@ -219,6 +219,33 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void ScriptFindResultOpensTheScriptWithItsTextSelected()
+        {
+            guiMainForm form = new guiMainForm();
+            try
+            {
+                form.Show();
+                IApplication application = guiGlobal.Instance.Application;
+                application.Optfile.Script.Text = "function f()\n{\n  var marker = 1;\n}\n";
+                domFindTextInfo result = domTextFinder.Instance.Find("marker", new domFinderSettings(true, true, false, false, false), application.Optfile.Script)
+                    .Cast<domFindTextInfo>().Single();
+                // As the find results window hands a clicked result on.
+                Invoke(form, "OpenElement", result);
+                Application.DoEvents();
+
+                guiDocumentManager editor = Field<guiDocumentManager>(form, "m_editorToolWindowsManager");
+                Assert.Same(application.Optfile.Script, editor.ActiveDocument.Document);
+                Assert.Equal("marker", editor.ActiveDocument.SelectedText);
+            }
+            finally
+            {
+                // Closing asks nothing about the changed script.
+                guiGlobal.Instance.Application.Session.OptfileMain.IsDirty = false;
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void FindAndFindNextAreEnabledForASearchableDocumentOnly()
         {
             guiMainForm form = new guiMainForm();
