@@ -85,9 +85,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             int iResPos = 0;
             // Each match is one line including its terminator; a final line without one is not
             // matched. Row is one-based. For "ab\ncd\nef\n", Row 2 and Column 2 give 3 + 2 - 1 =
-            // 4, the 'd'. If Row is not below the match count, the offset counts from 0.
+            // 4, the 'd'. If Row is above the match count, the offset counts from 0.
             System.Text.RegularExpressions.MatchCollection mc = System.Text.RegularExpressions.Regex.Matches((a_e.Message.Reference as domScript).UiText, "(.*[\\r\\n])", System.Text.RegularExpressions.RegexOptions.CultureInvariant);
-            if (mc.Count > p.Row)
+            if (mc.Count >= p.Row)
               iResPos = mc[p.Row - 1].Index;
             iResPos = iResPos + p.Column - 1;            
 

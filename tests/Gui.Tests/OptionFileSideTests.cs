@@ -133,7 +133,8 @@ namespace Gui.Tests
         [Fact]
         public void IntegrityCheckReportsAScriptSyntaxErrorWithItsPosition()
         {
-            Application.Optfile.Script.Text = "function f()\n{\n  var x = ;\n}\n";
+            // The error stands on the last line, which the position counts from its start too.
+            Application.Optfile.Script.Text = "function f()\n{\n}\nvar x = ;\n";
             guiCheckResultMessageList integrityList = MainFormTests.Field<guiCheckResultMessageList>(m_form, "m_integrityListWindow");
 
             using (guiIntegrityChecksDialog dialog = new guiIntegrityChecksDialog())
@@ -141,7 +142,10 @@ namespace Gui.Tests
                 integrityList.RunIntegrityChecks(dialog.GetContents());
             }
 
-            Assert.Contains(Rows(integrityList), a_row => a_row.StartsWith("D0082:") && a_row.Contains("Ln: 3"));
+            Assert.Contains(Rows(integrityList), a_row => a_row.StartsWith("D0082:") && a_row.Contains("Ln: 4"));
+            Grid grid = (Grid)typeof(uicMessageView).GetField("m_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(integrityList.Controls.OfType<uicMessageView>().Single());
+            domFindTextInfo position = Enumerable.Range(1, grid.RowsCount - 1).Select(r => grid[r, 3]?.Tag).OfType<domFindTextInfo>().Single();
+            Assert.Equal(Application.Optfile.Script.Text.IndexOf(';'), ((int[])position.Position)[0]);
         }
     }
 }
