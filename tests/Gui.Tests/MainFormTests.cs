@@ -168,6 +168,20 @@ namespace Gui.Tests
             });
         }
 
+        /// <summary>
+        /// Opens the debug output of a CLDATA file and returns the debug view once it has read the file.
+        /// </summary>
+        private static uicDebugOutputView OpenDebugOutput(guiMainForm a_form, domCldataFile a_file)
+        {
+            Invoke(a_form, "OpenElement", a_file.OutputFiles.Values.Single(o => o.IsDebug));
+            uicDebugOutputView view = Field<guiDebugOutputView>(a_form, "m_debugOutputView").Controls.OfType<uicDebugOutputView>().Single();
+            bool bLoaded = false;
+            view.DataProvider.Completed += (sender, args) => bLoaded = true;
+            ChecksAndOutputsTests.PumpUntil(() => bLoaded);
+            Application.DoEvents();
+            return view;
+        }
+
         [Fact]
         public void ProcessAsDebugGivesADebugOutputThatTheDebugViewShows()
         {
@@ -180,13 +194,7 @@ namespace Gui.Tests
 
                 Invoke(form, "CldataProcessAsDebugSelectedHandler", null, EventArgs.Empty);
                 ChecksAndOutputsTests.PumpUntil(() => file.OutputFiles.Values.Any(o => o.IsDebug));
-                Invoke(form, "OpenElement", file.OutputFiles.Values.Single(o => o.IsDebug));
-
-                uicDebugOutputView view = Field<guiDebugOutputView>(form, "m_debugOutputView").Controls.OfType<uicDebugOutputView>().Single();
-                bool bLoaded = false;
-                view.DataProvider.Completed += (sender, args) => bLoaded = true;
-                ChecksAndOutputsTests.PumpUntil(() => bLoaded);
-                Application.DoEvents();
+                uicDebugOutputView view = OpenDebugOutput(form, file);
                 Assert.Equal(File.ReadAllLines(file.Id), view.Data.Commands.Select(o => o.ToString()));
             });
         }
@@ -340,12 +348,7 @@ namespace Gui.Tests
 
                 foreach (domCldataFile file in application.Session.CldataFiles.Files.OrderBy(o => o.Name))
                 {
-                    Invoke(form, "OpenElement", file.OutputFiles.Values.Single(o => o.IsDebug));
-                    uicDebugOutputView view = Field<guiDebugOutputView>(form, "m_debugOutputView").Controls.OfType<uicDebugOutputView>().Single();
-                    bool bLoaded = false;
-                    view.DataProvider.Completed += (sender, args) => bLoaded = true;
-                    ChecksAndOutputsTests.PumpUntil(() => bLoaded);
-                    Application.DoEvents();
+                    uicDebugOutputView view = OpenDebugOutput(form, file);
                     Assert.Equal(File.ReadAllLines(file.Id), view.Data.Commands.Select(o => o.ToString()));
                 }
             });

@@ -69,12 +69,20 @@ namespace Gui.Tests
         }
 
         /// <summary>
+        /// The grid of a message view's rows.
+        /// </summary>
+        private static Grid MessageGrid(Control a_window)
+        {
+            uicMessageView view = a_window.Controls.OfType<uicMessageView>().Single();
+            return (Grid)typeof(uicMessageView).GetField("m_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        }
+
+        /// <summary>
         /// Description texts of the rows of a message view.
         /// </summary>
         private static string[] Rows(Control a_window)
         {
-            uicMessageView view = a_window.Controls.OfType<uicMessageView>().Single();
-            Grid grid = (Grid)typeof(uicMessageView).GetField("m_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            Grid grid = MessageGrid(a_window);
             return Enumerable.Range(1, grid.RowsCount - 1).Select(r => Convert.ToString(grid[r, 2].Value) + " " + Convert.ToString(grid[r, 3]?.Value)).ToArray();
         }
 
@@ -143,7 +151,7 @@ namespace Gui.Tests
             }
 
             Assert.Contains(Rows(integrityList), a_row => a_row.StartsWith("D0082:") && a_row.Contains("Ln: 4"));
-            Grid grid = (Grid)typeof(uicMessageView).GetField("m_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(integrityList.Controls.OfType<uicMessageView>().Single());
+            Grid grid = MessageGrid(integrityList);
             domFindTextInfo position = Enumerable.Range(1, grid.RowsCount - 1).Select(r => grid[r, 3]?.Tag).OfType<domFindTextInfo>().Single();
             Assert.Equal(Application.Optfile.Script.Text.IndexOf(';'), ((int[])position.Position)[0]);
         }
