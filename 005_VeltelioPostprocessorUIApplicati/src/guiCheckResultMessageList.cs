@@ -83,10 +83,10 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
           {
             uilPosition p = (uilPosition)a_e.Message.AuxInformation;
             int iResPos = 0;
-            // Each match is one line including its terminator; a final line without one is not
-            // matched. Row is one-based. For "ab\ncd\nef\n", Row 2 and Column 2 give 3 + 2 - 1 =
-            // 4, the 'd'. If Row is above the match count, the offset counts from 0.
-            System.Text.RegularExpressions.MatchCollection mc = System.Text.RegularExpressions.Regex.Matches((a_e.Message.Reference as domScript).UiText, "(.*[\\r\\n])", System.Text.RegularExpressions.RegexOptions.CultureInvariant);
+            // Each match is one line including its terminator, and the last line, which has none,
+            // is matched too. Row is one-based. For "ab\ncd\nef", Row 3 and Column 2 give 6 + 2 - 1 =
+            // 7, the 'f'. If Row is above the match count, the offset counts from 0.
+            System.Text.RegularExpressions.MatchCollection mc = System.Text.RegularExpressions.Regex.Matches((a_e.Message.Reference as domScript).UiText, "(.*[\\r\\n]|.*$)", System.Text.RegularExpressions.RegexOptions.CultureInvariant);
             if (mc.Count >= p.Row)
               iResPos = mc[p.Row - 1].Index;
             iResPos = iResPos + p.Column - 1;            

@@ -115,13 +115,13 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
       }
       else
       {
-        // A syntax error must carry a uilPosition, or this cast throws. Row is shown as is and
-        // Column gets 1 added, so Row 3, Column 0 displays as row 3, column 1.
+        // A syntax error must carry a uilPosition, or this cast throws. Row and Column are
+        // one-based already and are shown as they are.
         uilPosition position = (uilPosition)message.AuxInformation;
 
         m_checkLabel.Image = Properties.Resources.m_tsbWrong;
         m_checkLabel.Text = String.Format(CommonResources.Properties.Strings.s71193001,
-                                          message.Text, position.Row, position.Column + 1);
+                                          message.Text, position.Row, position.Column);
       }
     }
 

@@ -138,11 +138,14 @@ namespace Gui.Tests
             Assert.Contains(Rows(messageList), a_row => a_row.Contains("no such block"));
         }
 
-        [Fact]
-        public void IntegrityCheckReportsAScriptSyntaxErrorWithItsPosition()
+        [Theory]
+        [InlineData("function f()\n{\n}\nvar x = ;\n")]
+        [InlineData("function f()\n{\n}\nvar x = ;")]
+        public void IntegrityCheckReportsAScriptSyntaxErrorWithItsPosition(string a_sScript)
         {
-            // The error stands on the last line, which the position counts from its start too.
-            Application.Optfile.Script.Text = "function f()\n{\n}\nvar x = ;\n";
+            // The error stands on the last line, with and without a line end, which the position
+            // counts from its start too.
+            Application.Optfile.Script.Text = a_sScript;
             guiCheckResultMessageList integrityList = MainFormTests.Field<guiCheckResultMessageList>(m_form, "m_integrityListWindow");
 
             using (guiIntegrityChecksDialog dialog = new guiIntegrityChecksDialog())
@@ -154,6 +157,12 @@ namespace Gui.Tests
             Grid grid = MessageGrid(integrityList);
             domFindTextInfo position = Enumerable.Range(1, grid.RowsCount - 1).Select(r => grid[r, 3]?.Tag).OfType<domFindTextInfo>().Single();
             Assert.Equal(Application.Optfile.Script.Text.IndexOf(';'), ((int[])position.Position)[0]);
+
+            // The opened script's status bar shows the same row and column.
+            MainFormTests.Invoke(m_form, "OpenElement", position);
+            guiStatusControl status = MainFormTests.Field<guiStatusControl>(m_form, "m_statusControl");
+            ToolStripStatusLabel checkLabel = (ToolStripStatusLabel)typeof(guiStatusControl).GetField("m_checkLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(status);
+            Assert.EndsWith(" 4 9", checkLabel.Text);
         }
     }
 }
