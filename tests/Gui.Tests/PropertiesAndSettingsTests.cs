@@ -28,6 +28,26 @@ namespace Gui.Tests
             return item;
         }
 
+        /// <summary>
+        /// The property of the grid labelled a_sLabel, wherever it stands under the grid's root.
+        /// </summary>
+        private static GridItem Item(PropertyGrid a_grid, string a_sLabel)
+        {
+            return Properties(Root(a_grid)).Single(a_item => a_item.Label.TrimStart('\t') == a_sLabel);
+        }
+
+        /// <summary>
+        /// Shows the option file's settings dialog on a_page, as the editor opens it.
+        /// </summary>
+        private static guiSettingsDialog ShowSettingsDialog(eSettings a_page)
+        {
+            guiSettingsDialog dialog = new guiSettingsDialog(false);
+            dialog.Show();
+            dialog.SelectedSetting = a_page;
+            Application.DoEvents();
+            return dialog;
+        }
+
         private static IEnumerable<GridItem> Properties(GridItem a_item)
         {
             foreach (GridItem child in a_item.GridItems)
@@ -78,14 +98,14 @@ namespace Gui.Tests
                 grid.SelectedSetting = eSettings.FormatNCComments;
                 Application.DoEvents();
 
-                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart");
+                GridItem item = Item(grid, "sCommentStart");
                 item.PropertyDescriptor.SetValue(grid.SelectedObject, start + "#");
                 Assert.Equal(start + "#", optfile.General.CommentsStart);
-                Assert.Equal(start + "#", Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart").Value);
+                Assert.Equal(start + "#", Item(grid, "sCommentStart").Value);
 
                 application.ModificationManager.Undo();
                 Assert.Equal(start, optfile.General.CommentsStart);
-                Assert.Equal(start, Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sCommentStart").Value);
+                Assert.Equal(start, Item(grid, "sCommentStart").Value);
             }
         }
     
@@ -105,13 +125,13 @@ namespace Gui.Tests
                 Application.DoEvents();
                 Assert.Same(parameter, ((guiProxyOfParameters)grid.SelectedObject).Item);
 
-                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPrefix");
+                GridItem item = Item(grid, "sPrefix");
                 item.PropertyDescriptor.SetValue(grid.SelectedObject, prefix + "P");
                 Assert.Equal(prefix + "P", parameter.Prefix);
 
                 application.ModificationManager.Undo();
                 Assert.Equal(prefix, parameter.Prefix);
-                Assert.Equal(prefix, Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPrefix").Value);
+                Assert.Equal(prefix, Item(grid, "sPrefix").Value);
             }
         }
     
@@ -122,14 +142,11 @@ namespace Gui.Tests
             domApplication application = NewApplication();
             domRunTimeEvent notInitialised = application.Optfile.RunTimeEvents["0096"];
             eRuntimeEventValue start = notInitialised.Value;
-            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            using (guiSettingsDialog dialog = ShowSettingsDialog(eSettings.ProgramErrorResponse))
             {
-                dialog.Show();
-                dialog.SelectedSetting = eSettings.ProgramErrorResponse;
-                Application.DoEvents();
                 guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
 
-                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sParameterIsNotInitialised");
+                GridItem item = Item(grid, "sParameterIsNotInitialised");
                 Assert.Equal(start, item.Value);
                 eRuntimeEventValue other = start == eRuntimeEventValue.Ignore ? eRuntimeEventValue.Warning : eRuntimeEventValue.Ignore;
                 item.PropertyDescriptor.SetValue(grid.SelectedObject, other);
@@ -146,14 +163,11 @@ namespace Gui.Tests
             domApplication application = NewApplication();
             domProtection protection = application.Optfile.Protection;
             string password = protection.Password;
-            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            using (guiSettingsDialog dialog = ShowSettingsDialog(eSettings.Protection))
             {
-                dialog.Show();
-                dialog.SelectedSetting = eSettings.Protection;
-                Application.DoEvents();
                 guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
 
-                GridItem item = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "sPassword");
+                GridItem item = Item(grid, "sPassword");
                 item.PropertyDescriptor.SetValue(grid.SelectedObject, "secret");
                 Assert.Equal("secret", protection.Password);
 
@@ -166,16 +180,13 @@ namespace Gui.Tests
         public void StringVariablesPageAddsAndDeletesAVariableAndUndoRestoresIt()
         {
             domApplication application = NewApplication();
-            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            using (guiSettingsDialog dialog = ShowSettingsDialog(eSettings.FormatStringVariables))
             {
-                dialog.Show();
-                dialog.SelectedSetting = eSettings.FormatStringVariables;
-                Application.DoEvents();
                 guiSettingsGrid grid = (guiSettingsGrid)dialog.SelectedPage;
 
                 grid.ContextMenuStrip.Items[0].PerformClick();
                 domStringVariable variable = application.Optfile.StringVariableList["StringVariable1"];
-                grid.SelectedGridItem = Properties(Root(grid)).Single(a_item => a_item.Label.TrimStart('\t') == "StringVariable1");
+                grid.SelectedGridItem = Item(grid, "StringVariable1");
                 grid.ContextMenuStrip.Items[1].PerformClick();
                 Assert.False(application.Optfile.StringVariableList.ContainsKey("StringVariable1"));
 
@@ -189,11 +200,8 @@ namespace Gui.Tests
         public void OptionFileSettingsDialogOpensOnTheInformationPage()
         {
             NewApplication();
-            using (guiSettingsDialog dialog = new guiSettingsDialog(false))
+            using (guiSettingsDialog dialog = ShowSettingsDialog(eSettings.InfoGeneral))
             {
-                dialog.Show();
-                dialog.SelectedSetting = eSettings.InfoGeneral;
-                Application.DoEvents();
                 Assert.IsType<guiSettingsInfoGeneralProxy>(((guiSettingsGrid)dialog.SelectedPage).SelectedObject);
             }
         }
