@@ -130,10 +130,12 @@ namespace Veltelio.Postprocessor.Main.Console
 							break;
 
 						case "v":	// определим уровeнь Flex
-							// The level comes from the part after the colon, as in "-v:3".
-							// short.Parse throws on an empty or non-numeric value, and a number
+							// The level comes from the part after the colon, as in "-v:3",
+							// or from the next argument, as in "-v 3".
+							// short.Parse throws on a non-numeric value, and a number
 							// outside 0..4 is ignored.
-							int iLevel = short.Parse(pair.Value);
+							string sLevel = pair.Value == string.Empty ? a_arguments[++i] : pair.Value;
+							int iLevel = short.Parse(sLevel);
 							if (iLevel >= 0 && iLevel <= 4)
 							{
 								WarningLevel = iLevel;
