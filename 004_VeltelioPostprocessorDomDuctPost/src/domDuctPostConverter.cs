@@ -152,7 +152,7 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 			m_ductPostOptFile.AddCode("macro end", 1032);
 			m_ductPostOptFile.AddCode("macro start", 1031);
 			m_ductPostOptFile.AddCode("metric data", 1013, m_ductPostOptFile.CodeGroups["Output Linear Units"], "G6", 71, "MM", new domCodeAssociationData() { Commands = new string[] { "PS" }, ConflictSolver = ResolveCodeGroupConflict }, "tape start");
-			m_ductPostOptFile.AddCode("opt stop", 1042, null, "T", 1);
+			m_ductPostOptFile.AddCode("opt stop", 1042, null, "M1", 1);
 			// Rapid goes into the go-home moves and the first tool change, so those blocks write
 			// G0.
 			m_ductPostOptFile.AddCode("rapid", 1001, m_ductPostOptFile.CodeGroups["Motion Mode"], "G1", 0, "RAP", new domCodeAssociationData() { Commands = m_commandsMoves, ConflictSolver = ResolveCodeGroupConflict }, "move rapid", "go home z move", "go home xy move", "tool change first");
@@ -164,7 +164,7 @@ namespace Veltelio.Postprocessor.Dom.DuctPostImporter
 			// below use ResolveCodeGroupConflictSpindle.
 			m_ductPostOptFile.AddCode("spin coolant off", 1048, m_ductPostOptFile.CodeGroups["Spindle Mode"], "M1", 0, "COOL_OFF", new domCodeAssociationData() { Commands = m_commandsSpindle, ConflictSolver = ResolveCodeGroupConflict }, "cldat 1031", "tape end");
 			m_ductPostOptFile.AddCode("spin coolant on ccw", 1047, m_ductPostOptFile.CodeGroups["Spindle Mode"], "M1", 4, "COOL_CCW", new domCodeAssociationData() { Commands = m_commandsSpindle, ConflictSolver = ResolveCodeGroupConflict }, "cldat 1031");
-			m_ductPostOptFile.AddCode("spin coolant on cw", 1046, m_ductPostOptFile.CodeGroups["Spindle Mode"], "M1", 0, "COOL_CW", new domCodeAssociationData() { Commands = m_commandsSpindle, ConflictSolver = ResolveCodeGroupConflict }, "cldat 1031");
+			m_ductPostOptFile.AddCode("spin coolant on cw", 1046, m_ductPostOptFile.CodeGroups["Spindle Mode"], "M1", 3, "COOL_CW", new domCodeAssociationData() { Commands = m_commandsSpindle, ConflictSolver = ResolveCodeGroupConflict }, "cldat 1031");
 			// Spindle off is listed in "tape end", so the spindle is stopped when the program
 			// ends.
 			m_ductPostOptFile.AddCode("spindle off", 1045, m_ductPostOptFile.CodeGroups["Spindle Mode"], "M1", 5, "OFF", new domCodeAssociationData() { Commands = m_commandsSpindle, ConflictSolver = ResolveCodeGroupConflictSpindle }, "cldat 1031", "tape end");
