@@ -57,7 +57,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
 				// Rows with too few cells are skipped. The first match wins, so duplicate names
 				// give the lowest row index.
 				if ((m_dataGridView.Rows[i].Cells.Count > m_iNameIndex) &&
-					(m_dataGridView.Rows[i].Cells[m_iNameIndex].Value.ToString() == a_sName))
+					(GetCellValue(m_dataGridView.Rows[i].Cells[m_iNameIndex]) == a_sName))
 				{
 					return i;
 				}
