@@ -49,14 +49,14 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             m_modeChange = eType.Updated;
             // Fires even when the status was already Updated, so listeners hear every matching
             // notification.
-            OnStatusChanged(this, EventArgs.Empty);
+            OnStatusChanged?.Invoke(this, EventArgs.Empty);
         }
         private void SessionModified(INotification a_notification)
         {
             m_isChanged = true;
             m_modeChange = eType.Modified;
             // Fires even when the session was already Modified.
-            OnStatusChanged(this, EventArgs.Empty);
+            OnStatusChanged?.Invoke(this, EventArgs.Empty);
         }
         public bool IsChanged                 {get {return m_isChanged;}}
         public eType ModeChange                 {get {return m_modeChange;}}
