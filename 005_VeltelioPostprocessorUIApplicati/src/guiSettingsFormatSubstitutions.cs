@@ -103,8 +103,12 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             // discards the editor contents.
             if (!m_editor.IsValid())
             {
-                SelectItem(old.Key);
-                RemoveSelectedItems();
+                if (old.Key != string.Empty)
+                {
+                    m_listView.SelectedItems.Clear();
+                    SelectItem(old.Key);
+                    RemoveSelectedItems();
+                }
                 m_editor.Clear();
                 return;
             }
