@@ -385,9 +385,9 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             String lExpr = @"(" + Regex.Escape(lSearchPattern) + @")";
             if (a_settings.MatchWholeWord)
             {
-                // Whole word requires one space, punctuation or symbol character on each side, so
-                // a term at the very start or end of a row never matches in this mode.
-                lExpr = @"[\p{Z}+, \p{P}+, \p{S}+]" + lExpr + @"[\p{Z}+, \p{P}+, \p{S}+]";
+                // Whole word requires a space, punctuation or symbol character or the row edge on
+                // each side of the term.
+                lExpr = @"(?<![^\p{Z}\p{P}\p{S}])" + lExpr + @"(?![^\p{Z}\p{P}\p{S}])";
             }
             #endregion // setup search criteria
 
@@ -485,7 +485,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
             String lExpr = @"(" + Regex.Escape(lSearchPattern) + @")";
             if (a_settings.MatchWholeWord)
             {
-                lExpr = @"[\p{Z}+, \p{P}+, \p{S}+]" + lExpr + @"[\p{Z}+, \p{P}+, \p{S}+]";
+                lExpr = @"(?<![^\p{Z}\p{P}\p{S}])" + lExpr + @"(?![^\p{Z}\p{P}\p{S}])";
             }
             #endregion // setup search criteria
 
