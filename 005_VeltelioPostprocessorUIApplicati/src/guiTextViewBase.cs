@@ -400,7 +400,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
       string pattern = "(" + Regex.Escape(searchString) + ")";
 
       if(a_settings.MatchWholeWord)
-        pattern = @"[\p{Z}+, \p{P}+, \p{S}+]" + pattern + @"[\p{Z}+, \p{P}+, \p{S}+]";
+        pattern = @"(?:^|[\p{Z}+, \p{P}+, \p{S}+])" + pattern + @"(?:$|[\p{Z}+, \p{P}+, \p{S}+])";
 
       Position<Document> activeCaretPosition = m_textView.Document.ActiveView.Selection.Start.Max(m_textView.Document.ActiveView.Selection.End);
 
@@ -463,7 +463,7 @@ namespace Veltelio.Postprocessor.UI.ApplicationGui
       string pattern = "(" + Regex.Escape(searchString) + ")";
 
       if(a_settings.MatchWholeWord)
-        pattern = @"[\p{Z}+, \p{P}+, \p{S}+]" + pattern + @"[\p{Z}+, \p{P}+, \p{S}+]";
+        pattern = @"(?:^|[\p{Z}+, \p{P}+, \p{S}+])" + pattern + @"(?:$|[\p{Z}+, \p{P}+, \p{S}+])";
 
       Position<Document> activeCaretPosition = m_textView.Document.ActiveView.Selection.Start.Min(m_textView.Document.ActiveView.Selection.End);
 
