@@ -266,7 +266,7 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 
 		private void saveToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			using (var v_sw = new StreamWriter(guiPTConfig.Inst.DataSource, false))
+			using (var v_sw = new StreamWriter(Path.Combine(guiPTConfig.Inst.FolderInput, guiPTConfig.Inst.DataSource), false))
 			{
 				// The header and field order match what LoadProject reads. Ignored lines are
 				// comma-joined inside the semicolon-separated fields.
