@@ -51,8 +51,9 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
         }
         public void CreateProjectFolder(string a_path)
         {
-            // ProjectFolder is only stored if a_path already exists; otherwise the folders below
-            // are built under the previously stored project path.
+            // ProjectFolder is only stored if a_path already exists, so the root folder is
+            // created first.
+            Directory.CreateDirectory(a_path);
             this.ProjectFolder = a_path;
 
             Directory.CreateDirectory(Path.Combine(a_path, "Control"));
