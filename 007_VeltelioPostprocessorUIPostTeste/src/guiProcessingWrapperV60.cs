@@ -5,6 +5,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Lifetime;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 using Veltelio.Postprocessor.Main.Connector;
@@ -244,7 +245,11 @@ namespace Veltelio.Postprocessor.UI.PostTesterGui
 		{
 			Thread th = new Thread(
 				new ThreadStart(()=>{
+					try {
 					 	this.m_connector.ProcessOptfile(a_sOptfilePath, a_sSourcePath, a_sOutputPath);
+					}catch (Exception ex) {
+						this.PostTester_OnError(Marshal.GetHRForException(ex), ex.Message, 0);
+					}
 				}));
 			th.Start();
 		}
