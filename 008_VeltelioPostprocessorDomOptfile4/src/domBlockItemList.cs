@@ -230,7 +230,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
     public void RemoveRange (IBlockItemLocation a_locationStart, IBlockItemLocation a_locationEnd)
     {
       // The end is inclusive: columns 2..4 remove 3 items.
-      RemoveRange (a_locationStart.Column, a_locationEnd.Column - a_locationStart.Column + 1);
+      int l_endColumn = a_locationEnd.Column;
+      // An end location clamped to Count points past the last item, so it is pulled back by one.
+      if (l_endColumn == Count)
+        --l_endColumn;
+      RemoveRange (a_locationStart.Column, l_endColumn - a_locationStart.Column + 1);
     }
 
     #endregion Remove
