@@ -60,7 +60,7 @@ using Veltelio.Postprocessor.Dom.Fundamental;
         /// </summary>
         public IBlockItemLocation MoveBy(int a_iRow, int a_iColumn)
         {
-            if (Parent == null) return Empty;
+            if (Parent == null || Parent.Count == 0) return Empty;
             int iRow = Math.Max(0, Math.Min(Parent.Count - 1, m_Row + a_iRow));
             int iColumn = Math.Max(0, Math.Min(m_parent[iRow].Count, m_Column + a_iColumn));
             return Parent.CreateLocation(iRow, iColumn);
