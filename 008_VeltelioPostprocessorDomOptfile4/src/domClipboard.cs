@@ -139,11 +139,12 @@ public class domClipboard : domOptfile {
         try {
             // Breaking between tags makes the text readable when pasted into a text editor; the
             // XML content itself is unchanged.
-            ptr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(a_xml.OuterXml.Replace("><", ">\r\n<"));
+            String text = a_xml.OuterXml.Replace("><", ">\r\n<");
+            ptr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(text);
             SetClipboardData(13, ptr);
-            // Both calls share one global memory handle; the clipboard takes ownership after
-            // SetClipboardData, so it is not freed here.
-            SetClipboardData(RegisterClipboardFormat(), ptr);
+            // Each call gets its own global memory handle; the clipboard takes ownership after
+            // SetClipboardData, so neither is freed here.
+            SetClipboardData(RegisterClipboardFormat(), System.Runtime.InteropServices.Marshal.StringToHGlobalUni(text));
         } finally {
             CloseClipboard();
         }
@@ -161,7 +162,7 @@ public class domClipboard : domOptfile {
         m_CommandList.Accept(a_visitor);
         // The visitor must also implement IOptfileVisitorOfBlockList when a block list is present,
         // or the cast throws.
-        if (BlockList.Count > 0)
+        if (BlockList != null && BlockList.Count > 0)
             m_blockList.Accept((IOptfileVisitorOfBlockList)a_visitor);
     }
     #endregion
@@ -201,7 +202,7 @@ public class domClipboard : domOptfile {
     /// </summary>
     public domClipboardFormat Format {
         get {
-            if (BlockList.Count > 0 && BlockList.Items[0] != null)
+            if (BlockList != null && BlockList.Count > 0 && BlockList.Items[0] != null)
                 return domClipboardFormat.BlockList;
             else if (Commands.Count > 0)
                 return domClipboardFormat.Command;
@@ -277,7 +278,6 @@ public class domClipboard : domOptfile {
             case domClipboardFormat.Structure:
                 BlockList.Clear();
                 Commands.Clear();
-                Tables.Clear();
                 break;
             case domClipboardFormat.Table:
                 BlockList.Clear();
