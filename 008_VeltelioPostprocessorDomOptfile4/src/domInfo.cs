@@ -22,9 +22,10 @@ public class domInfo: domElement<domOptfile,IOptfileVisitor>
                 if(a_visitor.VisitStart(this))
                 {
                         // m_Revisions is set only by the Revisions setter; until a list is
-                        // assigned it is null and this loop throws.
-                        foreach(var revision in m_Revisions)
-                                revision.Accept(a_visitor);
+                        // assigned it is null and this loop is skipped.
+                        if(m_Revisions != null)
+                                foreach(var revision in m_Revisions)
+                                        revision.Accept(a_visitor);
                 
                         a_visitor.VisitEnd(this);
                 }
@@ -189,7 +190,8 @@ public class domInfo: domElement<domOptfile,IOptfileVisitor>
                 domInfo info = Clone<domInfo>();
                 // Assigning through the property gives the copy its own revision list with Parent
                 // pointing at the copy, instead of sharing the source's list.
-                info.Revisions = m_Revisions.Clone() as domRevisionList;
+                if(m_Revisions != null)
+                        info.Revisions = m_Revisions.Clone() as domRevisionList;
                 return info;
         }
 
