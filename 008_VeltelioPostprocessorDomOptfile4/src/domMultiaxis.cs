@@ -69,9 +69,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
             get { return m_ItvConvention; }
             set
             {
-                // This setter raises no notification, unlike every other setter in this class, so
-                // listeners are not told when ItvConvention changes.
+                // This setter raises a notification, like every other setter in this class, so
+                // listeners are told when ItvConvention changes.
                 m_ItvConvention = value;
+                Notify(CreateNotification(eAction.UPDATE_COMMON_SET_ITVCONVENTION, value));
             }
         }
         /// <summary>
