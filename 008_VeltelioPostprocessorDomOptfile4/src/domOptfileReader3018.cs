@@ -171,7 +171,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 		{
 			if (a_valueHolder.Type == eParameterValueHolderType.Explicit)
 			{
-				// An explicit "ON" or "OFF" both set only ValueOnIsUsed, as the inline note says.
+				// An explicit "ON" sets ValueOnIsUsed and an explicit "OFF" sets ValueOffIsUsed.
 				// Any other value, or a value that is not explicit, marks both states as used,
 				// which makes the case unresolvable.
 				if (a_valueHolder.Value.ToString() == "ON")
@@ -180,7 +180,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				}
 				else if (a_valueHolder.Value.ToString() == "OFF")
 				{
-					a_result.ValueOnIsUsed = true; //As equal to ValueOffIsUsed.
+					a_result.ValueOffIsUsed = true;
 				}
 				else	//Other, neither 1 nor 0.
 				{
@@ -282,7 +282,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 				ztParam.ParameterValue.Initialise(value, false, eInitialisationType.Initialisation);
 			}
 
-			domElementReplacer.Instance.Replace(tcParam, tcParam, m_optfile);
+			domElementReplacer.Instance.Replace(tcParam, ztParam, m_optfile);
 		}
 
 		#endregion
