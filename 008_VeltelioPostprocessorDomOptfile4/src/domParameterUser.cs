@@ -60,9 +60,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         public override object Clone()
         {
             domParameterUser clone = base.Clone<domParameterUser>();
-            // The clone is given this parameter's value object itself, not a copy, so both
-            // parameters refer to one value.
-            clone.ParameterValue = m_ParameterValue;
+            // The clone is given its own copy of this parameter's value object.
+            clone.ParameterValue = m_ParameterValue.Clone() as domParameterValueBase;
 
             return clone;
         }
