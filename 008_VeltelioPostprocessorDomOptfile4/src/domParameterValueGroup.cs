@@ -158,9 +158,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         {
             get
             {
-                // Gives the first state object itself, not its key. With no states, MoveNext fails
+                // Gives the key of the first state. With no states, MoveNext fails
                 // and Current gives null.
-                IEnumerator<domGroupState> enumerator = m_States.Values.GetEnumerator();
+                IEnumerator<string> enumerator = m_States.Keys.GetEnumerator();
                 enumerator.MoveNext();
 
                 return enumerator.Current;
