@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Veltelio.Postprocessor.Dom.Fundamental;
 
 namespace Veltelio.Postprocessor.Dom.Optfile48
@@ -68,9 +69,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
         public override object Parse(string a_value)
         {
             double parsed;
-            // double.TryParse follows the current culture, so the decimal separator depends on
+            // Parsed with the invariant culture, so the decimal separator does not depend on
             // locale settings.
-            if (double.TryParse(a_value, out parsed))
+            if (double.TryParse(a_value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsed))
             {
                 return parsed;
             }
