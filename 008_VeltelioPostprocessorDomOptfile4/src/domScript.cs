@@ -87,6 +87,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
             // The parser starts as JScript even though m_Language keeps its default value until
             // Language is set.
             m_parser = new domScriptParser( eLanguage.JScript );
+            m_FunctionList = new domFunctionList();
+            m_FunctionList.Parent = this;
         }
 
 
