@@ -149,9 +149,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 
         public void Assign( domStructure a_obj )
         {
-            // Items is assigned by reference, so the shared list is reparented to this structure
-            // and leaves a_obj.
-            Items = a_obj.Items;
+            // The items are cloned so this structure does not share or reparent a_obj's list.
+            Items = a_obj.Items.Clone() as domBlockItemList;
             Description = a_obj.Description;
         }
         #endregion
