@@ -7,7 +7,8 @@ public partial class OptfileObject
 {
     /// <summary>
     /// Copies the configuration attributes of an option file into this object, mostly as raw
-    /// strings. Returns false only when the pmp:configuration section is absent.
+    /// strings. Returns false when the pmp:configuration section or its number formatting, line end,
+    /// arc tolerance, tool length or work plane element is absent.
     /// </summary>
     public virtual bool load_config_3000(object a_model_root)
     {
@@ -47,21 +48,40 @@ public partial class OptfileObject
         }
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-number-formatting", NamespaceManager); // nalezenm prvek typu Di_Configuration_Number_Formatting
-        config_DS = node_interest.GetAttribute("decimalSeparator");
-        config_EX = node_interest.GetAttribute("exponentLetter");
+        if (node_interest != null)
+        {
+            config_DS = node_interest.GetAttribute("decimalSeparator");
+            config_EX = node_interest.GetAttribute("exponentLetter");
+        }
+        else
+            loaded_ok = false;
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-line-end", NamespaceManager); // nalezenm prvek typu Di_Configuration_Line_End
-        config_ES = node_interest.GetAttribute("value");
+        if (node_interest != null)
+            config_ES = node_interest.GetAttribute("value");
+        else
+            loaded_ok = false;
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-arc-tolerance", NamespaceManager); // seznam prvků typu Di_Configuration_Arc_Tolerance
-        config_AL = node_interest.GetAttribute("mode");
-        config_AT = node_interest.GetAttribute("value");
+        if (node_interest != null)
+        {
+            config_AL = node_interest.GetAttribute("mode");
+            config_AT = node_interest.GetAttribute("value");
+        }
+        else
+            loaded_ok = false;
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-tool-length-comp", NamespaceManager); // seznam prvků typu Di_Configuration_Tool_Length_Comp
-        zero_tool_length = node_interest.GetAttribute("value");
+        if (node_interest != null)
+            zero_tool_length = node_interest.GetAttribute("value");
+        else
+            loaded_ok = false;
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-wp-definition", NamespaceManager); // seznam prvků typu Di_Configuration_WP_Definition
-        config_WM = node_interest.GetAttribute("value");
+        if (node_interest != null)
+            config_WM = node_interest.GetAttribute("value");
+        else
+            loaded_ok = false;
 
         node_interest = (XmlElement)model_root.SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-frame-number", NamespaceManager); // seznam prvků typu Di_Configuration_Frame_Number
         if (node_interest != null)
@@ -174,7 +194,7 @@ public partial class OptfileObject
             {
                 // The description is taken only when its first child is a CDATA section; plain
                 // text content leaves it empty.
-                if (node_interest.ChildNodes[0].Name == "#cdata-section")
+                if (node_interest.ChildNodes.Count > 0 && node_interest.ChildNodes[0].Name == "#cdata-section")
                     new_format_description = (string)node_interest.ChildNodes[0].Value;
             }
 
