@@ -5,8 +5,8 @@ public partial class OptfileObject
     /// <summary>
     /// Reads the configuration block into fields. Returns false when the configuration element is
     /// missing, but keeps reading. Optional sections that are absent leave their fields unchanged;
-    /// number formatting, line end, arc tolerance, tool length and work plane sections have no null
-    /// check and are always dereferenced.
+    /// number formatting, line end, arc tolerance, tool length and work plane sections are required,
+    /// and a missing one makes the result false.
     /// </summary>
     public virtual bool load_config_3002(object a_model_root)
     {
@@ -17,8 +17,8 @@ public partial class OptfileObject
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration", NamespaceManager);
         if (node == null || node is DBNull)
         {
-            // Only the result flag is set here. Reading continues, so any later lookup without its
-            // own null check will be made on a missing node.
+            // Only the result flag is set here. Reading continues, and each later lookup finds
+            // nothing.
             flg = false;
         }
 
@@ -52,27 +52,61 @@ public partial class OptfileObject
 
         // Get the <config-number-formatting> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-number-formatting", NamespaceManager);
-        // No null check here. A file without this section fails at the dynamic call instead of
-        // returning false.
-        this.config_DS = node.GetAttribute("decimalSeparator");
-        this.config_EX = node.GetAttribute("exponentLetter");
+        // A file without this section returns false.
+        if (node != null && !(node is DBNull))
+        {
+            this.config_DS = node.GetAttribute("decimalSeparator");
+            this.config_EX = node.GetAttribute("exponentLetter");
+        }
+        else
+        {
+            flg = false;
+        }
 
         // Get the <config-line-end> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-line-end", NamespaceManager);
-        this.config_ES = node.GetAttribute("value");
+        if (node != null && !(node is DBNull))
+        {
+            this.config_ES = node.GetAttribute("value");
+        }
+        else
+        {
+            flg = false;
+        }
 
         // Get the <config-arc-tolerance> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-arc-tolerance", NamespaceManager);
-        this.config_AL = node.GetAttribute("mode");
-        this.config_AT = node.GetAttribute("value");
+        if (node != null && !(node is DBNull))
+        {
+            this.config_AL = node.GetAttribute("mode");
+            this.config_AT = node.GetAttribute("value");
+        }
+        else
+        {
+            flg = false;
+        }
 
         // Get the <config-tool-length-comp> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-tool-length-comp", NamespaceManager);
-        this.zero_tool_length   = node.GetAttribute("value");
+        if (node != null && !(node is DBNull))
+        {
+            this.zero_tool_length   = node.GetAttribute("value");
+        }
+        else
+        {
+            flg = false;
+        }
 
         // Get the <config-wp-definition> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-wp-definition", NamespaceManager);
-        this.config_WM = node.GetAttribute("value");
+        if (node != null && !(node is DBNull))
+        {
+            this.config_WM = node.GetAttribute("value");
+        }
+        else
+        {
+            flg = false;
+        }
 
         // Get the <config-frame-number> tag
         node = ((dynamic)a_model_root).SelectSingleNode("/pmp:option-file/pmp:configuration/pmp:config-frame-number", NamespaceManager);
