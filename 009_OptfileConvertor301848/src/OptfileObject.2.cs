@@ -13,6 +13,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 	XmlNode nd_config;
 	XmlElement nd_list;
 	double axes_number = 3;
+	Boolean axes_mtd = false;
 	Object mtd_path = "";
 	Object mtd_data = "";
 	Object x_min = -999999, x_max = 999999;
@@ -62,9 +63,10 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 		nd_list = nd_config.SelectSingleNode("./pmp:config-axes-number", NamespaceManager) as XmlElement;
 		if(!(Microsoft.JScript.Equality.JScriptEquals(nd_list, System.DBNull.Value)))
 		{
-			// A missing or non-numeric value attribute makes ToInt32 throw rather than keep the
-			// default of 3.
-			axes_number = System.Convert.ToInt32(nd_list.GetAttribute("value"));
+			// "MTD" marks a layout kept from the file. A missing or other non-numeric value
+			// attribute makes ToInt32 throw rather than keep the default of 3.
+			axes_mtd = (nd_list.GetAttribute("value") == "MTD");
+			if (!axes_mtd) axes_number = System.Convert.ToInt32(nd_list.GetAttribute("value"));
 			mtd_path = nd_list.GetAttribute("mtd-path");
 		}
 	}
@@ -205,7 +207,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine{
 	{
 		// When the layout is given as "MTD", the path and listing read from the file are kept as
 		// they are, and no data is generated.
-		if (Microsoft.JScript.Equality.JScriptEquals(axes_number, "MTD"))
+		if (axes_mtd)
 		{
 			mtd_type = "mtd";
 			this.mtd_path = mtd_path;
