@@ -69,7 +69,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 		script_text = call_member(script_text, "replace", "\"DV\"", "\"%pr(PM)%\"");
 		// This runs second, so the "%pr(DV)%" form is caught even though the plain-literal pattern
 		// above did not match it.
-		script_text = call_member(script_text, "replace", "\"%pr(DV)%\"", "\"%pr(PM)%\"");
+		script_text = call_member(call_member(script_text, "split", "\"%pr(DV)%\""), "join", "\"%pr(PM)%\"");
 		call_member(param_list, "Remove", "DV");
 		return result;
 	}
