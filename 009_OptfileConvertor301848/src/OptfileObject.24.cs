@@ -136,7 +136,7 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 			new Microsoft.JScript.LateBinding("Add", Microsoft.JScript.Convert.ToObject(this.format_list, l_engine)).Call(new object[]{l_i_ix, l_c_form}, false, false, l_engine);
 			// Both pmp:param and pmp:user-param nodes are read, in document order.
 			l_ps_params = new Microsoft.JScript.LateBinding("SelectNodes", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_format, new object[]{l_i_ix}, false, true, l_engine), l_engine)).Call(new object[]{"./pmp:param | pmp:user-param", NamespaceManager}, false, false, l_engine);
-			for (l_i_param_ix = 0; Microsoft.JScript.Relational.JScriptCompare(l_i_param_ix, new Microsoft.JScript.LateBinding("Count", Microsoft.JScript.Convert.ToObject(l_ps_params, l_engine)).GetNonMissingValue()) < 0; l_i_param_ix = l_i_param_ix+1)
+			for (l_i_param_ix = 0; Microsoft.JScript.Relational.JScriptCompare(l_i_param_ix, new Microsoft.JScript.LateBinding("Count", Microsoft.JScript.Convert.ToObject(l_ps_params, l_engine)).GetNonMissingValue()) < 0 && l_b_ret; l_i_param_ix = l_i_param_ix+1)
 			{
 				// This goes to the axis loader unless both "axis" and "wp-axis" are non-empty.
 				if (l_b_ret
