@@ -8,12 +8,13 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine {
       var param = Microsoft.JScript.LateBinding.CallValue(this, this.param_list, new System.Object[]{a_reg}, false, false, engine);
       var type = this.late_get(param, "type");
       // A parameter whose type is neither GROUP nor UGROUP is refused. Where it has a no_errors
-      // field, that field is cleared and res stays true, so the later steps still run. Only when
-      // there is no such field does res become false and the method return false without changes.
+      // field, that field is cleared. In either case res becomes false and the method returns
+      // false without changes.
       if (!js_equal(type, "GROUP") && !js_equal(type, "UGROUP"))
       {
         var f = param.GetType().GetField("no_errors");
-        if (f != null) f.SetValue(param, false); else res = Microsoft.JScript.Convert.ToBoolean(false, false);
+        if (f != null) f.SetValue(param, false);
+        res = Microsoft.JScript.Convert.ToBoolean(false, false);
       }
     }
     if (res && Microsoft.JScript.Convert.ToBoolean(this.late_call(this.param_list, "Contains", false, a_reg), true))
@@ -70,18 +71,19 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine {
     }
     if (res)
     {
-      var reg = Microsoft.JScript.Convert.ToString(a_reg, true);
-      var old_state = Microsoft.JScript.Convert.ToString(a_old_state, true);
-      var new_state = Microsoft.JScript.Convert.ToString(a_new_state, true);
-      // reg and old_state are inserted into the pattern without escaping, so regex metacharacters
-      // in a parameter code or state name change what is matched. Both the %pr(code)% form and the
+      var reg_re = System.Text.RegularExpressions.Regex.Escape(Microsoft.JScript.Convert.ToString(a_reg, true));
+      var reg = Microsoft.JScript.Convert.ToString(a_reg, true).Replace("$", "$$");
+      var old_state = System.Text.RegularExpressions.Regex.Escape(Microsoft.JScript.Convert.ToString(a_old_state, true));
+      var new_state = Microsoft.JScript.Convert.ToString(a_new_state, true).Replace("$", "$$");
+      // reg_re and old_state are escaped for the pattern, and reg and new_state for the
+      // replacement text. Both the %pr(code)% form and the
       // bare code form are rewritten to the %pr(code)% form.
-      var regExp = new System.Text.RegularExpressions.Regex(("SetParam\\s*\\(\\s*\"%pr\\(" + reg + "\\)%\"\\s*,\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("SetParam(\"%pr(" + reg + ")%\",\"" + new_state + "\""));
-      regExp = new System.Text.RegularExpressions.Regex(("SetParam\\s*\\(\\s*\"" + reg + "\"\\s*,\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("SetParam(\"%pr(" + reg + ")%\",\"" + new_state + "\""));
-      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"%pr\\(" + reg + "\\)%\"\\s*\\)\\s*==\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") == \"" + new_state + "\""));
-      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"%pr\\(" + reg + "\\)%\"\\s*\\)\\s*!=\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") != \"" + new_state + "\""));
-      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"" + reg + "\"\\s*\\)\\s*==\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") == \"" + new_state + "\""));
-      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"" + reg + "\"\\s*\\)\\s*!=\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") != \"" + new_state + "\""));
+      var regExp = new System.Text.RegularExpressions.Regex(("SetParam\\s*\\(\\s*\"%pr\\(" + reg_re + "\\)%\"\\s*,\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("SetParam(\"%pr(" + reg + ")%\",\"" + new_state + "\""));
+      regExp = new System.Text.RegularExpressions.Regex(("SetParam\\s*\\(\\s*\"" + reg_re + "\"\\s*,\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("SetParam(\"%pr(" + reg + ")%\",\"" + new_state + "\""));
+      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"%pr\\(" + reg_re + "\\)%\"\\s*\\)\\s*==\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") == \"" + new_state + "\""));
+      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"%pr\\(" + reg_re + "\\)%\"\\s*\\)\\s*!=\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") != \"" + new_state + "\""));
+      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"" + reg_re + "\"\\s*\\)\\s*==\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") == \"" + new_state + "\""));
+      regExp = new System.Text.RegularExpressions.Regex(("GetParam\\s*\\(\\s*\"" + reg_re + "\"\\s*\\)\\s*!=\\s*\"" + old_state + "\""), System.Text.RegularExpressions.RegexOptions.Compiled); this.script_text = regExp.Replace(Microsoft.JScript.Convert.ToString(this.script_text, true), ("GetParam(\"%pr(" + reg + ")%\") != \"" + new_state + "\""));
       // ON and OFF are skipped here because a blanket replace of those quoted strings would reach
       // every other parameter in the script. Any other old state is replaced wherever it appears
       // as a quoted literal, not only next to this parameter.
