@@ -21,8 +21,7 @@ using System.Xml;
 		structures = ((XmlNode)a_model_root).SelectNodes("/pmp:option-file/pmp:structures/pmp:structure", NamespaceManager);
 		if (structures == null)  strcutures_exists = false;
 
-		// Set once outside the loop, so a structure without a description reuses the previous
-		// structure's text.
+		// Set once outside the loop; each structure then takes its own description or an empty one.
 		description = "";
     	for (i=0; ((i < structures.Count) && (strcutures_exists)); i++)
         {
@@ -30,8 +29,7 @@ using System.Xml;
             name = ((XmlElement)structures[i]).GetAttribute("name");
             name = correct_user_param_name(name);
             description_node = structures[i].SelectSingleNode("./pmp:description", NamespaceManager);
-            if (description_node != null)
-            	description = description_node.InnerText;
+            description = (description_node != null)? description_node.InnerText : "";
 
             	if (strcutures_exists) ((dynamic)param_list).Add(id, new StructObject(name, description));
 				if (strcutures_exists) load_cmd_definition_3009( (object)((dynamic)param_list)[id].frames_list, structures[i].SelectSingleNode("./pmp:definition", NamespaceManager));
