@@ -33,7 +33,7 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
 
 				{
 					// A missing configuration element only clears status. Loading still goes on,
-					// and status is checked again solely before the retract-reconfig block.
+					// and status is checked again before number formatting and the retract-reconfig block.
 					if (Microsoft.JScript.Equality.JScriptEquals(xnt, System.DBNull.Value)) status = false;
 				}
 
@@ -71,6 +71,9 @@ public partial class OptfileObject: Microsoft.JScript.INeedEngine
 				if (!Microsoft.JScript.Equality.JScriptEquals(xnt, System.DBNull.Value)) spline_output = late_call(xnt, "GetAttribute", "value");
 
 			}
+
+			// Without the configuration element none of the remaining sections can be read.
+			if (status == false) return status;
 
 			{
 				// number_formatting_config
