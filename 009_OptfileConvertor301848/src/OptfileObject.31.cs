@@ -64,9 +64,9 @@ public partial class OptfileObject:INeedEngine
 		if(new Equality(53).EvaluateEquality(mtd_type, "5axis_table_head") || new Equality(53).EvaluateEquality(mtd_type, "5axis_table_table"))
 			mtd_offset = 2;
 
-		// The emptiness test looks at slot 0, but the prefix and the replacement below come from
-		// slot 0+mtd_offset. With offset 2, both of those use slot 2.
-		if(new Equality(53).EvaluateEquality(temp_str_list[0], ""))
+		// The emptiness test, the prefix and the replacement below all use slot 0+mtd_offset.
+		// With offset 2, all of those use slot 2.
+		if(new Equality(53).EvaluateEquality(temp_str_list[0+mtd_offset], ""))
 			remove_param_ex("AZ","Primary Angle","r");
 		else{
 			// Equality(54) is the loose "!=" test. An axis with an empty prefix leaves the
@@ -111,9 +111,9 @@ public partial class OptfileObject:INeedEngine
 			replace_param("AZ", temp_str_list[0+mtd_offset]);
 		}
 
-		// The same pattern as AZ applies here: slot 1 is tested, and slot 1+mtd_offset supplies
+		// The same pattern as AZ applies here: slot 1+mtd_offset is tested and supplies
 		// the prefix and the new name.
-		if(new Equality(53).EvaluateEquality(temp_str_list[1], ""))
+		if(new Equality(53).EvaluateEquality(temp_str_list[1+mtd_offset], ""))
 			remove_param_ex("WA","Primary WP Angle","r");
 		else{
 			// An empty prefix on the source axis skips only the prefix copy, not the rename below.
@@ -154,9 +154,9 @@ public partial class OptfileObject:INeedEngine
 			// param_list keys that these lookups use.
 			replace_param("WA",temp_str_list[1+mtd_offset]);
 		}
-		// Slot 2 is tested, but slot 2-mtd_offset supplies the values. With offset 2, that is slot
+		// Slot 2-mtd_offset is tested and supplies the values. With offset 2, that is slot
 		// 0, the head axis numbered 1.
-		if(new Equality(53).EvaluateEquality(temp_str_list[2], ""))
+		if(new Equality(53).EvaluateEquality(temp_str_list[2-mtd_offset], ""))
 			remove_param_ex("EL","Secondary Angle","r");
 		else{
 			// Loose "!=" test: an empty prefix keeps EL's current prefix.
@@ -197,9 +197,9 @@ public partial class OptfileObject:INeedEngine
 			// axis numbered 1.
 			replace_param("EL",temp_str_list[2-mtd_offset]);
 		}
-		// Slot 3 is tested, and slot 3-mtd_offset supplies the values. With offset 2, that is slot
+		// Slot 3-mtd_offset is tested and supplies the values. With offset 2, that is slot
 		// 1, the workpiece axis numbered 1.
-		if(new Equality(53).EvaluateEquality(temp_str_list[3], ""))
+		if(new Equality(53).EvaluateEquality(temp_str_list[3-mtd_offset], ""))
 			remove_param_ex("WE","Secondary WP Angle","r");
 		else{
 			// Loose "!=" test: an empty prefix keeps WE's current prefix.
