@@ -81,7 +81,7 @@ public partial class OptfileObject
         value_match = ((Regex)StaticObject.AlnumTokenRegex).Match( a_text.ToString() ) ;
         a_text = value_match.Groups[2].Value ;
         item.value = value_match.Groups[1].Value ;
-        if (!((IDictionary)param_list).Contains(item.value))
+        if (!((IDictionary)param_list).Contains(item.value) && ((IDictionary)s_global_data.param_list_std).Contains(item.value))
         {
          ((IDictionary)param_list).Add(item.value, copy_std_param_1700(((IDictionary)s_global_data.param_list_std)[item.value]));
         }
@@ -96,7 +96,7 @@ public partial class OptfileObject
          value_match = ((Regex)StaticObject.AlnumTokenRegex).Match( a_text.ToString() ) ;
          a_text = value_match.Groups[2].Value ;
          item.value = value_match.Groups[1].Value ;
-         if (!((IDictionary)param_list).Contains(item.value))
+         if (!((IDictionary)param_list).Contains(item.value) && ((IDictionary)s_global_data.param_list_std).Contains(item.value))
          {
           ((IDictionary)param_list).Add(item.value, copy_std_param_1700(((IDictionary)s_global_data.param_list_std)[item.value]));
          }
