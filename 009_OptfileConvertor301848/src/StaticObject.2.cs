@@ -38,7 +38,7 @@ public partial class StaticObject : Microsoft.JScript.INeedEngine
 
         // ";;" is collapsed only at the end, so every earlier pattern runs on text that still
         // holds the doubled form.
-        vr_result = regexp_replace(a_s_subst, ref ScriptGlobals.RegExpHolder09, "\\;cr", "\\r\\n");
+        vr_result = regexp_replace(a_s_subst, ref ScriptGlobals.RegExpHolder09, "\\;cr", "\r\n");
         vr_result = regexp_replace(vr_result, ref ScriptGlobals.RegExpHolder10, "\\;amp", "&");
         vr_result = regexp_replace(vr_result, ref ScriptGlobals.RegExpHolder11, "\\;apos", "'");
         vr_result = regexp_replace(vr_result, ref ScriptGlobals.RegExpHolder12, "\\;quot", "\"");
