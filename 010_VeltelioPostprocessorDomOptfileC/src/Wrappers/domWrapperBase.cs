@@ -104,13 +104,13 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		public virtual PropertyDescriptorCollection GetProperties (Attribute[] attributes)
 		{
 			// Passing true skips this custom descriptor and reads the type's own members; the
-			// overload without filters below calls the descriptor differently.
+			// overload without filters below does the same.
 			return TypeDescriptor.GetProperties (this, attributes, true);
 		}
 
 		public virtual PropertyDescriptorCollection GetProperties ()
 		{
-			return TypeDescriptor.GetProperties (this);
+			return TypeDescriptor.GetProperties (this, true);
 		}
 
 		public virtual Object GetPropertyOwner (PropertyDescriptor pd)
