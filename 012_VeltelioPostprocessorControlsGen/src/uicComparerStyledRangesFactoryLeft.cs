@@ -103,16 +103,16 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                         {
                             replaced -= Math.Max(0, start - (di.StartA + inserted));
                         }
-                        else if (start + inserted + replaced > a_end)
+                        if (Math.Max(start, di.StartA + inserted) + replaced > a_end)
                         {
-                            replaced -= Math.Max(0, start + inserted + replaced - a_end);
+                            replaced -= Math.Max(0, Math.Max(start, di.StartA + inserted) + replaced - a_end);
                         }
 
                         if (start > di.StartA)
                         {
                             inserted -= Math.Max(0, start - di.StartA);
                         }
-                        else if (start + inserted > a_end)
+                        if (start + inserted > a_end)
                         {
                             inserted -= Math.Max(0, start + inserted - a_end);
                         }
