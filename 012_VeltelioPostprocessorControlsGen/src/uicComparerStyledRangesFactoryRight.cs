@@ -97,9 +97,9 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                         {
                             inserted -= Math.Max(0, start - (di.StartB + replaced));
                         }
-                        else if (start + inserted + replaced > a_end)
+                        else if (di.StartB + inserted + replaced > a_end)
                         {
-                            inserted -= Math.Max(0, start + inserted + replaced - a_end);
+                            inserted -= Math.Max(0, di.StartB + inserted + replaced - a_end);
                         }
 
                         if (start > di.StartB)
