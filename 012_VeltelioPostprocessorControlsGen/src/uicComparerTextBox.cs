@@ -88,11 +88,14 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         protected override void WndProc(ref Message m)
         {
             // Ctrl+PgUp and Ctrl+PgDn (virtual keys 33 and 34) jump between blocks. Any other key
-            // pressed with Ctrl alone is swallowed here, not passed on to the base class.
+            // pressed with Ctrl alone is passed on to the base class.
             if (m.Msg == 0x0100 /*WM_KEYDOWN*/ && Control.ModifierKeys == Keys.Control)
             {
                 if (m.WParam.ToInt32() != 33 && m.WParam.ToInt32() != 34)
+                {
+                    base.WndProc(ref m);
                     return;
+                }
 
                 int nextLine = -1;
                 if (m.WParam.ToInt32() == 33)
@@ -318,7 +321,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                     int YStart = y2 - (int)Math.Round((y2 - y1) / 2.0f);
                     int YEnd = 0;
 
-                    if (m_diffItemList1[i].OppositeDiff.LastLine != -1)
+                    if (m_diffItemList1[i].OppositeDiff != null && m_diffItemList1[i].OppositeDiff.LastLine != -1)
                     {
                         int y11 = (m_diffItemList1[i].OppositeDiff.FirstLine - TopVisibleLine2) * LineHeight + SplitterRectangle.Y
                             + this.Margin.Top;
@@ -373,7 +376,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                     int YStart = y2 - (int)Math.Round((y2 - y1) / 2.0f);
                     int YEnd = 0;
 
-                    if (m_diffItemList2[i].OppositeDiff.LastLine != -1)
+                    if (m_diffItemList2[i].OppositeDiff != null && m_diffItemList2[i].OppositeDiff.LastLine != -1)
                     {
                         int y11 = (m_diffItemList2[i].OppositeDiff.FirstLine - TopVisibleLine1) * LineHeight + SplitterRectangle.Y
                             + this.Margin.Top;
