@@ -133,6 +133,9 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         /// </summary>
         public void Update(string a_text1, string a_text2, int a_linePosition1, int a_linePosition2)
         {
+            if (m_asyncMode && this.IsBusy)
+                return;
+
             this.Lines1.Clear();
             foreach (uicComparisonTextLineInfo line in uicStringHelper.StringToLinesList<uicComparisonTextLineInfo>(a_text1))
             {
@@ -157,6 +160,9 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         /// </summary>
         public void Update(IEnumerable<uicTextLineInfo> a_lines1, IEnumerable<uicTextLineInfo> a_lines2)
         {
+            if (m_asyncMode && this.IsBusy)
+                return;
+
             Lines1.Clear();
             Lines1.InsertRangeToEnd(CreateComparisonTextLineInfoList(a_lines1));
 
@@ -335,7 +341,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                     m_control.Control1.Lines.InsertToEnd(first);
                     // Keeps the original source position so that a following placeholder inherits
                     // the StartLinePosition of the line before it.
-                    beginLinePosition1 = first.Position;
+                    beginLinePosition1 = first.StartLinePosition;
                 }
                 // Positions are numbered again by their order in the display. A missing line
                 // receives the current number without moving it forward, so it points at the place
@@ -350,7 +356,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                 else
                 {
                     m_control.Control2.Lines.InsertToEnd(second);
-                    beginLinePosition2 = second.Position;
+                    beginLinePosition2 = second.StartLinePosition;
                 }
                 second.Position = startLineNumber2;
                 second.StartLinePosition = beginLinePosition2;
