@@ -61,13 +61,13 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
 
         /// <summary>
         /// Returns the first row whose name cell text matches exactly, or -1; rows too short to
-        /// have the name column are skipped, and a null cell value throws.
+        /// have the name column or whose name cell value is null are skipped.
         /// </summary>
         public int GetRowIndexByName(string a_sName)
         {
             for (int i = 0; i < m_dataGridView.Rows.Count; i++)
                 if (m_dataGridView.Rows[i].Cells.Count > m_iNameIndex)
-                    if (m_dataGridView.Rows[i].Cells[m_iNameIndex].Value.ToString() == a_sName)
+                    if (m_dataGridView.Rows[i].Cells[m_iNameIndex].Value != null && m_dataGridView.Rows[i].Cells[m_iNameIndex].Value.ToString() == a_sName)
                         return i;
             return -1;
         }
