@@ -293,7 +293,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                 n.Normalise();
                 t = old_n + n;
                 t.Normalise();
-                AppendTriangle(a_cx, a_cy, a_cz + a_height, t.X, t.Y, t.Z, a_cx + oldX, a_cy + oldY, a_cz + a_height, old_n.X, old_n.Y, old_n.Z, a_cx + x, a_cy + y, a_cz + a_height, n.X, n.Y, n.Z);
+                AppendTriangle(a_cx, a_cy, a_cz + a_height, t.X, t.Y, t.Z, a_cx + oldX, a_cy + oldY, a_cz, old_n.X, old_n.Y, old_n.Z, a_cx + x, a_cy + y, a_cz, n.X, n.Y, n.Z);
                 AppendTriangle(a_cx, a_cy, a_cz, a_cx + oldX, a_cy + oldY, a_cz, a_cx + x, a_cy + y, a_cz, + 0, + 0, - 1);
             }
             EndSurface();
