@@ -235,7 +235,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
             m_shift.X = Math.Max(-1, Math.Min(1, m_shift.X));
             m_shift.Y = Math.Max(-1, Math.Min(1, m_shift.Y));
             m_shift.Z = Math.Max(1, Math.Min(100, m_shift.Z));
-            double dist = 1.001 + (m_shift.Z - 1) * radius;
+            double dist = 0.001 + (m_shift.Z - 1) * radius;
             // The depth range spans the model's diameter beyond the near plane.
             double zMax = dist + 2 * radius;
 
