@@ -17,7 +17,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls {
 		None = 0,
 		ByLeftButton = 1,
 		ByMiddleButton = 2,
-		ByRightButton = 3,
+		ByRightButton = 4,
 		ByAnyButton = ByLeftButton | ByMiddleButton | ByRightButton,
 		Default = ByMiddleButton,
 	}
