@@ -10,29 +10,29 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
         #region domKinematics
         /// <summary>
         /// Every VisitStart here returns false, so the element does not go on to its children. A
-        /// subclass must hide the method and return true for any level whose children it needs.
+        /// subclass must override the method and return true for any level whose children it needs.
         /// </summary>
-        public bool VisitStart( domKinematics a_obj)
+        public virtual bool VisitStart( domKinematics a_obj)
         {
             return false;
         }
-        public void VisitEnd( domKinematics a_obj) { }
+        public virtual void VisitEnd( domKinematics a_obj) { }
         #endregion
 
         #region domStaticElementList
-        public bool VisitStart( domStaticElementList a_obj)
+        public virtual bool VisitStart( domStaticElementList a_obj)
         {
             return false;
         }
-        public void VisitEnd( domStaticElementList a_obj) { }
+        public virtual void VisitEnd( domStaticElementList a_obj) { }
         #endregion
 
         #region domShapeList
-        public bool VisitStart( domShapeList a_obj)
+        public virtual bool VisitStart( domShapeList a_obj)
         {
             return false;
         }
-        public void VisitEnd( domShapeList a_obj) { }
+        public virtual void VisitEnd( domShapeList a_obj) { }
         #endregion
 
         #region domShape
@@ -40,55 +40,55 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
         /// Leaf elements have no children, so they get a single Visit call rather than a start/end
         /// pair.
         /// </summary>
-        public void Visit( domShape a_obj) { }
+        public virtual void Visit( domShape a_obj) { }
         #endregion
 
         #region domAxisList
-        public bool VisitStart( domAxisList a_obj)
+        public virtual bool VisitStart( domAxisList a_obj)
         {
             return false;
         }
-        public void VisitEnd( domAxisList a_obj) { }
+        public virtual void VisitEnd( domAxisList a_obj) { }
         #endregion
 
         #region domAxisRotary
-        public bool VisitStart( domAxisRotary a_obj)
+        public virtual bool VisitStart( domAxisRotary a_obj)
         {
             return false;
         }
-        public void VisitEnd( domAxisRotary a_obj) { }
+        public virtual void VisitEnd( domAxisRotary a_obj) { }
         #endregion
 
         #region domAxisLinear
-        public bool VisitStart( domAxisLinear a_obj)
+        public virtual bool VisitStart( domAxisLinear a_obj)
         {
             return false;
         }
-        public void VisitEnd( domAxisLinear a_obj) { }
+        public virtual void VisitEnd( domAxisLinear a_obj) { }
         #endregion
 
         #region domKinematicChainHead
-        public bool VisitStart( domKinematicChainHead a_obj)
+        public virtual bool VisitStart( domKinematicChainHead a_obj)
         {
             return false;
         }
-        public void VisitEnd( domKinematicChainHead a_obj) { }
+        public virtual void VisitEnd( domKinematicChainHead a_obj) { }
         #endregion
 
         #region domKinematicChainTable
-        public bool VisitStart( domKinematicChainTable a_obj)
+        public virtual bool VisitStart( domKinematicChainTable a_obj)
         {
             return false;
         }
-        public void VisitEnd( domKinematicChainTable a_obj) { }
+        public virtual void VisitEnd( domKinematicChainTable a_obj) { }
         #endregion
 
         #region domAttachPointHead
-        public void Visit( domAttachPointHead a_obj) { }
+        public virtual void Visit( domAttachPointHead a_obj) { }
         #endregion
 
         #region domAttachPointTable
-        public void Visit( domAttachPointTable a_obj) { }
+        public virtual void Visit( domAttachPointTable a_obj) { }
         #endregion
 	}
 }
