@@ -33,7 +33,7 @@ namespace Veltelio.Postprocessor.Main.Processor
         public void Initialise (IOptfileRO a_optfie)
         {
             // The previous mockup is released before a new one is built; a failure below leaves
-            // the released reference in m_mockup.
+            // m_mockup empty.
             DestroyMockup ();
 
             // The COM wrapper is created once and then only retargeted, so the object handed to
@@ -74,11 +74,11 @@ namespace Veltelio.Postprocessor.Main.Processor
         /// <summary> Deletes previous mockup </summary>
         private void DestroyMockup ()
         {
-            // Calling this twice on the same mockup releases the same reference again, since the
-            // field is not cleared.
+            // The field is cleared after release, so calling this twice releases nothing again.
             if (null != m_mockup)
             {
                 Marshal.ReleaseComObject (m_mockup);
+                m_mockup = null;
             }
         }
 
