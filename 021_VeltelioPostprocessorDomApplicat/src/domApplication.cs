@@ -754,11 +754,15 @@ namespace Veltelio.Postprocessor.Dom.Application
                             index--;
 						}
 
+                        if (fileObj.Parent != target && target.ContainsKey(fileObj.Id))
+                        {
+                            continue;
+                        }
+
                         fileObj.Parent.Remove(fileObj.Id);
 
-                        // An item whose id already exists in the target has already been removed
-                        // from its old parent, so it leaves the tree and the index does not
-                        // advance.
+                        // An item from another list whose id the target already holds stays in
+                        // its old parent (skipped above), and the index does not advance.
                         if (!target.ContainsKey(fileObj.Id))
                         {
                             fileObj.Index = index;
