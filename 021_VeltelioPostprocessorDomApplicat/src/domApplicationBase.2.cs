@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					ILinkable a_object = a_parameters[0] as ILinkable;
 					domLink a_link = a_parameters[1] as domLink;
 					if (a_object.Links.ContainsKey(a_link.Id))
-						a_object.Links.Remove(a_link.Reference.Id);
+						a_object.Links.Remove(a_link.Id);
 					a_object.Links.Add(a_link);
 				}, a_parameters =>
 				{
@@ -172,8 +172,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 					{
 						if (a_order == a_required_order)
 							++a_order;
-						else
-							a_v.ParameterValue.InitialisationOrder = a_order;
+						a_v.ParameterValue.InitialisationOrder = a_order;
 						++a_order;
 					}
 					// Undo only uninitialises the parameter. The orders renumbered in the loop
