@@ -1177,7 +1177,7 @@ namespace Veltelio.Postprocessor.Dom.Application
                     "column value type",
                     (a_object) => a_object.ValueHolder,
                     (a_object, a_value) => a_object.ValueHolder = a_value,
-                    ((IParserProviderOptfile)this).ParserOfBlockItem,
+                    ((IParserProviderOptfile)this).ParserOfColumn,
                     true));
             // The cast happens inside the lambda on each call, so it is checked against the holder
             // present at that time, which may differ from the one present at registration.
@@ -1186,14 +1186,14 @@ namespace Veltelio.Postprocessor.Dom.Application
                     "column gui value",
                     (a_object) => ((Veltelio.Postprocessor.Dom.Optfile.IParameterValueHolder)a_object.ValueHolder).UiValue,
                     (a_object, a_value) => ((Veltelio.Postprocessor.Dom.Optfile.IParameterValueHolder)a_object.ValueHolder).UiValue = a_value,
-                    ((IParserProviderOptfile)this).ParserOfBlockItem,
+                    ((IParserProviderOptfile)this).ParserOfColumn,
                     true));
             this.ModificationManager.Prototypes.Add(
                 Veltelio.Postprocessor.Dom.Fundamental.domModificationManager.CreateForObjectFieldUniversal<Veltelio.Postprocessor.Dom.Optfile.domColumn, System.Object>(
                     "column value",
                     (a_object) => ((Veltelio.Postprocessor.Dom.Optfile.IParameterValueHolder)a_object.ValueHolder).Value,
                     (a_object, a_value) => ((Veltelio.Postprocessor.Dom.Optfile.IParameterValueHolder)a_object.ValueHolder).Value = a_value,
-                    ((IParserProviderOptfile)this).ParserOfBlockItem,
+                    ((IParserProviderOptfile)this).ParserOfColumn,
                     true));
             this.ModificationManager.Prototypes.Add(
                 Veltelio.Postprocessor.Dom.Fundamental.domModificationManager.CreateForObjectFieldUniversal<Veltelio.Postprocessor.Dom.Optfile.domCommandBase, System.String>(
