@@ -118,7 +118,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 			// Parameter 0, when present, is the target path; otherwise the path comes from the
 			// optfile's own file. GetOptfileForSaveCommand still reads index 1, so the optfile is
 			// expected there in both cases.
-			string sPath = a_parameters.Count > 0 ? a_parameters[0].ToString() : GetOptfileForSaveCommand(a_parameters).File.FullName;
+			string sPath = a_parameters.Count > 0 && a_parameters[0] != null ? a_parameters[0].ToString() : GetOptfileForSaveCommand(a_parameters).File.FullName;
 
 			// Opening for write throws here if the file is locked or access is denied, before any
 			// backup or save changes anything on disk. A missing file is skipped.
