@@ -50,7 +50,7 @@ namespace Veltelio.Postprocessor.Dom.Application
 
 				// Reference comparison. When the matched pair already sits on the old axis,
 				// nothing is swapped and the sequence stays at two steps.
-				if ( (object)commandTableParam.Axis != (object)paramOldAxis )
+				if ( commandTableParam != null && (object)commandTableParam.Axis != (object)paramOldAxis )
 				{
 					m_mcSequence.Add((System.ICloneable)m_mcChangeAxis.Clone()
 						as IModificationCommand);
