@@ -546,7 +546,7 @@ namespace Veltelio.Postprocessor.Dom.Application
             m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.CompletedPartial, m_iPartNumber, outputFile));
             if (m_processor.PostProcessingMode == ePostProcessingMode.ProcessDebug)
             {
-                domOutputFileBase outputDebugFile = AssignOutputFile(m_processor.OutputFile + ".dppdbg", ePostProcessingMode.ProcessDebug, false);
+                domOutputFileBase outputDebugFile = AssignOutputFile(a_sOutputFile + ".dppdbg", ePostProcessingMode.ProcessDebug, false);
                 m_notificationManager.Notify(domNotifier.CreateNotification(eContext.Processor, eAction.CompletedPartial, m_iPartNumber, outputDebugFile));
             }
             else
