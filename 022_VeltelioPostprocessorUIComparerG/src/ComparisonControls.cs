@@ -222,8 +222,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       // Edit
       Handlers.Add(eContext.ModificationMenu, eAction.MM_WRITEINCORRECTATTRIBUTE, o => {
         m_comparisonControl.Update(
-          (m_comparisonControl.Control1.Tag as domText).Text,
-          (m_comparisonControl.Control2.Tag as domText).Text);
+          m_comparisonControl.Control1.Tag == null ? string.Empty : (m_comparisonControl.Control1.Tag as domText).Text,
+          m_comparisonControl.Control2.Tag == null ? string.Empty : (m_comparisonControl.Control2.Tag as domText).Text);
       });
     }
 
