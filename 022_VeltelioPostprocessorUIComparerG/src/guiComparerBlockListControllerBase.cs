@@ -175,10 +175,10 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 			// completion handler has run and the grids are fully rebuilt.
 			base.OnRunWorkerCompleted(sender, e);
 			
-			m_control.Control1.Grid.VScrollBar.Value = m_vScroll1;
-			m_control.Control2.Grid.VScrollBar.Value = m_vScroll2;
-			m_control.Control1.Grid.HScrollBar.Value = m_hScroll1;
-			m_control.Control2.Grid.HScrollBar.Value = m_hScroll2;
+			m_control.Control1.Grid.VScrollBar.Value = Math.Min(m_vScroll1, m_control.Control1.Grid.VScrollBar.Maximum);
+			m_control.Control2.Grid.VScrollBar.Value = Math.Min(m_vScroll2, m_control.Control2.Grid.VScrollBar.Maximum);
+			m_control.Control1.Grid.HScrollBar.Value = Math.Min(m_hScroll1, m_control.Control1.Grid.HScrollBar.Maximum);
+			m_control.Control2.Grid.HScrollBar.Value = Math.Min(m_hScroll2, m_control.Control2.Grid.HScrollBar.Maximum);
 
 			if (!m_selection1.IsEmpty())
 			{
@@ -319,7 +319,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
 			m_control.Control2.BlockListVisitor.PreAddCell = new Action<ItemCell>((ItemCell a_cell) =>
 			{
-			    if (a_cell.Tag == null)
+			    if (a_cell.Tag != null)
 					return;
 
 				a_cell.Tag = a_obj;
@@ -418,7 +418,7 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 			{
 				m_control.Control2.BlockListVisitor.SetCurrentPosition(new Position(m_control.Control2.BlockListVisitor.CurRowPos,
 					m_control.Control2.Grid.FixedColumns));
-				m_control.Control2.BlockListVisitor.CompleteRowByEmptyCells(false, m_control.Control1.BlockListVisitor.GetConditionIndent(a_obj.First, false));
+				m_control.Control2.BlockListVisitor.CompleteRowByEmptyCells(false, m_control.Control1.BlockListVisitor.GetConditionIndent(a_obj.First as domBlock, false));
 			}
 		}
 	}
