@@ -169,9 +169,10 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 			}
 			else if (type1.GetInterface("IDictionary") != null)
 			{
-				// Both casts are made without a null check, so a null object on one side fails
-				// here when the other side is a dictionary.
-				wrapperLines = domSequenceComparor<IWrapper>.Create().CreateComparerSequence((a_first as IDictionary).Values, (a_second as IDictionary).Values);
+				// A null object on one side passes a null collection, as in the list case.
+				wrapperLines = domSequenceComparor<IWrapper>.Create().CreateComparerSequence(
+					(a_first == null ? null : new ArrayList((a_first as IDictionary).Values)),
+					(a_second == null ? null : new ArrayList((a_second as IDictionary).Values)));
 			}
 			if (wrapperLines != null)
 			{
