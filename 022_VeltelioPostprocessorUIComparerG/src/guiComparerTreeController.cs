@@ -68,7 +68,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
                 if (args.KeyData == Keys.Enter)
                 {
                     // Enter opens the current selection for editing, like a double-click.
-                    OnElementEdit((m_treeView1.SelectedNode.Tag as guiComparerNodeBase).EditObject);
+                    if (m_treeView1.SelectedNode != null)
+                        OnElementEdit((m_treeView1.SelectedNode.Tag as guiComparerNodeBase).EditObject);
                 }
             };
             m_treeView2.KeyDown += delegate(object sender, KeyEventArgs args)
@@ -76,7 +77,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
                 // Элемент во втором дереве (справа) был выбран (с клавиатуры)
                 if (args.KeyData == Keys.Enter)
                 {
-                    OnElementEdit((m_treeView2.SelectedNode.Tag as guiComparerNodeBase).EditObject);
+                    if (m_treeView2.SelectedNode != null)
+                        OnElementEdit((m_treeView2.SelectedNode.Tag as guiComparerNodeBase).EditObject);
                 }
             };
             m_treeView1.VScrollBar.ValueChanged += delegate(object sender, EventArgs args)
