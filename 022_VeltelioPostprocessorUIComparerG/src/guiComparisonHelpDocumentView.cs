@@ -44,10 +44,12 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
       base.InitializeNotificationHandlers();
       Handlers.Add(eContext.vcHelpDocument, eAction.vaModifiedOnServer, o =>
       {
-        // Both Tags are cast and dereferenced without a null check, so this refresh assumes the
-        // document exists on both sides.
-        m_comparisonControl.Update((m_comparisonControl.Control1.Tag as domHelpDocument).HtmlText, 
-          (m_comparisonControl.Control2.Tag as domHelpDocument).HtmlText);
+        // A side whose Tag is null (document absent there) refreshes as empty text, as in the
+        // constructor.
+        domHelpDocument first = m_comparisonControl.Control1.Tag as domHelpDocument;
+        domHelpDocument second = m_comparisonControl.Control2.Tag as domHelpDocument;
+        m_comparisonControl.Update(first == null ? Strings.sEmpty : first.HtmlText, 
+          second == null ? Strings.sEmpty : second.HtmlText);
       });
     }
 
