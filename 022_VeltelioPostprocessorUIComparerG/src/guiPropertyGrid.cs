@@ -52,11 +52,13 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             this.VScrollBar.Visible = true;
 
             // Rebuilds the rows when the locale changes, so displayed value strings are refreshed.
-            Microsoft.Win32.SystemEvents.UserPreferenceChanged += (object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e) => 
-            {
-                if (e.Category == Microsoft.Win32.UserPreferenceCategory.Locale)
-                    ReloadProperties();
-            };
+            Microsoft.Win32.SystemEvents.UserPreferenceChanged += OnUserPreferenceChanged;
+        }
+
+        private void OnUserPreferenceChanged(object sender, Microsoft.Win32.UserPreferenceChangedEventArgs e)
+        {
+            if (e.Category == Microsoft.Win32.UserPreferenceCategory.Locale)
+                ReloadProperties();
         }
 
         #region Публичные свойства
@@ -477,6 +479,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Microsoft.Win32.SystemEvents.UserPreferenceChanged -= OnUserPreferenceChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
