@@ -117,7 +117,9 @@ namespace Veltelio.Postprocessor.Controls.MessageView {
 			// The filter is applied after the row is built, so entries added while a kind is
 			// switched off arrive hidden.
 			if(!m_btnErrors.Checked) {
-				m_grid.Rows[line].Visible = m_btnErrors.Checked;
+				for(int i = 0; i < m_grid[line, CELL_DESCRIPTION].RowSpan; i++) {
+					m_grid.Rows[line + i].Visible = m_btnErrors.Checked;
+				}
 			}
 			ErrorCount++;
 		}
@@ -137,7 +139,9 @@ namespace Veltelio.Postprocessor.Controls.MessageView {
 			resize_columns(m_grid.Columns[CELL_DESCRIPTION]);
 
 			if(!m_btnWarnings.Checked) {
-				m_grid.Rows[line].Visible = m_btnWarnings.Checked;
+				for(int i = 0; i < m_grid[line, CELL_DESCRIPTION].RowSpan; i++) {
+					m_grid.Rows[line + i].Visible = m_btnWarnings.Checked;
+				}
 			}
 			WarningCount++;
 		}
@@ -157,7 +161,9 @@ namespace Veltelio.Postprocessor.Controls.MessageView {
 			resize_columns(m_grid.Columns[CELL_DESCRIPTION]);
 
 			if(!m_btnMessages.Checked) {
-				m_grid.Rows[line].Visible = m_btnMessages.Checked;
+				for(int i = 0; i < m_grid[line, CELL_DESCRIPTION].RowSpan; i++) {
+					m_grid.Rows[line + i].Visible = m_btnMessages.Checked;
+				}
 			}
 			MessageCount++;
 		}
