@@ -1580,6 +1580,7 @@ namespace Veltelio.Postprocessor.Controls.MachineView
             _Dom_Kinematics.domKinematics a_kinematics) {
             // clear all constructions first
             a_geometry.AxisVectors.Clear();
+            a_geometry.AxisCenters.Clear();
 
             // calculate size of constructions
             Veltelio.Postprocessor.Dom.Fundamental.domVector3D tableOrigin =
