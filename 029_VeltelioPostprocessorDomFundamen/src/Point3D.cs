@@ -209,7 +209,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
         /// <summary>
         /// Equals method
         /// </summary>
-        public override bool Equals(object a_second) { return this.Equals((Point3D)a_second); }
+        public override bool Equals(object a_second) { Point3D other = a_second as Point3D; return other != null && this.Equals(other); }
         /// <summary>
         /// hash code
         /// </summary>
