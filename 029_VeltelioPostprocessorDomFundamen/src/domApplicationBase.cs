@@ -228,7 +228,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 				int iPos = sAVersion.LastIndexOf('.');
 				if (iPos <= -1)
 					return sResult;
-				string[] parts = sAVersion.Substring(0, sAVersion.Length - iPos + 1).Split('.');
+				string[] parts = sAVersion.Substring(0, iPos).Split('.');
 				// Parts are joined with a dot only after the first one, so only major and minor
 				// are separated.
 				for (int i = 0; i < parts.Length; ++i)
