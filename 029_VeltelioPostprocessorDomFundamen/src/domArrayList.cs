@@ -236,9 +236,9 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 				{
 					C item = ReplaceItem(rawItem);
 
-					// ReplaceItem is applied a second time here, so a replacing subclass inserts a
-					// different instance from the one passed to the post hook.
-					base.Insert(iIndex++, ReplaceItem(item));
+					// The instance returned by ReplaceItem is both inserted and passed to the
+					// post hook.
+					base.Insert(iIndex++, item);
 					ExecuteAction(m_postAdd, item);
 				}
 			}
