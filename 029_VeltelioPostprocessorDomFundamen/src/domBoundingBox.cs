@@ -147,8 +147,10 @@ namespace Veltelio.Postprocessor.Dom.Fundamental {
 		/// <summary> Extends boundary limits by  boundaries of specified box </summary>
 		/// <param name="a_box">Other box to compare this box against to find boundary limits</param>
 		public void Extend(domBoundingBox a_box) {
-			// An empty a_box still contributes its zero limits, because only this box's IsEmpty
-			// flag is checked.
+			// An empty a_box contributes nothing, because its zero limits are placeholders only.
+			if (a_box.m_isEmpty) {
+				return;
+			}
 			Extend(a_box.m_xMin, a_box.m_yMin, a_box.m_zMin);
 			Extend(a_box.m_xMax, a_box.m_yMax, a_box.m_zMax);
 		}
