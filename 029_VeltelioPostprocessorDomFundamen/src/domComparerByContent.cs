@@ -129,12 +129,18 @@ namespace Veltelio.Postprocessor.Dom.Fundamental {
 			// it.
 			if(comparableProperties == null)
 				comparableProperties = FindProperties(type, typeof(ComparableAttribute));
+			bool l_bFoundProperty = false;
 			foreach (PropertyInfo info in comparableProperties) {
+				l_bFoundProperty = true;
 				// a_types is passed down but the ignored name is not, so only top-level properties
 				// are ignored.
 				if (!info.Name.Equals(ignoredProperty) && !Compare(info.GetValue(a_first, null), info.GetValue(a_second, null), a_level - 1, "", a_types))
 					return false;
 			}
+			// Value types without comparable properties that define their own equality, such as
+			// decimal, are compared by value; others, such as KeyValuePair, still count as equal.
+			if (!l_bFoundProperty && type.IsValueType && type.GetMethod("Equals", new Type[] { typeof(object) }).DeclaringType == type)
+				return a_first.Equals(a_second);
 			return true;
 		}//eo Compare
 	}//eo domComparerByContent
