@@ -38,9 +38,12 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
                 // Only the first marked property decides; any later marked property is ignored.
                 if (pi.GetCustomAttributes(typeof(ListElementIdentifierAttribute), true).Length!=0)
                 {
+                    object firstValue = pi.GetValue(a_first, new object[] { });
+                    object secondValue = pi.GetValue(a_second, new object[] { });
+                    if (firstValue == null || secondValue == null) { return firstValue == null && secondValue == null; }
                     return domComparerByContent.Compare(
-                        pi.GetValue(a_first, new object[] { }).ToString(),
-                        pi.GetValue(a_second, new object[] { }).ToString()
+                        firstValue.ToString(),
+                        secondValue.ToString()
                     );
                 }
             }
