@@ -42,8 +42,11 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 				return string.Empty;
 
 			// Enum.GetName returns null for a value with no named member, such as an undefined or
-			// combined flags value, and GetField then throws.
-			FieldInfo fieldInfo = m_enumType.GetField(Enum.GetName(m_enumType, a_value));
+			// combined flags value, and such a value is shown as is.
+			string name = Enum.GetName(m_enumType, a_value);
+			if (name == null)
+				return a_value.ToString();
+			FieldInfo fieldInfo = m_enumType.GetField(name);
 			// The attribute type C is checked first, so the derived converter decides whether
 			// localised or plain text wins.
 			C attribute = (C)Attribute.GetCustomAttribute(fieldInfo, typeof(C));
