@@ -12,8 +12,16 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
         {
             for (int i = 0; i < m_mcSequence.Count; i++)
             {
-                // A failing child is skipped silently, and the remaining children still run.
-                try { m_mcSequence[i].Execute(); } catch { }
+                // A child without effect (domExceptionNull) is skipped. Any other failure undoes
+                // the children already run, and its exception reaches the caller.
+                try { m_mcSequence[i].Execute(); }
+                catch (domExceptionNull) { }
+                catch
+                {
+                    for (int j = i - 1; j >= 0; j--)
+                        m_mcSequence[j].Unexecute();
+                    throw;
+                }
             }
         }
 
@@ -23,7 +31,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
             // follow.
             for (int i = m_mcSequence.Count - 1; i >= 0; i--)
             {
-                try { m_mcSequence[i].Unexecute(); } catch { }
+                m_mcSequence[i].Unexecute();
             }
         }
 
