@@ -46,9 +46,9 @@ namespace Veltelio.Postprocessor.Dom.Fundamental {
             set {
                 m_vtNewValue = (VT)value[0];
                 
-                // Only the log text depends on the type. A null first parameter throws a
-                // NullReferenceException here, after the value has already been stored.
-                switch (value[0].GetType().Name) {
+                // Only the log text depends on the type. A null first parameter falls
+                // through to the generic log text.
+                switch (value[0] == null ? "" : value[0].GetType().Name) {
                     case "String":
                         m_sLogText = m_sId + " : \"" + value[0].ToString() + "\"";
                         return;
