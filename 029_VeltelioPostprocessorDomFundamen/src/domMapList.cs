@@ -278,9 +278,15 @@ namespace Veltelio.Postprocessor.Dom.Fundamental {
         }
 
         void ICollection.CopyTo(Array array, int index) {
-            // A non-generic array of another element type becomes null through the cast and is
-            // passed on as null.
-            CopyTo(array as KeyValuePair<string, C>[], index);
+            // A non-generic array of another element type receives DictionaryEntry values.
+            KeyValuePair<string, C>[] pairs = array as KeyValuePair<string, C>[];
+            if (pairs != null) {
+                CopyTo(pairs, index);
+                return;
+            }
+            foreach (KeyValuePair<string, C> pair in m_sortedList) {
+                array.SetValue(new DictionaryEntry(pair.Key, pair.Value), index++);
+            }
         }
 
         int ICollection.Count {
