@@ -156,9 +156,9 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
         private Array CreateLCSMatrix(IList a_first, IList a_second)
         {
             float currentProgressValue = 0f;
-            // Progress added per cell: 100 split over n*m cells, so 4 and 5 elements give 5 per
-            // cell.
-            float portionProgressValue= 100f / Math.Max(0, a_first.Count * a_second.Count);
+            // Progress added per cell: 100 split over (n+1)*(m+1) cells, so 3 and 4 elements give
+            // 5 per cell.
+            float portionProgressValue= 100f / Math.Max(1, (a_first.Count + 1) * (a_second.Count + 1));
             // A[i, j] is the LCS length of first[i..] and second[j..]. The extra row and column at
             // index n and m hold zeros.
             Array A = Array.CreateInstance(typeof(int), a_first.Count + 1, a_second.Count + 1);
