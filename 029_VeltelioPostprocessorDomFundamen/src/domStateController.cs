@@ -23,10 +23,13 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 			get { return m_states[index]; }
 			set 
 			{ 
-				// Only the first stored state becomes current, and its Enter runs; m_currentId
-				// keeps default(IDT) until State is set.
+				// Only the first stored state becomes current, and its Enter runs; its ID is
+				// recorded in m_currentId.
 				if(m_states.Count == 0)
+				{
 					SetCurrent(value as S);
+					m_currentId = index;
+				}
 				// Replacing an ID that is already stored does not change Current, even when the
 				// old object is the current one.
 				m_states[index] = value; 
@@ -80,8 +83,7 @@ namespace Veltelio.Postprocessor.Dom.Fundamental
 		public S Current;
 
 		/// <summary>
-		/// Set only by the State setter, so the first state stored through the indexer has no ID
-		/// recorded.
+		/// Set by the State setter and when the first state is stored through the indexer.
 		/// </summary>
 		private IDT m_currentId;
 	}
