@@ -101,9 +101,11 @@ namespace Veltelio.Postprocessor.Dom.Fundamental {
 				v0.Normalise();
 				v1= Vertexes[Indexes[i]] - Vertexes[Indexes[i + 2]];
 				v1.Normalise();
-				// The cross product of two unit edges has length sin(angle), so the result is not
-				// unit length; for edges at 30 degrees it is 0.5.
-				normals.Add(v0.VectorMultiply(v1));
+				// The cross product of two unit edges has length sin(angle), so the result is
+				// normalised to unit length before it is stored.
+				domVector3D n = v0.VectorMultiply(v1);
+				n.Normalise();
+				normals.Add(n);
 			}
 
 			m_normals = normals.ToArray();
