@@ -292,7 +292,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     private static bool ConvertMathFunc(int a_pos, string a_func, ref string a_text, bool a_bIsFromUI)
     {
       Match m = m_reMathFunc.Match(a_func);
-      if (m.Success && m.Index == 0)
+      if (m.Success && m.Index == 0 && m.Length == a_func.Length)
       {
         // From UI, "abs" or "Math.abs" is written as "Math.abs"; towards UI, only the bare name in
         // its written case is kept.
