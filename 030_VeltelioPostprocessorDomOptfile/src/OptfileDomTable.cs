@@ -215,7 +215,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				if (a_other.m_ConfigurationReference != null)
 					return false;
 			}
-			else if (!m_ConfigurationReference.Equals (a_other.m_ConfigurationReference))
+			else if (a_other.m_ConfigurationReference == null || !m_ConfigurationReference.Equals (a_other.m_ConfigurationReference))
 				return false;
 			if (!m_Description.Equals (a_other.m_Description))
 				return false;
