@@ -294,10 +294,17 @@ namespace Veltelio.Postprocessor.Dom.Optfile.PlainTextImporter
 				throw new System.Exception(string.Format("Structure {0} has not been found", a_sName));
 			}
 
-			// Unlike text and parameters, a structure reference is always added to the current
-			// block, even while structures are being parsed.
+			// Like text and parameters, a structure reference goes to the structure while
+			// structures are being parsed, and to the current block otherwise.
 			m_currentBi = domFactory<domBlockListFactory>.Instance.CreateBlockItemStructure(this.Optfile.Structures.ByName[a_sName]);
-			m_currentBlock.Add(m_currentBi);
+			if (m_data.ParseStructures)
+			{
+				m_data.Structure.Items.Add(m_currentBi);
+			}
+			else
+			{
+				m_currentBlock.Add(m_currentBi);
+			}
 		}
 
 		public override void SetBiTableAsActiveToolpath()
