@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
         {
             get { return m_expression; }
             set {
-                // Converts from UI form before storing, and falls back to Perl when the parameter
+                // Converts from UI form before storing, and falls back to JScript when the parameter
                 // list has no parent script.
                 string expression = domExpressionHelper.ConvertFromUi(value, ParametersList, 
                                         CommandList, ParameterAccessCommand, 
@@ -49,17 +49,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
         }
 
         /// <summary>
-        /// Unlike the Expression setter, both accessors read ParametersList.Parent.Script with no
-        /// null check.
+        /// Like the Expression setter, the getter falls back to JScript when the parameter list has no
+        /// parent script.
         /// </summary>
         public string UiExpression { 
             get { return domExpressionHelper.ConvertForUi(Expression, ParametersList, CommandList, 
-                            ParameterAccessCommand, ParametersList.Parent.Script.Language, "StandardResponse"); } 
-            // This converts from UI form, then the Expression setter converts the result a second
-            // time.
-            set { Expression = domExpressionHelper.ConvertFromUi(value, ParametersList, CommandList, 
-                                        ParameterAccessCommand, ParametersList.Parent.Script.Language, 
-                                        "StandardResponse"); }
+                            ParameterAccessCommand, 
+                            ParametersList.Parent != null ? ParametersList.Parent.Script.Language : eLanguage.JScript, 
+                            "StandardResponse"); } 
+            // The Expression setter converts the value from UI form.
+            set { Expression = value; }
         }
 
         protected virtual string CommandAcceessCommand { get { return "StandardResponse"; } }
