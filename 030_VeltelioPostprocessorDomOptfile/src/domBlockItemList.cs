@@ -177,7 +177,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
     public void RemoveRange( IBlockItemLocation a_locationStart, IBlockItemLocation a_locationEnd )
     {
       // Both locations are inclusive, so columns 2 to 4 remove 3 items.
-      RemoveRange( a_locationStart.Column, a_locationEnd.Column - a_locationStart.Column + 1 );
+      RemoveRange( a_locationStart.Column, Math.Min( a_locationEnd.Column, Count - 1 ) - a_locationStart.Column + 1 );
     }
 
     public IBlockAggregator CopyAll()
