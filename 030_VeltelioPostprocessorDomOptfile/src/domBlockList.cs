@@ -359,6 +359,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 this[Count - 1].SetCompleteForced(true);
             domBlockList left = GetLeft(myLocation);
             domBlockList right = GetRight(myLocation);
+            // A new block keeps its own row: the rows on both sides are forced complete while merging.
+            if (a_inNewBlock && !left.IsEmpty)
+                left.Last.SetCompleteForced(true);
+            if (a_inNewBlock && !right.IsEmpty)
+                right.First.SetCompleteForced(true);
             if(!left.IsEmpty)
                 updatedCopy.AddRange((IBlockAggregator)left);
             updatedCopy.AddRange(a_collection);
@@ -367,6 +372,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // The forced-complete flags set for splitting are cleared again on the current rows
             // before the rebuilt list is swapped in.
             SetCompleteForced(false, this);
+            if (a_inNewBlock && !left.IsEmpty)
+                left.Last.SetCompleteForced(false);
+            if (a_inNewBlock && !right.IsEmpty)
+                right.First.SetCompleteForced(false);
 
             Become(updatedCopy);
             m_stateCurrent.CloseModification();
@@ -573,7 +582,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // instead of being merged into a neighbour.
             if (0 == newBlock.Count && 0 == a_targetLocation.Column)
                 newBlock.SetCompleteForced(true);
-            InsertRange(a_targetLocation, newBlock.CreateBlockList(), true);
+            // A block with items keeps its own row; an empty block inserted inside a row takes the
+            // rest of that row, which splits the row at the location.
+            InsertRange(a_targetLocation, newBlock.CreateBlockList(), 0 != newBlock.Count);
         }
 
         /// <summary>
