@@ -34,13 +34,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 {
                     // Checked before the reference changes: only a caption still equal to the old
                     // parameter's name gets renamed.
-                    bUpdateCaption = (column.Caption == DefaultColumnCaption);
+                    bUpdateCaption = (null != Reference && column.Caption == DefaultColumnCaption);
                 }
                 
                 // A value that is not a domParameterBase clears the reference.
                 m_Reference = value as domParameterBase; 
                 
-                if ( bUpdateCaption )
+                if ( bUpdateCaption && null != Reference )
                 {
                     // After the reference changes this is the new parameter's name, and it throws
                     // when the reference is null.
