@@ -200,6 +200,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					sTextRightForNatives += sString.Replace( a_sOld, a_sNew ) + chSeparator;
 				}
 			}
+			// The last piece of the script is not followed by a separator.
+			if( boolContinue )
+			{
+				sTextWrongForNatives = sTextWrongForNatives.Substring( 0, sTextWrongForNatives.Length - 1 );
+				sTextRightForNatives = sTextRightForNatives.Substring( 0, sTextRightForNatives.Length - 1 );
+			}
 			//edit optfile
 			if( boolProcess && sTextWrongForNatives != null && !sTextWrongForNatives.Equals( sTextRightForNatives ) )
 			{
