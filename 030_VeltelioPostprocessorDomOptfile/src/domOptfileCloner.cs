@@ -1424,7 +1424,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 		{
 			// Added to the link list of the item now being copied, which is the innermost
 			// parameter or text item.
-			this.GetCurrentElement<domLinkList>().Add(domFactory<domBlockListFactory>.Instance.CreateLink(a_link.Positive, a_link.Reference as domParameterBase));
+			this.GetCurrentElement<domLinkList>().Add(domFactory<domBlockListFactory>.Instance.CreateLink(a_link.Positive,
+				m_cloneOptfile.Parameters[(a_link.Reference as domParameterBase).Id] as domParameterBase));
 		}
 
 		/// <summary>
