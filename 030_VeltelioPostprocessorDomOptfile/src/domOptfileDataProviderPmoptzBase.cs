@@ -197,7 +197,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
 				);
 			// Satellites
 			m_satelliteProviders = entryList
-				.Where(e => e.FileName.EndsWith(".pmoptz/"))
+				.Where(e => e.FileName.EndsWith(".pmoptz/") && e.FileName.StartsWith(m_basePath) && e.FileName != m_basePath)
 				.ToDictionary(
 					e => Path.GetFileName(e.FileName.TrimEnd('/')),
 					e => this.Clone(e.FileName)
