@@ -264,20 +264,26 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         }
 
         /// <summary>
-        /// Each embedded ".pmoptz/" folder is loaded by pointing m_basePath at it; m_basePath keeps
-        /// the last folder afterwards, so later lookups on this provider resolve inside that
-        /// folder.
+        /// Each embedded ".pmoptz/" folder is loaded by pointing m_basePath at it; m_basePath is
+        /// reset to the top level when the enumeration ends or is disposed.
         /// </summary>
         public override IEnumerable<domOptfileSatellite> GetOptfileSatelliteList()
         {
-            foreach (ZipEntry entry in from o in m_zip.Entries
-                                       where o.FileName.EndsWith(".pmoptz/")
-                                       select o)
+            try
             {
-                m_basePath = entry.FileName;
-                // Loading happens lazily per item, so m_basePath only has the right value while
-                // the enumeration is at that item.
-                yield return ((domOptfileReaderBase)(new domOptfileReaderUniversal(null))).LoadSatellite(this);
+                foreach (ZipEntry entry in from o in m_zip.Entries
+                                           where o.FileName.EndsWith(".pmoptz/")
+                                           select o)
+                {
+                    m_basePath = entry.FileName;
+                    // Loading happens lazily per item, so m_basePath only has the right value while
+                    // the enumeration is at that item.
+                    yield return ((domOptfileReaderBase)(new domOptfileReaderUniversal(null))).LoadSatellite(this);
+                }
+            }
+            finally
+            {
+                m_basePath = string.Empty;
             }
         }
 
