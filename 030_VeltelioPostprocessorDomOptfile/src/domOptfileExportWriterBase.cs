@@ -332,9 +332,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				{
 					domAxisBase RefAxis = a_param.Axis as domAxisBase;
 					SetAttribute(xel_param, "axis", RefAxis.Name);
-					// Position.ToString() is not given a culture, unlike SetAttribute, so the
-					// output follows the current culture.
-					SetAttribute(xel_param, "linear", RefAxis.Position.ToString());
+					// Position is written with the invariant culture, like SetAttribute.
+					SetAttribute(xel_param, "linear", Convert.ToString(RefAxis.Position, CultureInfo.InvariantCulture));
 				}
 			}
 
@@ -371,7 +370,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				{
 					domAxisBase RefAxis = a_param.Axis as domAxisBase;
 					SetAttribute(xel_param, "axis", RefAxis.Name);
-					SetAttribute(xel_param, "rotary", RefAxis.Position.ToString());
+					SetAttribute(xel_param, "rotary", Convert.ToString(RefAxis.Position, CultureInfo.InvariantCulture));
 				}
 			}
 
