@@ -34,9 +34,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             int signature = 0x504b;
 
-            BinaryReader binaryReader = new BinaryReader(File.Open(filePath, FileMode.Open));
+            BinaryReader binaryReader = new BinaryReader(File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
-            int readChar = binaryReader.PeekChar();
+            int readChar = binaryReader.BaseStream.Length >= 2 ? (binaryReader.ReadByte() << 8) | binaryReader.ReadByte() : -1;
             // The reader is closed before the zip library opens the same file, so the two handles
             // never overlap.
             binaryReader.Close();
@@ -140,6 +140,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             outStream.Dispose();
             binaryReader.Dispose();
+            zip.Dispose();
 
             domPmoptz3FormatVersionReader metainfoReader = new domPmoptz3FormatVersionReader();
             // The metadata reader receives the container format and returns the refined format
@@ -191,9 +192,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // Only the first 10 MiB (10 * 1024 * 1024 = 10,485,760 bytes) are read. A path stored
             // beyond that is never seen.
             byte[] data = new byte[10 * 1024 * 1024];
-            BinaryReader binaryReader = new BinaryReader(File.Open(searchFilePath, FileMode.Open));
-            int dataLength = binaryReader.Read(data, 0, 10 * 1024 * 1024);
-            binaryReader.Close();
+            int dataLength;
+            using (BinaryReader binaryReader = new BinaryReader(File.Open(searchFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                dataLength = binaryReader.Read(data, 0, 10 * 1024 * 1024);
+                binaryReader.Close();
+            }
 
             for (int i = 0; i < dataLength; i++)
             {
@@ -270,9 +274,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // path cut off by the end of the buffer gives false.
             for (int i = startDataIndex; (i < data.Length) && (i - startDataIndex < searchCentralDirectoryLength); i++)
             {
-                // Each data byte is upper-cased before comparing, so only path characters that are
-                // already upper case can match.
-                if (char.ToUpperInvariant((char)data[i]) != searchCentralDirectoryPath[found])
+                // Each data byte and path character is upper-cased before comparing, so the match
+                // ignores case.
+                if (char.ToUpperInvariant((char)data[i]) != char.ToUpperInvariant(searchCentralDirectoryPath[found]))
                 {
                     break;
                 }
