@@ -407,11 +407,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
 
                         // This replaces the whole supported-cycle map rather than merging into it,
                         // so a cycle left out of the preset ends up with no entry at all. If
-                        // Supported is missing from the preset, the loop below throws after the
-                        // map has already been cleared.
-                        m_cannedCycles.Supported.Values.Clear();
-                        foreach (var item in value.Supported)
-                            m_cannedCycles.Supported.Values.Add(item.Key, item.Value);
+                        // Supported is missing from the preset, the map is left as it is.
+                        if (value.Supported != null) {
+                            m_cannedCycles.Supported.Values.Clear();
+                            foreach (var item in value.Supported)
+                                m_cannedCycles.Supported.Values.Add(item.Key, item.Value);
+                        }
                     }); 
                 }
             }
@@ -895,14 +896,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
             foreach (var item in RotaryAxesMap) {
                 if (!domOptfilePresetConverter.Optfile.Parameters.ContainsName(item.Value.Name)) 
                     throw new Exception(string.Format("Unknown parameter name: \"{0}\"", item.Value.Name));
+                if (!(domOptfilePresetConverter.Optfile.Parameters.ByName[item.Value.Name] is domParameterAxis))
+                    throw new Exception(string.Format("\"{0}\" parameter is not axis", item.Value.Name));
                 if (domOptfilePresetConverter.Optfile.Kinematics.GetRotaryAxisByName(item.Key) == null) 
                     throw new Exception(string.Format("\"{0}\" parameter is not rotary axis", item.Key));    
             }
             
             m_actions.Add(delegate{
-                // First, every rotary parameter is detached from its axis. This way, an axis not
-                // listed in the map ends up unassigned rather than keeping a stale link.
-                m_optfile.Parameters.Axes.Where(x => x.IsRotary).ToList().ForEach(x => { x.Axis = null; });
+                // First, every rotary parameter that is not a workplane axis is detached from its
+                // axis. This way, an axis not listed in the map ends up unassigned rather than keeping a stale link.
+                m_optfile.Parameters.Axes.Where(x => x.IsRotary && !x.IsWorkplaneAxis).ToList().ForEach(x => { x.Axis = null; });
                 foreach (var item in RotaryAxesMap) {
                     var param = (domParameterAxis) m_parameters.ByName[item.Value.Name];
                     param.Axis = m_optfile.Kinematics.GetRotaryAxisByName(item.Key);
