@@ -259,7 +259,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             nStart = nStart + ma.Length;
             tmp = reResponse1.Match(a_text, nStart);
-            if (tmp.Success == false && tmp.Index == nStart)
+            if (!tmp.Success || tmp.Index != nStart)
             {
                 return nStart;
             }
@@ -451,11 +451,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 // nearest "function" keyword. The command whose Advanced text equals the captured
                 // name is used.
                 int nFuncStart = a_text.LastIndexOf("function", nCandidatePtr);
-                Regex funcName = new Regex(@"\s+([a-zA-Z0-9_]+)", RegexOptions.CultureInvariant);
-                ma = funcName.Match(a_text, nFuncStart);
+                Regex funcName = new Regex(@"function\s+([a-zA-Z0-9_]+)", RegexOptions.CultureInvariant);
+                ma = nFuncStart < 0 ? Match.Empty : funcName.Match(a_text, nFuncStart);
                 if (ma.Success && ma.Index == nFuncStart)
                 {
-                    string sFuncName = ma.Groups[0].Value;
+                    string sFuncName = ma.Groups[1].Value;
                     foreach (domCommandBase c in this.m_optfile.Commands.Values)
                     {
                         if (string.Compare(c.Advanced, sFuncName) == 0)
