@@ -31,13 +31,13 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			{
 				// Obsolete parameter names are swapped for their replacements before lookup; an
 				// unknown parameter rejects the column.
-				domParameterBase parameter = GetParameter( a_node, m_obsoleteParameters.GetReplacement( a_node.InnerText ) );
+				domParameterBase parameter = GetParameter( a_node, m_obsoleteParameters.GetReplacement( nodeValue.InnerText ) );
 				if( parameter == null ) { return false; }
 				data = parameter;
 			}
 			else
 			{
-				data = a_node.InnerText;
+				data = nodeValue.InnerText;
 			}
 
 			a_column.ValueHolder = domFactory< domBlockListFactory >.Instance.CreateColumnValueHolder
