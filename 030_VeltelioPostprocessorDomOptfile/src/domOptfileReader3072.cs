@@ -23,7 +23,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
 		protected virtual string TranslateZeroOrientationVectorCheck( string a_sExpression )
 		{
-			return s_reZeroOrientationVectorCheck.Replace( a_sExpression, "GetParam(\"%pr(IOV)%\") > 0.999" );
+			return s_reZeroOrientationVectorCheck.Replace( a_sExpression, "GetParam(\"%pr(KOV)%\") > 0.999" );
 		}
 
 		protected virtual string TranslateConditionString( string a_sCondition )
