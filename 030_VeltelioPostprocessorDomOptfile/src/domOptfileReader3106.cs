@@ -71,7 +71,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             node = SelectNode(root, "./pmp:info/pmp:modified");
             info.LastModifiedDate = domValueConverter.StringToDateTime(node.GetAttribute("date"));
             info.LastModifiedBy = node.GetAttribute("author");
-            info.LastModifiedIn = m_optfile.FileCreatorVersion.Replace(",", ".").Remove(m_optfile.FileCreatorVersion.LastIndexOf('.'));
+            string creatorVersion = m_optfile.FileCreatorVersion.Replace(",", ".");
+            info.LastModifiedIn = creatorVersion.Remove(creatorVersion.LastIndexOf('.'));
             info.LastModifiedInVersion = info.LastModifiedIn;
 
             node = SelectNode(root, "./pmp:info/pmp:notes");
