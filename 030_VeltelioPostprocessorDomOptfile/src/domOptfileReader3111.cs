@@ -29,9 +29,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             string angleStyle = a_node.GetAttribute("angleStyle");
             // Only rotary axis parameters may carry angleStyle; on any other parameter the cast
             // gives null.
-            if (!string.IsNullOrEmpty(angleStyle))
+            domParameterRotaryAxis rotaryParam = param as domParameterRotaryAxis;
+            if (!string.IsNullOrEmpty(angleStyle) && rotaryParam != null)
             {
-                (param as domParameterRotaryAxis).AngleStyle = uEnum<eAngleStyles>.Parse(angleStyle, true);
+                rotaryParam.AngleStyle = uEnum<eAngleStyles>.Parse(angleStyle, true);
             }
 
             return param;
