@@ -45,7 +45,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     // A referring block that is not a null block replaces the whole block, and the
                     // remaining children are not read.
                     domBlock blockReferring = LoadBlockReferring(child);
-                    if (blockReferring == null)
+                    if (blockReferring == null || blockReferring.IsNull)
                     {
                         continue;
                     }
@@ -55,12 +55,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     }
                 }
 
-                // An item from a null referring block still goes through here; resultItem is null
+                // A null referring block is skipped above; resultItem is not null
                 // at this point.
                 if (!result.IsItemSuitable(resultItem))
                 {
                     a_blockList.Add(result);
+                    domBlock previous = result;
                     result = domFactory<domBlockListFactory>.Instance.CreateBlock();
+                    result.Disabled = previous.Disabled;
                 }
                 result.Add(resultItem);
             } // for each child nodes
