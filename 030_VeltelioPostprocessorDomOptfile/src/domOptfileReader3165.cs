@@ -113,7 +113,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 a_node.GetAttribute("application"),
                 a_node.GetAttribute("version"),
                 a_node.GetAttribute("filename"),
-                WebUtility.HtmlDecode(a_node.FirstChild.Value),
+                WebUtility.HtmlDecode(a_node.FirstChild != null ? a_node.FirstChild.Value : string.Empty),
                 false);
         }
 
