@@ -58,8 +58,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			}
 			else if (parent.PreUpdateId(this.m_Id, a_value))
 			{
+				string	oldId	= this.m_Id;
 				this.m_Id	= a_value;
-				parent.PostUpdateId(this.m_Id, a_value);
+				parent.PostUpdateId(oldId, a_value);
 			}
 		}
 		/// <summary>
