@@ -25,9 +25,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             if (!base.Equals(a_other))
                 return false;
 
-            // Initial values are compared with == on the object type, which compares references
-            // unless the type overloads it.
-            return (m_InitialValue == a_other.InitialValue);
+            // Initial values are compared by value with object.Equals.
+            return object.Equals(m_InitialValue, a_other.InitialValue);
         }
 
         public override void Accept(IOptfileVisitor a_visitor)
