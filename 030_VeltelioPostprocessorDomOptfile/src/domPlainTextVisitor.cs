@@ -1315,7 +1315,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         /// <returns>Xml document</returns>
         public XmlDocument Write(domOptfile a_optFile)
         {
-            Write(a_optFile, a_optFile.File != null ? a_optFile.File.FullName : null, null);
+            Write(a_optFile, a_optFile.File != null ? a_optFile.File.FullName : null, CreateComposer(a_optFile));
             return null;
         }
 
