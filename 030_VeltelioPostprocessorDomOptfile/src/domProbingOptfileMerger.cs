@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 using Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Fundamental;
@@ -167,14 +168,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                var asourceAxis = a_sourceAxes.Get(i) as IAxisRotaryRO;
                var adestinationAxis = a_destinationAxes.Get(i) as IAxisRotaryRO;
 
-               if (!asourceAxis.Direction.Equals(adestinationAxis.Direction))
+               if (adestinationAxis == null || !asourceAxis.Direction.Equals(adestinationAxis.Direction))
                {
                   // A differing direction blocks the merge, whereas a differing origin only raises
                   // a warning.
                   AddException(Strings.s97768011);
                }
 
-               if (!asourceAxis.Origin.Equals(adestinationAxis.Origin))
+               if (adestinationAxis != null && !asourceAxis.Origin.Equals(adestinationAxis.Origin))
                {
                   NotifyOnWarning(Strings.s97768012);
                }
@@ -295,9 +296,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
           // it existing.
           a_sb.AppendLine("var m_probingProperties = new Object();");        
 
-         ComparePropertiesAndWriteScript(m_sourceOptfile.General.FeedrateMaxCutting != m_destinationOptfile.General.FeedrateMaxCutting, m_sourceOptfile.General.FeedrateMaxCutting.ToString(), "MaxCuttingFeedRate", a_sb);
-         ComparePropertiesAndWriteScript(m_sourceOptfile.General.FeedrateMaxRapid != m_destinationOptfile.General.FeedrateMaxRapid, m_sourceOptfile.General.FeedrateMaxRapid.ToString(), "MaxRapidFeedRate", a_sb);
-         ComparePropertiesAndWriteScript(m_sourceOptfile.General.SpindleSpeedMax != m_destinationOptfile.General.SpindleSpeedMax, m_sourceOptfile.General.SpindleSpeedMax.ToString(), "MaxSpindleSpeed", a_sb);
+         ComparePropertiesAndWriteScript(m_sourceOptfile.General.FeedrateMaxCutting != m_destinationOptfile.General.FeedrateMaxCutting, m_sourceOptfile.General.FeedrateMaxCutting.ToString(CultureInfo.InvariantCulture), "MaxCuttingFeedRate", a_sb);
+         ComparePropertiesAndWriteScript(m_sourceOptfile.General.FeedrateMaxRapid != m_destinationOptfile.General.FeedrateMaxRapid, m_sourceOptfile.General.FeedrateMaxRapid.ToString(CultureInfo.InvariantCulture), "MaxRapidFeedRate", a_sb);
+         ComparePropertiesAndWriteScript(m_sourceOptfile.General.SpindleSpeedMax != m_destinationOptfile.General.SpindleSpeedMax, m_sourceOptfile.General.SpindleSpeedMax.ToString(CultureInfo.InvariantCulture), "MaxSpindleSpeed", a_sb);
          // Enums are written as their integer values; the bool is lowercased so it becomes a valid
          // JScript literal.
          ComparePropertiesAndWriteScript(m_sourceOptfile.Multiaxis.WorkplaneDefinition != m_destinationOptfile.Multiaxis.WorkplaneDefinition, ((int)m_sourceOptfile.Multiaxis.WorkplaneDefinition).ToString(), "WorkplaneCalculationMethod", a_sb);
