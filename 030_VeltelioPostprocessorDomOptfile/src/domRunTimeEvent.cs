@@ -184,10 +184,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         {
             // Since the description may have format like %%PR(%1)%% will replace it.
             var re1 = new Regex(@"%\d",RegexOptions.CultureInvariant);
-            // Patterns are lower case and case sensitive, so upper-case placeholders fall through
-            // to the bare %digit rule.
-            var re2 = new Regex(@"%%br\(%\d\)%%", RegexOptions.CultureInvariant);
-            var re3 = new Regex(@"%%pr\(%\d\)%%", RegexOptions.CultureInvariant);
+            // Patterns are written in lower case and match placeholders of either case.
+            var re2 = new Regex(@"%%br\(%\d\)%%", RegexOptions.CultureInvariant | RegexOptions.IgnoreCase);
+            var re3 = new Regex(@"%%pr\(%\d\)%%", RegexOptions.CultureInvariant | RegexOptions.IgnoreCase);
 
             // The literal "%1; %2; %3" is replaced first; then parameter and command placeholders,
             // and last any remaining %digit becomes the value text, so the wrapped forms must be
