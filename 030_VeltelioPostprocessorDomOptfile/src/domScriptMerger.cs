@@ -219,8 +219,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					string	sVarName	= match.Groups["var_name"].Value;
 					string	sExpr		= match.Groups["expression"].Value;
 					if (sExpr == null) sExpr = "";
-					// A global declared twice in one script makes Dictionary.Add throw.
-					this.m_variables.Add(sVarName, new domScriptVariable(sExpr, this.CurrentLineStart(), this.CurrentLineEnd(), this.CurrentLineNumber()));
+					// A global declared twice in one script keeps its last declaration.
+					this.m_variables[sVarName] = new domScriptVariable(sExpr, this.CurrentLineStart(), this.CurrentLineEnd(), this.CurrentLineNumber());
 				}
 
 				return ret;
@@ -233,9 +233,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				foreach (KeyValuePair<string, string> commandPair in m_renamedUserCommandMap)
 				{
 					// Rewrites Response("%b(OldName)%") calls to the new command names; the key is
-					// placed into the pattern unescaped, so regex characters in it act as pattern
-					// syntax.
-					var	r	= new Regex(@"(?<start>Response\s*\(\s*""%b\()" + commandPair.Key + @"(?<end>\)\s*%""\s*\))");
+					// escaped, so it is matched literally.
+					var	r	= new Regex(@"(?<start>Response\s*\(\s*""%b\()" + Regex.Escape(commandPair.Key) + @"(?<end>\)\s*%""\s*\))");
 					m_script	= r.Replace(m_script, "${start}" + commandPair.Value + "${end}");
 				}
 			}
