@@ -106,11 +106,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 do
                 {
                     iOriginalLength = a_text.Length;
-                    a_text = Regex.Replace(a_text, @"/\*[^\*]*\*[^/]", @"/*", RegexOptions.CultureInvariant);//<< remove bad comments first
+                    a_text = Regex.Replace(a_text, @"/\*[^\*]*\*+[^/\*]", @"/*", RegexOptions.CultureInvariant);//<< remove bad comments first
                 }
                 while (iOriginalLength > a_text.Length);
                 
-                a_text = Regex.Replace(a_text, @"/\*[^\*]*\*/", string.Empty, RegexOptions.CultureInvariant);
+                a_text = Regex.Replace(a_text, @"/\*[^\*]*\*+/", string.Empty, RegexOptions.CultureInvariant);
             }
             else if (m_language == eLanguage.VBScript)
             {
