@@ -655,9 +655,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					end = text.Length;
 				}
 				m_result.Add(new domFindTextInfo(a_script, string.Format("Script text: {0}", text.Substring(start, end - start)), new int[] { m.Index, m.Index + m.Value.Length }));
-				// Continues after the current match, so matches never overlap. Because the pattern
-				// is escaped literal text, it is never empty and this always moves forward.
-				m = m_regex.Match(text, m.Index + m.Value.Length);
+				// Continues after the current match, so matches never overlap. NextMatch moves on
+				// by one character after a zero-length match, so this always moves forward.
+				m = m.NextMatch();
 			}
 			return true;
 		}
