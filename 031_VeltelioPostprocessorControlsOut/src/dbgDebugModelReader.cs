@@ -84,15 +84,33 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         {
           // Counts every row of 'responses', including rows flagged as deleted and inactive ones.
           // The result is cached, so later changes to the database are not seen.
-          var record = ExecuteSQL("SELECT COUNT(rowid) FROM 'responses';").FirstOrDefault();
+          bool b_openedHere = false;
 
-          if (record != null)
+          if (m_dbConnection.State == System.Data.ConnectionState.Closed)
           {
-            m_totalCommandCount = record.GetInt32(0);
+            m_dbConnection.Open();
+            b_openedHere = true;
           }
-          else
+
+          try
           {
-            m_totalCommandCount = 0;
+            var record = ExecuteSQL("SELECT COUNT(rowid) FROM 'responses';").FirstOrDefault();
+
+            if (record != null)
+            {
+              m_totalCommandCount = record.GetInt32(0);
+            }
+            else
+            {
+              m_totalCommandCount = 0;
+            }
+          }
+          finally
+          {
+            if (b_openedHere)
+            {
+              m_dbConnection.Close();
+            }
           }
         }
 
