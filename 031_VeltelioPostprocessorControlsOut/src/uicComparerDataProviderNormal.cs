@@ -104,7 +104,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                         text1 = text1.TrimEnd(Environment.NewLine.ToCharArray());
                         int lastEmptyIndex = text1.LastIndexOfAny(Environment.NewLine.ToCharArray());
 
-                        if (text1.Length + pos1 < fullLength1)
+                        if (text1.Length + pos1 < fullLength1 && lastEmptyIndex >= 0)
                             text1 = text1.Remove(lastEmptyIndex + 1);
                     }
 
@@ -117,7 +117,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                         text2 = text2.TrimEnd(Environment.NewLine.ToCharArray());
                         int lastEmptyIndex = text2.LastIndexOfAny(Environment.NewLine.ToCharArray());
 
-                        if (text2.Length + pos2 < fullLegth2)
+                        if (text2.Length + pos2 < fullLegth2 && lastEmptyIndex >= 0)
                             text2 = text2.Remove(lastEmptyIndex + 1);
                     }
 
@@ -315,7 +315,6 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                 if (splitContainer.DiffItemList1.Count == 0 || splitContainer.DiffItemList1[splitContainer.DiffItemList1.Count - 1].FirstLine != a_diffItem1.FirstLine)
                 {
                     splitContainer.DiffItemList1.Add(a_diffItem1);
-                    m_control.DiffRuler1.DiffItemList.Add(a_diffItem1);
                 }
                 else
                 {
