@@ -43,7 +43,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
 			// Distinct skips repeated diff entries so one block is not filled twice and drawn
 			// darker.
-			foreach (var diff in m_diffList.Distinct().Where(o => o.LastLine >= block.TextLinePosition && o.FirstLine <= (block.BlockListControl.TextLinePosition + block.LinesCount - 1)))
+			foreach (var diff in m_diffList.Distinct().Where(o => o.LastLine >= block.TextLinePosition && o.FirstLine <= (block.TextLinePosition + block.LinesCount - 1)))
 			{
 				if (diff == null || string.IsNullOrEmpty(block.ToString()))
 					continue;
