@@ -131,8 +131,8 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 			{
 				case ccmn.iWM_KeyDown: // A key has been pressed
 					{
-						// Only Control alone matches. Ctrl+Shift or other combinations fall
-						// through to the return below without reaching the base handler.
+						// Only Control alone matches. Ctrl+Shift or other combinations go on
+						// to the base handler.
 						if (ModifierKeys == Keys.Control)
 						{
 							switch (m.WParam.ToInt32())
@@ -158,9 +158,8 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 										return;
 									}
 							}
-							// Any other Ctrl key is swallowed here and never reaches the base
-							// handler.
-							return;
+							// Any other Ctrl key is passed on to the base handler.
+							break;
 						}
 						break;
 					}
