@@ -379,13 +379,26 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
         private IEnumerable<domVector3D> GetCirclePoints( domGraphMoveCircular a_move )
         {
-            // Needs a preceding move; m_lastMove is null for an arc that is the first move.
+            // Needs a preceding move; m_lastMove is null for an arc that is the first move, so only its end point is drawn.
+            if ( m_lastMove == null )
+            {
+                yield return a_move.EndPoint;
+                yield break;
+            }
             domVector3D difStartPoint = m_lastMove.EndPoint - a_move.Centre;
             domVector3D difEndPoint = a_move.EndPoint - a_move.Centre;
 
-            // Acos gives 0 to pi, so the sweep never exceeds a half circle whatever the arc
-            // direction.
-            double endAngle = Math.Acos( difStartPoint.ScalarMultiply( difEndPoint ) /( difStartPoint.Length * difEndPoint.Length ) );
+            // Acos gives 0 to pi; the turn about the normal decides whether the sweep is the
+            // long way round or a full circle.
+            double cosAngle = Math.Max( -1.0, Math.Min( 1.0, difStartPoint.ScalarMultiply( difEndPoint ) /( difStartPoint.Length * difEndPoint.Length ) ) );
+            double endAngle = Math.Acos( cosAngle );
+            double turn = a_move.VectorNormal.X * ( difStartPoint.Y * difEndPoint.Z - difStartPoint.Z * difEndPoint.Y )
+                        + a_move.VectorNormal.Y * ( difStartPoint.Z * difEndPoint.X - difStartPoint.X * difEndPoint.Z )
+                        + a_move.VectorNormal.Z * ( difStartPoint.X * difEndPoint.Y - difStartPoint.Y * difEndPoint.X );
+            if ( turn <= 0 )
+            {
+                endAngle = 2 * Math.PI - endAngle;
+            }
 
 
 
