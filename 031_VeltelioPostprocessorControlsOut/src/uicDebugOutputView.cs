@@ -140,6 +140,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         #region Enabled changed event
         protected override void OnEnabledChanged( EventArgs e )
         {
+            base.OnEnabledChanged( e );
             UpdateScrollBars();
             Refresh();
         }
