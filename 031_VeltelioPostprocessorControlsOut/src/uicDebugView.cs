@@ -153,7 +153,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
             ToolStripMenuItem goNextMenuItem = new ToolStripMenuItem(Strings.sGoToNext);
             goNextMenuItem.Click += (sender, args) =>
                 {
-                    if (this.IsBusy)
+                    if (this.IsBusy || this.SelectedControl == null)
                     {
                         return;
                     }
