@@ -247,13 +247,13 @@ namespace Veltelio.Postprocessor.Dom.UILogic
                     localStr = "EXTERNAL_THREAD_MILL_RIGHT_CLIMB";
                     break;
             }
-            // Only tapping and helical Ids get the PT item.
+            // Only tapping, helical and thread-mill Ids get the PT item.
             if (m_command.Id == "CT" || m_command.Id == "CA" ||
                 m_command.Id == "CTL" || m_command.Id == "CAL" ||
                 m_command.Id == "CH" || m_command.Id == "CG" ||
                 m_command.Id == "SA" || m_command.Id == "SC" ||
-                m_command.Id == "CT" || m_command.Id == "CA" ||
-                m_command.Id == "CTL" || m_command.Id == "CAL")
+                m_command.Id == "UCC" || m_command.Id == "UCW" || m_command.Id == "DCC" || m_command.Id == "DCW" ||
+                m_command.Id == "DCA" || m_command.Id == "DCB" || m_command.Id == "DCE" || m_command.Id == "DCF")
             {
                 m_storage.AddCompulsoryItem(m_parent.Optfile.Parameters["PT"], "5");
             }
