@@ -55,6 +55,14 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 		  return !m_settings.ContainsKey(a_settings) || m_settings[a_settings].Value;
 		} // IsEnabled
 
+		// Имя раздела; при отсутствии настройки берётся описание из перечисления
+		private string GetSettingName(eReportSettings a_setting)
+		{
+		  return m_settings.ContainsKey(a_setting)
+		    ? m_settings[a_setting].Name
+		    : domEnumConverterBase<DescriptionLocalisedAttribute>.GetString(typeof(eReportSettings), a_setting);
+		} // GetSettingName
+
 		// Добавить раздел
 		private void AppendChapter(eReportChapters a_chapterId, int a_level)
 		{
@@ -63,9 +71,9 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 		    // Level 2 is used only for stand-alone chapters such as Kinematics. Any other level
 		    // gives a third-level title inside a group.
 		    if (a_level == 2)
-		      Writer.AddSecondTitle(m_settings[m_auxChapter2SettingsReflection[a_chapterId]].Name);
+		      Writer.AddSecondTitle(GetSettingName(m_auxChapter2SettingsReflection[a_chapterId]));
 		    else
-		      Writer.AddThirdTitle(m_settings[m_auxChapter2SettingsReflection[a_chapterId]].Name);
+		      Writer.AddThirdTitle(GetSettingName(m_auxChapter2SettingsReflection[a_chapterId]));
 		    Writer.Append(m_chapters[a_chapterId].Output);
 		    }
 		} // AppendChapter
@@ -304,7 +312,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 		{
 		  if (!IsEnabled(m_auxChapter2SettingsReflection[a_chapter]))
 		    return;
-		  Writer.AddThirdTitle(m_settings[m_auxChapter2SettingsReflection[a_chapter]].Name);
+		  Writer.AddThirdTitle(GetSettingName(m_auxChapter2SettingsReflection[a_chapter]));
 		  // An empty chapter still gets its title, followed by the message rather than an empty
 		  // table.
 		  if (string.IsNullOrEmpty(m_chapters[a_chapter].Output))
@@ -392,7 +400,7 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 		  if (IsEnabled(m_auxChapter2SettingsReflection[a_chapter]))
 		    {
 		    Writer.AppendLine("<div>");
-		    Writer.AddSecondTitle(m_settings[m_auxChapter2SettingsReflection[a_chapter]].Name);
+		    Writer.AddSecondTitle(GetSettingName(m_auxChapter2SettingsReflection[a_chapter]));
 		    // A disabled table writes nothing. An enabled one whose chapter is absent or empty
 		    // still gets its div and title, but no table.
 		    if (m_chapters.ContainsKey(a_chapter) && !string.IsNullOrEmpty(m_chapters[a_chapter].Output))
