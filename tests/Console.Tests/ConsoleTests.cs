@@ -84,6 +84,18 @@ namespace Console.Tests
 			Assert.EndsWith("*****************************************" + Environment.NewLine, sOutput);
 		}
 
+		/// <summary>The warning level as a separate argument, as the help text writes it.</summary>
+		[Fact]
+		public void WarningLevelAsSeparateArgument_Runs()
+		{
+			WriteOptfile("opt.pmoptz");
+			File.WriteAllLines("part.cut", new[] { "GOTO/1,2,3" });
+
+			Run("-v", "3", "opt.pmoptz", "part.cut", "out.nc");
+
+			Assert.Equal(new[] { "GOTO/1,2,3" }, File.ReadAllLines("out.nc"));
+		}
+
 		[Fact]
 		public void DirectoryMode_RunsEveryCldataFileOfTheFolder()
 		{
