@@ -146,6 +146,21 @@ namespace Application.Tests
 		}
 
 		[Fact]
+		public void OptionalStopAndSpindleOnWithCoolantWriteTheirMCodes()
+		{
+			domOptfile optfile = Import(
+				"block \"cldat 1044\"",
+				"  <opt stop>",
+				"end",
+				"block \"cldat 1031\"",
+				"  <spin coolant on cw>",
+				"end");
+
+			Assert.Equal(new[] { "M1" }, Blocks(optfile, "ST"));
+			Assert.Equal(new[] { "M3" }, Blocks(optfile, "ON"));
+		}
+
+		[Fact]
 		public void UnknownNamesAndUnboundBlocksAreWarnedAndLeftOut()
 		{
 			domOptfile optfile = Import(
