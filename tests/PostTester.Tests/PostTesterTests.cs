@@ -164,6 +164,21 @@ namespace PostTester.Tests
 			}
 		}
 
+		/// <summary> A new project at a folder that does not exist yet is stored, and the project stored before keeps its tests </summary>
+		[Fact]
+		public void CreateProjectFolder_NewFolder_KeepsTheStoredProjectsTests()
+		{
+			Directory.CreateDirectory(m_dir);
+			guiPTConfig.Inst.CreateProjectFolder(m_dir);
+			File.WriteAllText(guiPTConfig.Inst.DataSource, "tests");
+			string sNew = Path.Combine(m_dir, "new");
+
+			guiPTConfig.Inst.CreateProjectFolder(sNew);
+
+			Assert.Equal(sNew, guiPTConfig.Inst.ProjectFolder);
+			Assert.Equal("tests", File.ReadAllText(Path.Combine(m_dir, "data.csv")));
+		}
+
 		/// <summary>
 		/// A project made by the code with one test row, opened in the main window. The window opens the
 		/// stored project.
