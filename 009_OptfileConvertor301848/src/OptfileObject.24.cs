@@ -125,7 +125,8 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 			if (Microsoft.JScript.Equality.JScriptEquals(l_ps_sub_nodes, System.DBNull.Value) == false)
 			{
 				object l_first_child = new Microsoft.JScript.LateBinding("ChildNodes", Microsoft.JScript.Convert.ToObject(l_ps_sub_nodes, l_engine)).Call(new object[]{0}, false, true, l_engine);
-				if (Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("Name", Microsoft.JScript.Convert.ToObject(l_first_child, l_engine)).GetNonMissingValue(), "#cdata-section") == true)
+				if (Microsoft.JScript.Equality.JScriptEquals(l_first_child, System.DBNull.Value) == false
+					&& Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("Name", Microsoft.JScript.Convert.ToObject(l_first_child, l_engine)).GetNonMissingValue(), "#cdata-section") == true)
 				{
 					object l_cdata_child = new Microsoft.JScript.LateBinding("ChildNodes", Microsoft.JScript.Convert.ToObject(l_ps_sub_nodes, l_engine)).Call(new object[]{0}, false, true, l_engine);
 					l_s_description = new Microsoft.JScript.LateBinding("Value", Microsoft.JScript.Convert.ToObject(l_cdata_child, l_engine)).GetNonMissingValue();
