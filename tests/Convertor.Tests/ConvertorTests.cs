@@ -124,6 +124,17 @@ namespace Convertor.Tests
 		}
 
 		[Fact]
+		public void FormatWithEmptyDescriptionConverts()
+		{
+			// An empty pmp:description element has no child node to take the text from.
+			string source = OldOptfiles.Version3005("<pmp:description/><pmp:param id='XF' prefix='X' postfix=''/>", "");
+			XmlDocument result = Convert(source);
+
+			Assert.NotNull(result);
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:param[@id='XF']", Namespaces(result)));
+		}
+
+		[Fact]
 		public void Version1700StylesheetConverts()
 		{
 			string source =
