@@ -97,16 +97,16 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                         {
                             inserted -= Math.Max(0, start - (di.StartB + replaced));
                         }
-                        else if (di.StartB + inserted + replaced > a_end)
+                        if (Math.Max(start, di.StartB + replaced) + inserted > a_end)
                         {
-                            inserted -= Math.Max(0, di.StartB + inserted + replaced - a_end);
+                            inserted -= Math.Max(0, Math.Max(start, di.StartB + replaced) + inserted - a_end);
                         }
 
                         if (start > di.StartB)
                         {
                             replaced -= Math.Max(0, start - di.StartB);
                         }
-                        else if (start + replaced > a_end)
+                        if (start + replaced > a_end)
                         {
                             replaced -= Math.Max(0, start + replaced - a_end);
                         }
