@@ -64,6 +64,21 @@ namespace Veltelio.Postprocessor.Controls.Tests
 		}
 
 		[Fact]
+		public void ComparisonTextController_KeepsEachLinesCharacterOffset()
+		{
+			using (ComparerControl l_control = new ComparerControl())
+			{
+				uicComparisonTextController<uicComparerTextBox> l_controller = new uicComparisonTextController<uicComparerTextBox>(l_control);
+				l_controller.AsyncMode = false;
+
+				l_controller.Update("G0 X1\nG1 X2 Y3\nM30", "G0 X1\nG1 X5 Y3\nM30\nM2", 0, 0);
+
+				Assert.Equal(new long[] { 0, 6, 15 }, l_control.Control1.Lines.Select(l => l.StartLinePosition));
+				Assert.Equal(new long[] { 0, 6, 15, 19 }, l_control.Control2.Lines.Select(l => l.StartLinePosition));
+			}
+		}
+
+		[Fact]
 		public void TextSearch_FindsNextWrapsAndReportsNotFound()
 		{
 			using (uicTextControlBase l_control = new uicTextControlBase())
