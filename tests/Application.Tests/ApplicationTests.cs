@@ -104,6 +104,21 @@ namespace Application.Tests
 		}
 
 		[Fact]
+		public void CldataMovedOntoFolderHoldingItKeepsIt()
+		{
+			string cut = Touch("a.cut", "GOTO/1,2,3");
+			Run("cldata add", cut);
+			Run("cldata create folder", m_application.Session.CldataFiles, "Parts");
+			domCldataFileList parts = ((domCldataFolder)m_application.Session.CldataFiles["Parts"]).CldataFiles;
+			Run("cldata add", new[] { cut }, null, parts, 0);
+
+			Run("cldata move to folder", new[] { (domCldataFileObject)m_application.Session.CldataFiles[cut] }, parts);
+
+			Assert.True(m_application.Session.CldataFiles.ContainsKey(cut));
+			Assert.True(parts.ContainsKey(cut));
+		}
+
+		[Fact]
 		public void CldataFolderIsMirroredAsNestedFolders()
 		{
 			string top = Touch(Path.Combine("cl", "top.cut"), "GOTO/0,0,0");
