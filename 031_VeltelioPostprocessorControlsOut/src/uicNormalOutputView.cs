@@ -441,6 +441,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         /// <param name="e">Event arguments.</param>
         protected override void OnEnabledChanged(EventArgs e)
         {
+            base.OnEnabledChanged(e);
             this.UpdateScrollBars();
             this.Refresh();
         }
