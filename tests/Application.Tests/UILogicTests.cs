@@ -34,6 +34,17 @@ namespace Application.Tests
 		}
 
 		[Fact]
+		public void ReportWithoutSettingsIsGenerated()
+		{
+			// A missing setting counts as enabled; its chapter title comes from the enum description.
+			var generator = new uilReportGenerator(m_optfile, new Dictionary<eReportSettings, uilReportContextItem>());
+
+			generator.GenerateReport();
+
+			Assert.Contains("</html>", generator.Report);
+		}
+
+		[Fact]
 		public void CheckRunsFromStartToFinishAndReportsAKinematicsFault()
 		{
 			var settings = Enum.GetValues(typeof(eCheckSettings)).Cast<eCheckSettings>()
