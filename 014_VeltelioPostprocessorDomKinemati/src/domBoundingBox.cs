@@ -120,8 +120,12 @@ namespace Veltelio.Postprocessor.Dom.Kinematics48
         /// <param name="a_box">A new box</param>
         public void Extend(domBoundingBox a_box)
         {
-            // Adding the two opposite corners is enough to cover the whole other box. If that box
-            // is empty, its zero corners get added as real points.
+            // Adding the two opposite corners is enough to cover the whole other box. An empty
+            // box adds nothing, because its zero corners are placeholders only.
+            if(a_box.m_isEmpty == true)
+            {
+                return;
+            }
             Extend(a_box.m_xMin, a_box.m_yMin, a_box.m_zMin);
             Extend(a_box.m_xMax, a_box.m_yMax, a_box.m_zMax);
         }
