@@ -99,5 +99,35 @@ namespace Foundation.Tests
             Assert.Equal("Processor.Completed", text);
             Assert.Equal(id, converter.ConvertFromInvariantString(text));
         }
+
+        [Fact]
+        public void ComparingDifferentDecimalsFindsThemDifferent()
+        {
+            Assert.False(domComparerByContent.Compare(1.5m, 2.5m));
+            Assert.True(domComparerByContent.Compare(1.5m, 1.5m));
+        }
+
+        [Fact]
+        public void ExtendingABoxByAnEmptyBoxLeavesItUnchanged()
+        {
+            domBoundingBox box = new domBoundingBox();
+            box.Extend(5, 5, 5);
+            box.Extend(6, 7, 8);
+
+            box.Extend(domBoundingBox.Empty);
+
+            Assert.Equal(new double[] { 5, 6, 5, 7, 5, 8 }, new[] { box.XMin, box.XMax, box.YMin, box.YMax, box.ZMin, box.ZMax });
+        }
+
+        [Fact]
+        public void NamedListCopiesIntoAnArrayList()
+        {
+            TextList list = new TextList { Parent = new domNotificationManager() };
+            TextItem item = list.Add(new TextItem("1", "One"));
+
+            System.Collections.ArrayList copy = new System.Collections.ArrayList(list);
+
+            Assert.Same(item, ((System.Collections.DictionaryEntry)Assert.Single(copy)).Value);
+        }
     }
 }
