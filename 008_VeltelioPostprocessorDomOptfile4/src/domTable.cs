@@ -326,7 +326,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
 					return false;
 				}
 			}
-			else if ( m_ConfigurationReference.Equals( a_other.m_ConfigurationReference ) == false )
+			else if ( a_other.m_ConfigurationReference == null || m_ConfigurationReference.Equals( a_other.m_ConfigurationReference ) == false )
 			{
 				return false;
 			}
