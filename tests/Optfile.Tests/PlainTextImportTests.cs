@@ -110,6 +110,27 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void ParseOptfile_OfAStructureHoldingAStructure_KeepsTheNestedStructure()
+		{
+			domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+			domStructure inner = domStructureFactory.Instance.CreateStructure(domGuid.Create(), "Inner");
+			inner.Items.Add(domBlockListFactory.Instance.CreateBlockItemText("M10"));
+			optfile.Structures.Add(inner);
+			domStructure outer = domStructureFactory.Instance.CreateStructure(domGuid.Create(), "Outer");
+			outer.Items.Add(domBlockListFactory.Instance.CreateBlockItemText("G0"));
+			outer.Items.Add(domBlockListFactory.Instance.CreateBlockItemStructure(inner));
+			optfile.Structures.Add(outer);
+
+			string warnings;
+			domOptfile imported = new domPTImporterData().ParseOptfile(ToPlainText(optfile), out warnings);
+
+			Assert.Equal(string.Empty, warnings);
+			domBlockItemList items = imported.Structures.ByName["Outer"].Items;
+			Assert.Equal(2, items.Count);
+			Assert.Same(imported.Structures.ByName["Inner"], (items[1] as domBlockItemStructure).Reference);
+		}
+
+		[Fact]
 		public void ParseOptfile_WithSyntaxError_ReportsItsLine()
 		{
 			string text = "option file name = \"x\"\r\nFormat \"Broken\"{\r\n  width 3\r\n  leading zeros = true\r\n}//Format\r\n";
