@@ -47,6 +47,21 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void ExpressionValue_WithAVariableNamedLikeAMathFunction_KeepsTheVariable()
+		{
+			domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+			domParameterValueHolderBase holder = domBlockListFactory.Instance.CreateParameterValueHolder(eParameterValueHolderType.Expression, string.Empty);
+			domBlock block = domBlockListFactory.Instance.CreateBlock();
+			block.Add(domBlockListFactory.Instance.CreateBlockItemParameter(optfile.Parameters["TN"], holder));
+			optfile.Commands["LT"].Blocks.Add(block);
+
+			holder.UiValue = "maxDepth + abs(y)";
+
+			Assert.Equal("maxDepth + Math.abs(y)", holder.Value);
+			Assert.Equal("maxDepth + abs(y)", holder.UiValue);
+		}
+
+		[Fact]
 		public void ProbingMerge_JoinsTwoJScriptOptfiles()
 		{
 			// The shared function is laid out differently in the two files; once both are
