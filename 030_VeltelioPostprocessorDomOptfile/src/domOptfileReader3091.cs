@@ -12,8 +12,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile {
 		public override domParameterBase LoadParameterAxis(XmlElement a_node, string a_id, domFormat a_format) {
 			var parameter = base.LoadParameterAxis(a_node, a_id, a_format);
 			string value = a_node.GetAttribute("rollover");
-			if (!string.IsNullOrEmpty(value))
-				(parameter as domParameterRotaryAxis).AngleRollOver = uEnum<eAngleRollOver>.Parse(value, true);
+			var rotary = parameter as domParameterRotaryAxis;
+			if (!string.IsNullOrEmpty(value) && rotary != null)
+				rotary.AngleRollOver = uEnum<eAngleRollOver>.Parse(value, true);
 			return parameter;
 		}
 	}
