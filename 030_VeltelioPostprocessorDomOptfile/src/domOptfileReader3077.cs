@@ -643,7 +643,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (item == null)
                 {
                     domBlock referringBlock = LoadBlockReferring(itemNode);
-                    if (referringBlock == null)
+                    if (referringBlock == null || referringBlock.IsNull)
                         continue;
 
                     // A referring block takes over the disabled flag. If it is not null it is
@@ -659,7 +659,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 if (!block.IsItemSuitable(item))
                 {
                     a_blockList.Add(block);
+                    bool bDisabled = block.Disabled;
                     block = domFactory<domBlockListFactory>.Instance.CreateBlock();
+                    block.Disabled = bDisabled;
                 }
 
                 block.Add(item);
