@@ -64,8 +64,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 return false;
             }
 
-            // Compares the boxed initial values after base equality passes.
-            return this.m_InitialValue == a_other.InitialValue;
+            // Compares the boxed initial values by value after base equality passes.
+            return object.Equals(this.m_InitialValue, a_other.InitialValue);
         }
         #endregion
         #region implementing domElement
