@@ -49,9 +49,9 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 return false;
             }
 
-            // Base equality must hold first; then initial values are compared with object equality
-            // on the boxed values.
-            return this.m_InitialValue == a_other.InitialValue;
+            // Base equality must hold first; then initial values are compared by value with
+            // object.Equals on the boxed values.
+            return object.Equals(this.m_InitialValue, a_other.InitialValue);
         }
         #endregion
         #region implementing domElement
