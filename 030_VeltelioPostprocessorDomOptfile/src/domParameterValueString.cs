@@ -41,8 +41,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 return false;
             }
 
-            // Compared as objects, so two equal strings in different instances may not match.
-            return this.m_InitialValue == a_other.InitialValue;
+            // Compared by value, so two equal strings in different instances match.
+            return object.Equals(this.m_InitialValue, a_other.InitialValue);
         }
         #endregion
 
