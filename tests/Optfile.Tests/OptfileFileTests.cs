@@ -172,5 +172,27 @@ namespace Optfile.Tests
 			Assert.False(found.IsEmpty);
 			Assert.Empty(domTextFinder.Instance.Find("No Such Name", new domFinderSettings(true, true, false, true, false), optfile));
 		}
+
+		[Fact]
+		public void ParameterValues_WithEqualInitialValues_AreEqual()
+		{
+			object[][] values =
+			{
+				new object[] { eValueType.Date, new DateTime(2020, 1, 2), new DateTime(2020, 1, 2) },
+				new object[] { eValueType.Real, 2.5, 2.5 },
+				new object[] { eValueType.Integer, 3, 3 },
+				new object[] { eValueType.String, new string('a', 3), new string('a', 3) },
+			};
+			foreach (object[] value in values)
+			{
+				domParameterValueBase first = domParameterFactory.Instance.CreateParameterValue((eValueType)value[0]);
+				domParameterValueBase second = domParameterFactory.Instance.CreateParameterValue((eValueType)value[0]);
+				first.InitialValue = value[1];
+				second.InitialValue = value[2];
+
+				Assert.True(first.Equals((IParameterValueRO)second), value[0].ToString());
+			}
+		}
+
 	}
 }
