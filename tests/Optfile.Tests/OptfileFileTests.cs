@@ -194,5 +194,12 @@ namespace Optfile.Tests
 			}
 		}
 
+		[Fact]
+		public void ScriptMerge_OfScriptDeclaringAGlobalTwice_GivesTheMergedScript()
+		{
+			string merged = new domScriptMerger().Merge("var a = 1;\nvar a = 2;\nfunction F()\n{\n}\n", "first", "var b = 1;\nfunction G()\n{\n}\n", "second");
+
+			Assert.Contains("function G()", merged);
+		}
 	}
 }
