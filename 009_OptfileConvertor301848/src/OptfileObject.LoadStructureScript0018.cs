@@ -12,50 +12,50 @@ public partial class OptfileObject
 	public virtual bool load_structure_0018(object a_model_root)
 	{
 		bool load_structure_0018 = true;
-		int xx;
-		int yy;
+		int child_index;
+		int struct_index;
 		dynamic s_node, declare_node, p_node, p_val;
 		s_node = ((dynamic)a_model_root).SelectSingleNode("/xsl:stylesheet/xsl:template[@name = \"DefineStructures\"]", NamespaceManager);
 		if (s_node == null || s_node is System.DBNull) load_structure_0018 = false; 
 
-		xx = 0;
+		child_index = 0;
 		// Stops at the first xsl:if whose condition pmpCore_DefineStruct_1_8_0 rejects. The
 		// condition is taken from the node's first attribute.
-		while (load_structure_0018 && xx < s_node.ChildNodes.Count)
+		while (load_structure_0018 && child_index < s_node.ChildNodes.Count)
 		{
-			if (s_node.ChildNodes[xx].Name == "xsl:if")
+			if (s_node.ChildNodes[child_index].Name == "xsl:if")
 			{
-				load_structure_0018 = pmpCore_DefineStruct_1_8_0(s_node.ChildNodes[xx].Attributes[0].Value);
+				load_structure_0018 = pmpCore_DefineStruct_1_8_0(s_node.ChildNodes[child_index].Attributes[0].Value);
 			}
-			xx = xx + 1;
+			child_index = child_index + 1;
 		}
 
 		if (load_structure_0018)
 		{
 			s_node = ((dynamic)a_model_root).SelectNodes("/xsl:stylesheet/oe:config/oe:structures/oe:struct" , NamespaceManager);
-			yy = 0;
-			while (yy < s_node.Count)
+			struct_index = 0;
+			while (struct_index < s_node.Count)
 			{
-				declare_node = s_node[yy].GetAttribute("name");
-				p_node = s_node[yy].GetAttribute("reg");
+				declare_node = s_node[struct_index].GetAttribute("name");
+				p_node = s_node[struct_index].GetAttribute("reg");
 				declare_node = correct_user_param_name(declare_node);
 
 				p_val = "";
-				xx = 0;
+				child_index = 0;
 				// When a struct has both oe:desc and a CDATA section, the later child in document
 				// order sets the description.
-				while (xx < s_node[yy].ChildNodes.Count)
+				while (child_index < s_node[struct_index].ChildNodes.Count)
 				{
-					if (s_node[yy].ChildNodes[xx].Name == "oe:desc")
+					if (s_node[struct_index].ChildNodes[child_index].Name == "oe:desc")
 					{
-						p_val = s_node[yy].ChildNodes[xx].InnerText;
+						p_val = s_node[struct_index].ChildNodes[child_index].InnerText;
 					}
-					if (s_node[yy].ChildNodes[xx].Name == "#cdata-section")
+					if (s_node[struct_index].ChildNodes[child_index].Name == "#cdata-section")
 					{
-						p_val = s_node[yy].ChildNodes[xx].Value;
+						p_val = s_node[struct_index].ChildNodes[child_index].Value;
 
 					}
-					xx = xx + 1;
+					child_index = child_index + 1;
 
 				}
 
@@ -74,7 +74,7 @@ public partial class OptfileObject
 
 					((dynamic)param_list).Add(p_node, new StructObject(declare_node, p_val));
 				}
-				yy = yy + 1;
+				struct_index = struct_index + 1;
 			}
 		}
 		return load_structure_0018;
@@ -88,7 +88,7 @@ public partial class OptfileObject
 	public virtual bool load_script_0018(object a_model_root)
 	{
 		dynamic node_s;
-		int xx;
+		int template_index;
 		dynamic node_n, s_match;
 
 		node_s = ((dynamic)a_model_root).SelectSingleNode("/xsl:stylesheet/oe:script[@language]" ,NamespaceManager);
@@ -98,21 +98,21 @@ public partial class OptfileObject
 		node_s = ((dynamic)a_model_root).SelectNodes("/xsl:stylesheet/xsl:template[@match != \"/PROGRAM\"]" , NamespaceManager);
 		if (node_s == null || node_s is System.DBNull) return false; 
 
-		xx = 0;
-		while (xx < node_s.Count)
+		template_index = 0;
+		while (template_index < node_s.Count)
 		{
-			s_match = node_s[xx].GetAttribute("match");
+			s_match = node_s[template_index].GetAttribute("match");
 			if (!(s_match == "*" || s_match == "EC" || s_match == "text()"))
 			{
 				// The match string is the first capture group of re69 applied to the select
 				// attribute of the template's first xsl:if.
-				node_n = ((System.Text.RegularExpressions.Regex)StaticObject.AuxTagRegex).Match(node_s[xx].SelectSingleNode("./xsl:if" ,NamespaceManager).GetAttribute("select"));
+				node_n = ((System.Text.RegularExpressions.Regex)StaticObject.AuxTagRegex).Match(node_s[template_index].SelectSingleNode("./xsl:if" ,NamespaceManager).GetAttribute("select"));
 				if (((dynamic)block_list).Contains(s_match))
 				{
 					((dynamic)block_list)[s_match].adv_proc = node_n.Groups[1].Value; 
 				}
 			}
-			xx = xx + 1;
+			template_index = template_index + 1;
 		}
 
 
