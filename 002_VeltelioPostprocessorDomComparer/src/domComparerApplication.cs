@@ -251,20 +251,20 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                         var optfile = a_parameters[3] as domOptfile;
                         // One "parameter replace axis" is appended per pair. Each one runs after
                         // the mtd type change at index 0. An empty enumeration adds none.
-                        foreach (KeyValuePair<string, string> aaa in a_parameters[2] as IEnumerable<KeyValuePair<string, string>>)// transponded axes
+                        foreach (KeyValuePair<string, string> axisToParameter in a_parameters[2] as IEnumerable<KeyValuePair<string, string>>)// transponded axes
                         {
                             var mc_parameter_replace_axis = this.ModificationManager.Prototypes["parameter replace axis"].Clone() as IModificationCommand;
                             mc_parameter_replace_axis.Init(m_modificationManager);
                             mc.McSequence.Add(mc_parameter_replace_axis);
                             mc.SetEnclosedCommandParams(mc_parameter_replace_axis, new object[] {
-                                                                        optfile.Parameters[aaa.Value], 
-                                                                        optfile.Parameters["W"+aaa.Value],
-                                                                        optfile.Kinematics.GetAxisByName(aaa.Key),
+                                                                        optfile.Parameters[axisToParameter.Value], 
+                                                                        optfile.Parameters["W"+axisToParameter.Value],
+                                                                        optfile.Kinematics.GetAxisByName(axisToParameter.Key),
                                                                         optfile.Parameters.RotaryAxesList
                                                                     });
                         }
                     },
-                    (IModificationCommand)ModificationManager.Prototypes["kinematics mtd type"]
+                    ModificationManager.Prototypes["kinematics mtd type"]
                 )
             );
 
