@@ -51,13 +51,13 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer
                     return false;
                 }
             }
-            domBlockWrapper aa = domWrapperFactory.Instance.CreateWrapper(a_first) as domBlockWrapper;
-            domBlockWrapper bb = domWrapperFactory.Instance.CreateWrapper(a_second) as domBlockWrapper;
-            IList<domWrapperBase> aaa = aa.Items;
-            IList<domWrapperBase> bbb = bb.Items;
+            domBlockWrapper firstWrapper = domWrapperFactory.Instance.CreateWrapper(a_first) as domBlockWrapper;
+            domBlockWrapper secondWrapper = domWrapperFactory.Instance.CreateWrapper(a_second) as domBlockWrapper;
+            IList<domWrapperBase> firstItems = firstWrapper.Items;
+            IList<domWrapperBase> secondItems = secondWrapper.Items;
             // An empty item list gives no basis for a ratio, so it matches and the division below
             // never sees a zero total.
-            if (aaa.Count == 0 || bbb.Count == 0)
+            if (firstItems.Count == 0 || secondItems.Count == 0)
             {
                 return true;
             }
@@ -66,7 +66,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer
             // Items are aligned first; an aligned row with only one side filled counts as a
             // difference. For example, 10 rows with 3 one-sided give 0.3, which matches, and 4
             // one-sided give 0.4, which does not.
-            foreach (var item in domSequenceComparor<domWrapperBase>.Create().CreateComparerSequence(aaa, bbb))
+            foreach (var item in domSequenceComparor<domWrapperBase>.Create().CreateComparerSequence(firstItems, secondItems))
             {
                 if (item.First == null ^ item.Second == null)
                 {
