@@ -74,7 +74,7 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer
                 }
                 totalItem++;
             }
-            return ((float)diffItem) / totalItem < DIFFIRENCE_COEFFICIENT;
+            return diffItem / totalItem < DIFFIRENCE_COEFFICIENT;
         }
     }
 }
