@@ -94,7 +94,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 param.Axis = null;
             }
 
-            int kk = 0;
+            int rotaryIndex = 0;
 
             List<domAxisBase> workplaneAxes = new List<domAxisBase>();
             // The first three rotary axes in chain order become the workplane axes, with the pairs
@@ -103,7 +103,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             // later rotary axis falls through to the matching by name below.
             foreach( domAxisBase axis in m_Kinematics.AxisChain.Where( o => o.Type == eAxisType.Rotary ))
             {
-                switch( kk )
+                switch( rotaryIndex )
                 {
                     case 0:
                         ( Parameters[ "AMACHF" ] as domParameterAxis ).Axis = axis;
@@ -123,7 +123,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     default:
                         break;
                 }
-                kk++;
+                rotaryIndex++;
             }
 
             List<domAxisBase> unAssignedAxes = new List<domAxisBase>(); 
