@@ -151,21 +151,21 @@ namespace Veltelio.Postprocessor.Main.PostFinder
 
 		static IEnumerable<Task[]> GetTaskBunches(IEnumerable<string> a_files, int a_iMax)
 		{
-			var tt = new List<Task>();
+			var bunch = new List<Task>();
 			foreach (var s in a_files)
 			{
 				// Each file gets its own task, and the continuation prints its result; a bunch of
 				// a_iMax tasks is awaited in full before the next bunch starts, so at most a_iMax
 				// files are in flight.
-				tt.Add(Task<FindResult>.Factory.StartNew(o => FindInFile(o.ToString()), s).ContinueWith(t => ProcessFindResults(t.Result)));
-				if (tt.Count == a_iMax)
+				bunch.Add(Task<FindResult>.Factory.StartNew(o => FindInFile(o.ToString()), s).ContinueWith(t => ProcessFindResults(t.Result)));
+				if (bunch.Count == a_iMax)
 				{
-					yield return tt.ToArray<Task>();
-					tt.Clear();
+					yield return bunch.ToArray<Task>();
+					bunch.Clear();
 				}
 			}
-			if (tt.Count > 0)
-				yield return tt.ToArray<Task>();
+			if (bunch.Count > 0)
+				yield return bunch.ToArray<Task>();
 		}
 
 		private class FindResult
