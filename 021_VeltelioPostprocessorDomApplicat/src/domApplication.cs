@@ -759,16 +759,12 @@ namespace Veltelio.Postprocessor.Dom.Application
                             continue;
                         }
 
-                        fileObj.Parent.Remove(fileObj.Id);
-
                         // An item from another list whose id the target already holds stays in
                         // its old parent (skipped above), and the index does not advance.
-                        if (!target.ContainsKey(fileObj.Id))
-                        {
-                            fileObj.Index = index;
-                            target.Add(fileObj);
-                            index++;
-                        }
+                        fileObj.Parent.Remove(fileObj.Id);
+                        fileObj.Index = index;
+                        target.Add(fileObj);
+                        index++;
 					}
 				}
 			},

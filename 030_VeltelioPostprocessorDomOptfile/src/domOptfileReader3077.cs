@@ -646,11 +646,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     if (referringBlock == null || referringBlock.IsNull)
                         continue;
 
-                    // A referring block takes over the disabled flag. If it is not null it is
-                    // returned at once, and items gathered so far are dropped.
+                    // A referring block that is not a null block takes over the disabled flag
+                    // and is returned at once, and items gathered so far are dropped.
                     referringBlock.Disabled = block.Disabled;
-                    if (!referringBlock.IsNull)
-                        return referringBlock;
+                    return referringBlock;
                 }
 
                 // When an item cannot go in the current block, that block is pushed to the list

@@ -49,7 +49,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                     {
                         continue;
                     }
-                    else if (!blockReferring.IsNull)
+                    else
                     {
                         return blockReferring;
                     }
