@@ -39,8 +39,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 		}
 
 		/// <summary>
-		/// The setter reparents the assigned list to this command; Assign passes the other
-		/// command's list itself, so both commands then share it with this one as parent.
+		/// The setter reparents the assigned list to this command; Assign passes a copy of the
+		/// other command's list, so each command keeps its own.
 		/// </summary>
 		[Comparable]public virtual domBlockList Blocks {
 			get { return m_Blocks; }
@@ -149,7 +149,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile48 {
 		/// </summary>
 		public virtual void Assign(domCommandBase a_obj) {
 			Advanced = a_obj.Advanced;
-			Blocks = a_obj.Blocks;
+			Blocks = a_obj.Blocks.Clone() as domBlockList;
 			Description = a_obj.Description;
 			DisallowedMessage = a_obj.DisallowedMessage;
 			State = a_obj.State;
