@@ -105,9 +105,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile48
              }
             foreach (domAxisBase axis in axisList)
             {
-                // Only non-workplane parameters are matched here. The predicate reads .Axis.Type,
-                // so a parameter still holding a null Axis would throw at this point.
-                foreach (domParameterAxis  paramer in this.Parameters.Find(a_parameter => (a_parameter is domParameterAxis && (a_parameter as domParameterAxis).Axis.Type == axis.Type && (a_parameter as domParameterAxis).IsWorkplaneAxis == false )))
+                // Only non-workplane parameters of the axis's kind (rotary or linear) are matched here.
+                foreach (domParameterAxis  paramer in this.Parameters.Find(a_parameter => (a_parameter is domParameterAxis && (a_parameter as domParameterAxis).IsRotary == (axis.Type == eAxisType.Rotary) && (a_parameter as domParameterAxis).IsWorkplaneAxis == false )))
                 {
                     if (paramer.Axis == null)
                     {
