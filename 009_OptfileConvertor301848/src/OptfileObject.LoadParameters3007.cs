@@ -139,10 +139,10 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 			l_ps_params = new Microsoft.JScript.LateBinding("SelectNodes", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_format, new object[]{l_i_ix}, false, true, l_engine), l_engine)).Call(new object[]{"./pmp:param | pmp:user-param", NamespaceManager}, false, false, l_engine);
 			for (l_i_param_ix = 0; Microsoft.JScript.Relational.JScriptCompare(l_i_param_ix, new Microsoft.JScript.LateBinding("Count", Microsoft.JScript.Convert.ToObject(l_ps_params, l_engine)).GetNonMissingValue()) < 0 && l_b_ret; l_i_param_ix = l_i_param_ix+1)
 			{
-				// This goes to the axis loader unless both "axis" and "wp-axis" are non-empty.
+				// This goes to the axis loader when "axis" or "wp-axis" is non-empty.
 				if (l_b_ret
-					&& !(!Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("GetAttribute", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_params, new object[]{l_i_param_ix}, false, true, l_engine), l_engine)).Call(new object[]{"axis"}, false, false, l_engine), "")
-						&& !Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("GetAttribute", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_params, new object[]{l_i_param_ix}, false, true, l_engine), l_engine)).Call(new object[]{"wp-axis"}, false, false, l_engine), "")))
+					&& !(Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("GetAttribute", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_params, new object[]{l_i_param_ix}, false, true, l_engine), l_engine)).Call(new object[]{"axis"}, false, false, l_engine), "")
+						&& Microsoft.JScript.Equality.JScriptEquals(new Microsoft.JScript.LateBinding("GetAttribute", Microsoft.JScript.Convert.ToObject(Microsoft.JScript.LateBinding.CallValue(this, l_ps_params, new object[]{l_i_param_ix}, false, true, l_engine), l_engine)).Call(new object[]{"wp-axis"}, false, false, l_engine), "")))
 				{
 					l_b_ret = load_axis_param_3007(l_i_ix, Microsoft.JScript.LateBinding.CallValue(this, l_ps_params, new object[]{l_i_param_ix}, false, true, l_engine));
 				}

@@ -124,6 +124,21 @@ namespace Convertor.Tests
 		}
 
 		[Fact]
+		public void Version3007ConvertsPlainAndAxisParameters()
+		{
+			// From 3007 on a param with an axis or wp-axis attribute is an axis parameter; one without is plain.
+			string source = OldOptfiles.Version3005(
+				"<pmp:param id='XF' prefix='X' postfix=''/><pmp:param id='Q7' axis='X' wp-axis='X' linear='1' prefix='W' postfix=''/>", "")
+				.Replace("3,0,0,5", "3,0,0,7");
+			XmlDocument result = Convert(source);
+
+			Assert.NotNull(result);
+			XmlNamespaceManager namespaces = Namespaces(result);
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:param[@id='XF' and @prefix='X']", namespaces));
+			Assert.NotNull(result.SelectSingleNode("//pmp:format[@name='Real']/pmp:param[@id='Q7' and @wp-axis='X']", namespaces));
+		}
+
+		[Fact]
 		public void FormatWithEmptyDescriptionConverts()
 		{
 			// An empty pmp:description element has no child node to take the text from.
