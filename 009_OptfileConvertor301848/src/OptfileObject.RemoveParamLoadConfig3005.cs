@@ -64,9 +64,9 @@ public partial class OptfileObject : Microsoft.JScript.INeedEngine
 				}
 			}
 		}
-		// Script text is rewritten after the block walk, so blocks see the old text; a quoted "DV"
+		// Script text is rewritten after the block walk, so blocks see the old text; each quoted "DV"
 		// literal becomes the "%pr(PM)%" reference form, not plain "PM".
-		script_text = call_member(script_text, "replace", "\"DV\"", "\"%pr(PM)%\"");
+		script_text = call_member(call_member(script_text, "split", "\"DV\""), "join", "\"%pr(PM)%\"");
 		// This runs second, so the "%pr(DV)%" form is caught even though the plain-literal pattern
 		// above did not match it.
 		script_text = call_member(call_member(script_text, "split", "\"%pr(DV)%\""), "join", "\"%pr(PM)%\"");

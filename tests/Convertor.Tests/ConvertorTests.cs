@@ -139,6 +139,19 @@ namespace Convertor.Tests
 		}
 
 		[Fact]
+		public void Version3004ScriptRefersToPMWhereItUsedDV()
+		{
+			// Files up to 3004 lose the parameter DV; the script is to use PM in its place.
+			string source = OldOptfiles.Version3005("<pmp:param id='XF' prefix='X' postfix=''/>", "")
+				.Replace("3,0,0,5", "3,0,0,4").Replace("function f(){}", "function f(){ GetParam(\"DV\"); GetParam(\"DV\"); }");
+			XmlDocument result = Convert(source);
+
+			Assert.NotNull(result);
+			Assert.Equal("function f(){ GetParam(\"%pr(PM)%\"); GetParam(\"%pr(PM)%\"); }",
+				result.SelectSingleNode("/pmp:option-file/pmp:script", Namespaces(result)).InnerText);
+		}
+
+		[Fact]
 		public void FormatWithEmptyDescriptionConverts()
 		{
 			// An empty pmp:description element has no child node to take the text from.
