@@ -402,10 +402,10 @@ namespace Veltelio.Postprocessor.Dom.ComparerApplication
                     (mc, a_parameters) =>
                     {
                         var axisSource = a_parameters[0] as IAxis;
-                        // The source axis usually comes from the other file. The matching axis
-                        // here is found by name, and all four limit values are copied onto it in
-                        // order: max, init, min, unlimited.
-                        var axisTarget = this.Optfile.Kinematics.AxisChain.FirstOrDefault(o => o.Name == axisSource.Name);
+                        // The source axis usually comes from the other file. The target axis is
+                        // the one of the same row here, and all four limit values are copied onto
+                        // it in order: max, init, min, unlimited.
+                        var axisTarget = a_parameters[1] as IAxis;
                         mc.SetEnclosedCommandParams(mc.McSequence[0], new object[] { axisTarget, axisSource.MaxValue});
                         mc.SetEnclosedCommandParams(mc.McSequence[1], new object[] { axisTarget, axisSource.InitValue});
                         mc.SetEnclosedCommandParams(mc.McSequence[2], new object[] { axisTarget, axisSource.MinValue });

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Veltelio.Postprocessor.Dom.Application;
 using Veltelio.Postprocessor.Dom.ComparerApplication;
 using Veltelio.Postprocessor.Dom.Fundamental;
+using Veltelio.Postprocessor.Dom.Kinematics;
 using Veltelio.Postprocessor.Dom.Optfile;
+using Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers;
 using Xunit;
 
 namespace Application.Tests
@@ -113,6 +116,28 @@ namespace Application.Tests
 			Run("comparer optfile save", path, first);
 
 			Assert.Equal(FirstFormat(first).Width, FirstFormat(new domOptfileReaderUniversal(null).Load(path)).Width);
+		}
+
+		[Fact]
+		public void AxisLimitsMergeOntoTheAxisOfTheSameRow()
+		{
+			Run("comparer update", m_first, m_second);
+			domOptfile first = m_application.Comparison.First, second = m_application.Comparison.Second;
+			first.Kinematics.Table.Axes[1].MaxValue = 500;
+			domAxisList table = second.Kinematics.Table.Axes;
+			domAxisBase x = table[0], y = table[1];
+			table.Clear();
+			table.Add(y);
+			table.Add(x);
+			domAxisBaseWrapper target = new domMachineKinematicsWrapper(second).Table.Axes[0];
+			target.Modifier = m_application.ModificationManager;
+			m_application.Optfile = second;
+
+			target.Limits = new domMachineKinematicsWrapper(first).Table.Axes[0].Limits;
+
+			Assert.Empty(m_errors);
+			Assert.Equal(500, x.MaxValue);
+			Assert.Equal(domKinematics.DefaultMaxValue, y.MaxValue);
 		}
 	}
 }

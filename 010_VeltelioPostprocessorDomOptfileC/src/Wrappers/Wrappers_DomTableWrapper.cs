@@ -87,8 +87,8 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
 		{
 			get { return m_limits; }
 			// Merging the limits passes the source axis to the command, which takes its values
-			// from that axis as a whole.
-			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.ComparerAxisLimits, value.Axis); }
+			// from that axis as a whole, and this wrapper's axis, which receives them.
+			set { domModificationManagerEx.ExecuteCommand(this.Modifier, eModificationCommand.ComparerAxisLimits, value.Axis, m_obj); }
 		}
 
 		[DisplayName("Parameter"), Comparable]
