@@ -139,5 +139,22 @@ namespace Application.Tests
 			Assert.Equal(500, x.MaxValue);
 			Assert.Equal(domKinematics.DefaultMaxValue, y.MaxValue);
 		}
+
+		[Fact]
+		public void BlockTypeMergeChangesTheBlock()
+		{
+			Run("comparer update", m_first, m_second);
+			domOptfile second = m_application.Comparison.Second;
+			domBlock block = domBlockListFactory.Instance.CreateBlock();
+			block.Add(domBlockListFactory.Instance.CreateBlockItemText("M10"));
+			second.Commands["LT"].Blocks.Add(block);
+			int position = block.Position;
+			m_application.Optfile = second;
+
+			new domBlockWrapper(block) { Modifier = m_application.ModificationManager }.BlockType = eBlockType.Long;
+
+			Assert.Empty(m_errors);
+			Assert.Equal(eBlockType.Long, second.Commands["LT"].Blocks[position].BlockType);
+		}
 	}
 }

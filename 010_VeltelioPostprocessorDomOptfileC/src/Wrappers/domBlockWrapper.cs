@@ -65,12 +65,11 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             }
             set
             {
-                // Unlike the simple wrapper, this passes only the block and value, without the
-                // parent.
+                // As in the simple wrapper, the parent block list is passed along with the block.
                 domModificationManagerEx.ExecuteCommand(
                     Modifier,
                     eModificationCommand.BlockType,
-                    new object[] { m_obj, value });
+                    new object[] { m_obj, value, m_obj.Parent });
             }
         }
     }
