@@ -156,5 +156,30 @@ namespace Application.Tests
 			Assert.Empty(m_errors);
 			Assert.Equal(eBlockType.Long, second.Commands["LT"].Blocks[position].BlockType);
 		}
+
+		private static domBlockItemText LinkedText(domOptfile a_optfile, bool a_positive)
+		{
+			domParameterUser param = domParameterFactory.Instance.CreateParameterUser(domGuid.Create(), "Clamp Pressure", eValueType.Real, eNcbUnits.Linear);
+			a_optfile.Parameters.Add(param);
+			domLinkList links = domBlockListFactory.Instance.CreateLinkList();
+			links.Add(domBlockListFactory.Instance.CreateLink(a_positive, param));
+			return domBlockListFactory.Instance.CreateBlockItemText("M10", links);
+		}
+
+		[Fact]
+		public void LinkMergeSetsTheLinkOfTheSameNamedParameter()
+		{
+			Run("comparer update", m_first, m_second);
+			domBlockItemText source = LinkedText(m_application.Comparison.First, true);
+			domBlockItemText target = LinkedText(m_application.Comparison.Second, false);
+			domLink link = target.Links.Values.Single();
+			m_application.Optfile = m_application.Comparison.Second;
+
+			new domLinkWrapper(source.Links.Values.Single()).Copy(m_application.Optfile, new domBlockItemTextWrapper(target),
+				(a_id, a_parameters) => m_application.ModificationManager.ExecuteCommand(a_id, a_parameters));
+
+			Assert.Same(link, target.Links.Values.Single());
+			Assert.True(link.Positive);
+		}
 	}
 }

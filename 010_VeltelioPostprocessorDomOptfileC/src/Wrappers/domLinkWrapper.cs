@@ -89,23 +89,23 @@ namespace Veltelio.Postprocessor.Dom.OptfileComparer.Wrappers
             // reading Links throws.
             domLinkList parent = (a_oppositeParent as ILinkable).Links;
 
-            // If a link with this reference id already exists, only its positive flag is updated,
-            // so no duplicate link is added.
-            if (parent.ContainsKey(m_obj.Reference.Id))
+            // If a link to a parameter of this name already exists, only its positive flag is
+            // updated, so no duplicate link is added. Ids may differ between files.
+            if (parent.ByName.ContainsKey(m_obj.Reference.Name))
             {
                 a_execMC.Invoke(
                     eModificationCommand.LinkSign,
-                    parent[m_obj.Reference.Id],
+                    parent.ByName[m_obj.Reference.Name],
                     m_obj.Positive);
             }
             else
             {
-                // Otherwise a clone is added to the owner of the link list, so the new link does
-                // not share state with this file's link.
+                // Otherwise a new link to the same-named parameter of the given file is added to
+                // the owner of the link list, so it does not share state with this file's link.
                 a_execMC.Invoke(
                     eModificationCommand.LinkAdd,
                     parent.Parent,
-                    m_obj.Clone());
+                    domFactory<domBlockListFactory>.Instance.CreateLink(m_obj.Positive, a_optfile.Parameters.ByName[m_obj.Reference.Name]));
             }
         }
 
