@@ -147,6 +147,8 @@ namespace Veltelio.Postprocessor.Dom.Application
 
         private void FindDeadFunctionLinksInColumns(IEnumerable<IBlockItem> a_columns)
         {
+            // Removals run in turn, so each column queued here moves the later ones one index left.
+            int queued = m_mcSequence.Count;
             foreach (IBlockItem column in a_columns)
             {
                 // A direct cast: every item in a table's column list must be a domColumn,
@@ -155,8 +157,9 @@ namespace Veltelio.Postprocessor.Dom.Application
                 if (col.ValueHolder is domColumnValueHolderFunction && col.ValueHolder.Value != null && !col.ValueHolder.Value.ToString().Equals(string.Empty) && !m_optfile.Script.Functions.ContainsKey(col.ValueHolder.Value.ToString()))
                 {
                     IModificationCommand mc = m_mcRemoveColumn.Clone() as IModificationCommand;
-                    // Range of one column, from its index to the same index.
-                    mc.Parameters = new object[]{col.Parent, col.Parent.CreateRange(col.Index, col.Index)};
+                    // Range of one column, at its index less the columns of this list queued before it.
+                    int index = col.Index - (m_mcSequence.Count - queued);
+                    mc.Parameters = new object[]{col.Parent, col.Parent.CreateRange(index, index)};
                     AddMCtoSequence(col.ValueHolder.Value.ToString(), mc);
                 }
             }

@@ -174,5 +174,23 @@ namespace Application.Tests
 			Assert.Equal(2, File.ReadAllLines(output).Length);
 			Assert.True(cldata.ContainsOutputFile(output));
 		}
+
+		[Fact]
+		public void DeadFunctionColumnsAreRemovedAndTheLiveOnesKept()
+		{
+			domOptfile optfile = m_application.Session.Optfile;
+			domTable table = domTableFactory.Instance.CreateTable(domGuid.Create(), "Tools", eTableType.Tool);
+			foreach (string function in new[] { "Gone", "Header", "Lost", "Footer" })
+			{
+				table.Columns.Add(domBlockListFactory.Instance.CreateColumn(domBlockListFactory.Instance.CreateColumnValueHolder(
+					eParameterValueHolderType.Function, function, optfile.Parameters, optfile.Commands)));
+			}
+			optfile.Tables.Add(table);
+			optfile.Script.Text = "function Header()\n{\n}\nfunction Footer()\n{\n}\n";
+
+			Run("remove dead function links", optfile, null);
+
+			Assert.Equal(new object[] { "Header", "Footer" }, table.Columns.Items.Select(c => ((domColumn)c).ValueHolder.Value).ToArray());
+		}
 	}
 }
