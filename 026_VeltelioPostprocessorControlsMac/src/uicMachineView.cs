@@ -179,9 +179,9 @@ namespace Veltelio.Postprocessor.Controls.MachineView
         // A right-angle machine gets empty geometry, and returning true lets the visitor go on
         // into the child elements so that VisitGeometryElement can fill it.
         case eMtdType.External:   m_geometry = new uicGeometry(); return true;
-        // A custom machine leaves m_geometry as it was and skips both BuildAxes and the bounding
-        // box update here.
-        case eMtdType.None: return false;
+        // Any other machine, of no type or of a type with no builder here, is made the same way:
+        // from its geometry elements or, when it has none, from its axis chains.
+        default: m_geometry = new uicGeometry(); return true;
       }
       builder.BuildAxes(m_geometry, kinematics);
 

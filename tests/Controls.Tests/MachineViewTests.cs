@@ -70,5 +70,15 @@ namespace Veltelio.Postprocessor.Controls.Tests
 			l_kinematics.StaticElements.Add(l_element);
 			Assert.Same(l_element, Preview(l_kinematics).GeometryElements.Single());
 		}
+
+		[Fact]
+		public void Preview_OfAMachineOfNoType_IsBuiltFromItsAxisChains()
+		{
+			domKinematics l_kinematics = domKinematics.Create4AxisTable();
+			l_kinematics.MtdType = eMtdType.None;
+
+			Assert.Equal("rotated_table rotated_table_base spindle spindle_holder",
+				string.Join(" ", Preview(l_kinematics).GeometryElements.Select(e => e.FileName.Replace(".dmt", ""))));
+		}
 	}
 }
