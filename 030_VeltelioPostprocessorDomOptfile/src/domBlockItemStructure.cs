@@ -41,12 +41,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			}
 		}
 		/// <summary>
-		/// Only a shallow base clone. Unlike the parameter and text items, the item position is not
-		/// cloned separately here.
+		/// A shallow base clone but for the item position, which is cloned separately as in the
+		/// parameter and text items.
 		/// </summary>
 		public override Object Clone()
 		{
-			return base.Clone<domBlockItemStructure>();
+			domBlockItemStructure other = base.Clone<domBlockItemStructure>();
+			other.ItemPosition = ItemPosition.Clone() as domBlockItemPosition;
+			return other;
 		}
 
 		public override eContext Context => eContext.BlockItem;

@@ -288,11 +288,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         }
 
         /// <summary>
-        /// Shallow copy: the clone shares m_oReference and the m_Position object with the original.
+        /// Shallow copy but for the position: the clone shares m_oReference with the original and
+        /// gets its own copy of the m_Position object.
         /// </summary>
         public override object Clone()
         {
-            return MemberwiseClone() as IChild;
+            domBlockReferringBase<R> other = MemberwiseClone() as domBlockReferringBase<R>;
+            other.ItemPosition = m_Position.Clone() as domBlockItemPosition;
+            return other as IChild;
         }
     }
 }

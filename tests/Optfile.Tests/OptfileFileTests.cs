@@ -195,6 +195,22 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void Copies_OfANestedCommandAndAStructureItem_HaveTheirOwnItemPosition()
+		{
+			domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+			domBlockNestedCommand nested = domBlockListFactory.Instance.CreateBlockNestedCommand(optfile.Commands["SP"]);
+
+			domBlockNestedCommand copy = nested.CopyRange(0, 1) as domBlockNestedCommand;
+			copy.ItemPosition.Type = eBlockItemPosition.InsertSpaces;
+
+			Assert.Equal(eBlockItemPosition.Inline, nested.ItemPosition.Type);
+			Assert.Same(copy, copy.ItemPosition.Parent);
+			domBlockItemStructure structureItem = domBlockListFactory.Instance.CreateBlockItemStructure(domStructureFactory.Instance.CreateStructure(domGuid.Create(), "Clamp Block"));
+			(structureItem.Clone() as domBlockItemStructure).PositionType = eBlockItemPosition.InsertSpaces;
+			Assert.Equal(eBlockItemPosition.Inline, structureItem.PositionType);
+		}
+
+		[Fact]
 		public void ScriptMerge_OfScriptDeclaringAGlobalTwice_GivesTheMergedScript()
 		{
 			string merged = new domScriptMerger().Merge("var a = 1;\nvar a = 2;\nfunction F()\n{\n}\n", "first", "var b = 1;\nfunction G()\n{\n}\n", "second");
