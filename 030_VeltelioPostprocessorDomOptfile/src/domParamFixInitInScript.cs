@@ -95,7 +95,10 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 			// language should be used to initialise it.
 			if	(a_oInitialValue.GetType() == typeof(string) && a_paramValueType != eValueType.Duration)
 			{
-				sValue = "\"" + a_oInitialValue.ToString() + "\"";
+				// Inside the quoted literal JScript escapes backslashes and quotes; VBScript doubles its
+				// quotes.
+				sValue = "\"" + (a_language == eLanguage.VBScript ? a_oInitialValue.ToString().Replace("\"", "\"\"")
+					: a_oInitialValue.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"")) + "\"";
 			}
 			else if (a_paramValueType == eValueType.Date)
 			{

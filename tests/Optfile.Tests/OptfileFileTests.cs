@@ -211,6 +211,21 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void FixNotInitialisableParams_OfAStringWithAQuote_WritesAnEscapedLiteral()
+		{
+			domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+			domParameterUser param = domParameterFactory.Instance.CreateParameterUser(domGuid.Create(), "Clamp Note", eValueType.String, eNcbUnits.Undefined);
+			param.Initialisable = eParameterInitialisable.InScriptOnly;
+			optfile.Parameters.Add(param);
+			domParamFixInitInScript fix = new domParamFixInitInScript(optfile, null);
+
+			fix.InitialiseParam(param, "C:\\Clamp \"A\"", false, eInitialisationType.Initialisation);
+			fix.FixNotInitialisableParams();
+
+			Assert.Contains("SetParam(\"%pr(" + param.Id + ")%\", \"C:\\\\Clamp \\\"A\\\"\");", optfile.Script.Text);
+		}
+
+		[Fact]
 		public void ScriptMerge_OfScriptDeclaringAGlobalTwice_GivesTheMergedScript()
 		{
 			string merged = new domScriptMerger().Merge("var a = 1;\nvar a = 2;\nfunction F()\n{\n}\n", "first", "var b = 1;\nfunction G()\n{\n}\n", "second");
