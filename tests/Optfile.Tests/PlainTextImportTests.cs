@@ -131,6 +131,22 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void ParseOptfile_OfAStructureHoldingAComment_KeepsTheComment()
+		{
+			domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+			domStructure structure = domStructureFactory.Instance.CreateStructure(domGuid.Create(), "Commented");
+			structure.Items.Add(domBlockListFactory.Instance.CreateBlockItemCommentStart());
+			structure.Items.Add(domBlockListFactory.Instance.CreateBlockItemText("M10"));
+			structure.Items.Add(domBlockListFactory.Instance.CreateBlockItemCommentEnd());
+			optfile.Structures.Add(structure);
+
+			string warnings;
+			domOptfile imported = new domPTImporterData().ParseOptfile(ToPlainText(optfile), out warnings);
+
+			Assert.True(domComparerByContent.Compare(structure, imported.Structures.ByName["Commented"]));
+		}
+
+		[Fact]
 		public void ParseOptfile_WithSyntaxError_ReportsItsLine()
 		{
 			string text = "option file name = \"x\"\r\nFormat \"Broken\"{\r\n  width 3\r\n  leading zeros = true\r\n}//Format\r\n";

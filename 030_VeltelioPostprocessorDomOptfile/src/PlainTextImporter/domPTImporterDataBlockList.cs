@@ -260,11 +260,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile.PlainTextImporter
 
 		public override void AppendBiCommentStart()
 		{
-			m_currentBlock.Add(domFactory<domBlockListFactory>.Instance.CreateBlockItemCommentStart());
+			// Like text, a comment goes to the structure while structures are being parsed.
+			(m_data.ParseStructures ? m_data.Structure.Items : m_currentBlock).Add(domFactory<domBlockListFactory>.Instance.CreateBlockItemCommentStart());
 		}
 		public override void AppendBiCommentEnd()
 		{
-			m_currentBlock.Add(domFactory<domBlockListFactory>.Instance.CreateBlockItemCommentEnd());
+			(m_data.ParseStructures ? m_data.Structure.Items : m_currentBlock).Add(domFactory<domBlockListFactory>.Instance.CreateBlockItemCommentEnd());
 		}
 
 		public override void AppendBiNestedText(string a_sName)
