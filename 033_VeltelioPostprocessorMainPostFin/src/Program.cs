@@ -99,9 +99,9 @@ namespace Veltelio.Postprocessor.Main.PostFinder
 				s_out.Close();
 			Console.WriteLine();
 			Console.WriteLine(Veltelio.Postprocessor.CommonResources.Properties.Strings.s71957000, s_iFound, s_iFiles, s_iErrors);
-			// Exit code 0 means at least one match, 1 means files were read but nothing matched, 2
-			// means no file was read without error.
-			if (s_iFound > 0)
+			// Exit code 0 means at least one match (with dumpinfo, at least one row written), 1 means
+			// files were read but nothing matched, 2 means no file was read without error.
+			if (s_iFound > 0 || (s_bDumpInfo && s_iFiles > 0))
 				Environment.ExitCode = 0;
 			else if (s_iFiles > 0)
 				Environment.ExitCode = 1;

@@ -108,6 +108,12 @@ namespace PostFinder.Tests
 		}
 
 		[Fact]
+		public void DumpInfoThatWritesRowsGivesExitCode0()
+		{
+			Assert.Equal(0, Run(out string sOut, "-dumpinfo=" + Path.Combine(m_dir, "info.tsv"), "Info.CreatedBy", m_dir));
+		}
+
+		[Fact]
 		public void CorruptFileIsCountedAsAnError()
 		{
 			string sCorrupt = Path.Combine(m_dir, "d.pmoptz");
