@@ -630,11 +630,11 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 
             Writer.AddRow("&nbsp;&nbsp;" + Strings.sArcPlanarTolerance, a_obj.ArcPlanarTolerance.ToString());
 
-            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133088, a_obj.MinRadius.ToString());
+            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133062, a_obj.MinRadius.ToString());
 
-            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133088, a_obj.MaxRadius.ToString());
+            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133058, a_obj.MaxRadius.ToString());
 
-            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133058, a_obj.MinHeight.ToString());
+            Writer.AddRow("&nbsp;&nbsp;" + Strings.s71133060, a_obj.MinHeight.ToString());
             
             Writer.AddRow("&nbsp;&nbsp;" + Strings.sLinearisationMethod, a_obj.InternalLinearisation ? Strings.sCalculation : Strings.sFromCldata);
             

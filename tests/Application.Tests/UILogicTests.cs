@@ -45,6 +45,20 @@ namespace Application.Tests
 		}
 
 		[Fact]
+		public void ReportLabelsTheArcRadiusRowsByTheirValues()
+		{
+			m_optfile.ArcsSplines.MinRadius = 2;
+			m_optfile.ArcsSplines.MaxRadius = 3000;
+			var generator = new uilReportGenerator(m_optfile, new Dictionary<eReportSettings, uilReportContextItem>());
+
+			generator.GenerateReport();
+
+			// the labels the integrity check gives the minimum and maximum radius
+			Assert.Contains("s71133062</td><td>2</td>", generator.Report);
+			Assert.Contains("s71133058</td><td>3000</td>", generator.Report);
+		}
+
+		[Fact]
 		public void CheckRunsFromStartToFinishAndReportsAKinematicsFault()
 		{
 			var settings = Enum.GetValues(typeof(eCheckSettings)).Cast<eCheckSettings>()
