@@ -168,11 +168,11 @@ namespace Veltelio.Postprocessor.Dom.UILogic
 
             if (CheckCommandIsActive(a_command, false))
             {
-                // These presence checks raise no message. The warning below is raised for every
-                // active circular command, whatever they return.
-                CheckParameterPresenceInCommand(a_command, false, parameters["PL"]);
-                CheckParameterPresenceInCommand(a_command, false, parameters["F"]);
-                OnWarning(uilMessageList.GetMessage("D0089", a_command.Name, parameters["PL"].Name, parameters["F"].Name), a_command);
+                // These presence checks raise no message. The warning below is raised when either
+                // parameter is missing from the command's blocks.
+                if (!CheckParameterPresenceInCommand(a_command, false, parameters["PL"])
+                    || !CheckParameterPresenceInCommand(a_command, false, parameters["F"]))
+                    OnWarning(uilMessageList.GetMessage("D0089", a_command.Name, parameters["PL"].Name, parameters["F"].Name), a_command);
             }
         }
 

@@ -59,6 +59,27 @@ namespace Application.Tests
 		}
 
 		[Fact]
+		public void CheckWarnsOfACircularMoveOnlyWhenItLacksPlaneOrFeedRate()
+		{
+			var settings = Enum.GetValues(typeof(eCheckSettings)).Cast<eCheckSettings>()
+				.ToDictionary(s => s, s => new uilCheckContextItem(s, true));
+			foreach (string id in new[] { "IC", "JC" })
+				m_optfile.Commands[id].State = eCommandState.Active;
+			domBlock block = domBlockListFactory.Instance.CreateBlock();
+			block.Add(domBlockListFactory.Instance.CreateBlockItemParameter(m_optfile.Parameters["PL"]));
+			block.Add(domBlockListFactory.Instance.CreateBlockItemParameter(m_optfile.Parameters["F"]));
+			m_optfile.Commands["IC"].Blocks.Add(block);
+			var checker = new uilOptfileChecker();
+			var warnings = new List<uilMessage>();
+			checker.Warning += (s, e) => warnings.Add(e.Message);
+
+			checker.Check(m_optfile, settings);
+
+			// JC has no blocks, IC holds both parameters
+			Assert.Equal(new object[] { m_optfile.Commands["JC"] }, warnings.Where(w => w.Id == "D0089").Select(w => w.Reference));
+		}
+
+		[Fact]
 		public void CheckRunsFromStartToFinishAndReportsAKinematicsFault()
 		{
 			var settings = Enum.GetValues(typeof(eCheckSettings)).Cast<eCheckSettings>()
