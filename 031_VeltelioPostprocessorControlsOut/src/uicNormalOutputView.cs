@@ -243,11 +243,11 @@ namespace Veltelio.Postprocessor.Controls.OutputView
         }
 
         /// <summary>
-        /// Gets text length.
+        /// Gets text length: the closing entry of PreloadedData, 0 while no file is loaded.
         /// </summary>
         public override long TextLength
         {
-            get { return m_dataProvider.PreloadedData[TotalLinesCount - 1]; }
+            get { return TotalLinesCount > 0 ? m_dataProvider.PreloadedData[TotalLinesCount] : 0; }
         }
 
         /// <summary>

@@ -164,5 +164,24 @@ namespace Veltelio.Postprocessor.Controls.Tests
 				Assert.StartsWith("N05000 ", l_view.Lines.Single(l => l.Position == 5000).Text);
 			}
 		}
+
+		[Fact]
+		public void NormalView_FindsTextInTheLastLineWithoutWrapAround()
+		{
+			string l_path = Path.Combine(m_dir, "short.tap");
+			File.WriteAllText(l_path, "G01 X10.\r\n");
+
+			using (uicNormalOutputView l_view = new uicNormalOutputView())
+			{
+				SynchronizationContext.SetSynchronizationContext(m_context);
+				l_view.LoadFile(l_path);
+				m_context.RunUntil(() => !l_view.DataProvider.IsBusy);
+
+				// the search runs up to the text length, which is the end of the file
+				TextSearchResult l_result = l_view.SearchText("X10", new uicSearchSettings(false, false, false, false));
+				Assert.Equal(eSearchResultType.Successful, l_result.Type);
+				Assert.Equal(new uicTextSelectionPosition(0, 4), l_result.Result.Start);
+			}
+		}
 	}
 }
