@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.IO;
 using System.Threading;
 using Veltelio.Postprocessor.Controls.GeneralControls;
@@ -12,6 +13,7 @@ namespace Veltelio.Postprocessor.Controls.OutputView
     {
         private FileInfo m_fileInfo1;
         private FileInfo m_fileInfo2;
+        private string[] m_pendingPaths;
 
         public uicComparerDataProviderBase()
         {
@@ -20,16 +22,35 @@ namespace Veltelio.Postprocessor.Controls.OutputView
 
         public virtual void LoadFiles(string a_path1, string a_path2)
         {
+            // While a comparison is running, it is cancelled and the new pair waits; the pair is
+            // loaded when the cancelled run has completed, so a run keeps the files it started with.
+            if (IsBusy)
+            {
+                Cancel();
+                m_pendingPaths = new string[] { a_path1, a_path2 };
+                return;
+            }
+
             m_fileInfo1 = new FileInfo(a_path1);
             m_fileInfo2 = new FileInfo(a_path2);
+            Clear();
+            Run();
+        }
 
-            // While a comparison is running, the new paths are stored but no new run starts. The
-            // current run keeps reading through File1 and File2, which now point to the new files.
-            if (!IsBusy)
-            {
-                Clear();
-                Run();
-            }
+        public override void Cancel()
+        {
+            // A pair waiting for the running comparison is dropped with it.
+            m_pendingPaths = null;
+            base.Cancel();
+        }
+
+        protected override void OnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            base.OnRunWorkerCompleted(sender, e);
+            string[] paths = m_pendingPaths;
+            m_pendingPaths = null;
+            if (paths != null)
+                LoadFiles(paths[0], paths[1]);
         }
 
         public FileInfo File1

@@ -129,9 +129,9 @@ namespace Veltelio.Postprocessor.Controls.OutputView
                     if (list1.Count == 0 && list2.Count == 0)
                         break;
 
-                    // While both files still have data, the two line lists are trimmed to the same
+                    // While both blocks still hold lines, the two line lists are trimmed to the same
                     // count. The lines removed are read again in the next block.
-                    if (pos1 != fullLength1 && pos2 != fullLegth2)
+                    if (list1.Count > 0 && list2.Count > 0)
                     {
                         while (list1.Count != list2.Count)
                         {

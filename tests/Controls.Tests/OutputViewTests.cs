@@ -183,5 +183,30 @@ namespace Veltelio.Postprocessor.Controls.Tests
 				Assert.Equal(new uicTextSelectionPosition(0, 4), l_result.Result.Start);
 			}
 		}
+
+		[Fact]
+		public void ComparerView_ComparesThePairLoadedWhileAComparisonRuns()
+		{
+			string[] l_paths = new[] { "old1.tap", "old2.tap", "new1.tap", "new2.tap" }.Select(n => Path.Combine(m_dir, n)).ToArray();
+			File.WriteAllLines(l_paths[0], new[] { "O1", "O2" });
+			File.WriteAllLines(l_paths[1], new[] { "O1", "O2" });
+			File.WriteAllLines(l_paths[2], new[] { "N1", "N2", "N3" });
+			File.WriteAllLines(l_paths[3], new[] { "N1", "M2", "N3" });
+
+			using (uicComparerOutputFileControl l_control = new uicComparerOutputFileControl())
+			{
+				uicComparerDataProviderNormal l_provider = (uicComparerDataProviderNormal)typeof(uicComparerOutputFileControl)
+					.GetField("m_dataProvider", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(l_control);
+				SynchronizationContext.SetSynchronizationContext(m_context);
+				l_control.LoadFiles(l_paths[0], l_paths[1]);
+				// the first comparison has compared its two lines but has not completed
+				Assert.True(SpinWait.SpinUntil(() => l_control.DiffRuler2.LinesCount == 2, 10000));
+				l_control.LoadFiles(l_paths[2], l_paths[3]);
+				m_context.RunUntil(() => !l_provider.IsBusy);
+
+				Assert.Equal(new[] { "N1", "N2", "N3" }, l_control.Lines1.Select(l => l.Text));
+				Assert.Equal(new[] { "N1", "M2", "N3" }, l_control.Lines2.Select(l => l.Text));
+			}
+		}
 	}
 }
