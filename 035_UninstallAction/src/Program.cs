@@ -304,6 +304,9 @@ namespace UninstallAction
                 {
                     iBufsize = INT_BUFSIZE;
                     MsiGetProductInfo(sProductCode, "InstallLocation", sbPropertyValue, ref iBufsize);
+                    // A product without InstallLocation cannot be in one of the acceptable ConfigDirs.
+                    if (sbPropertyValue.Length == 0)
+                        continue;
                     // InstallLocation is normalized with GetFullPath so it matches the ConfigDir
                     // entries, which were normalized the same way. Without this, trailing-slash or
                     // case-free path differences would still fail Contains, which is

@@ -134,6 +134,20 @@ namespace Installer.Tests
             }
         }
 
+        /// <summary>An MSI product without InstallLocation beside a listed one: the listed one is still repaired.</summary>
+        [Fact]
+        public void MsiProductWithoutInstallLocationIsSkipped()
+        {
+            AddVersion("10.0", true);
+            string sTable = Path.Combine(m_sRoot, "products.txt");
+            File.WriteAllText(sTable, "{A0}|Veltelio PostProcessor 9||9.0.1\n{A1}|Veltelio PostProcessor 10|" + Path.Combine(m_sRoot, "10.0") + "|10.0.1\n");
+            string sExe = Path.Combine(Path.GetDirectoryName(typeof(UninstallActionTests).Assembly.Location), "UninstallAction.exe");
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + sExe + "\" 11.0") { UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["MSI_STANDIN_PRODUCTS"] = sTable;
+            using (Process process = Process.Start(info))
+                Assert.Contains("Repairing PostProcessor version 10.0.1", process.StandardOutput.ReadToEnd());
+        }
+
         [Fact]
         public void NothingIsRestoredWhenNoVersionIsLeftOnDisk()
         {
