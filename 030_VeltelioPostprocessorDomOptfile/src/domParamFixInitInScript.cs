@@ -1,6 +1,7 @@
 #region Using directives
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Veltelio.Postprocessor.CommonResources.Properties;
 using Veltelio.Postprocessor.Dom.Fundamental;
@@ -105,14 +106,14 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				// Casts assume Date and Time values are DateTime; any other type throws
 				// InvalidCastException.
 				DateTime d = (DateTime)a_oInitialValue;
-				// Dots become slashes so a culture date such as 31.12.2020 is written as
-				// 31/12/2020.
-				sValue = "\"" + d.ToShortDateString().Replace('.', '/') + "\"";
+				// Year first with slashes (2020/12/31) and a 24-hour time are read as the same value
+				// under any regional settings.
+				sValue = "\"" + d.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "\"";
 			}
 			else if (a_paramValueType == eValueType.Time)
 			{
 				DateTime	t = (DateTime)a_oInitialValue;
-				sValue = "\"" + t.ToLongTimeString() + "\"";
+				sValue = "\"" + t.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "\"";
 			}
 			else if (a_paramValueType == eValueType.Integer)
 			{

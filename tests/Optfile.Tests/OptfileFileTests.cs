@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Veltelio.Postprocessor.Dom.Fundamental;
 using Veltelio.Postprocessor.Dom.Optfile;
 using Xunit;
@@ -223,6 +225,33 @@ namespace Optfile.Tests
 			fix.FixNotInitialisableParams();
 
 			Assert.Contains("SetParam(\"%pr(" + param.Id + ")%\", \"C:\\\\Clamp \\\"A\\\"\");", optfile.Script.Text);
+		}
+
+		[Fact]
+		public void FixNotInitialisableParams_OfADateAndATimeUnderMonthFirstSettings_WritesThemYearFirstAnd24Hour()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			try
+			{
+				domOptfile optfile = domOptfileFactory.Instance.CreateOptfile();
+				domParamFixInitInScript fix = new domParamFixInitInScript(optfile, null);
+				foreach (eValueType type in new[] { eValueType.Date, eValueType.Time })
+				{
+					domParameterUser param = domParameterFactory.Instance.CreateParameterUser(domGuid.Create(), "Clamp " + type, type, eNcbUnits.Undefined);
+					param.Initialisable = eParameterInitialisable.InScriptOnly;
+					optfile.Parameters.Add(param);
+					fix.InitialiseParam(param, new DateTime(2020, 12, 31, 13, 2, 3), false, eInitialisationType.Initialisation);
+				}
+				fix.FixNotInitialisableParams();
+
+				Assert.Contains("\"2020/12/31\");", optfile.Script.Text);
+				Assert.Contains("\"13:02:03\");", optfile.Script.Text);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
