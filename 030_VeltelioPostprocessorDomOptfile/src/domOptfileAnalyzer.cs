@@ -172,9 +172,12 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				chSeparator = '\n';
 			}
 
+			// JScript: braces opened and not yet closed since the function's header.
+			int nDepth = 0;
 			string[] sStrings = a_sScript.Split( new char[] { chSeparator } );
 			foreach( string sString in sStrings )
 			{
+				int nStart = 0;
 				//get just function with needing name
 				if( sString.IndexOf( "function", StringComparison.InvariantCultureIgnoreCase ) > -1 )
 				{
@@ -184,6 +187,8 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 					{
 						boolProcess = true;
 						boolContinue = true;
+						nDepth = 0;
+						nStart = sString.IndexOf( "function", StringComparison.InvariantCultureIgnoreCase );
 					}
 					else
 					{
@@ -194,10 +199,24 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 				//if we are inside the needing function - apply replacement
 				if( boolContinue && boolProcess )
 				{
+					// A JScript function ends at the brace that closes its body; the rest of that
+					// piece lies outside it, so the span stops there.
+					int nEnd = -1;
+					for( int i = nStart; a_eLang != eLanguage.VBScript && nEnd < 0 && i < sString.Length; i++ )
+					{
+						nDepth += sString[i] == '{' ? 1 : sString[i] == '}' ? -1 : 0;
+						if( sString[i] == '}' && nDepth == 0 )
+						{
+							nEnd = i + 1;
+						}
+					}
+					boolContinue = nEnd < 0;
+					string sInside = boolContinue ? sString : sString.Substring( 0, nEnd );
+					string sSeparator = boolContinue ? chSeparator.ToString() : string.Empty;
 					// The original and replaced pieces are accumulated in parallel so the whole
 					// selected span can be swapped in one Replace call.
-					sTextWrongForNatives += sString + chSeparator;
-					sTextRightForNatives += sString.Replace( a_sOld, a_sNew ) + chSeparator;
+					sTextWrongForNatives += sInside + sSeparator;
+					sTextRightForNatives += sInside.Replace( a_sOld, a_sNew ) + sSeparator;
 				}
 			}
 			// The last piece of the script is not followed by a separator.

@@ -255,6 +255,14 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void ReplaceStringInFunction_OfAJScriptFunctionFollowedByAStatement_LeavesTheStatement()
+		{
+			string script = domOptfileAnalyzer.ReplaceStringInFunction("function TE()\n{\n\tA;\n}\nA;\nfunction F()\n{\n}\n", "TE", "A", "B", eLanguage.JScript);
+
+			Assert.Equal("function TE()\n{\n\tB;\n}\nA;\nfunction F()\n{\n}\n", script);
+		}
+
+		[Fact]
 		public void ScriptMerge_OfScriptDeclaringAGlobalTwice_GivesTheMergedScript()
 		{
 			string merged = new domScriptMerger().Merge("var a = 1;\nvar a = 2;\nfunction F()\n{\n}\n", "first", "var b = 1;\nfunction G()\n{\n}\n", "second");
