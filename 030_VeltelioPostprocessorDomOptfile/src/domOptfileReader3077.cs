@@ -495,7 +495,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
             InitialiseParam(a_value.Parent, oValue, ParseBool(a_node.GetAttribute("outputted")),
                 uEnum<eInitialisationType>.Parse(a_node.GetAttribute("initType"), true));
 
-            if (a_value.Parent.Initialisable == eParameterInitialisable.No)
+            if (a_value.IsInitialised)
                 a_value.InitialisationOrder = System.Convert.ToInt32(a_node.GetAttribute("initOrder"));
 
             a_value.InitialisationNotes = LoadInitNotes(a_node);

@@ -68,6 +68,17 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void InitialisedParameterKeepsItsInitialisationOrder()
+		{
+			XmlDocument document = Document3186();
+			((XmlElement)document.GetElementsByTagName("pmp:user-param")[0]).SetAttribute("initOrder", "3");
+
+			domOptfile optfile = new domOptfileReaderUniversal(null).Load(Write("order3186.pmopt", document));
+
+			Assert.Equal(3, optfile.Parameters[ParamId].ParameterValue.InitialisationOrder);
+		}
+
+		[Fact]
 		public void Layout3045LoadsAndMapsShortIdsToNewIds()
 		{
 			domOptfile optfile = new domOptfileReaderUniversal(null).Load(Write("file3045.pmopt", Document3045()));
