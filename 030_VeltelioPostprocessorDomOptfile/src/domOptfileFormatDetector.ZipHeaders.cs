@@ -188,7 +188,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
             int searchFilePathLength = searchFilePath.Length;
             int searchCentralDirectoryLength = searchCentralDirectoryPath.Length;
-            int firstSymbolCompare = 0;
+            int firstSymbolCompare = -1;
             // Only the first 10 MiB (10 * 1024 * 1024 = 10,485,760 bytes) are read. A path stored
             // beyond that is never seen.
             byte[] data = new byte[10 * 1024 * 1024];
@@ -208,11 +208,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 }
             }
 
-            // An offset of zero covers both "no match" and "match at the very first byte". In
-            // either case the helper's path is returned unchanged.
-            if (firstSymbolCompare == 0)
+            // A directory that does not occur in the data gives an empty result, which the caller
+            // maps to Undefined.
+            if (firstSymbolCompare == -1)
             {
-                return searchCentralDirectoryPath;
+                return @"";
             }
 
             int dataPathLength = 0;
