@@ -482,9 +482,11 @@ namespace Veltelio.Postprocessor.Dom.Optfile
                 case eValueType.Date:
                 case eValueType.Time:
                     DateTime oDate;
-                    // A date or time that cannot be parsed falls back to the moment of loading, so
-                    // the stored value depends on when the file was read.
-                    if (DateTime.TryParse(a_node.GetAttribute("initValue"), out oDate))
+                    // Read in the invariant form the writers store. A date or time that cannot be
+                    // parsed falls back to the moment of loading, so the stored value depends on
+                    // when the file was read.
+                    if (DateTime.TryParse(a_node.GetAttribute("initValue"), System.Globalization.CultureInfo.InvariantCulture,
+                        System.Globalization.DateTimeStyles.None, out oDate))
                         oValue = oDate;
                     else
                         oValue = DateTime.Now;

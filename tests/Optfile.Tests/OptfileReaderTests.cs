@@ -79,6 +79,25 @@ namespace Optfile.Tests
 		}
 
 		[Fact]
+		public void DateInitialValueIsReadAsWrittenUnderDayFirstSettings()
+		{
+			XmlElement param = (XmlElement)Document3186().GetElementsByTagName("pmp:user-param")[0];
+			param.SetAttribute("type", "Date");
+			param.SetAttribute("initValue", "12/31/2020 13:02:03");
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				domOptfile optfile = new domOptfileReaderUniversal(null).Load(Write("date3186.pmopt", param.OwnerDocument));
+				Assert.Equal(new DateTime(2020, 12, 31, 13, 2, 3), optfile.Parameters[ParamId].ParameterValue.InitialValue);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
 		public void Layout3045LoadsAndMapsShortIdsToNewIds()
 		{
 			domOptfile optfile = new domOptfileReaderUniversal(null).Load(Write("file3045.pmopt", Document3045()));
