@@ -27,6 +27,8 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
         private domComparerApplication m_application;
         private domOptfile m_optFile1,
                             m_optFile2;
+        // The pair that came while a fill was running; it is filled when that run has completed.
+        private domComparisonTuple<domOptfile> m_pendingFiles;
         // Величина шага прогрессора (увеличения прогрессоной полосы)
 		private float      m_progressStep;
         private SolidBrush m_fillRectBrush = new SolidBrush(Color.FromKnownColor(KnownColor.Window));
@@ -258,15 +260,28 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
         /// <param name="domOptfile">Оптфайл</param>
         public void Update(domOptfile a_optFile1, domOptfile a_optFile2)
         {
+            // While a fill is running, it is cancelled and the new pair waits, so a run keeps the
+            // files it started with.
+            if (IsBusy)
+            {
+                Cancel();
+                m_pendingFiles = new domComparisonTuple<domOptfile>(a_optFile1, a_optFile2);
+                return;
+            }
             m_optFile1 = a_optFile1;
             m_optFile2 = a_optFile2;
             // Предварительно отсоединяем тразы, дабы избежать их обновления на экране
             // при синхронизации вертикального положения ползунка полос прокрутки
             m_treeView1.Model = null;
             m_treeView2.Model = null;
-            // A second request made while a fill is running does not start another run; only the
-            // file references stored above change.
-            if (!IsBusy) m_backgroundWorker.RunWorkerAsync(new EmptyDelegate(UpdateInternal));
+            m_backgroundWorker.RunWorkerAsync(new EmptyDelegate(UpdateInternal));
+        }
+
+        public override void Cancel()
+        {
+            // A pair waiting for the running fill is dropped with it.
+            m_pendingFiles = null;
+            base.Cancel();
         }
         #endregion Processing domain
 
@@ -292,6 +307,10 @@ namespace Veltelio.Postprocessor.UI.ComparerGui
             EndUpdate();
             Cursor.Current = Cursors.Default;
             base.OnRunWorkerCompleted(sender, e);
+            // The pair that came during the run is filled now.
+            domComparisonTuple<domOptfile> l_pending = m_pendingFiles;
+            m_pendingFiles = null;
+            if (l_pending != null) Update(l_pending.First, l_pending.Second);
         }
 
         void UpdateInternal()

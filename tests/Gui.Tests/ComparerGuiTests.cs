@@ -67,5 +67,37 @@ namespace Gui.Tests
                 Assert.True(form.IsDisposed);
             }
         }
+
+        [Fact]
+        public void SwappingTwiceWhileTheTreesFillShowsTheFilesInTheirPlaces()
+        {
+            string first = Path.Combine(m_dir, "first.pmoptz"), second = Path.Combine(m_dir, "second.pmoptz");
+            domFactory<domOptfileFactory>.Instance.CreateOptfile().Save(first);
+            domOptfile changed = domFactory<domOptfileFactory>.Instance.CreateOptfile();
+            changed.Formats.Values.Cast<domFormat>().First().Width += 1;
+            changed.Save(second);
+            uCommandLineParser.Inst.Parse(new[] { first, second });
+
+            using (var form = new guiComparerMainForm())
+            {
+                form.Show();
+                guiComparerTree left = Find<guiComparisonOptfileControl>(form).Control1;
+                Func<bool> filled = () => left.AllNodes.Select(o => o.Tag).OfType<guiComparerNodeBase>().Any(o => o.IsDifferent);
+                ToolStripItem swap = ((ToolStrip)form.Controls.Find("m_mainToolBar", true)[0]).Items["toolbarButtonSwapFiles"];
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!filled() && watch.ElapsedMilliseconds < 20000)
+                    Application.DoEvents();
+                // The second swap comes while the fill of the first is still running.
+                swap.PerformClick();
+                swap.PerformClick();
+                watch.Restart();
+                while (!filled() && watch.ElapsedMilliseconds < 20000)
+                    Application.DoEvents();
+
+                Assert.Equal("first", left.OptfileNode.Text);
+                Assert.True(filled());
+                form.Close();
+            }
+        }
     }
 }
