@@ -314,15 +314,11 @@ public class domOptfileVisitor : domOptfileVisitorOfBlockList, IOptfileVisitor, 
 	public virtual void VisitAttachPointTable(IAttachPointRO a_obj)
 	{ ; }
 
-	/// <summary>
-	/// These two are not virtual, so a subclass cannot override them through this class; a subclass
-	/// can only give its own version by re-implementing the interface.
-	/// </summary>
-	public void VisitParameterValueDate(IParameterValueRO a_valueHolder)
+	public virtual void VisitParameterValueDate(IParameterValueRO a_valueHolder)
 	{
 	}
 
-	public void VisitParameterValueTime(IParameterValueRO a_valueHolder)
+	public virtual void VisitParameterValueTime(IParameterValueRO a_valueHolder)
 	{
 	}
 

@@ -810,6 +810,16 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       VisitParameterValueBase(a_value as domParameterValueBase);
     }
     
+    public override void VisitParameterValueDate(IParameterValueRO a_value)
+    {
+      VisitParameterValueBase(a_value as domParameterValueBase);
+    }
+
+    public override void VisitParameterValueTime(IParameterValueRO a_value)
+    {
+      VisitParameterValueBase(a_value as domParameterValueBase);
+    }
+
     public override void VisitParameterValueString(IParameterValueRO a_value)
     {
       VisitParameterValueBase(a_value as domParameterValueBase);

@@ -37,6 +37,11 @@ namespace Optfile.Tests
 			domParameterUser param = domParameterFactory.Instance.CreateParameterUser(domGuid.Create(), "Clamp Pressure", eValueType.Real, eNcbUnits.Linear);
 			param.Format = format;
 			optfile.Parameters.Add(param);
+			domParameterUser date = domParameterFactory.Instance.CreateParameterUser(domGuid.Create(), "Clamp Date", eValueType.Date, eNcbUnits.Undefined);
+			date.Format = format;
+			date.ParameterValue.InitialisationType = eInitialisationType.Initialisation;
+			date.ParameterValue.InitialValue = new DateTime(2020, 12, 31);
+			optfile.Parameters.Add(date);
 
 			domStructure structure = domStructureFactory.Instance.CreateStructure(domGuid.Create(), "Clamp Block");
 			structure.Items.Add(domBlockListFactory.Instance.CreateBlockItemText("M10"));
@@ -84,6 +89,7 @@ namespace Optfile.Tests
 			domParameterBase param = a_expected.Parameters.ByName["Clamp Pressure"];
 			Assert.True(domComparerByContent.Compare(param, a_actual.Parameters.ByName["Clamp Pressure"]), "user parameter");
 			Assert.Equal("Three digits", a_actual.Parameters.ByName["Clamp Pressure"].Format.Name);
+			Assert.Equal(new DateTime(2020, 12, 31), a_actual.Parameters.ByName["Clamp Date"].ParameterValue.InitialValue);
 			Assert.True(domComparerByContent.Compare(a_expected.Structures.ByName["Clamp Block"], a_actual.Structures.ByName["Clamp Block"]), "structure");
 			Assert.True(domComparerByContent.Compare(a_expected.Tables.ByName["Tool List"], a_actual.Tables.ByName["Tool List"]), "table");
 			Assert.True(domComparerByContent.Compare(a_expected.Commands["LT"], a_actual.Commands["LT"]), "command");
