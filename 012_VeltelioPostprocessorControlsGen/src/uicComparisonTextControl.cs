@@ -120,6 +120,10 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         private List<uicComparisonTextBlockDiff> m_diffTextBlocks2 =
             new List<uicComparisonTextBlockDiff>();
 
+        // The panes' lines, gathered by the worker and handed to the panes when the run completes.
+        private List<uicComparisonTextLineInfo> m_paneLines1 = new List<uicComparisonTextLineInfo>();
+        private List<uicComparisonTextLineInfo> m_paneLines2 = new List<uicComparisonTextLineInfo>();
+
         private bool m_asyncMode = true;
 
         public uicComparisonTextController(IComparerTextControl<C> a_control)
@@ -227,11 +231,17 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
         }
 
         /// <summary>
-        /// Runs when the work is finished. It hands the same block lists to the panes, the splitter
-        /// and the rulers, so all of them draw from one shared result.
+        /// Runs on the UI thread when the work is finished. It fills the panes with the paired lines
+        /// and hands the same block lists to the panes, the splitter and the rulers, so all of them
+        /// draw from one shared result.
         /// </summary>
         protected override void OnRunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            m_control.Control1.Clear();
+            m_control.Control2.Clear();
+            m_control.Control1.Lines.InsertRangeToEnd(m_paneLines1);
+            m_control.Control2.Lines.InsertRangeToEnd(m_paneLines2);
+
             C control = m_control.Control1;
             control.DiffItemList = m_diffTextBlocks1;
             control = m_control.Control2;
@@ -258,6 +268,8 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
             Lines1.Clear();
             Lines2.Clear();
             m_linesTuples.Clear();
+            m_paneLines1.Clear();
+            m_paneLines2.Clear();
 
             base.OnRunWorkerCompleted(sender, e);
         }
@@ -272,10 +284,6 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
 
         public void UpdateInternal()
         {
-            // The panes are cleared here because the loop below fills their line lists again.
-            m_control.Control1.Clear();
-            m_control.Control2.Clear();
-
             m_linesTuples.AddRange(domTextLineInfoComparer.Create(SetProgress, ContinueWork).
                 CreateComparerSequence(Lines1, Lines2));
 
@@ -284,12 +292,14 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
             long beginLinePosition1 = (Lines1.Count == 0) ? 0 : Lines1[0].StartLinePosition;
             long beginLinePosition2 = (Lines2.Count == 0) ? 0 : Lines2[0].StartLinePosition;
 
-            // A cancelled comparison stops here, before the existing diff blocks are cleared.
+            // A cancelled comparison stops here, before the diff block lists are replaced.
             if (!ContinueWork())
                 return;
 
-            m_diffTextBlocks1.Clear();
-            m_diffTextBlocks2.Clear();
+            // New lists, so the ones the panes draw stay untouched until the completion hands
+            // these over.
+            m_diffTextBlocks1 = new List<uicComparisonTextBlockDiff>();
+            m_diffTextBlocks2 = new List<uicComparisonTextBlockDiff>();
 
             uicComparisonTextBlockDiff current1 = null;
             uicComparisonTextBlockDiff current2 = null;
@@ -338,7 +348,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                     first = new uicTextLineInfoNull();
                 else
                 {
-                    m_control.Control1.Lines.InsertToEnd(first);
+                    m_paneLines1.Add(first);
                     // Keeps the original source position so that a following placeholder inherits
                     // the StartLinePosition of the line before it.
                     beginLinePosition1 = first.StartLinePosition;
@@ -355,7 +365,7 @@ namespace Veltelio.Postprocessor.Controls.GeneralControls
                     second = new uicTextLineInfoNull();
                 else
                 {
-                    m_control.Control2.Lines.InsertToEnd(second);
+                    m_paneLines2.Add(second);
                     beginLinePosition2 = second.StartLinePosition;
                 }
                 second.Position = startLineNumber2;

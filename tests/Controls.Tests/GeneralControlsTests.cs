@@ -78,6 +78,40 @@ namespace Veltelio.Postprocessor.Controls.Tests
 			}
 		}
 
+		/// <summary>A UI thread that keeps what the worker posts to it until the test runs it.</summary>
+		private class HeldContext : SynchronizationContext
+		{
+			public readonly List<Action> Posted = new List<Action>();
+			public readonly ManualResetEvent Finished = new ManualResetEvent(false);
+			public override void Post(SendOrPostCallback a_callback, object a_state) { lock (Posted) Posted.Add(() => a_callback(a_state)); }
+			public override void OperationCompleted() { Finished.Set(); }
+		}
+
+		[Fact]
+		public void ComparisonTextController_LeavesPanesToTheUiThreadUntilCompletion()
+		{
+			using (ComparerControl l_control = new ComparerControl())
+			{
+				uicComparisonTextController<uicComparerTextBox> l_controller = new uicComparisonTextController<uicComparerTextBox>(l_control);
+				l_controller.AsyncMode = false;
+				l_controller.Update("A\nB", "A\nC", 0, 0);
+				l_controller.AsyncMode = true;
+				HeldContext l_ui = new HeldContext();
+				SynchronizationContext l_context = SynchronizationContext.Current;
+				SynchronizationContext.SetSynchronizationContext(l_ui);
+				l_controller.Update("G0 X1\nG1 X2", "G0 X1\nG1 X5\nM30", 0, 0);
+				SynchronizationContext.SetSynchronizationContext(l_context);
+
+				// The worker is done, its completion not yet run: the panes still show the previous comparison.
+				Assert.True(l_ui.Finished.WaitOne(10000));
+				Assert.Equal(new[] { "A", "B" }, l_control.Control1.Lines.Select(l => l.Text));
+				Assert.Equal(new[] { "1..1" }, l_control.Control2.DiffItemList.Select(b => b.FirstLine + ".." + b.LastLine));
+				l_ui.Posted.ForEach(a => a());
+				Assert.Equal(new[] { "G0 X1", "G1 X5", "M30" }, l_control.Control2.Lines.Select(l => l.Text));
+				Assert.Equal(new[] { "1..2" }, l_control.Control2.DiffItemList.Select(b => b.FirstLine + ".." + b.LastLine));
+			}
+		}
+
 		[Fact]
 		public void TextSearch_FindsNextWrapsAndReportsNotFound()
 		{
