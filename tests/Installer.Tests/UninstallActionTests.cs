@@ -107,14 +107,15 @@ namespace Installer.Tests
 
         /// <summary>
         /// The msi.dll stand-in lists the product from its table; UninstallAction.exe, run as a user would, has
-        /// it reinstalled, which the stand-in records on standard error.
+        /// it reinstalled, which the stand-in records on standard error. A product without InstallLocation
+        /// beside it is skipped.
         /// </summary>
         [Fact]
         public void ListedMsiProductIsReinstalled()
         {
             AddVersion("10.0", true);
             string sTable = Path.Combine(m_sRoot, "products.txt");
-            File.WriteAllText(sTable, "{A1}|Veltelio PostProcessor 10|" + Path.Combine(m_sRoot, "10.0") + "|10.0.1\n");
+            File.WriteAllText(sTable, "{A0}|Veltelio PostProcessor 9||9.0.1\n{A1}|Veltelio PostProcessor 10|" + Path.Combine(m_sRoot, "10.0") + "|10.0.1\n");
             string sExe = Path.Combine(Path.GetDirectoryName(typeof(UninstallActionTests).Assembly.Location), "UninstallAction.exe");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + sExe + "\" 11.0")
             {
@@ -132,20 +133,6 @@ namespace Installer.Tests
                 Assert.Contains("Repairing PostProcessor version 10.0.1", sOutput);
                 Assert.Contains("MsiReinstallProduct {A1} 384", sError);
             }
-        }
-
-        /// <summary>An MSI product without InstallLocation beside a listed one: the listed one is still repaired.</summary>
-        [Fact]
-        public void MsiProductWithoutInstallLocationIsSkipped()
-        {
-            AddVersion("10.0", true);
-            string sTable = Path.Combine(m_sRoot, "products.txt");
-            File.WriteAllText(sTable, "{A0}|Veltelio PostProcessor 9||9.0.1\n{A1}|Veltelio PostProcessor 10|" + Path.Combine(m_sRoot, "10.0") + "|10.0.1\n");
-            string sExe = Path.Combine(Path.GetDirectoryName(typeof(UninstallActionTests).Assembly.Location), "UninstallAction.exe");
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + sExe + "\" 11.0") { UseShellExecute = false, RedirectStandardOutput = true };
-            info.EnvironmentVariables["MSI_STANDIN_PRODUCTS"] = sTable;
-            using (Process process = Process.Start(info))
-                Assert.Contains("Repairing PostProcessor version 10.0.1", process.StandardOutput.ReadToEnd());
         }
 
         [Fact]
